@@ -1,0 +1,39 @@
+#region "NameSpaces"
+using System.Windows.Forms;
+
+using Nucleus_GateWay.Utilities;
+
+using Prop = CustomProperties.PropertyPanel;
+using Search = Nucleus_GateWay.Search;
+using Tree = CustomProperties.Tree;
+using TreeColumn = CustomProperties.ColumnCollection.Column;
+using TreeData = CustomProperties.ColumnCollection;
+using TreeNode = CustomProperties.Nodes.Node;
+using TreeNodeCollection = CustomProperties.Nodes.NodeCollection;
+using Matter = Nucleus_GateWay.Matter;
+#endregion "NameSpaces"
+
+namespace Masters
+{
+    public partial class frmUsersList : Form
+    {
+        /// <summary>
+        /// Fixed codes for where a user comes from. Compare stored origin values against these
+        /// constants rather than literals, since a changed spelling would stop matching records
+        /// already saved.
+        /// </summary>
+        static class Origin
+        {
+            public const string Customer = "CUSTOMER";
+
+            public const string Internal = "INTERNAL";
+
+            public const string OtherUnit = "OTHERUNIT";
+
+            /// <summary>
+            /// Codes are upper case.
+            /// </summary>
+            public const string Vendor = "VENDOR";
+        }
+    }
+}
