@@ -6,6 +6,7 @@ using Search;
 using WSecurity;
 using DevExpress.XtraTreeList.Nodes;
 using WMsg;
+using Tools = Shared.Tools;
 
 namespace Masters
 {

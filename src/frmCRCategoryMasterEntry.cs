@@ -9,7 +9,6 @@ using System.Reflection;
 using Shared;
 using Workflow;
 
-using WMsg = WrenchMessageManager.MessageManager;
 
 namespace Masters
 {

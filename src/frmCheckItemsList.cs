@@ -119,7 +119,7 @@
 						{
 							string[] sSQL = new string[1];
 							sSQL[0] = "*,select * from CHECK_POINT_MASTER";
-							iRetVal = oTools.GetData(oTools.Native, sSQL, out oDsCheckPoints, out sErr);
+							iRetVal = oTools.GetData(oTools.Native, sSQL, ref oDsCheckPoints, ref sErr);
 							if (iRetVal != 1) throw new Exception(sErr);
 							oDsCheckPoints.Tables[0].TableName = "CHECK_POINT_MASTER";
 						}
@@ -162,7 +162,7 @@
 					sSQL[0] = "*,SELECT DESCR, CHK_PNT_ID,WEIGHTAGE,RECURRING_TYPE,CASE RECURRING_TYPE WHEN 0 THEN 'Recurring' ELSE 'Non Recurring' END"
 						+ " AS RECURRING_TYPE_DESCR,CHKL_PNT_REFERENCE FROM  CHKL_ITEMS_MASTER ORDER BY DESCR ";
 
-					iErr = oTools.GetData(oTools.Native, sSQL, out oDsCheckPoints, out sErr);
+					iErr = oTools.GetData(oTools.Native, sSQL, ref oDsCheckPoints, ref sErr);
 					if (iErr == -1)
 					{
 						sFillErr = sErr;
@@ -214,7 +214,7 @@
 				try
 				{
 					ssql[0] = "*,SELECT COUNT(*) FROM CHKL_DTL_MSTR WHERE (CHK_DET_ID = " + iCheckItemID + ")";
-					ierr = oTools.GetData(oTools.Native, ssql, out dsCheck, out rsErr);
+					ierr = oTools.GetData(oTools.Native, ssql, ref dsCheck, ref rsErr);
 					if (ierr < 0)
 					{
 						throw new Exception(rsErr);
@@ -512,7 +512,7 @@
 						oNewSecurity = new WSecurity.CSecurity(ref oTools);
 
 					bRight = false;
-					bRight = oNewSecurity.SM_CheckSecurity(NucleusEnumerators.Nucleus_Objects.Check_points, (int)NucleusEnumerators.Nu_Check_Points_Object.Check_List_Items, oTools.LoginName, WSecurity.CSecurity.SecurityAccess.Rights_Insert, out sSecMessage);
+					bRight = oNewSecurity.SM_CheckSecurity(NucleusEnumerators.Nucleus_Objects.Check_points, (int)NucleusEnumerators.Nu_Check_Points_Object.Check_List_Items, oTools.LoginName, WSecurity.CSecurity.SecurityAccess.Rights_Insert, ref sSecMessage);
 
 
 					if (!bRight)
@@ -554,7 +554,7 @@
 					if (oNewSecurity == null)
 						oNewSecurity = new WSecurity.CSecurity(ref oTools);
 					bRight = false;
-					bRight = oNewSecurity.SM_CheckSecurity(NucleusEnumerators.Nucleus_Objects.Check_points, (int)NucleusEnumerators.Nu_Check_Points_Object.Check_List_Items, oTools.LoginName, WSecurity.CSecurity.SecurityAccess.Rights_Modify, out sSecMessage);
+					bRight = oNewSecurity.SM_CheckSecurity(NucleusEnumerators.Nucleus_Objects.Check_points, (int)NucleusEnumerators.Nu_Check_Points_Object.Check_List_Items, oTools.LoginName, WSecurity.CSecurity.SecurityAccess.Rights_Modify, ref sSecMessage);
 					if (!bRight)
 					{
 						if (sSecMessage.Length > 0)
@@ -651,7 +651,7 @@
 					if (oNewSecurity == null)
 						oNewSecurity = new WSecurity.CSecurity(ref oTools);
 					bRight = false;
-					bRight = oNewSecurity.SM_CheckSecurity(NucleusEnumerators.Nucleus_Objects.Check_points, (int)NucleusEnumerators.Nu_Check_Points_Object.Check_List_Items, oTools.LoginName, WSecurity.CSecurity.SecurityAccess.Rights_DELETE, out sSecMessage);
+					bRight = oNewSecurity.SM_CheckSecurity(NucleusEnumerators.Nucleus_Objects.Check_points, (int)NucleusEnumerators.Nu_Check_Points_Object.Check_List_Items, oTools.LoginName, WSecurity.CSecurity.SecurityAccess.Rights_DELETE, ref sSecMessage);
 					if (!bRight)
 					{
 						if (sSecMessage.Length > 0)
@@ -727,7 +727,7 @@
 				try
 				{
 					oForm = this;
-					if (NucleusApi.CustomiseUI(System.Reflection.Assembly.GetExecutingAssembly().GetName().Name, ref oForm, out strError) != 1)
+					if (NucleusApi.CustomiseUI(System.Reflection.Assembly.GetExecutingAssembly().GetName().Name, ref oForm, ref strError) != 1)
 						return;
 				}
 				catch
@@ -757,7 +757,7 @@
 				try
 				{
 					sSQL[0] = "*,SELECT COUNT(DESCR) CNT FROM CHKL_ITEMS_MASTER WHERE UPPER(DESCR)= N'" + oTools.CompileSQL(sItemDescr).ToUpper() + "' AND  UPPER(CHKL_PNT_REFERENCE)= N'" + oTools.CompileSQL(sReferences).ToUpper() + "'";
-					if (oTools.GetData(oTools.Native, sSQL, out dsTemp, out sErr) == 1)
+					if (oTools.GetData(oTools.Native, sSQL, ref dsTemp, ref sErr) == 1)
 					{
 						if(dsTemp != null && dsTemp.Tables.Count > 0 && dsTemp.Tables[0].Rows.Count > 0)
 						{

@@ -138,7 +138,7 @@ namespace Masters
 
 
         } // gvTriggerCriteria_FocusedRowChanged 
-        private void gvTriggCriteria_FocusedColumnChanged(object sender, FocusedColumnChangedEventArgs e)
+        private void gvTriggCriteria_FocusedColumnChanged(object sender, DevExpress.XtraGrid.Views.Base.FocusedColumnChangedEventArgs e)
         {
 
             int[] SelectedRowsForCriteria;

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using WSecurity;
 using Shared;
 using WMsg;
+using Tools = Shared.Tools;
 namespace Masters
 {
     public partial class frmConfigureAuthentication : Form

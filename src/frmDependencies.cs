@@ -86,7 +86,7 @@ namespace Masters
             {
                 dsClasses = new DataSet();
                 sSQL[0] = "*,select 0 as CLASS_ID, '.' as CLASS_NAME  from CUSTOM_CLASS_MSTR union select CLASS_ID,CLASS_NAME from CUSTOM_CLASS_MSTR order by CLASS_NAME";
-                if (Convert.ToBoolean(oTools.GetData(oTools.Native, sSQL, out dsClasses, out sErrorCode)))
+                if (Convert.ToBoolean(oTools.GetData(oTools.Native, sSQL, ref dsClasses, ref sErrorCode)))
                 {
                     if (dsClasses != null && dsClasses.Tables.Count > 0 && dsClasses.Tables[0].Rows.Count > 0)
                         dsClasses.Tables[0].Rows[0]["CLASS_NAME"] = "--Select--";
@@ -124,7 +124,7 @@ namespace Masters
                 string sErrorCode = "";
                 string sMessage = string.Empty;
                 sSQL[0] = "*,SELECT CM.CHAR_ID,CM.CHAR_NAME,COT.FIELD_NAME,CM.DATA_TYPE,CM.FIELD_SIZE,CM.DECIMAL_SIZE,CM.IS_MANDATORY,CM.LOV_TYPE,CM.DEFAULT_VALUE,CM.TABLE_ID,CM.QUERY,CM.IS_FORM FROM CUSTOM_CHAR_MSTR CM INNER JOIN CUSTOM_OBJECT_TYPE_CHAR_LINK COT ON CM.CHAR_ID = COT.CHAR_ID  JOIN CUSTOM_CLASS_CHAR_MSTR CCM on cm.CHAR_ID=CCM.CHAR_ID AND CCM.CLASS_ID=" + Convert.ToInt32(cbClasses.SelectedValue).ToString() + " and CCM.IS_OBSOLETE<>1";
-                if (Convert.ToBoolean(oTools.GetData(oTools.Native, sSQL, out dsClassCharacteristics, out sErrorCode)))
+                if (Convert.ToBoolean(oTools.GetData(oTools.Native, sSQL, ref dsClassCharacteristics, ref sErrorCode)))
                 {
                     ccbeDependents.Properties.DataSource = null;
                     ccbeDependents.Text = "";
@@ -191,7 +191,7 @@ namespace Masters
                     }
                     sDependents = "#" + sDependents;
                     sSQLSelect[0] = "*, FETCH_CLASS_CHAR " + Convert.ToInt32(cbClasses.SelectedValue).ToString() + " ," + sDependents.ToString();
-                    iCount = oTools.GetData(oTools.Native, sSQLSelect, out dsClassCharacteristicsValue, out sErrorCode);
+                    iCount = oTools.GetData(oTools.Native, sSQLSelect, ref dsClassCharacteristicsValue, ref sErrorCode);
                     if (dsClassCharacteristicsValue != null && dsClassCharacteristicsValue.Tables.Count > 0)
                     {
                         dsClassCharacteristicsValue.AcceptChanges();
@@ -231,7 +231,7 @@ namespace Masters
                        " AND CLM.CHAR_ID  = CCM.CHAR_ID  AND CCM.IS_OBSOLETE<>0  " +
                        " WHERE CLM.CLASS_ID=" + Convert.ToInt32(cbClasses.SelectedValue).ToString() +
                        "   AND CLM.CHAR_ID=" + Convert.ToInt32(dsClassCharacteristics.Tables[0].Rows[iCouDepen][0].ToString()).ToString() + " ";
-                                    iCount = oTools.GetData(oTools.Native, sSQLFetchLovValues, out odsDropdown, out sErrorCode);
+                                    iCount = oTools.GetData(oTools.Native, sSQLFetchLovValues, ref odsDropdown, ref sErrorCode);
                                     if (Convert.ToBoolean(iCount))
                                     {
                                         iCou = 0;
@@ -309,7 +309,7 @@ namespace Masters
                        " AND CLM.CHAR_ID  = CCM.CHAR_ID  AND CCM.IS_OBSOLETE<>0  " +
                        " WHERE CLM.CLASS_ID=" + Convert.ToInt32(cbClasses.SelectedValue).ToString() +
                        "   AND CLM.CHAR_ID=" + Convert.ToInt32(dsClassCharacteristics.Tables[0].Rows[iCouDepen][0].ToString()).ToString() + " ";
-                                    iCount = oTools.GetData(oTools.Native, sSQLFetchLovValues, out odsDropdown, out sErrorCode);
+                                    iCount = oTools.GetData(oTools.Native, sSQLFetchLovValues, ref odsDropdown, ref sErrorCode);
                                     if (Convert.ToBoolean(iCount))
                                     {
                                         iCou = 0;
@@ -478,7 +478,7 @@ namespace Masters
 
                     for (int iCouRows = 0; iCouRows < dsClassCharacteristics.Tables[0].Rows.Count; iCouRows++)
                     {
-                        iCountInt = oTools.GetNextID("NEXT_CLASS_CHAR_DEP_ID", "SYS_COUNTERS", out iCurRowCou, out sMessage);
+                        iCountInt = oTools.GetNextID("NEXT_CLASS_CHAR_DEP_ID", "SYS_COUNTERS", ref iCurRowCou, ref sMessage);
                         iColCount = iColCount + 1;
                         if (dsClassCharacteristics.Tables[0].Rows[iCouRows]["DATA_TYPE"].ToString().Equals("3"))
                         {
@@ -500,7 +500,7 @@ namespace Masters
                         sMessage = MsgManager.GetMessage("M_6480");
                     else if (bIsSame)
                         sMessage = MsgManager.GetMessage("M_6817");
-                    if (bIsSame || iChecksForNulls == gvDependencies.Bands[0].Columns.Count || iColCount != (dsClassCharacteristicsValue.Tables[0].Columns.Count - 2) || !Convert.ToBoolean(oTools.ExecuteSQL(oTools.Native, sSQLDepInp, out sSQLCheck, out sMessage)))
+                    if (bIsSame || iChecksForNulls == gvDependencies.Bands[0].Columns.Count || iColCount != (dsClassCharacteristicsValue.Tables[0].Columns.Count - 2) || !Convert.ToBoolean(oTools.ExecuteSQL(oTools.Native, sSQLDepInp, ref sSQLCheck, ref sMessage)))
                     {
                         MessageBox.Show(sMessage, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                         e.Valid = false;
@@ -671,7 +671,7 @@ namespace Masters
                     }
                     if (sSQLDelete[0] != "")
                     {
-                        if (!Convert.ToBoolean(oTools.ExecuteSQL(oTools.Native, sSQLDelete, out sSQL, out sMessage)))
+                        if (!Convert.ToBoolean(oTools.ExecuteSQL(oTools.Native, sSQLDelete, ref sSQL, ref sMessage)))
                         {
                             MessageBox.Show(sMessage, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }

@@ -442,7 +442,7 @@ namespace Masters
                     oDsResult.Tables.Add(drFailed.CopyToDataTable().DefaultView.ToTable(true, new string[] { "LOGIN_NAME", "USER_NAME", "ORIGIN", "ORIGIN_NAME", "REMARKS" }));
                 if (oDsResult != null && oDsResult.Tables.Count > 0 && oDsResult.Tables[0].Rows.Count > 0)
                 {
-                    frmHelpGrid frmhelpgrid = new frmHelpGrid("Enabling of some of the User(s) failed", oDsResult);
+                    Utilities.frmHelpGrid frmhelpgrid = new Utilities.frmHelpGrid("Enabling of some of the User(s) failed", oDsResult);
                     frmhelpgrid.ShowDialog();
                 }
                 else

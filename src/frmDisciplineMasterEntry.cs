@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Reflection;
 
 using Shared;
-using NumberGenerator.NumberGen;
+using static NumberGenerator.NumberGen;
 
 namespace Masters
 {

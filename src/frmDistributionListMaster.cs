@@ -8,6 +8,7 @@ using System.Collections;
 using WMsg;
 using DevExpress.XtraScheduler;
 using System.Collections.Generic;
+using Tools = Shared.Tools;
 
 namespace Masters
 { 

@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using System.IO;
 using Shared;
-using MasterClass = Shared.MasterClass;
 using Document;
 using LevelManager;
 using MstDBase;

@@ -10,6 +10,7 @@ using Shared;
 using Nucleus_GateWay;
 using Nucleus_GateWay.Masters;
 using Nucleus_GateWay.Utilities;
+using Tools = Shared.Tools;
 
 namespace Masters
 {

@@ -8,6 +8,7 @@ using Shared;
 using WSecurity;
 using Search;
 using WMsg;
+using Tools = Shared.Tools;
 
 
 namespace Masters

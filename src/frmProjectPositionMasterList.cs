@@ -8,8 +8,9 @@ using WMsg;
 using Utilities;
 using Search;
 using Shared;
-using Shared.NucleusEnumerators;
+using static Shared.NucleusEnumerators;
 using NumberGenerator;
+using Tools = Shared.Tools;
 
 
 namespace Masters

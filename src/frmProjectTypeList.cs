@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using Shared;
 using WSecurity;
+using Tools = Shared.Tools;
 
 
 namespace Masters

@@ -234,7 +234,7 @@ namespace Masters
 
 			try
 			{
-                iRetVal = oTools.GetNextID("NEXT_ID", "MASTER_MST", out iMaxValue, "MASTER_ID", "24", out sErrGetData);
+                iRetVal = oTools.GetNextID("NEXT_ID", "MASTER_MST", ref iMaxValue, "MASTER_ID", "24", ref sErrGetData);
                 if (iRetVal == -1)
                     throw new Exception(sErrGetData);
 
@@ -242,7 +242,7 @@ namespace Masters
 				
 				sIUDSql[0]="INSERT INTO CHG_REASON_MSTR(REASON_ID,REASON_DESCR)values ("+iMaxValue.ToString()+",N'"+oTools.CompileSQL(txtName.Text)+"')";
 				
-				iRetVal = oTools.GetDate(out srTime,out sErrMessage);
+				iRetVal = oTools.GetDate(ref srTime,ref sErrMessage);
 				if(iRetVal==-1)
 				{
 					iExec = iRetVal;
@@ -250,7 +250,7 @@ namespace Masters
 			        goto Exit;				
 				}			
 
-				iRetVal = oTools.ExecuteSQL(oTools.Native,sIUDSql,out sMaxValue,out sErrMessage);
+				iRetVal = oTools.ExecuteSQL(oTools.Native,sIUDSql,ref sMaxValue,ref sErrMessage);
 				if(iRetVal==-1)
 				{
 					iExec = iRetVal;
@@ -310,7 +310,7 @@ namespace Masters
 			try
 			{
 				sOpenSql[0]="*,SELECT ISNULL(MAX("+sColumName+"),0) FROM "+sTableName;
-				iExec = oTools.GetData(oTools.Native,sOpenSql,out oDs,out sCompleteSql);					
+				iExec = oTools.GetData(oTools.Native,sOpenSql,ref oDs,ref sCompleteSql);					
 			
 				if(iExec==-1)
 				{
@@ -395,7 +395,7 @@ namespace Masters
 			{
 				sUpdateSql[0]="";
                 sSql[0] = "UPDATE CHG_REASON_MSTR SET REASON_DESCR=N'" + oTools.CompileSQL(txtName.Text) + "'WHERE REASON_ID=" + drRCLEntry["REASON_ID"].ToString().Trim();
-				iRetVal = oTools.ExecuteSQL(oTools.Native,sSql,out sUpdateSql,out sErrMessage);
+				iRetVal = oTools.ExecuteSQL(oTools.Native,sSql,ref sUpdateSql,ref sErrMessage);
 				if(iRetVal==-1)
 				{
 					srErrUpdate=sErrMessage;
@@ -477,7 +477,7 @@ namespace Masters
             try
             {
                 oFrm = this;
-                if (LocalisationGUI.CustomiseUI(System.Reflection.Assembly.GetExecutingAssembly().GetName().Name, ref oFrm, out sErrMsg) != 1)
+                if (LocalisationGUI.CustomiseUI(System.Reflection.Assembly.GetExecutingAssembly().GetName().Name, ref oFrm, ref sErrMsg) != 1)
                 {
                 }
             }

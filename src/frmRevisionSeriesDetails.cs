@@ -9,6 +9,7 @@ using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.Columns;
 using WSecurity;
 using System.Reflection;
+using Tools = Shared.Tools;
 
 
 namespace Masters

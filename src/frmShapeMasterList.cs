@@ -8,7 +8,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using Search;
 using WMsg;
 using Shared;
-using Masters.Grid;
 using WMstLogics;
 using WBizLogics;
 using WSecurity;
@@ -16,6 +15,7 @@ using Utilities;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using System.Reflection;
+using Tools = Shared.Tools;
 
 namespace Masters
 {

@@ -7,11 +7,6 @@ using Masters;
 using Shared;
 using W=WBizLogics.CEnum;
 using WMstLogics;
-using Mst=WMstLogics.WMstEnumerations;
-using FM=FileManager.FileManager;
-using NR=NumberGenerator.NumberGen;
-using LM = LevelManager;
-using WF = Workflow.CWorkflow;
 
 namespace Masters
 {
@@ -92,7 +87,7 @@ namespace Masters
                     // to Optional. The unnamed result column is read back as "Column1".
                     sSql[0] ="*,select case sub_item_val when 0 then 'Standard Series' when 1 then 'Alternate Series' else 'Optional Series' end"+
                              " from sub_item_series_master where external_series_id= N'" + oTools.CompileSQL(txtExternalSeries.Text) + "'";
-                    iRecCount=oTools.GetData(oTools.Native,sSql,out oDsSeriesType,out sErr);
+                    iRecCount=oTools.GetData(oTools.Native,sSql,ref oDsSeriesType,ref sErr);
                     // Only a return of 1 with at least one row counts as a clash. Other results
                     // fall through to the save, where a database duplicate error is matched by its
                     // text.
@@ -256,7 +251,7 @@ namespace Masters
             try
             {
                 oTheForm = this;
-                if (!(oUI.CustomiseUI(System.Reflection.Assembly.GetExecutingAssembly().GetName().Name, ref oTheForm, out sErrMsg) == 1))
+                if (!(oUI.CustomiseUI(System.Reflection.Assembly.GetExecutingAssembly().GetName().Name, ref oTheForm, ref sErrMsg) == 1))
                 {
                     return;
                 }

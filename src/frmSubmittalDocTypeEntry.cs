@@ -103,7 +103,7 @@ namespace Masters
             try
             {
                 oTheForm = this;
-                if (!(oUI.CustomiseUI(System.Reflection.Assembly.GetExecutingAssembly().GetName().Name, ref oTheForm, out sErrMsg) == 1))
+                if (!(oUI.CustomiseUI(System.Reflection.Assembly.GetExecutingAssembly().GetName().Name, ref oTheForm, ref sErrMsg) == 1))
                 {
                     return;
                 }
@@ -172,9 +172,9 @@ namespace Masters
                     txtSubDocType.Select(); txtSubDocType.Focus();
                     throw new Exception((oTools.GetMessage("Please enter the Submittal Document Type.", 110004, false)));
                 }
-                // A return of -1 means failure. The new id arrives in the out parameter
+                // A return of -1 means failure. The new id arrives in the ref parameter
                 // iRowsAffected, not in the return value.
-                iReturn = oTools.GetNextID("NEXT_SUB_DOC_TYPE_ID", "SYS_COUNTERS", out iRowsAffected, out sErr);
+                iReturn = oTools.GetNextID("NEXT_SUB_DOC_TYPE_ID", "SYS_COUNTERS", ref iRowsAffected, ref sErr);
 
                 if (iReturn == -1)
                 {
@@ -189,7 +189,7 @@ namespace Masters
                           "VALUES ( " +
                               "N'" + iRowsAffected.ToString() + "', " +
                                "N'" + oTools.CompileSQL(txtSubDocType.Text.Trim()) + "')";
-                if (oTools.ExecuteSQL(oTools.Native, sNewSSql, out sExSQL, out sErr) < 0)
+                if (oTools.ExecuteSQL(oTools.Native, sNewSSql, ref sExSQL, ref sErr) < 0)
                 {
                     txtSubDocType.Select(); txtSubDocType.Focus();
                     throw new Exception(sErr);
@@ -252,7 +252,7 @@ namespace Masters
                         "SET DOC_TYPE= N'" + oTools.CompileSQL(txtSubDocType.Text.Trim()) + "' " +
                         "WHERE DOC_TYPE_ID   = N'" + iSubDocTypeId.Value.ToString() + "' ";
 
-                if (oTools.ExecuteSQL(oTools.Native, sSql, out sRes, out sErr) < 0) throw new Exception(sErr);
+                if (oTools.ExecuteSQL(oTools.Native, sSql, ref sRes, ref sErr) < 0) throw new Exception(sErr);
 
                 MessageBox.Show(WMsg.MsgManager.GetMessage("M_4372"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                

@@ -13,6 +13,7 @@ using WMstLogics;
 using WMsg;
 using WSecurity;
 using DevExpress.XtraEditors;
+using Tools = Shared.Tools;
 
 namespace Masters
 {

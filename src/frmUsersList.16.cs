@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data.SqlClient;
-using Shared = Nucleus.Utilities;
 using NumberGenerator;
 
 namespace Masters

@@ -3,14 +3,6 @@ using System.Windows.Forms;
 
 using Nucleus_GateWay.Utilities;
 
-using Prop = CustomProperties.PropertyPanel;
-using Search = Nucleus_GateWay.Search;
-using Tree = CustomProperties.Tree;
-using TreeColumn = CustomProperties.ColumnCollection.Column;
-using TreeData = CustomProperties.ColumnCollection;
-using TreeNode = CustomProperties.Nodes.Node;
-using TreeNodeCollection = CustomProperties.Nodes.NodeCollection;
-using Matter = Nucleus_GateWay.Matter;
 #endregion "NameSpaces"
 
 namespace Masters

@@ -22,17 +22,6 @@ namespace Masters
     {
 
         #region Private Members
-        private Tools oTools;
-        private System.Drawing.Image oBullet;
-        private GridView gvUserMaster;
-        private GridControl gcUserSearch;
-        private System.Data.DataSet oDsSelectedgrps = null;
-        private GridView gvUserSearchDet;
-        private DataTable oDtSearchUserDetails = null;
-        private int iFromUserSearch;
-        private string sNewUser;
-        private string sOrigin;
-        private Boolean bIsUserInfo;
         private void repDiscipline_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
 

@@ -10,7 +10,7 @@ using System.Text.RegularExpressions;
 #region User Defined NameSpace
 using Shared;
 using WMsg;
-using NumberGenerator.NumberGen;
+using static NumberGenerator.NumberGen;
 using System.Drawing;
 using System.Collections.Generic;
 using Nucleus_GateWay;

@@ -1,0 +1,275 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Text;
+using WBizLogics;
+
+namespace WMstLogics
+{
+    /// <summary>
+    /// Shapes (SHAPE_MASTER: code, description, up to nine named dimensions with a constant flag
+    /// each, unit and a weight/size formula over the dimension names) and conversion types
+    /// (CONVERSION_TYPE_MSTR), which refer to shapes.
+    /// </summary>
+    public class CShapeMaster
+    {
+        private const int DIMENSIONS = 9;
+        private Shared.Tools oTools = CAccessGateway.CreateTools();
+
+        /// <summary>All shapes (SHAPE_MASTER columns and UOM, the unit's name) into table 0 of oDs, by code.</summary>
+        public CEnum.ReturnCodes GetShapeDetails(ref DataSet oDs, ref string sErr)
+        {
+            return Result(CAccessGateway.Select(oTools, ref oDs, ref sErr, "SELECT S.*, U.UOM FROM SHAPE_MASTER S LEFT OUTER JOIN UOM_MSTR U ON U.UOM_CODE = S.UOM_CODE ORDER BY S.SHAPE_CODE"));
+        }
+
+        /// <summary>Saves row 0 of table 0 as a new shape; sets SHAPE_ID in the row and in iShapeID. A code in use fails.</summary>
+        public CEnum.ReturnCodes Create(ref DataSet oDs, ref int iShapeID, ref string sErr)
+        {
+            DataRow oRow = oDs.Tables[0].Rows[0];
+            if (CodeInUse(oRow, -1, ref sErr))
+                return CEnum.ReturnCodes.lngFAILED;
+            int iID = -1;
+            if (oTools.GetNextID("NEXT_SHAPE_ID", "SYS_COUNTERS", ref iID, ref sErr) != 1)
+                return CEnum.ReturnCodes.lngFAILED;
+            List<string> oCols = new List<string> { "SHAPE_ID", "SHAPE_CODE", "SHAPE_DESC", "UOM_CODE" };
+            List<string> oValues = new List<string> { iID.ToString(), CAccessGateway.Text(oTools, Col(oRow, "SHAPE_CODE")),
+                CAccessGateway.Text(oTools, Col(oRow, "SHAPE_DESC")), CAccessGateway.Text(oTools, Col(oRow, "UOM_CODE")) };
+            for (int i = 1; i <= DIMENSIONS; i++)
+            {
+                oCols.Add("DIMENSION" + i);
+                oValues.Add(CAccessGateway.Text(oTools, Col(oRow, "DIMENSION" + i)));
+                oCols.Add("CONSTANT" + i);
+                oValues.Add(Flag(Col(oRow, "CONSTANT" + i)));
+            }
+            if (CAccessGateway.Execute(oTools, ref sErr, "INSERT INTO SHAPE_MASTER(" + string.Join(", ", oCols) + ") VALUES (" + string.Join(", ", oValues) + ")") != 1)
+                return CEnum.ReturnCodes.lngFAILED;
+            oRow["SHAPE_ID"] = iID;
+            oDs.AcceptChanges();
+            iShapeID = iID;
+            sErr = "The shape " + Col(oRow, "SHAPE_CODE") + " is saved.";
+            return CEnum.ReturnCodes.PASSED;
+        }
+
+        /// <summary>Saves row 0 of table 0 over shape SHAPE_ID. A code in use by another shape fails.</summary>
+        public CEnum.ReturnCodes Edit(ref DataSet oDs, ref string sErr)
+        {
+            DataRow oRow = oDs.Tables[0].Rows[0];
+            int iID = oTools.ConvertToInt(Col(oRow, "SHAPE_ID"));
+            if (CodeInUse(oRow, iID, ref sErr))
+                return CEnum.ReturnCodes.lngFAILED;
+            StringBuilder oSql = new StringBuilder("UPDATE SHAPE_MASTER SET SHAPE_CODE = " + CAccessGateway.Text(oTools, Col(oRow, "SHAPE_CODE"))
+                + ", SHAPE_DESC = " + CAccessGateway.Text(oTools, Col(oRow, "SHAPE_DESC")) + ", UOM_CODE = " + CAccessGateway.Text(oTools, Col(oRow, "UOM_CODE")));
+            for (int i = 1; i <= DIMENSIONS; i++)
+                oSql.Append(", DIMENSION" + i + " = " + CAccessGateway.Text(oTools, Col(oRow, "DIMENSION" + i)) + ", CONSTANT" + i + " = " + Flag(Col(oRow, "CONSTANT" + i)));
+            if (CAccessGateway.Execute(oTools, ref sErr, oSql.Append(" WHERE SHAPE_ID = " + iID.ToString()).ToString()) != 1)
+                return CEnum.ReturnCodes.lngFAILED;
+            oDs.AcceptChanges();
+            sErr = "The shape " + Col(oRow, "SHAPE_CODE") + " is saved.";
+            return CEnum.ReturnCodes.PASSED;
+        }
+
+        /// <summary>Deletes a shape; one used by a conversion type is refused (Error with the reason).</summary>
+        public CEnum.ReturnCodes Delete(int iShapeID, ref string sErr)
+        {
+            bool bUsed = false;
+            if (IsShapeUsed(iShapeID, ref bUsed, ref sErr) != CEnum.ReturnCodes.PASSED)
+                return CEnum.ReturnCodes.Error;
+            if (bUsed)
+            {
+                sErr = "The shape is used by a conversion type and cannot be deleted.";
+                return CEnum.ReturnCodes.Error;
+            }
+            return CAccessGateway.Execute(oTools, ref sErr, "DELETE FROM SHAPE_MASTER WHERE SHAPE_ID = " + iShapeID.ToString()) == 1
+                ? CEnum.ReturnCodes.Success : CEnum.ReturnCodes.Error;
+        }
+
+        /// <summary>Whether a conversion type refers to the shape.</summary>
+        public CEnum.ReturnCodes IsShapeUsed(int iShapeID, ref bool bIsUsed, ref string sErr)
+        {
+            DataSet oDs = null;
+            if (CAccessGateway.Select(oTools, ref oDs, ref sErr, "SELECT COUNT(*) AS CNT FROM CONVERSION_TYPE_MSTR WHERE SHAPE_ID = " + iShapeID.ToString()) != 1)
+                return CEnum.ReturnCodes.FAILED;
+            bIsUsed = oTools.ConvertToInt(oDs.Tables[0].Rows[0]["CNT"].ToString()) > 0;
+            return CEnum.ReturnCodes.PASSED;
+        }
+
+        /// <summary>
+        /// Checks that sFormula is an arithmetic expression (+ - * / ^, brackets, numbers) over the
+        /// dimension names in row 0 of table 0 (DIMENSION1..9).
+        /// </summary>
+        public CEnum.ReturnCodes ValidateFormula(DataSet oDs, string sFormula)
+        {
+            if (oDs == null || oDs.Tables.Count == 0 || oDs.Tables[0].Rows.Count == 0 || string.IsNullOrWhiteSpace(sFormula))
+                return CEnum.ReturnCodes.FAILED;
+            HashSet<string> oNames = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+            for (int i = 1; i <= DIMENSIONS; i++)
+                if (Col(oDs.Tables[0].Rows[0], "DIMENSION" + i).Length > 0)
+                    oNames.Add(Col(oDs.Tables[0].Rows[0], "DIMENSION" + i));
+            return new FormulaParser(sFormula, oNames).IsValid() ? CEnum.ReturnCodes.PASSED : CEnum.ReturnCodes.FAILED;
+        }
+
+        /// <summary>Stores the formula of the shape; sFormula returns it as stored (blanks removed).</summary>
+        public CEnum.ReturnCodes AddFormula(int iShapeID, ref string sFormula, ref string sErr)
+        {
+            string sStored = new string((sFormula ?? string.Empty).Where(c => !char.IsWhiteSpace(c)).ToArray());
+            if (CAccessGateway.Execute(oTools, ref sErr, "UPDATE SHAPE_MASTER SET FORMULA = " + CAccessGateway.Text(oTools, sStored) + " WHERE SHAPE_ID = " + iShapeID.ToString()) != 1)
+                return CEnum.ReturnCodes.FAILED;
+            sFormula = sStored;
+            sErr = "The formula is saved.";
+            return CEnum.ReturnCodes.PASSED;
+        }
+
+        /// <summary>Removes the formula of the shape.</summary>
+        public CEnum.ReturnCodes DeleteFormula(int iShapeID, ref string sErr)
+        {
+            if (CAccessGateway.Execute(oTools, ref sErr, "UPDATE SHAPE_MASTER SET FORMULA = NULL WHERE SHAPE_ID = " + iShapeID.ToString()) != 1)
+                return CEnum.ReturnCodes.FAILED;
+            sErr = "The formula is removed.";
+            return CEnum.ReturnCodes.PASSED;
+        }
+
+        /// <summary>All conversion types (CON_ID, CON_TYPE, CON_UOM, CON_FORMULA, SHAPE_ID, SHAPE_CODE) into table 0 of oDs.</summary>
+        public CEnum.ReturnCodes GetConversionTypes(ref DataSet oDs, ref string sErr)
+        {
+            return CAccessGateway.Select(oTools, ref oDs, ref sErr, "SELECT C.CON_ID, C.CON_TYPE, C.CON_UOM, C.CON_FORMULA, C.SHAPE_ID, S.SHAPE_CODE"
+                + " FROM CONVERSION_TYPE_MSTR C LEFT OUTER JOIN SHAPE_MASTER S ON S.SHAPE_ID = C.SHAPE_ID ORDER BY C.CON_TYPE") == 1
+                ? CEnum.ReturnCodes.WMSG_SUCCESS_DB_MSTR : CEnum.ReturnCodes.WMSG_FAILURE;
+        }
+
+        /// <summary>Deletes conversion type iConversionID.</summary>
+        public CEnum.ReturnCodes DeleteConversionType(int iConversionID, ref string sErr)
+        {
+            return CAccessGateway.Execute(oTools, ref sErr, "DELETE FROM CONVERSION_TYPE_MSTR WHERE CON_ID = " + iConversionID.ToString()) == 1
+                ? CEnum.ReturnCodes.WMSG_SUCCESS_DB_MSTR : CEnum.ReturnCodes.WMSG_FAILURE;
+        }
+
+        private bool CodeInUse(DataRow oRow, int iExceptID, ref string sErr)
+        {
+            DataSet oDs = null;
+            if (CAccessGateway.Select(oTools, ref oDs, ref sErr, "SELECT COUNT(*) AS CNT FROM SHAPE_MASTER WHERE UPPER(SHAPE_CODE) = UPPER("
+                + CAccessGateway.Text(oTools, Col(oRow, "SHAPE_CODE")) + ") AND SHAPE_ID <> " + iExceptID.ToString()) != 1)
+                return true;
+            if (oTools.ConvertToInt(oDs.Tables[0].Rows[0]["CNT"].ToString()) == 0)
+                return false;
+            sErr = "The shape code " + Col(oRow, "SHAPE_CODE") + " exists already.";
+            return true;
+        }
+
+        private static string Col(DataRow oRow, string sColumn)
+        {
+            return oRow.Table.Columns.Contains(sColumn) && oRow[sColumn] != DBNull.Value ? oRow[sColumn].ToString().Trim() : string.Empty;
+        }
+
+        private static string Flag(string sValue)
+        {
+            return sValue == "1" || sValue.Equals("True", StringComparison.OrdinalIgnoreCase) ? "1" : "0";
+        }
+
+        private static CEnum.ReturnCodes Result(int iRet)
+        {
+            return iRet == 1 ? CEnum.ReturnCodes.Success : CEnum.ReturnCodes.Error;
+        }
+
+        /// <summary>
+        /// Checks the syntax of a formula: expr = term {(+|-) term}; term = factor {(*|/) factor};
+        /// factor = (+|-) factor | primary [^ factor]; primary = number | name | ( expr ).
+        /// </summary>
+        private class FormulaParser
+        {
+            private readonly string sText;
+            private readonly HashSet<string> oNames;
+            private int iPos;
+
+            internal FormulaParser(string sFormula, HashSet<string> oDimensionNames)
+            {
+                sText = sFormula;
+                oNames = oDimensionNames;
+            }
+
+            internal bool IsValid()
+            {
+                iPos = 0;
+                return Expr() && Peek() == '\0';
+            }
+
+            private char Peek()
+            {
+                while (iPos < sText.Length && char.IsWhiteSpace(sText[iPos]))
+                    iPos++;
+                return iPos < sText.Length ? sText[iPos] : '\0';
+            }
+
+            private bool Expr()
+            {
+                if (!Term())
+                    return false;
+                while (Peek() == '+' || Peek() == '-')
+                {
+                    iPos++;
+                    if (!Term())
+                        return false;
+                }
+                return true;
+            }
+
+            private bool Term()
+            {
+                if (!Factor())
+                    return false;
+                while (Peek() == '*' || Peek() == '/')
+                {
+                    iPos++;
+                    if (!Factor())
+                        return false;
+                }
+                return true;
+            }
+
+            private bool Factor()
+            {
+                if (Peek() == '+' || Peek() == '-')
+                {
+                    iPos++;
+                    return Factor();
+                }
+                if (!Primary())
+                    return false;
+                if (Peek() == '^')
+                {
+                    iPos++;
+                    return Factor();
+                }
+                return true;
+            }
+
+            private bool Primary()
+            {
+                char c = Peek();
+                if (c == '(')
+                {
+                    iPos++;
+                    if (!Expr() || Peek() != ')')
+                        return false;
+                    iPos++;
+                    return true;
+                }
+                int iStart = iPos;
+                if (char.IsDigit(c) || c == '.')
+                {
+                    while (iPos < sText.Length && (char.IsDigit(sText[iPos]) || sText[iPos] == '.'))
+                        iPos++;
+                    decimal dValue;
+                    return decimal.TryParse(sText.Substring(iStart, iPos - iStart), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out dValue);
+                }
+                if (char.IsLetter(c) || c == '_')
+                {
+                    while (iPos < sText.Length && (char.IsLetterOrDigit(sText[iPos]) || sText[iPos] == '_'))
+                        iPos++;
+                    return oNames.Contains(sText.Substring(iStart, iPos - iStart));
+                }
+                return false;
+            }
+        }
+    }
+}
