@@ -21,7 +21,7 @@ fi
 if [ "$(su_psql "SELECT 1 FROM pg_database WHERE datname = '$DB'")" != 1 ]; then
     su_psql "CREATE DATABASE $DB OWNER $ROLE"
     if ! (for f in schema.sql seed.sql; do
-              PGPASSWORD=$ROLE psql -X -q -v ON_ERROR_STOP=1 -h 127.0.0.1 -U $ROLE -d $DB -f $f || exit 1
+              PGOPTIONS="-c client_min_messages=warning" PGPASSWORD=$ROLE psql -X -q -v ON_ERROR_STOP=1 -h 127.0.0.1 -U $ROLE -d $DB -f $f || exit 1
           done); then
         su_psql "DROP DATABASE $DB"
         echo "loading $DB failed" >&2
