@@ -113,6 +113,9 @@ namespace DevExpress.Utils
             get { return font; }
             set { font = value; Options.UseFont = value != null; }
         }
+
+        /// <summary>Second colour of a gradient background; kept only.</summary>
+        public Color BackColor2 { get; set; } = Color.Empty;
     }
 
     public class SerializableAppearanceObject : AppearanceObject
