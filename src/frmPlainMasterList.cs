@@ -51,6 +51,8 @@ namespace Masters
         protected Dictionary<string, object> oFixed = new Dictionary<string, object>();
         /// <summary>Checks before a remove: SQL counting rows that use the key ({0}) and the message when any does.</summary>
         protected List<KeyValuePair<string, string>> oInUse = new List<KeyValuePair<string, string>>();
+        /// <summary>The unique fields are unique as one combination rather than each alone.</summary>
+        protected bool bUniqueTogether;
         /// <summary>Further statements run with a remove (e.g. rows of link tables), key as {0}.</summary>
         protected List<string> oRemoveAlso = new List<string>();
 
@@ -96,7 +98,7 @@ namespace Masters
             int i = 0;
             foreach (PlainField f in oFields)
             {
-                string sField = f.Kind == PlainField.Kinds.List ? "TEXT_" + f.Column : f.Column;
+                string sField = f.Kind == PlainField.Kinds.List || f.Kind == PlainField.Kinds.Check ? "TEXT_" + f.Column : f.Column;
                 xtlList.Columns.AddRange(new[] { new TreeListColumn { Name = "tlc" + f.Column, FieldName = sField, Caption = f.Caption, VisibleIndex = i++, Width = 150 } });
             }
             xtlList.DoubleClick += (s, e) => EditRow();
@@ -144,6 +146,12 @@ namespace Masters
                     KeyValuePair<object, string> oItem = oItems.FirstOrDefault(x => Convert.ToString(x.Key) == Convert.ToString(r[f.Column]));
                     r["TEXT_" + f.Column] = oItem.Value ?? Convert.ToString(r[f.Column]);
                 }
+            }
+            foreach (PlainField f in oFields.Where(f => f.Kind == PlainField.Kinds.Check))
+            {
+                oTable.Columns.Add("TEXT_" + f.Column, typeof(string));
+                foreach (DataRow r in oTable.Rows)
+                    r["TEXT_" + f.Column] = r[f.Column] != DBNull.Value && Convert.ToInt32(r[f.Column]) == 1 ? "Yes" : "No";
             }
             oTable.AcceptChanges();
             xtlList.DataSource = oTable;
@@ -239,9 +247,10 @@ namespace Masters
             if (oUnique.Length > 0)
             {
                 List<object> oArgs = new List<object>();
-                IEnumerable<string> oCols = sKey != null ? null : oUnique.Select(f => f.Column).Concat(oFixed.Keys);
+                bool bEach = sKey != null && !bUniqueTogether;
+                IEnumerable<string> oCols = bEach ? null : oUnique.Select(f => f.Column).Concat(oFixed.Keys);
                 List<string> oChecks = new List<string>();
-                if (sKey != null)
+                if (bEach)
                 {
                     foreach (PlainField f in oUnique)
                     {
@@ -249,9 +258,9 @@ namespace Masters
                         oArgs.Add(oValues[f.Column]);
                     }
                 }
-                string sCond = sKey != null ? "(" + string.Join(" OR ", oChecks) + ")"
+                string sCond = bEach ? "(" + string.Join(" OR ", oChecks) + ")"
                     : string.Join(" AND ", oCols.Select(c => { oArgs.Add(oValues[c]); return c + " = {" + (oArgs.Count - 1) + "}"; }));
-                if (sKey != null)
+                if (bEach)
                     foreach (KeyValuePair<string, object> p in oFixed)
                     {
                         sCond += " AND " + p.Key + " = {" + oArgs.Count + "}";

@@ -14,6 +14,30 @@ namespace Masters.Tests
             Ui.Click(e, "btnOK");
         }
 
+        /// <summary>Fills the entry form of a plain master list (text, list by shown text, check) and presses OK.</summary>
+        internal static void Enter(Form e, params object[] oPairs)
+        {
+            for (int i = 0; i < oPairs.Length; i += 2)
+            {
+                Control c = e.Controls.Find((string)oPairs[i], true).Single();
+                if (c is CheckBox chk) chk.Checked = (bool)oPairs[i + 1];
+                else if (c is ComboBox cmb)
+                {
+                    cmb.SelectedIndex = -1;
+                    for (int j = 0; j < cmb.Items.Count; j++)
+                        if (cmb.GetItemText(cmb.Items[j]) == (string)oPairs[i + 1]) cmb.SelectedIndex = j;
+                }
+                else c.Text = (string)oPairs[i + 1];
+            }
+            ((Button)e.Controls.Find("btnOK", true).Single()).PerformClick();
+        }
+
+        internal static void Focus(TreeList tree, string sField, object oValue)
+        {
+            tree.FocusedNode = tree.FindNodeByFieldValue(sField, oValue);
+            Assert.NotNull(tree.FocusedNode);
+        }
+
         [Fact]
         public void ClassAddRenameSearchRemove()
         {
@@ -63,6 +87,126 @@ namespace Masters.Tests
                 Assert.Equal(0, Ui.Query("SELECT * FROM CUSTOM_CLASS_MSTR WHERE CLASS_ID = 2").Rows.Count);
                 Assert.Equal(0, Ui.Query("SELECT * FROM CUSTOM_OBJ_TYPE_CLASS_LINK").Rows.Count);
                 f.Close();
+            });
+        }
+            [Fact]
+        public void CharacteristicWithListOfValues()
+        {
+            Ui.Reset();
+            Ui.Exec("DELETE FROM CUSTOM_CLASS_MSTR; DELETE FROM CUSTOM_CHAR_MSTR; DELETE FROM CUSTOM_CLASS_CHAR_MSTR; DELETE FROM CUSTOM_LOV_MSTR; DELETE FROM CUSTOM_OBJECT_CHAR_LOV_VALUES");
+            Ui.Exec("INSERT INTO CUSTOM_CLASS_MSTR (CLASS_ID, CLASS_NAME) VALUES (1, 'Pump')");
+            Ui.Run(() =>
+            {
+                var f = Ui.Open<frmCustomCharMaster>();
+                var tree = Ui.Field<TreeList>(f, "xtlList");
+                Ui.When<frmPlainMasterEntry>(e =>
+                {
+                    Enter(e, "txtCHAR_NAME", "Colour", "txtFIELD_NAME", "");
+                    Assert.Equal("Please enter Field Name.", Ui.Messages.Last());
+                    Enter(e, "txtFIELD_NAME", "COLOUR", "cmbDATA_TYPE", "Text", "txtFIELD_SIZE", "x");
+                    Assert.Equal("Please enter a number for Size.", Ui.Messages.Last());
+                    Enter(e, "txtFIELD_SIZE", "20", "chkLOV_TYPE", true);
+                });
+                Ui.Click(f, "btnAdd");
+                var r = Ui.Query("SELECT CHAR_ID, DATA_TYPE, FIELD_SIZE, LOV_TYPE FROM CUSTOM_CHAR_MSTR WHERE CHAR_NAME = 'Colour'").Rows[0];
+                Assert.Equal(new object[] { 1, 1, 20, 1 }, r.ItemArray);
+                Ui.When<frmPlainMasterEntry>(e =>
+                {
+                    Enter(e, "txtCHAR_NAME", "colour", "txtFIELD_NAME", "C2", "cmbDATA_TYPE", "Text");
+                    Assert.Equal("Characteristic, Field Name already exists.", Ui.Messages.Last());
+                    e.Close();
+                });
+                Ui.Click(f, "btnAdd");
+                Assert.Equal(1, tree.Nodes.Count);
+
+                // Values of the list belong to a class that has the characteristic.
+                Ui.Exec("INSERT INTO CUSTOM_CLASS_CHAR_MSTR (CLASS_ID, CHAR_ID) VALUES (1, 1)");
+                Focus(tree, "CHAR_NAME", "Colour");
+                Ui.When<frmCustomLOVMaster>(l =>
+                {
+                    Ui.When<frmPlainMasterEntry>(e => Enter(e, "txtLOV_VALUE", "R", "txtLOV_DISPLAY", "Red", "cmbCLASS_ID", "Pump"));
+                    Ui.Click(l, "btnAdd");
+                    Ui.When<frmPlainMasterEntry>(e => { Enter(e, "txtLOV_VALUE", "r", "txtLOV_DISPLAY", "Red again", "cmbCLASS_ID", "Pump"); e.Close(); });
+                    Ui.Click(l, "btnAdd");
+                    Assert.Equal(1, Ui.Field<TreeList>(l, "xtlList").Nodes.Count);
+                    l.Close();
+                });
+                Ui.Click(f, "btnLOV");
+                Assert.Equal("Red", Ui.Query("SELECT LOV_DISPLAY FROM CUSTOM_LOV_MSTR WHERE CHAR_ID = 1 AND CLASS_ID = 1").Rows[0][0]);
+
+                // Linked to a class: kept; unlinked: removed with its values.
+                Ui.Click(f, "btnRemove");
+                Assert.Equal(1, Ui.Query("SELECT * FROM CUSTOM_CHAR_MSTR").Rows.Count);
+                Ui.Exec("DELETE FROM CUSTOM_CLASS_CHAR_MSTR");
+                Ui.Click(f, "btnRemove");
+                Assert.Equal(0, Ui.Query("SELECT * FROM CUSTOM_CHAR_MSTR").Rows.Count);
+                Assert.Equal(0, Ui.Query("SELECT * FROM CUSTOM_LOV_MSTR").Rows.Count);
+                f.Close();
+            });
+        }
+
+        [Fact]
+        public void ClassCharacteristicLinks()
+        {
+            Ui.Reset();
+            Ui.Exec("DELETE FROM CUSTOM_CLASS_MSTR; DELETE FROM CUSTOM_CHAR_MSTR; DELETE FROM CUSTOM_CLASS_CHAR_MSTR");
+            Ui.Exec("INSERT INTO CUSTOM_CLASS_MSTR (CLASS_ID, CLASS_NAME) VALUES (1, 'Pump'); INSERT INTO CUSTOM_CHAR_MSTR (CHAR_ID, CHAR_NAME) VALUES (5, 'Colour')");
+            Ui.Run(() =>
+            {
+                var f = Ui.Open<frmClassCharLinkList>();
+                var tree = Ui.Field<TreeList>(f, "xtlList");
+                Ui.When<frmPlainMasterEntry>(e => Enter(e, "cmbCLASS_ID", "Pump", "cmbCHAR_ID", "Colour"));
+                Ui.Click(f, "btnAdd");
+                Ui.When<frmPlainMasterEntry>(e => { Enter(e, "cmbCLASS_ID", "Pump", "cmbCHAR_ID", "Colour"); e.Close(); });
+                Ui.Click(f, "btnAdd");
+                Assert.Equal("Class, Characteristic already exists.", Ui.Messages.Last());
+                Assert.Equal(1, Ui.Query("SELECT * FROM CUSTOM_CLASS_CHAR_MSTR WHERE CLASS_ID = 1 AND CHAR_ID = 5").Rows.Count);
+                Assert.Equal("Pump", tree.Nodes[0]["TEXT_CLASS_ID"]);
+
+                Focus(tree, "CHAR_ID", 5);
+                Ui.When<frmPlainMasterEntry>(e => Enter(e, "chkIS_OBSOLETE", true));
+                Ui.Click(f, "btnEdit");
+                Assert.Equal(1, Ui.Query("SELECT IS_OBSOLETE FROM CUSTOM_CLASS_CHAR_MSTR").Rows[0][0]);
+                Focus(tree, "CHAR_ID", 5);
+                Ui.Click(f, "btnRemove");
+                Assert.Equal(0, Ui.Query("SELECT * FROM CUSTOM_CLASS_CHAR_MSTR").Rows.Count);
+                f.Close();
+            });
+        }
+
+        [Fact]
+        public void ObjectClassLinksAndSecurity()
+        {
+            Ui.Reset();
+            Ui.Exec("DELETE FROM CUSTOM_CLASS_MSTR; DELETE FROM CUSTOM_CHAR_MSTR; DELETE FROM CUSTOM_OBJ_TYPE_CLASS_LINK; DELETE FROM DOC_ORG_MSTR; DELETE FROM CUSTOM_CHAR_SECURITY; DELETE FROM CUSTOM_CHAR_LOV_SECURITY; DELETE FROM CUSTOM_LOV_MSTR");
+            Ui.Exec("INSERT INTO CUSTOM_CLASS_MSTR (CLASS_ID, CLASS_NAME) VALUES (1, 'Pump'); INSERT INTO DOC_ORG_MSTR (ID, CODE, DESCR) VALUES (3, 'HQ', 'Head Office'); " +
+                "INSERT INTO CUSTOM_CHAR_MSTR (CHAR_ID, CHAR_NAME) VALUES (5, 'Colour'); INSERT INTO CUSTOM_LOV_MSTR (LOV_ID, CHAR_ID, CLASS_ID, LOV_VALUE, LOV_DISPLAY) VALUES (9, 5, 1, 'R', 'Red')");
+            Ui.Run(() =>
+            {
+                var f = Ui.Open<frmObjectGenelogy>();
+                Ui.When<frmPlainMasterEntry>(e =>
+                {
+                    Enter(e, "cmbOBJ_TYPE", "User", "cmbCLASS_ID", "Pump");
+                    Assert.Equal("Please enter Organisation.", Ui.Messages.Last());
+                    Enter(e, "cmbOBJ_TYPE_ID", "Head Office");
+                });
+                Ui.Click(f, "btnAdd");
+                Assert.Equal(new object[] { 20, 3, 1 }, Ui.Query("SELECT OBJ_TYPE, OBJ_TYPE_ID, CLASS_ID FROM CUSTOM_OBJ_TYPE_CLASS_LINK").Rows[0].ItemArray);
+                f.Close();
+
+                var s = Ui.Open<frmCustomCharSecurity>();
+                Ui.When<frmPlainMasterEntry>(e => Enter(e, "cmbCHAR_ID", "Colour", "cmbGROUP_CODE", "Administrators", "chkCAN_VIEW", true));
+                Ui.Click(s, "btnAdd");
+                Assert.Equal(new object[] { 1, 0 }, Ui.Query("SELECT CAN_VIEW, CAN_EDIT FROM CUSTOM_CHAR_SECURITY WHERE CHAR_ID = 5 AND GROUP_CODE = 1").Rows[0].ItemArray);
+                Ui.When<frmCustomCharLOVSecurity>(l =>
+                {
+                    Ui.When<frmPlainMasterEntry>(e => Enter(e, "cmbLOV_ID", "Colour: Red", "cmbGROUP_CODE", "Administrators"));
+                    Ui.Click(l, "btnAdd");
+                    l.Close();
+                });
+                Ui.Click(s, "btnLOVSecurity");
+                Assert.Equal(1, Ui.Query("SELECT * FROM CUSTOM_CHAR_LOV_SECURITY WHERE LOV_ID = 9 AND GROUP_CODE = 1").Rows.Count);
+                s.Close();
             });
         }
     }
