@@ -209,5 +209,83 @@ namespace Masters.Tests
                 s.Close();
             });
         }
+            static void PickDependency(frmDependencyRelation r, string sSourceValue, string sTargetValue)
+        {
+            Ui.When<frmDependencySource>(s =>
+            {
+                var cmb = Ui.Field<ComboBox>(s, "cmbClass");
+                cmb.SelectedIndex = 0;
+                Ui.Field<CheckedListBox>(s, "clbChars").SetItemChecked(0, true);
+                Ui.Click(s, "btnSelect");
+            });
+            Ui.Click(r, "btnSource");
+            Ui.Field<System.Data.DataSet>(r, "oDsDependSource").Tables[0].Select("CHK=1")[0]["VALUE"] = sSourceValue;
+            Ui.When<frmDependencyTarget>(t =>
+            {
+                t.Refresh();
+                Ui.Field<System.Data.DataSet>(t, "oDsClassCharTargetMaster").Tables[0].Select("TARGET_CHAR_ID=2")[0]["CHK"] = 1;
+                Ui.Click(t, "btnSelect");
+            });
+            Ui.Click(r, "btnTarget");
+            Ui.Field<System.Data.DataSet>(r, "oDsDependTarget").Tables[0].Select("CHK=1")[0]["TARGET_VALUE"] = sTargetValue;
+            Ui.Click(r, "btnOK");
+        }
+
+        [Fact]
+        public void DependencyNewDuplicateRemove()
+        {
+            Ui.Reset();
+            Ui.Exec("DELETE FROM CUSTOM_CLASS_MSTR; DELETE FROM CUSTOM_CHAR_MSTR; DELETE FROM CUSTOM_CLASS_CHAR_MSTR; DELETE FROM CUSTOM_LOV_MSTR; " +
+                "DELETE FROM CLASS_CHAR_DEPENDENCIES; DELETE FROM CLASS_CHAR_DEPENDENCIES_TARGET");
+            Ui.Exec("INSERT INTO CUSTOM_CLASS_MSTR (CLASS_ID, CLASS_NAME) VALUES (1, 'Pump'); " +
+                "INSERT INTO CUSTOM_CHAR_MSTR (CHAR_ID, CHAR_NAME, FIELD_NAME, DATA_TYPE, LOV_TYPE, FIELD_SIZE) VALUES (1, 'Type', 'PTYPE', 1, 1, 20), (2, 'Flow', 'FLOW', 1, 0, 20); " +
+                "INSERT INTO CUSTOM_CLASS_CHAR_MSTR (CLASS_ID, CHAR_ID) VALUES (1, 1), (1, 2); " +
+                "INSERT INTO CUSTOM_LOV_MSTR (LOV_ID, CHAR_ID, CLASS_ID, LOV_VALUE, LOV_DISPLAY) VALUES (1, 1, 1, 'C', 'Centrifugal')");
+            Ui.Run(() =>
+            {
+                var f = Ui.Open<frmClassCharDependenciesMasterList>();
+                Ui.When<frmDependencyRelation>(r => PickDependency(r, "C", "100"));
+                Ui.Click(f, "tsbNew");
+                Assert.Equal("Type:C", Ui.Query("SELECT CLASS_CHAR_DISPL_STRING FROM CLASS_CHAR_DEPENDENCIES WHERE CLASS_ID = 1 AND CHAR_ID = 1").Rows[0][0]);
+                Assert.Equal("100", Ui.Query("SELECT TARGET_VALUE FROM CLASS_CHAR_DEPENDENCIES_TARGET WHERE TARGET_CHAR_ID = 2").Rows[0][0]);
+
+                Ui.Messages.Clear();
+                Ui.When<frmDependencyRelation>(r => { PickDependency(r, "C", "200"); r.Close(); });
+                Ui.Click(f, "tsbNew");
+                Assert.Contains("Dependency combination already exists.", Ui.Messages);
+                Assert.Equal(1, Ui.Query("SELECT * FROM CLASS_CHAR_DEPENDENCIES_TARGET").Rows.Count);
+
+                var gv = Ui.Field<DevExpress.XtraGrid.Views.Grid.GridView>(f, "gvClass_Char_MasterList");
+                gv.FocusedRowHandle = 0;
+                gv.SelectRow(0);
+                Ui.Click(f, "btnRemove");
+                Assert.Equal(0, Ui.Query("SELECT * FROM CLASS_CHAR_DEPENDENCIES").Rows.Count);
+                Assert.Equal(0, Ui.Query("SELECT * FROM CLASS_CHAR_DEPENDENCIES_TARGET").Rows.Count);
+                f.Close();
+            });
+        }
+            [Fact]
+        public void OlderDependenciesFormShowsCombinations()
+        {
+            Ui.Reset();
+            Ui.Exec("DELETE FROM CUSTOM_CLASS_MSTR; DELETE FROM CUSTOM_CHAR_MSTR; DELETE FROM CUSTOM_CLASS_CHAR_MSTR; DELETE FROM CUSTOM_OBJECT_TYPE_CHAR_LINK; " +
+                "DELETE FROM CLASS_CHAR_DEPENDENCIES; DELETE FROM CUSTOM_LOV_MSTR");
+            Ui.Exec("INSERT INTO CUSTOM_CLASS_MSTR (CLASS_ID, CLASS_NAME) VALUES (1, 'Pump'); " +
+                "INSERT INTO CUSTOM_CHAR_MSTR (CHAR_ID, CHAR_NAME, DATA_TYPE, LOV_TYPE, FIELD_SIZE) VALUES (1, 'Type', 1, 0, 20), (2, 'Flow', 1, 0, 20); " +
+                "INSERT INTO CUSTOM_OBJECT_TYPE_CHAR_LINK (CHAR_ID, FIELD_NAME, OBJECT_TYPE) VALUES (1, 'PTYPE', 20), (2, 'FLOW', 20); " +
+                "INSERT INTO CUSTOM_CLASS_CHAR_MSTR (CLASS_ID, CHAR_ID, IS_OBSOLETE) VALUES (1, 1, 0), (1, 2, 0); " +
+                "INSERT INTO CLASS_CHAR_DEPENDENCIES (ID, CLASS_ID, DEP_CHAR_IDS, CHAR_ID, VALUE, POSITION) VALUES (1, 1, '#1#2#', 1, 'C', 1), (2, 1, '#1#2#', 2, '100', 1)");
+            Ui.Run(() =>
+            {
+                var f = Ui.Open<frmDependencies>();
+                Ui.Field<ComboBox>(f, "cbClasses").SelectedValue = 1;
+                Ui.Field<DevExpress.XtraEditors.CheckedComboBoxEdit>(f, "ccbeDependents").EditValue = "1, 2";
+                Assert.True(Ui.Field<DevExpress.XtraGrid.GridControl>(f, "gcDependencies").Visible);
+                var ds = Ui.Field<System.Data.DataSet>(f, "dsClassCharacteristicsValue");
+                Assert.Equal("C", ds.Tables[0].Rows[0]["PTYPE"]);
+                Assert.Equal("100", ds.Tables[0].Rows[0]["FLOW"]);
+                f.Close();
+            });
+        }
     }
 }
