@@ -53,6 +53,8 @@ namespace Masters
         protected List<KeyValuePair<string, string>> oInUse = new List<KeyValuePair<string, string>>();
         /// <summary>The unique fields are unique as one combination rather than each alone.</summary>
         protected bool bUniqueTogether;
+        /// <summary>Statements run with every save and remove (e.g. marking a cache stale).</summary>
+        protected List<string> oAfterChange = new List<string>();
         /// <summary>Further statements run with a remove (e.g. rows of link tables), key as {0}.</summary>
         protected List<string> oRemoveAlso = new List<string>();
 
@@ -111,11 +113,18 @@ namespace Masters
             Load += (s, e) => FillList();
         }
 
+        /// <summary>Checks the entered values and adds derived ones before a save; returns the refusal or null.</summary>
+        protected virtual string BeforeSave(DataRow oOld, Dictionary<string, object> oValues)
+        {
+            return null;
+        }
+
         /// <summary>The rows of the table (the search text limits the first text column), with the list texts.</summary>
         public virtual void FillList()
         {
             string sErr = string.Empty;
             DataSet oDs = null;
+            oLists.Clear();
             string sWhere = " WHERE 1 = 1";
             List<object> oArgs = new List<object>();
             foreach (KeyValuePair<string, object> p in oFixed)
@@ -241,6 +250,9 @@ namespace Masters
             DataSet oDs = null;
             foreach (KeyValuePair<string, object> p in oFixed)
                 oValues[p.Key] = p.Value;
+            string sRefused = BeforeSave(oOld, oValues);
+            if (sRefused != null)
+                return sRefused;
 
             // Unique fields: each alone with a key column, their combination in a link table.
             PlainField[] oUnique = oFields.Where(f => f.Unique).ToArray();
@@ -301,7 +313,9 @@ namespace Masters
                 sStatement = "UPDATE " + sTable + " SET " + string.Join(", ", oSets) + " WHERE " + RowCondition(oOld, oVals);
             }
             string[] sOut = new string[1];
-            if (oTools.ExecuteSQL(oTools.Native, new[] { WSecurity.SqlText.Bind(oTools, "*," + sStatement, oVals.ToArray()) }, ref sOut, ref sErr) != 1)
+            List<string> oSql = new List<string> { WSecurity.SqlText.Bind(oTools, "*," + sStatement, oVals.ToArray()) };
+            oSql.AddRange(oAfterChange.Select(s => "*," + s));
+            if (oTools.ExecuteSQL(oTools.Native, oSql.ToArray(), ref sOut, ref sErr) != 1)
                 return sErr;
             return null;
         }
@@ -337,6 +351,7 @@ namespace Masters
             List<object> oArgs = new List<object>();
             string sCond = RowCondition(r, oArgs);
             oSql.Add(WSecurity.SqlText.Bind(oTools, "*,DELETE FROM " + sTable + " WHERE " + sCond, oArgs.ToArray()));
+            oSql.AddRange(oAfterChange.Select(s => "*," + s));
             string[] sOut = new string[1];
             if (oTools.ExecuteSQL(oTools.Native, oSql.ToArray(), ref sOut, ref sErr) != 1)
             {

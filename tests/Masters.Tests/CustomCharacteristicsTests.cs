@@ -15,7 +15,7 @@ namespace Masters.Tests
         }
 
         /// <summary>Fills the entry form of a plain master list (text, list by shown text, check) and presses OK.</summary>
-        internal static void Enter(Form e, params object[] oPairs)
+        public static void Enter(Form e, params object[] oPairs)
         {
             for (int i = 0; i < oPairs.Length; i += 2)
             {
@@ -32,7 +32,7 @@ namespace Masters.Tests
             ((Button)e.Controls.Find("btnOK", true).Single()).PerformClick();
         }
 
-        internal static void Focus(TreeList tree, string sField, object oValue)
+        public static void Focus(TreeList tree, string sField, object oValue)
         {
             tree.FocusedNode = tree.FindNodeByFieldValue(sField, oValue);
             Assert.NotNull(tree.FocusedNode);
