@@ -287,5 +287,28 @@ namespace Masters.Tests
                 f.Close();
             });
         }
+            [Fact]
+        public void ListOfValuesPicker()
+        {
+            Ui.Reset();
+            Ui.Exec("DELETE FROM CUSTOM_LOV_MSTR");
+            Ui.Exec("INSERT INTO CUSTOM_LOV_MSTR (LOV_ID, CHAR_ID, CLASS_ID, LOV_VALUE, LOV_DISPLAY) VALUES (1, 1, 1, 'R', 'Red'), (2, 1, 1, 'B', 'Blue'), (3, 1, 2, 'G', 'Green')");
+            Ui.Run(() =>
+            {
+                var oTools = Ui.Tools;
+                var p = new CustomProperties.frmSearchLOV(ref oTools, 1, 1, -1, -1, 0, new System.Data.DataTable(), false) { sLOVvalues = "Red", bDontAllowMultySelect = true };
+                Ui.When<CustomProperties.frmSearchLOV>(s =>
+                {
+                    var clb = Ui.Field<CheckedListBox>(s, "clbValues");
+                    Assert.Equal(new[] { "Blue", "Red" }, clb.Items.Cast<object>().Select(o => o.ToString()));
+                    Assert.True(clb.GetItemChecked(1));
+                    clb.SetItemChecked(0, true);
+                    Assert.False(clb.GetItemChecked(1));
+                    Ui.Click(s, "btnOK");
+                });
+                p.ShowDialog();
+                Assert.Equal("B", p.coDs.Tables[0].Rows.Cast<System.Data.DataRow>().Single()["LOV_VALUE"]);
+            });
+        }
     }
 }
