@@ -225,7 +225,7 @@ namespace Masters
 			int iMaxValue = 0;
 
 			string sErrMessage="";
-			string srTime;
+			string srTime = "";
 		
 			int iExec=-1;
 			int iRetVal= -1;
