@@ -103,7 +103,9 @@ CREATE TABLE CAUSE_CODE_MSTR (
     CAUSE_CODE integer PRIMARY KEY,
     CAUSE_DESCR citext,
     LAST_EDITED_BY citext,
-    LAST_EDITED_ON timestamp
+    LAST_EDITED_ON timestamp,
+    -- A description is unique; frmCauseCodeEntry looks for "ERROR: Duplicate" in the refusal.
+    CONSTRAINT "ERROR: Duplicate cause code description" UNIQUE (CAUSE_DESCR)
 );
 
 CREATE TABLE CHECK_POINT_MASTER (
