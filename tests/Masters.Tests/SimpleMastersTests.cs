@@ -17,7 +17,7 @@ namespace Masters.Tests
         }
 
         /// <summary>Fills the entry's fields (code field, when given, from the first letters) and clicks OK.</summary>
-        static Action<Form, string> Filler(string sText, string sOk, string sCode = null) => (e, s) =>
+        internal static Action<Form, string> Filler(string sText, string sOk, string sCode = null) => (e, s) =>
         {
             if (sCode != null && Ui.Field<TextBox>(e, sCode).Enabled && !Ui.Field<TextBox>(e, sCode).ReadOnly)
                 Ui.Field<TextBox>(e, sCode).Text = s.Length >= 3 ? s.Substring(0, 3).ToUpper() : s;
@@ -26,7 +26,7 @@ namespace Masters.Tests
         };
 
         /// <summary>Add (empty first: warned), edit, remove; returns the open list for more checks before it closes.</summary>
-        static void Crud<TList, TEntry>(string sGrid, string sAdd, string sEdit, string sRemove, Action<Form, string> fill,
+        internal static void Crud<TList, TEntry>(string sGrid, string sAdd, string sEdit, string sRemove, Action<Form, string> fill,
             string sTable, string sColumn, string sAdded, string sEdited, Action<TList, TreeList> inUse = null)
             where TList : Form where TEntry : Form
         {
@@ -99,8 +99,8 @@ namespace Masters.Tests
             Crud<frmActionPointList, frmActionPointEntry>("xtlActionPoint", "btnAdd", "btnProperties", "btnRemove", Filler("txtDes", "btnOk"),
                 "ACTION_POINT_MASTER", "ACTION_POINT_DESC", "Send drawings", "Send drawings now", (f, tree) =>
                 {
-                    Ui.Exec("INSERT INTO MOM_DETAILS (ACT_REQ) VALUES (1)");
-                    Ui.Exec("UPDATE MOM_DETAILS SET ACT_REQ = NULL");
+                    Ui.Exec("INSERT INTO MOM_DETAILS (ACT_REQ) VALUES ('Send drawings now')");
+                    Ui.Click(f, "btnRemove");
                     Ui.Exec("DELETE FROM MOM_DETAILS");
                 });
         }
@@ -124,19 +124,6 @@ namespace Masters.Tests
         {
             Crud<frmProjectTypeList, frmProjectTypeEntry>("xtlProjectType", "btnAdd", "btnProperties", "btnRemove", Filler("txtDesc", "btnOK"),
                 "ORDER_TYPE_MSTR", "ORDER_TYPE_DESC", "Turnkey", "Turnkey plant");
-        }
-
-        [Fact]
-        public void UnitsOfMeasure()
-        {
-            Ui.StartWebApi();
-            Crud<frmUOMMasterList, frmUOMMasterEntry>("xtlUOM", "btnAdd", "btnProperties", "btnRemove", (e, s) =>
-                {
-                    if (Ui.Field<TextBox>(e, "txtCode").Enabled && !Ui.Field<TextBox>(e, "txtCode").ReadOnly)
-                        Ui.Field<TextBox>(e, "txtCode").Text = s == "" ? "" : "KG";
-                    Ui.Field<TextBox>(e, "txtName").Text = s;
-                    Ui.Click(e, "btnOK");
-                }, "UOM_MSTR", "UOM", "Kilogram", "Kilogramme");
         }
     }
 }

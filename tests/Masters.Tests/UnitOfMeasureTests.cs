@@ -1,0 +1,22 @@
+using System.Windows.Forms;
+using Xunit;
+
+namespace Masters.Tests
+{
+    /// <summary>Issue 8: units of measure, saved through the web API (Master/ManageMaster).</summary>
+    public class UnitOfMeasureTests
+    {
+        [Fact]
+        public void UnitsOfMeasure()
+        {
+            Ui.StartWebApi();
+            SimpleMastersTests.Crud<frmUOMMasterList, frmUOMMasterEntry>("xtlUOM", "btnAdd", "btnProperties", "btnRemove", (e, s) =>
+                {
+                    if (Ui.Field<TextBox>(e, "txtCode").Enabled && !Ui.Field<TextBox>(e, "txtCode").ReadOnly)
+                        Ui.Field<TextBox>(e, "txtCode").Text = s == "" ? "" : "KG";
+                    Ui.Field<TextBox>(e, "txtName").Text = s;
+                    Ui.Click(e, "btnOK");
+                }, "UOM_MSTR", "UOM", "Kilogram", "Kilogramme");
+        }
+    }
+}
