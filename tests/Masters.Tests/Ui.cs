@@ -26,11 +26,14 @@ namespace Masters.Tests
         static Shared.Tools oTools;
         static System.Diagnostics.Process oWebApi;
         static Exception oHandlerError;
+        static Control oMarshal;
 
         static Ui()
         {
             var oThread = new Thread(() =>
             {
+                oMarshal = new Control();
+                oMarshal.CreateControl();
                 var oTimer = new System.Windows.Forms.Timer { Interval = 100 };
                 oTimer.Tick += (s, e) => Answer();
                 oTimer.Start();
@@ -52,6 +55,8 @@ namespace Masters.Tests
             while (!System.IO.File.Exists(System.IO.Path.Combine(sDir, "Masters.sln")))
                 sDir = System.IO.Path.GetDirectoryName(sDir.TrimEnd('/'));
             var oUri = new Uri(System.Configuration.ConfigurationManager.AppSettings["WebApiUrl"]);
+            // A stand-in left over from an earlier run would hold the port with a stale database.
+            System.Diagnostics.Process.Start("pkill", "-f \"WebApiStub.exe --port " + oUri.Port + " \"").WaitForExit();
             oWebApi = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono",
                 "stubs/WebApi/bin/Debug/net48/WebApiStub.exe --port " + oUri.Port + " --db \"" +
                 System.Configuration.ConfigurationManager.ConnectionStrings["Masters"].ConnectionString + "\"")
@@ -72,7 +77,17 @@ namespace Masters.Tests
             {
                 oWork.Add(() => { try { a(); } catch (Exception ex) { oErr = ex; } finally { oDone.Set(); } });
                 if (!oDone.Wait(TimeSpan.FromSeconds(60)))
+                {
+                    // Close what the stuck action left open, so that its modal loops end and the next test
+                    // finds the UI thread free.
+                    oMarshal.BeginInvoke((Action)(() =>
+                    {
+                        foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                            f.Close();
+                    }));
+                    oDone.Wait(TimeSpan.FromSeconds(10));
                     throw new TimeoutException("The UI did not finish");
+                }
             }
             oErr = oErr ?? oHandlerError;
             oHandlerError = null;

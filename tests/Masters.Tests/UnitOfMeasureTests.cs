@@ -6,7 +6,7 @@ namespace Masters.Tests
     /// <summary>Issue 8: units of measure, saved through the web API (Master/ManageMaster).</summary>
     public class UnitOfMeasureTests
     {
-        [Fact(Skip = "Hangs (UI timeout) when it runs after other form tests in one process; passes alone: --filter UnitOfMeasureTests")]
+        [Fact]
         public void UnitsOfMeasure()
         {
             Ui.StartWebApi();
