@@ -67,7 +67,7 @@ namespace Masters
             int iRet;
             if (sAction == "ADD")
             {
-                iRet = oTools.RunParameterised("SELECT COUNT(*) FROM DOC_APR_REQ_CODES_MSTR WHERE APR_REQ_CODE = $1", ref oRows, ref sErr, sCode);
+                iRet = oTools.RunParameterised("SELECT COUNT(*) FROM DOC_APR_REQ_CODES_MSTR WHERE APR_REQ_CODE = $1::citext", ref oRows, ref sErr, sCode);
                 if (iRet == 1 && Convert.ToInt32(oRows.Rows[0][0]) > 0)
                 {
                     MessageBox.Show(oTools.GetMessage(WMsg.MsgManager.GetMessage("M_889"), 1100387, false), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -80,7 +80,7 @@ namespace Masters
             else
             {
                 sCode = oDrARC["APR_REQ_CODE"].ToString();
-                iRet = oTools.RunParameterised("UPDATE DOC_APR_REQ_CODES_MSTR SET APR_REQ_DESC = $2 WHERE APR_REQ_CODE = $1", ref oRows, ref sErr, sCode, sDesc);
+                iRet = oTools.RunParameterised("UPDATE DOC_APR_REQ_CODES_MSTR SET APR_REQ_DESC = $2 WHERE APR_REQ_CODE = $1::citext", ref oRows, ref sErr, sCode, sDesc);
             }
             if (iRet != 1)
             {

@@ -68,7 +68,7 @@ namespace Masters
                 return;
             }
             bool bAdd = eOperation != NumberGen.DBOperation.Modify;
-            int iRet = oTools.RunParameterised("SELECT COUNT(*) FROM ASSOCIATION_PURPOSE WHERE ASSOC_PURPOSE = $1 AND PURPOSE_ID <> $2",
+            int iRet = oTools.RunParameterised("SELECT COUNT(*) FROM ASSOCIATION_PURPOSE WHERE ASSOC_PURPOSE = $1::citext AND PURPOSE_ID <> $2",
                 ref oRows, ref sErr, sPurpose, bAdd ? -1 : iPointID);
             if (iRet == 1 && Convert.ToInt32(oRows.Rows[0][0]) > 0)
             {
