@@ -1,0 +1,165 @@
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraTreeList;
+using Xunit;
+
+namespace Masters.Tests
+{
+    /// <summary>Document masters (2): life-cycle statuses, revision series, document templates, link file types.</summary>
+    public class DocumentMaster2Tests
+    {
+        static int Count(string sSql) => System.Convert.ToInt32(Ui.Query(sSql).Rows[0][0]);
+
+        static void Closed(Form e) => Assert.False(e.Visible, "still open: " + string.Join("|", Ui.Messages));
+
+        static void Msgs(int n) => Assert.True(Ui.Messages.Count == n, string.Join("|", Ui.Messages));
+
+        /// <summary>Picks the row with the given text in the next pick list (a plain dialog) that opens.</summary>
+        static void PickNext(string sTitle, string sText)
+        {
+            var t = new Timer { Interval = 100 };
+            t.Tick += (s, e) =>
+            {
+                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.Text == sTitle);
+                if (f == null)
+                    return;
+                t.Stop();
+                var g = f.Controls.OfType<DataGridView>().First();
+                var row = g.Rows.Cast<DataGridViewRow>().First(r => r.Cells.Cast<DataGridViewCell>().Any(c => (c.Value ?? "").ToString() == sText));
+                g.CurrentCell = row.Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                f.DialogResult = DialogResult.OK;
+            };
+            t.Start();
+        }
+
+        [Fact]
+        public void LifeCycleStatuses()
+        {
+            Ui.Reset();
+            Ui.Exec("DELETE FROM LIFECYCLE_STATUS_MASTER; DELETE FROM TRANSMITTAL_MST; DELETE FROM REV_SERIES_HDR_MST");
+            Ui.Exec("INSERT INTO REV_SERIES_HDR_MST (REV_SERIES_ID, DESCR, USE_MINOR, IS_DOC_SERIES) VALUES (901, 'Numeric', 0, 1)");
+            Ui.Run(() =>
+            {
+                var f = Ui.Open<frmLifeCycleStatusMasterList>();
+                var tree = Ui.Field<TreeList>(f, "xtlLifeCycleList");
+                Ui.When<frmLifeCycleStatusEntry>(e =>
+                {
+                    Ui.Field<TextBox>(e, "txtStatusDesc").Text = "Issued for construction";
+                    Ui.Click(e, "btnOk");
+                    Ui.Field<TextBox>(e, "txtStatusCode").Text = "IFC";
+                    Ui.Field<TextBox>(e, "txtStatusDesc").Text = "";
+                    Ui.Click(e, "btnOk");
+                    Ui.Field<TextBox>(e, "txtStatusDesc").Text = "Issued for construction";
+                    Ui.Field<RadioButton>(e, "rdbRel").Checked = true;
+                    PickNext("Revision Series", "Numeric");
+                    Ui.Click(e, "btnRevSer");
+                    Assert.Equal("Numeric", Ui.Field<TextBox>(e, "txtRevSeries").Text);
+                    Ui.Click(e, "btnOk");
+                    Closed(e);
+                });
+                Ui.Click(f, "tbtnNew");
+                Msgs(2);
+                var r = Ui.Query("SELECT STATUS_DESC, STATUS_TYPE, REV_SERIES_ID FROM LIFECYCLE_STATUS_MASTER WHERE STATUS_CODE = 'IFC'").Rows[0];
+                Assert.Equal("Issued for construction", r[0]);
+                Assert.Equal(1, System.Convert.ToInt32(r[1]));
+                Assert.Equal(901, System.Convert.ToInt32(r[2]));
+                Assert.Equal(1, tree.Nodes.Count);
+
+                tree.FocusedNode = tree.Nodes[0];
+                Ui.When<frmLifeCycleStatusEntry>(e =>
+                {
+                    Ui.Field<TextBox>(e, "txtStatusDesc").Text = "Issued for construction (final)";
+                    Ui.Field<RadioButton>(e, "rdbFinalRel").Checked = true;
+                    Ui.Click(e, "btnOk");
+                    Closed(e);
+                });
+                Ui.Click(f, "tbtnEdit");
+                Assert.Equal(2, Count("SELECT STATUS_TYPE FROM LIFECYCLE_STATUS_MASTER WHERE STATUS_DESC = 'Issued for construction (final)'"));
+
+                Ui.Exec("INSERT INTO TRANSMITTAL_MST (LCS_CODE) VALUES ('IFC')");
+                Ui.Messages.Clear();
+                tree.FocusedNode = tree.Nodes[0];
+                Ui.Click(f, "tbtnRemove");
+                Assert.Equal(1, Count("SELECT COUNT(*) FROM LIFECYCLE_STATUS_MASTER"));
+                Msgs(2);
+                Ui.Exec("DELETE FROM TRANSMITTAL_MST");
+                tree.FocusedNode = tree.Nodes[0];
+                Ui.Click(f, "tbtnRemove");
+                Assert.Equal(0, Count("SELECT COUNT(*) FROM LIFECYCLE_STATUS_MASTER"));
+                f.Close();
+            });
+        }
+
+        static void AddNumber(frmRevisionSeriesDetailsEntry e, string sMajor, string sMinor)
+        {
+            Ui.Field<TextBox>(e, "txtMajor").Text = sMajor;
+            Ui.Field<TextBox>(e, "txtMinor").Text = sMinor;
+            Ui.Click(e, "btnAdd");
+        }
+
+        [Fact]
+        public void RevisionSeries()
+        {
+            Ui.Reset();
+            Ui.Exec("DELETE FROM REV_SERIES_HDR_MST; DELETE FROM REV_SERIES_DTL_MSTR; DELETE FROM LIFECYCLE_STATUS_MASTER; DELETE FROM DOC_INFO_REV; DELETE FROM DOC_INFO");
+            Ui.Run(() =>
+            {
+                var f = Ui.Open<frmRevisionSeriesList>();
+                var tree = Ui.Field<TreeList>(f, "xtlRSM1");
+                Ui.When<frmRevisionSeriesEntry>(e =>
+                {
+                    Ui.Field<CheckBox>(e, "chkDOCSeries").Checked = true;
+                    Ui.Click(e, "btnOk");
+                    Ui.Field<TextBox>(e, "txtCode").Text = "RS1";
+                    Ui.Field<CheckBox>(e, "chkUseMinorRevisionSeries").Checked = true;
+                    Ui.Click(e, "btnOk");
+                    Closed(e);
+                });
+                Ui.Click(f, "tbtnNew");
+                Msgs(1);
+                Assert.Equal(1, Count("SELECT COUNT(*) FROM REV_SERIES_HDR_MST WHERE DESCR = 'RS1' AND USE_MINOR = 1"));
+                Assert.Equal(1, tree.Nodes.Count);
+
+                tree.FocusedNode = tree.Nodes[0];
+                Ui.When<frmRevisionSeriesDetails>(d =>
+                {
+                    var numbers = Ui.Field<TreeList>(d, "xtlRSM2");
+                    Ui.When<frmRevisionSeriesDetailsEntry>(e =>
+                    {
+                        AddNumber(e, "", "1");
+                        AddNumber(e, "A", "");
+                        AddNumber(e, "A", "1");
+                        Closed(e);
+                    });
+                    Ui.Click(d, "tsbtnNew");
+                    Ui.When<frmRevisionSeriesDetailsEntry>(e =>
+                    {
+                        AddNumber(e, "A", "2");
+                        AddNumber(e, "B", "1");
+                        AddNumber(e, "B", "2");
+                        Closed(e);
+                    });
+                    Ui.Click(d, "tsbtnNew");
+                    Msgs(5);
+                    Assert.Equal(2, Count("SELECT COUNT(*) FROM REV_SERIES_DTL_MSTR"));
+                    Assert.Equal(2, numbers.Nodes.Count);
+
+                    // A number in use is not removed.
+                    Ui.Exec("INSERT INTO DOC_INFO_REV (REV_SERIES_ID, REV_NO_INDEX) SELECT REV_SERIES_ID, INTERNAL_REV_NO FROM REV_SERIES_DTL_MSTR WHERE EXTERNAL_REV_NO = 'B'");
+                    Ui.Messages.Clear();
+                    numbers.FocusedNode = numbers.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().First(n => n["EXTERNAL_REV_NO"].ToString() == "B");
+                    Ui.Click(d, "tsbnDelete");
+                    Assert.Equal(2, Count("SELECT COUNT(*) FROM REV_SERIES_DTL_MSTR"));
+                    Msgs(2);
+                    Ui.Exec("DELETE FROM DOC_INFO_REV");
+                    numbers.FocusedNode = numbers.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().First(n => n["EXTERNAL_REV_NO"].ToString() == "B");
+                    Ui.Click(d, "tsbnDelete");
+                    Assert.Equal(0, Count("SELECT COUNT(*) FROM REV_SERIES_DTL_MSTR WHERE EXTERNAL_REV_NO = 'B'"));
+                    d.Close();
+                });
+                Ui.Click(f, "tsbtnSeries");
+                f.Close();
+            });
+        }
+    }
+}
