@@ -161,5 +161,80 @@ namespace Masters.Tests
                 f.Close();
             });
         }
+
+        [Fact]
+        public void DocumentTemplates()
+        {
+            Ui.Reset();
+            Ui.Exec("DELETE FROM TEMPLATE_HDR; DELETE FROM ORDER_DOC_TEMPLATES; DELETE FROM ORDER_MASTER; DELETE FROM MAPPING_FILE_EXTENTIONS");
+            string sDir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "j1-templates");
+            System.IO.Directory.CreateDirectory(sDir);
+            string sFile = System.IO.Path.Combine(sDir, "Title block.doc");
+            System.IO.File.WriteAllText(sFile, "title block");
+            var oTools = Ui.Tools;
+            int iFileID = -1;
+            string sMsg = "";
+            Assert.Equal(1, new Utilities.DocumentTools(ref oTools).Add_File(ref iFileID, sFile, ref sMsg, Shared.NucleusEnumerators.Document.DocumentType.TEMPLATE));
+            Ui.Exec("INSERT INTO TEMPLATE_HDR (TEMPLATE_ID, TEMPLATE_NAME, FILE_ID, TEMPLATE_TYPE, FILE_NAMING_LOGIC, TEMPLALATE_TO_INSERT, PROJECT_DEPENDENT) VALUES "
+                + "(1, 'Title block', " + iFileID + ", 'DOC', 0, 1, 0), (2, 'Transmittal sheet', " + iFileID + ", 'DOC', 1, 0, 0)");
+            Ui.Exec("INSERT INTO MAPPING_FILE_EXTENTIONS (FILE_EXTETION, FILE_TYPE) VALUES ('doc', 1)");
+            Ui.Exec("INSERT INTO ORDER_MASTER (ORDER_ID, ORDER_NO, ORDER_DESCRIPTION, ORDER_SHORT_DESCRIPTION) VALUES (5, 5005, 'Tower block', 'Tower')");
+            Ui.Run(() =>
+            {
+                // Selecting for a project: the form as a project opens it, with the project's id.
+                var p = new frmTemplateMaster(ref oTools, 5);
+                p.Show();
+                Application.DoEvents();
+                var pt = Ui.Field<TreeList>(p, "xtlTemplate");
+                Assert.Equal(2, pt.Nodes.Count);
+                pt.Nodes[0]["SEL"] = 1;
+                Ui.Click(p, "btnSelect");
+                Assert.Equal(1, Count("SELECT COUNT(*) FROM ORDER_DOC_TEMPLATES WHERE ORDER_ID = 5 AND TEMPLATE_ID = 1"));
+                Assert.Equal(1, Count("SELECT PROJECT_DEPENDENT FROM TEMPLATE_HDR WHERE TEMPLATE_ID = 1"));
+                p.Close();
+
+                var f = Ui.Open<frmTemplateMaster>();
+                var tree = Ui.Field<TreeList>(f, "xtlTemplate");
+                Assert.Equal(2, tree.Nodes.Count);
+                Ui.Field<ToolStripComboBox>(f, "tsSearch").Text = "Trans";
+                Ui.Click(f, "btnSearch");
+                Assert.Equal(1, tree.Nodes.Count);
+                Ui.Click(f, "tsbClear");
+                Assert.Equal(2, tree.Nodes.Count);
+
+                tree.FocusedNode = tree.Nodes[0];
+                Ui.When<frmSelectedProjects>(s =>
+                {
+                    Assert.Equal(1, Ui.Field<TreeList>(s, "xtlProjects").Nodes.Count);
+                    s.Close();
+                });
+                Ui.Click(f, "btnShowProjects");
+
+                Ui.When<Document.frmTemplateCharMapDetails>(d =>
+                {
+                    Assert.Equal("DOC", d.TemplateFileType);
+                    Assert.True(System.IO.File.Exists(d.TempleFileTempLocation));
+                    d.Close();
+                });
+                Ui.Click(f, "btnDetails");
+
+                string sCopy = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Title block.doc");
+                System.IO.File.Delete(sCopy);
+                Ui.Messages.Clear();
+                Ui.Click(f, "btnCopyOut");
+                Assert.True(System.IO.File.Exists(sCopy), string.Join("|", Ui.Messages));
+                Assert.Contains("copied", Ui.Messages.Last());
+
+                Ui.Click(f, "btnPriview");
+                Assert.True(System.IO.File.Exists(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Masters", iFileID.ToString(), "Title block.doc")));
+
+                Ui.Messages.Clear();
+                Ui.Click(f, "btnAdd");
+                Ui.Click(f, "btnEdit");
+                Ui.Click(f, "btnDelete");
+                Assert.Equal(new[] { "Facility available in web", "Facility available in web", "Facility available in web" }, Ui.Messages.Take(3));
+                f.Close();
+            });
+        }
     }
 }
