@@ -30,6 +30,8 @@ namespace Masters
         /// The caller's DataSet is used directly, not copied, so edits to the row are visible to
         /// the caller. The empty DataSet from the field initializer is replaced.
         /// </summary>
+        private bool bSaved;
+
         public frmFileTypeMasterEntry(ref Shared.Tools roTools, ref DataSet oDsFileTypeNew)
         {
             this.oDsFileType = oDsFileTypeNew;
@@ -65,6 +67,7 @@ namespace Masters
                         if (this.CreateFileType(ref this.oDsFileType, ref rsErr) == 1)
                         {
                             MessageBox.Show(WMsg.MsgManager.GetMessage("M_119"), this.oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                            this.bSaved = true;
                             base.Close();
                         }
                         else
@@ -87,6 +90,7 @@ namespace Masters
                         if (this.UpdateFileType(ref this.oDsFileType, ref rsErr) == 1)
                         {
                             MessageBox.Show(WMsg.MsgManager.GetMessage("M_4372"), this.oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                            this.bSaved = true;
                             base.Close();
                         }
                         else
@@ -271,9 +275,9 @@ namespace Masters
 
         private void frmFileTypeMasterEntry_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // This runs on every close, including the Close after a successful save, so the
-            // caller's DataSet is always empty once the dialog has closed.
-            this.oDsFileType.Clear();
+            // A close without a save empties the caller's DataSet; after a save it keeps the saved row.
+            if (!this.bSaved)
+                this.oDsFileType.Clear();
         }
 
         private void Localise()

@@ -236,5 +236,62 @@ namespace Masters.Tests
                 f.Close();
             });
         }
+
+        /// <summary>A field declared on the form's class or one of its base classes.</summary>
+        static T Base<T>(object o, string sName)
+        {
+            for (var t = o.GetType(); t != null; t = t.BaseType)
+            {
+                var fi = t.GetField(sName, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance);
+                if (fi != null)
+                    return (T)fi.GetValue(o);
+            }
+            throw new System.MissingFieldException(sName);
+        }
+
+        static void AddType(frmFileTypeMasterEntry e, string sType, bool bViewer)
+        {
+            Ui.Field<TextBox>(e, "txtFileType").Text = sType;
+            Ui.Field<CheckBox>(e, "chkIsWinSetting").Checked = bViewer;
+            Ui.Click(e, "btnOK");
+        }
+
+        [Fact]
+        public void LinkFileTypes()
+        {
+            Ui.Reset();
+            Ui.Exec("DELETE FROM FILE_TYPE_MASTER");
+            Ui.Run(() =>
+            {
+                var f = Ui.Open<frmLinkFileTypes>();
+                var tree = Base<TreeList>(f, "xtlFileType");
+                Ui.When<frmFileTypeMasterEntry>(e =>
+                {
+                    AddType(e, "", false);
+                    AddType(e, "dwg", false);
+                    Closed(e);
+                });
+                Base<ToolStripButton>(f, "btnAdd").PerformClick();
+                Msgs(2);
+                Assert.Equal(1, Count("SELECT COUNT(*) FROM FILE_TYPE_MASTER WHERE FILE_TYPE = 'dwg' AND IS_WIN_SETTING = 0"));
+                Assert.Equal(1, tree.Nodes.Count);
+
+                Ui.When<frmFileTypeMasterEntry>(e =>
+                {
+                    AddType(e, "DWG", false);
+                    Ui.Click(e, "btnCancel");
+                    Closed(e);
+                });
+                Base<ToolStripButton>(f, "btnAdd").PerformClick();
+                Assert.Equal(1, Count("SELECT COUNT(*) FROM FILE_TYPE_MASTER"));
+                Msgs(3);
+                Assert.Contains("already exists", Ui.Messages[2]);
+
+                tree.Nodes[0]["IS_WIN_SETTING"] = 1;
+                Base<ToolStripButton>(f, "btnSave").PerformClick();
+                Assert.Equal(1, Count("SELECT IS_WIN_SETTING FROM FILE_TYPE_MASTER WHERE FILE_TYPE = 'dwg'"));
+                f.Close();
+            });
+        }
     }
 }
