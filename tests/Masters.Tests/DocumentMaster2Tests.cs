@@ -167,7 +167,7 @@ namespace Masters.Tests
         {
             Ui.Reset();
             Ui.Exec("DELETE FROM TEMPLATE_HDR; DELETE FROM ORDER_DOC_TEMPLATES; DELETE FROM ORDER_MASTER; DELETE FROM MAPPING_FILE_EXTENTIONS");
-            string sDir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "j1-templates");
+            string sDir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "masters-test-templates");
             System.IO.Directory.CreateDirectory(sDir);
             string sFile = System.IO.Path.Combine(sDir, "Title block.doc");
             System.IO.File.WriteAllText(sFile, "title block");

@@ -76,7 +76,7 @@ namespace Masters.Tests
         {
             Ui.Reset();
             Ui.Exec("DELETE FROM INT_STAT_MSTR; DELETE FROM TRANS_DOC_DET; DELETE FROM DOC_INFO");
-            string sStamp = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "j1-stamp.png");
+            string sStamp = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "masters-test-stamp.png");
             System.IO.File.WriteAllBytes(sStamp, new byte[] { 1, 2, 3 });
             Ui.Run(() =>
             {
