@@ -11,6 +11,9 @@ VALUES (1, 1, 1, 1, 1, 1, 1, 1, 1, 2, 1, 1, 1, 1, 1, 1, 1, 1, 1);
 -- 23 CR categories, 24 reasons for change, 37 approval status codes, 42 sheet sizes,
 -- 53 revision series, 64 project positions, 65 project types, 66 part groups (systems).
 INSERT INTO MASTER_MST (MASTER_ID, NEXT_ID) VALUES (21, 1), (22, 1), (23, 1), (24, 1), (37, 1), (42, 1), (53, 1), (64, 1), (65, 1), (66, 1);
+-- 23 CR categories, 24 reasons for change, 37 approval status codes, 38 attachment purposes, 42 sheet sizes,
+-- 53 revision series, 64 project positions, 66 part groups (systems).
+INSERT INTO MASTER_MST (MASTER_ID, NEXT_ID) VALUES (21, 1), (22, 1), (23, 1), (24, 1), (37, 1), (38, 1), (42, 1), (53, 1), (64, 1), (66, 1);
 
 -- The one local server (Tools.ServerID is 1).
 INSERT INTO SERVER_MST (SERVER_ID, SERVER_DESC, DISABLED) VALUES (1, 'Local server', 0);
