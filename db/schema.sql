@@ -29,6 +29,7 @@ CREATE TABLE ASSOCIATION_PURPOSE (
 
 CREATE TABLE ATTRIBUTE_MASTER (
     ATTRIBUTE_ID integer,
+    ATTRIBUTE_NAME citext,
     ATTRIBUTE_LABEL citext,
     DATA_TYPE integer,
     DECIMAL_SIZE integer,
@@ -41,12 +42,14 @@ CREATE TABLE ATTRIBUTE_MASTER (
 
 CREATE TABLE ATTRIBUTE_NUM_LOV (
     ATTRIBUTE_ID integer,
-    LOV_ID integer
+    LOV_ID integer,
+    LOV_VALUE numeric
 );
 
 CREATE TABLE ATTRIBUTE_TEXT_LOV (
     ATTRIBUTE_ID integer,
-    LOV_ID integer
+    LOV_ID integer,
+    LOV_VALUE citext
 );
 
 CREATE TABLE AUTHENTICATION_MODES (
@@ -865,6 +868,7 @@ CREATE TABLE PART_GROUP_MSTR (
 );
 
 CREATE TABLE PART_MASTER (
+    PART_TYPE_ID integer,
     REV_SERIES_ID integer
 );
 
@@ -1037,7 +1041,7 @@ CREATE TABLE SUBMITTAL_MST (
 );
 
 CREATE TABLE SUB_ITEM_SERIES_MASTER (
-    EXTERNAL_SERIES_ID integer,
+    EXTERNAL_SERIES_ID citext,
     INTERNAL_SERIES_ID integer,
     SUB_ITEM_VAL integer,
     SUB_ITEM_ID integer
@@ -1425,7 +1429,16 @@ CREATE TABLE SYS_COUNTERS (
     NEXT_REPORT_TEMPLATE_ID integer,
     NEXT_SUB_DOC_TYPE_ID integer,
     NEXT_TRANSMITTAL_CODE_ID integer,
-    NEXT_TRANSMITTAL_TEMPLATE_MAPPING_ID integer
+    NEXT_TRANSMITTAL_TEMPLATE_MAPPING_ID integer,
+    NEXT_BOM_GROUP_ID integer,
+    NEXT_BOM_USAGE_ID integer,
+    NEXT_CON_ID integer,
+    NEXT_LOV_ID integer,
+    NEXT_PART_TYPE_ID integer,
+    NEXT_PLANT_ID integer,
+    NEXT_SHAPE_ID integer,
+    NEXT_SOURCE_ID integer,
+    NEXT_SUB_ITEM_ID integer
 );
 
 -- Next free id per master list (MASTER_ID), read and advanced by Tools.GetNextID/GetNextMasterID.
@@ -1514,3 +1527,79 @@ CREATE TABLE IF NOT EXISTS DRIVE_SECURITY_QUEUE (OBJECT_ID integer, OBJECT_TYPE 
 CREATE TABLE IF NOT EXISTS FORM_EXTENSIONS (MODULE_NAME citext, FORM_NAME citext, ASSEMBLY_FILE citext, CLASS_NAME citext);
 ALTER TABLE FILE_INDEX ADD COLUMN IF NOT EXISTS DOC_TYPE integer, ADD COLUMN IF NOT EXISTS FILE_SIZE integer,
     ADD COLUMN IF NOT EXISTS CREATED_BY citext, ADD COLUMN IF NOT EXISTS CREATED_ON timestamp;
+
+CREATE TABLE PART_TYPE_MASTER (
+    PART_TYPE_ID integer PRIMARY KEY,
+    PART_TYPE_CODE citext UNIQUE,
+    PART_TYPE_DESC citext,
+    IS_ASSEMBLY citext
+);
+
+CREATE TABLE SHAPE_MASTER (
+    SHAPE_ID integer PRIMARY KEY,
+    SHAPE_CODE citext UNIQUE,
+    SHAPE_DESC citext,
+    UOM_CODE citext,
+    DIMENSION1 citext,
+    CONSTANT1 integer,
+    DIMENSION2 citext,
+    CONSTANT2 integer,
+    DIMENSION3 citext,
+    CONSTANT3 integer,
+    DIMENSION4 citext,
+    CONSTANT4 integer,
+    DIMENSION5 citext,
+    CONSTANT5 integer,
+    DIMENSION6 citext,
+    CONSTANT6 integer,
+    DIMENSION7 citext,
+    CONSTANT7 integer,
+    DIMENSION8 citext,
+    CONSTANT8 integer,
+    DIMENSION9 citext,
+    CONSTANT9 integer,
+    FORMULA citext
+);
+
+CREATE TABLE CONVERSION_TYPE_MSTR (
+    CON_ID integer PRIMARY KEY,
+    CON_TYPE citext,
+    CON_UOM citext,
+    CON_FORMULA citext,
+    SHAPE_ID integer
+);
+
+CREATE TABLE SOURCE_MASTER (
+    SOURCE_ID integer PRIMARY KEY,
+    SOURCE_CODE citext UNIQUE,
+    SOURCE_NAME citext,
+    CITY citext,
+    PHONE citext,
+    MOBILE citext,
+    FAX citext,
+    EMAIL citext
+);
+
+CREATE TABLE SOURCE_DETAILS (
+    SOURCE_ID integer,
+    VENDOR_CODE citext
+);
+
+CREATE TABLE BOM_GROUP_MSTR (
+    BOM_GROUP_ID integer PRIMARY KEY,
+    BOM_GROUP citext UNIQUE,
+    BOM_GROUP_DESC citext,
+    IS_CONFIG integer
+);
+
+CREATE TABLE BOM_USAGE_MSTR (
+    BOM_USAGE_ID integer PRIMARY KEY,
+    BOM_USAGE citext UNIQUE,
+    BOM_USAGE_DESC citext
+);
+
+CREATE TABLE PLANT_MASTER (
+    PLANT_ID integer PRIMARY KEY,
+    PLANT_CODE citext UNIQUE,
+    PLANT_NAME citext
+);

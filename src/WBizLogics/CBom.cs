@@ -95,6 +95,44 @@ namespace WBizLogics
                 ? CEnum.ReturnCodes.SUCCESS : CEnum.ReturnCodes.FAILED;
         }
 
+        /// <summary>
+        /// Saves row 0 of table 0 (BOM_USAGE, BOM_USAGE_DESC): a new usage when BOM_USAGE_ID is 0 (the
+        /// new id is put in the row), else over that usage. Returns 1, or -1 with sMessage
+        /// ("Duplicate value" for a code in use).
+        /// </summary>
+        public int SaveBOMUsage(ref DataSet oDs, ref string sMessage)
+        {
+            try
+            {
+                DataRow oRow = oDs.Tables[0].Rows[0];
+                int iID = oTools.ConvertToInt(oRow["BOM_USAGE_ID"].ToString());
+                string sCode = CAccessGateway.Text(oTools, oRow["BOM_USAGE"].ToString().Trim());
+                string sDesc = CAccessGateway.Text(oTools, oRow["BOM_USAGE_DESC"].ToString().Trim());
+                if (Exists("SELECT COUNT(*) AS CNT FROM BOM_USAGE_MSTR WHERE UPPER(BOM_USAGE) = UPPER(" + sCode + ") AND BOM_USAGE_ID <> " + iID.ToString(), ref sMessage))
+                {
+                    sMessage = "Duplicate value: the BOM usage " + oRow["BOM_USAGE"] + " exists already.";
+                    return -1;
+                }
+                if (sMessage.Length > 0)
+                    return -1;
+                if (iID > 0)
+                    return CAccessGateway.Execute(oTools, ref sMessage, "UPDATE BOM_USAGE_MSTR SET BOM_USAGE = " + sCode + ", BOM_USAGE_DESC = " + sDesc
+                        + " WHERE BOM_USAGE_ID = " + iID.ToString());
+                if (oTools.GetNextID("NEXT_BOM_USAGE_ID", "SYS_COUNTERS", ref iID, ref sMessage) != 1)
+                    return -1;
+                if (CAccessGateway.Execute(oTools, ref sMessage, "INSERT INTO BOM_USAGE_MSTR(BOM_USAGE_ID, BOM_USAGE, BOM_USAGE_DESC) VALUES ("
+                    + iID.ToString() + ", " + sCode + ", " + sDesc + ")") != 1)
+                    return -1;
+                oRow["BOM_USAGE_ID"] = iID;
+                return 1;
+            }
+            catch (Exception ex)
+            {
+                sMessage = ex.Message;
+                return -1;
+            }
+        }
+
         /// <summary>Deletes BOM usage iBOMUsageID.</summary>
         public CEnum.ReturnCodes RemoveBOMUSage(int iBOMUsageID, ref string sMessage)
         {

@@ -129,12 +129,46 @@ namespace WMstLogics
             return CEnum.ReturnCodes.PASSED;
         }
 
-        /// <summary>All conversion types (CON_ID, CON_TYPE, CON_UOM, CON_FORMULA, SHAPE_ID, SHAPE_CODE) into table 0 of oDs.</summary>
+        /// <summary>All conversion types (CON_ID, CON_TYPE, CON_UOM, CON_FORMULA, SHAPE_ID, SHAPE_CODE, INPUT_UOM: the shape's unit) into table 0 of oDs.</summary>
         public CEnum.ReturnCodes GetConversionTypes(ref DataSet oDs, ref string sErr)
         {
-            return CAccessGateway.Select(oTools, ref oDs, ref sErr, "SELECT C.CON_ID, C.CON_TYPE, C.CON_UOM, C.CON_FORMULA, C.SHAPE_ID, S.SHAPE_CODE"
-                + " FROM CONVERSION_TYPE_MSTR C LEFT OUTER JOIN SHAPE_MASTER S ON S.SHAPE_ID = C.SHAPE_ID ORDER BY C.CON_TYPE") == 1
+            return CAccessGateway.Select(oTools, ref oDs, ref sErr, "SELECT C.CON_ID, C.CON_TYPE, C.CON_UOM, C.CON_FORMULA, C.SHAPE_ID, S.SHAPE_CODE, U.UOM AS INPUT_UOM"
+                + " FROM CONVERSION_TYPE_MSTR C LEFT OUTER JOIN SHAPE_MASTER S ON S.SHAPE_ID = C.SHAPE_ID"
+                + " LEFT OUTER JOIN UOM_MSTR U ON U.UOM_CODE = S.UOM_CODE ORDER BY C.CON_TYPE") == 1
                 ? CEnum.ReturnCodes.WMSG_SUCCESS_DB_MSTR : CEnum.ReturnCodes.WMSG_FAILURE;
+        }
+
+        /// <summary>
+        /// Saves row 0 of table 0 (CON_TYPE, CON_UOM, CON_FORMULA, SHAPE_ID): a new conversion type
+        /// when CON_ID is 0 (the new id is put in the row), else over that one. A type name in use
+        /// for the same shape fails with ALREADY_EXISTS.
+        /// </summary>
+        public CEnum.ReturnCodes SaveConversionType(ref DataSet oDs, ref string sErr)
+        {
+            DataRow oRow = oDs.Tables[0].Rows[0];
+            int iID = oTools.ConvertToInt(Col(oRow, "CON_ID"));
+            string sShape = oTools.ConvertToInt(Col(oRow, "SHAPE_ID")).ToString();
+            string sType = CAccessGateway.Text(oTools, Col(oRow, "CON_TYPE"));
+            DataSet oDsCount = null;
+            if (CAccessGateway.Select(oTools, ref oDsCount, ref sErr, "SELECT COUNT(*) AS CNT FROM CONVERSION_TYPE_MSTR WHERE UPPER(CON_TYPE) = UPPER(" + sType
+                + ") AND SHAPE_ID = " + sShape + " AND CON_ID <> " + iID.ToString()) != 1)
+                return CEnum.ReturnCodes.FAILED;
+            if (oTools.ConvertToInt(oDsCount.Tables[0].Rows[0]["CNT"].ToString()) > 0)
+            {
+                sErr = "The conversion type " + Col(oRow, "CON_TYPE") + " exists already for this shape.";
+                return CEnum.ReturnCodes.ALREADY_EXISTS;
+            }
+            string sValues = sType + ", " + CAccessGateway.Text(oTools, Col(oRow, "CON_UOM")) + ", " + CAccessGateway.Text(oTools, Col(oRow, "CON_FORMULA")) + ", " + sShape;
+            if (iID > 0)
+                return CAccessGateway.Execute(oTools, ref sErr, "UPDATE CONVERSION_TYPE_MSTR SET CON_TYPE = " + sType + ", CON_UOM = " + CAccessGateway.Text(oTools, Col(oRow, "CON_UOM"))
+                    + ", CON_FORMULA = " + CAccessGateway.Text(oTools, Col(oRow, "CON_FORMULA")) + ", SHAPE_ID = " + sShape + " WHERE CON_ID = " + iID.ToString()) == 1
+                    ? CEnum.ReturnCodes.SUCCESS : CEnum.ReturnCodes.FAILED;
+            if (oTools.GetNextID("NEXT_CON_ID", "SYS_COUNTERS", ref iID, ref sErr) != 1)
+                return CEnum.ReturnCodes.FAILED;
+            if (CAccessGateway.Execute(oTools, ref sErr, "INSERT INTO CONVERSION_TYPE_MSTR(CON_ID, CON_TYPE, CON_UOM, CON_FORMULA, SHAPE_ID) VALUES (" + iID.ToString() + ", " + sValues + ")") != 1)
+                return CEnum.ReturnCodes.FAILED;
+            oRow["CON_ID"] = iID;
+            return CEnum.ReturnCodes.SUCCESS;
         }
 
         /// <summary>Deletes conversion type iConversionID.</summary>

@@ -28,6 +28,39 @@ namespace WMstLogics
                 ? CEnum.ReturnCodes.SUCCESS : CEnum.ReturnCodes.FAILED;
         }
 
+        /// <summary>
+        /// Saves row 0 of table 0 (PART_TYPE_CODE, PART_TYPE_DESC, IS_ASSEMBLY): a new part type when
+        /// PART_TYPE_ID is 0 (the new id is put in the row), else over that part type. A code in use
+        /// by another part type fails with ALREADY_EXISTS.
+        /// </summary>
+        public CEnum.ReturnCodes Save(ref DataSet oDs, ref string sErr)
+        {
+            DataRow oRow = oDs.Tables[0].Rows[0];
+            int iID = oTools.ConvertToInt(oRow["PART_TYPE_ID"].ToString());
+            string sCode = CAccessGateway.Text(oTools, oRow["PART_TYPE_CODE"].ToString().Trim());
+            DataSet oDsCount = null;
+            if (CAccessGateway.Select(oTools, ref oDsCount, ref sErr, "SELECT COUNT(*) AS CNT FROM PART_TYPE_MASTER WHERE UPPER(PART_TYPE_CODE) = UPPER(" + sCode
+                + ") AND PART_TYPE_ID <> " + iID.ToString()) != 1)
+                return CEnum.ReturnCodes.FAILED;
+            if (oTools.ConvertToInt(oDsCount.Tables[0].Rows[0]["CNT"].ToString()) > 0)
+            {
+                sErr = "The part type code " + oRow["PART_TYPE_CODE"].ToString().Trim() + " exists already.";
+                return CEnum.ReturnCodes.ALREADY_EXISTS;
+            }
+            string sDesc = CAccessGateway.Text(oTools, oRow["PART_TYPE_DESC"].ToString().Trim());
+            string sAssembly = CAccessGateway.Text(oTools, oRow["IS_ASSEMBLY"].ToString() == "YES" ? "YES" : "NO");
+            if (iID > 0)
+                return CAccessGateway.Execute(oTools, ref sErr, "UPDATE PART_TYPE_MASTER SET PART_TYPE_CODE = " + sCode + ", PART_TYPE_DESC = " + sDesc
+                    + ", IS_ASSEMBLY = " + sAssembly + " WHERE PART_TYPE_ID = " + iID.ToString()) == 1 ? CEnum.ReturnCodes.SUCCESS : CEnum.ReturnCodes.FAILED;
+            if (oTools.GetNextID("NEXT_PART_TYPE_ID", "SYS_COUNTERS", ref iID, ref sErr) != 1)
+                return CEnum.ReturnCodes.FAILED;
+            if (CAccessGateway.Execute(oTools, ref sErr, "INSERT INTO PART_TYPE_MASTER(PART_TYPE_ID, PART_TYPE_CODE, PART_TYPE_DESC, IS_ASSEMBLY) VALUES ("
+                + iID.ToString() + ", " + sCode + ", " + sDesc + ", " + sAssembly + ")") != 1)
+                return CEnum.ReturnCodes.FAILED;
+            oRow["PART_TYPE_ID"] = iID;
+            return CEnum.ReturnCodes.SUCCESS;
+        }
+
         /// <summary>Deletes a part type; one that parts (PART_MASTER) are of is refused with the reason in sErr.</summary>
         public CEnum.ReturnCodes Delete(int iPartTypeID, ref string sErr)
         {
@@ -60,6 +93,45 @@ namespace WMstLogics
             return CAccessGateway.Select(oTools, ref oDs, ref sErr,
                 "SELECT SOURCE_ID, SOURCE_CODE, SOURCE_NAME, CITY, PHONE, MOBILE, FAX, EMAIL FROM SOURCE_MASTER ORDER BY SOURCE_CODE") == 1
                 ? CEnum.ReturnCodes.er_Success : CEnum.ReturnCodes.Error;
+        }
+
+        /// <summary>
+        /// Saves row 0 of table 0 (SOURCE_CODE, SOURCE_NAME, CITY, PHONE, MOBILE, FAX, EMAIL): a new
+        /// source when SOURCE_ID is 0 (the new id is put in the row), else over that source. A code
+        /// in use by another source fails with ALREADY_EXISTS.
+        /// </summary>
+        public CEnum.ReturnCodes SaveSourceEntry(ref DataSet oDs, ref string sErr)
+        {
+            string[] saCols = { "SOURCE_CODE", "SOURCE_NAME", "CITY", "PHONE", "MOBILE", "FAX", "EMAIL" };
+            DataRow oRow = oDs.Tables[0].Rows[0];
+            int iID = oTools.ConvertToInt(oRow["SOURCE_ID"].ToString());
+            List<string> oValues = new List<string>();
+            foreach (string sCol in saCols)
+                oValues.Add(CAccessGateway.Text(oTools, oRow.Table.Columns.Contains(sCol) ? oRow[sCol].ToString().Trim() : string.Empty));
+            DataSet oDsCount = null;
+            if (CAccessGateway.Select(oTools, ref oDsCount, ref sErr, "SELECT COUNT(*) AS CNT FROM SOURCE_MASTER WHERE UPPER(SOURCE_CODE) = UPPER(" + oValues[0]
+                + ") AND SOURCE_ID <> " + iID.ToString()) != 1)
+                return CEnum.ReturnCodes.FAILED;
+            if (oTools.ConvertToInt(oDsCount.Tables[0].Rows[0]["CNT"].ToString()) > 0)
+            {
+                sErr = "The source code " + oRow["SOURCE_CODE"].ToString().Trim() + " exists already.";
+                return CEnum.ReturnCodes.ALREADY_EXISTS;
+            }
+            if (iID > 0)
+            {
+                List<string> oSets = new List<string>();
+                for (int i = 0; i < saCols.Length; i++)
+                    oSets.Add(saCols[i] + " = " + oValues[i]);
+                return CAccessGateway.Execute(oTools, ref sErr, "UPDATE SOURCE_MASTER SET " + string.Join(", ", oSets) + " WHERE SOURCE_ID = " + iID.ToString()) == 1
+                    ? CEnum.ReturnCodes.SUCCESS : CEnum.ReturnCodes.FAILED;
+            }
+            if (oTools.GetNextID("NEXT_SOURCE_ID", "SYS_COUNTERS", ref iID, ref sErr) != 1)
+                return CEnum.ReturnCodes.FAILED;
+            if (CAccessGateway.Execute(oTools, ref sErr, "INSERT INTO SOURCE_MASTER(SOURCE_ID, " + string.Join(", ", saCols) + ") VALUES (" + iID.ToString() + ", "
+                + string.Join(", ", oValues) + ")") != 1)
+                return CEnum.ReturnCodes.FAILED;
+            oRow["SOURCE_ID"] = iID;
+            return CEnum.ReturnCodes.SUCCESS;
         }
 
         /// <summary>Deletes a source with its vendor links; sStatus returns what was done.</summary>
