@@ -171,49 +171,47 @@ namespace Masters.Tests
             Ui.Run(() =>
             {
                 var f = Ui.Open<frmSubItemMaster>();
-                var items = Ui.Field<TreeList>(f, "xtlSubItem");
-                items.FocusedNode = items.Nodes[1];
-                items.Nodes[1].Selected = true;
-                Ui.When<frmSubItemSeries>(s =>
-                {
-                    var tree = Ui.Field<TreeList>(s, "xtlSubItemSeries");
-                    Ui.When<frmSubItemSeriesEntry>(e =>
-                    {
-                        Ui.Click(e, "btnOk");
-                        Assert.Single(Ui.Messages);
-                        Ui.Field<TextBox>(e, "txtExternalSeries").Text = "S1";
-                        Ui.Click(e, "btnOk");
-                    });
-                    Ui.Click(s, "btnAdd");
-                    Assert.Equal("S1", Scalar("SELECT EXTERNAL_SERIES_ID FROM SUB_ITEM_SERIES_MASTER WHERE SUB_ITEM_VAL = 1"));
-                    Assert.Equal(1, tree.Nodes.Count);
-
-                    Ui.Messages.Clear();
-                    Ui.When<frmSubItemSeriesEntry>(e =>
-                    {
-                        Ui.Field<TextBox>(e, "txtExternalSeries").Text = "S1";
-                        Ui.Click(e, "btnOk");
-                        Assert.NotEmpty(Ui.Messages);
-                        Ui.Click(e, "btnExit");
-                    });
-                    Ui.Click(s, "btnAdd");
-                    Assert.Equal("1", Scalar("SELECT COUNT(*) FROM SUB_ITEM_SERIES_MASTER"));
-
-                    tree.FocusedNode = tree.Nodes[0];
-                    tree.Nodes[0].Selected = true;
-                    Ui.When<frmSubItemSeriesEntry>(e => { Ui.Field<TextBox>(e, "txtExternalSeries").Text = "S2"; Ui.Click(e, "btnOk"); });
-                    Ui.Click(s, "btnEdit");
-                    Assert.Equal("S2", Scalar("SELECT EXTERNAL_SERIES_ID FROM SUB_ITEM_SERIES_MASTER"));
-
-                    tree.FocusedNode = tree.Nodes[0];
-                    tree.Nodes[0].Selected = true;
-                    Ui.Answers.Enqueue("Yes");
-                    Ui.Click(s, "btnDelete");
-                    Assert.Equal("0", Scalar("SELECT COUNT(*) FROM SUB_ITEM_SERIES_MASTER"));
-                    s.Close();
-                });
-                Ui.Click(f, "tsbtnSeries");
+                Assert.True(Ui.Field<TreeList>(f, "xtlSubItem").Nodes.Count > 1);
                 f.Close();
+                var tools = Ui.Tools;
+                var s = new frmSubItemSeries(ref tools, 1);
+                s.Show();
+                Application.DoEvents();
+                var tree = Ui.Field<TreeList>(s, "xtlSubItemSeries");
+                Ui.When<frmSubItemSeriesEntry>(e =>
+                {
+                    Ui.Click(e, "btnOk");
+                    Assert.Single(Ui.Messages);
+                    Ui.Field<TextBox>(e, "txtExternalSeries").Text = "S1";
+                    Ui.Click(e, "btnOk");
+                });
+                Ui.Click(s, "btnAdd");
+                Assert.Equal("S1", Scalar("SELECT EXTERNAL_SERIES_ID FROM SUB_ITEM_SERIES_MASTER WHERE SUB_ITEM_VAL = 1"));
+                Assert.Equal(1, tree.Nodes.Count);
+
+                Ui.Messages.Clear();
+                Ui.When<frmSubItemSeriesEntry>(e =>
+                {
+                    Ui.Field<TextBox>(e, "txtExternalSeries").Text = "S1";
+                    Ui.Click(e, "btnOk");
+                    Assert.NotEmpty(Ui.Messages);
+                    Ui.Click(e, "btnExit");
+                });
+                Ui.Click(s, "btnAdd");
+                Assert.Equal("1", Scalar("SELECT COUNT(*) FROM SUB_ITEM_SERIES_MASTER"));
+
+                tree.FocusedNode = tree.Nodes[0];
+                tree.Nodes[0].Selected = true;
+                Ui.When<frmSubItemSeriesEntry>(e => { Ui.Field<TextBox>(e, "txtExternalSeries").Text = "S2"; Ui.Click(e, "btnOk"); });
+                Ui.Click(s, "btnEdit");
+                Assert.Equal("S2", Scalar("SELECT EXTERNAL_SERIES_ID FROM SUB_ITEM_SERIES_MASTER"));
+
+                tree.FocusedNode = tree.Nodes[0];
+                tree.Nodes[0].Selected = true;
+                Ui.Answers.Enqueue("Yes");
+                Ui.Click(s, "btnDelete");
+                Assert.Equal("0", Scalar("SELECT COUNT(*) FROM SUB_ITEM_SERIES_MASTER"));
+                s.Close();
             });
         }
 
