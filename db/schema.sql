@@ -1603,3 +1603,107 @@ CREATE TABLE PLANT_MASTER (
     PLANT_CODE citext UNIQUE,
     PLANT_NAME citext
 );
+
+-- Genealogy display procedures of the genealogy view settings (frmGenealogyViewSettings). A genealogy node
+-- (GENEALOGY row, per OBJECT: 0 documents, 1 projects, 2 parts, 10 tasks) shows its level as code, description,
+-- "code - description" or "description - code" (VIEW_TYPE 0-3 of GENEALOGY_VIEW_SETTINGS), and its path from
+-- the root in each of these styles (GEN_STR_DISP_STYLE_*), parent to child (pattern 0) or child to parent (1);
+-- GENEALOGY_STRING is the path in the chosen style.
+
+-- UPDATE_GENEALOGY_LEVELS_DISPLAY object: the level strings of the object's nodes, and their shown level text
+-- in the object's saved view type.
+CREATE FUNCTION UPDATE_GENEALOGY_LEVELS_DISPLAY(p_object integer) RETURNS void LANGUAGE plpgsql AS $$
+DECLARE
+    v_view integer;
+BEGIN
+    SELECT VIEW_TYPE INTO v_view FROM GENEALOGY_VIEW_SETTINGS WHERE OBJECT = p_object;
+    UPDATE GENEALOGY SET LVL_STR_CODE_DESC = COALESCE(LEVEL_CODE, '') || ' - ' || COALESCE(LEVEL_DESCRIPTION, ''),
+                         LVL_STR_DESC_CODE = COALESCE(LEVEL_DESCRIPTION, '') || ' - ' || COALESCE(LEVEL_CODE, '')
+        WHERE OBJECT = p_object;
+    UPDATE GENEALOGY SET LVL_CODE_DISP_STRING = CASE COALESCE(v_view, 0) WHEN 1 THEN LEVEL_DESCRIPTION
+            WHEN 2 THEN LVL_STR_CODE_DESC WHEN 3 THEN LVL_STR_DESC_CODE ELSE LEVEL_CODE END
+        WHERE OBJECT = p_object AND LEVEL_NUMBER >= 0;
+    UPDATE CONFIG_GENO SET GENO_VIEW_DIRTY = 1;
+END
+$$;
+
+-- UPDATE_OBJ_GENO_STR object, genoKey, pattern: the path strings of the object's nodes under genoKey (0: all of
+-- the object's nodes), in the given orientation, separated by '\'. Nodes with a negative level (roots of the
+-- tree) are left out of the paths.
+CREATE FUNCTION UPDATE_OBJ_GENO_STR(p_object integer, p_geno_key integer, p_pattern integer) RETURNS void LANGUAGE plpgsql AS $$
+DECLARE
+    v_view integer;
+BEGIN
+    SELECT VIEW_TYPE INTO v_view FROM GENEALOGY_VIEW_SETTINGS WHERE OBJECT = p_object;
+    WITH RECURSIVE up AS (
+        SELECT G.GENO_KEY AS NODE, G.GENO_KEY, G.PARENT_GENO_KEY, 0 AS DEPTH FROM GENEALOGY G
+            WHERE G.OBJECT = p_object
+        UNION ALL
+        SELECT up.NODE, P.GENO_KEY, P.PARENT_GENO_KEY, up.DEPTH + 1 FROM up
+            JOIN GENEALOGY P ON P.GENO_KEY = up.PARENT_GENO_KEY AND P.GENO_KEY <> up.GENO_KEY
+            WHERE up.DEPTH < 100
+    ), under AS (
+        SELECT DISTINCT NODE FROM up WHERE p_geno_key = 0 OR GENO_KEY = p_geno_key
+    ), paths AS (
+        SELECT up.NODE,
+            string_agg(G.LEVEL_CODE::text, '\' ORDER BY CASE WHEN p_pattern = 1 THEN up.DEPTH ELSE -up.DEPTH END) AS S_CODE,
+            string_agg(G.LEVEL_DESCRIPTION::text, '\' ORDER BY CASE WHEN p_pattern = 1 THEN up.DEPTH ELSE -up.DEPTH END) AS S_DESCR,
+            string_agg(COALESCE(G.LEVEL_CODE, '') || ' - ' || COALESCE(G.LEVEL_DESCRIPTION, ''), '\' ORDER BY CASE WHEN p_pattern = 1 THEN up.DEPTH ELSE -up.DEPTH END) AS S_CODE_DESCR,
+            string_agg(COALESCE(G.LEVEL_DESCRIPTION, '') || ' - ' || COALESCE(G.LEVEL_CODE, ''), '\' ORDER BY CASE WHEN p_pattern = 1 THEN up.DEPTH ELSE -up.DEPTH END) AS S_DESCR_CODE
+        FROM up JOIN GENEALOGY G ON G.GENO_KEY = up.GENO_KEY
+        WHERE up.NODE IN (SELECT NODE FROM under) AND COALESCE(G.LEVEL_NUMBER, 0) >= 0
+        GROUP BY up.NODE
+    )
+    UPDATE GENEALOGY G SET GEN_STR_DISP_STYLE_CODE = paths.S_CODE, GEN_STR_DISP_STYLE_DESCR = paths.S_DESCR,
+            GEN_STR_DISP_STYLE_CODE_DESCR = paths.S_CODE_DESCR, GEN_STR_DISP_STYLE_DESCR_CODE = paths.S_DESCR_CODE,
+            GENEALOGY_STRING = CASE COALESCE(v_view, 0) WHEN 1 THEN paths.S_DESCR WHEN 2 THEN paths.S_CODE_DESCR
+                WHEN 3 THEN paths.S_DESCR_CODE ELSE paths.S_CODE END
+        FROM paths WHERE G.GENO_KEY = paths.NODE AND G.OBJECT = p_object;
+END
+$$;
+
+-- UPDATE_ALL_OBJS_GENO_STR: the path strings of every object's nodes, in each object's saved orientation.
+CREATE FUNCTION UPDATE_ALL_OBJS_GENO_STR() RETURNS void LANGUAGE plpgsql AS $$
+DECLARE
+    s record;
+BEGIN
+    FOR s IN SELECT OBJECT, GEN_STR_DISP_PATTERN FROM GENEALOGY_VIEW_SETTINGS LOOP
+        PERFORM UPDATE_OBJ_GENO_STR(s.OBJECT, 0, COALESCE(s.GEN_STR_DISP_PATTERN, 0));
+    END LOOP;
+    UPDATE CONFIG_GENO SET CACHE_DIRTY = COALESCE(CACHE_DIRTY, 0) + 1;
+END
+$$;
+
+-- Mails handed to the product's mail service (Nucleus_GateWay.cMail): one row per mail, its recipients, and the
+-- sender account of a mail sent from another account than the organisation's (FROM_EMAIL_PWD encrypted).
+CREATE TABLE MAIL_OUTBOX (
+    MAIL_ID serial PRIMARY KEY,
+    SUBJECT citext,
+    MESSAGE citext,
+    OBJECT_ID integer,
+    OBJECT_TYPE integer,
+    PRIORITY integer,
+    OPERATION_ID integer,
+    FROM_EMAIL_ID citext,
+    FROM_EMAIL_PWD citext,
+    STATUS integer DEFAULT 0,
+    CREATED_BY citext,
+    CREATED_ON timestamp
+);
+
+CREATE TABLE MAIL_OUTBOX_RECIPIENTS (
+    MAIL_ID integer,
+    LOGIN_NAME citext,
+    EXTERNAL_MAIL_ID citext,
+    MAIL_MODE integer
+);
+
+-- The organisation's strong-password policy (frmPasswordPolicy), one row.
+CREATE TABLE PASSWORD_POLICY (
+    MIN_LENGTH integer,
+    MIN_UPPER_CASE integer,
+    MIN_DIGITS integer,
+    MIN_SPECIAL_CHARS integer,
+    EXPIRY_DAYS integer,
+    RECENT_PWD_COUNT integer
+);
