@@ -64,6 +64,7 @@ namespace Masters
             this.Controls.Add(this.pnlButtons);
             this.Name = "frmSettings";
             this.Text = "Settings";
+            this.Load += new EventHandler(this.frmSettings_Load);
             this.ResumeLayout(false);
         }
 
@@ -74,6 +75,20 @@ namespace Masters
             oForm.Location = new System.Drawing.Point(0, 0);
             oPage.Controls.Add(oForm);
             oForm.Show();
+        }
+
+        /// <summary>
+        /// Each tab is shown once so that every page loads its stored settings: a page that never
+        /// loaded would save empty values.
+        /// </summary>
+        private void frmSettings_Load(object sender, EventArgs e)
+        {
+            foreach (TabPage oPage in tabSettings.TabPages)
+            {
+                tabSettings.SelectedTab = oPage;
+                Application.DoEvents();
+            }
+            tabSettings.SelectedTab = tpGeneral;
         }
 
         private void btnOk_Click(object sender, EventArgs e)
