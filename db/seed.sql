@@ -61,3 +61,7 @@ INSERT INTO CONFIG_WBS (ACT_QTY_CAN_EXCEED_PLANNED_QTY, ALLOW_START_WF_WITHOUT_S
 -- Counters of the part and BOM masters (part types, shapes, conversion types, sources, BOM groups and usages,
 -- sub-item series, plants, attribute value lists).
 UPDATE SYS_COUNTERS SET NEXT_BOM_GROUP_ID = 1, NEXT_BOM_USAGE_ID = 1, NEXT_CON_ID = 1, NEXT_LOV_ID = 1, NEXT_PART_TYPE_ID = 1, NEXT_PLANT_ID = 1, NEXT_SHAPE_ID = 1, NEXT_SOURCE_ID = 1, NEXT_SUB_ITEM_ID = 1;
+
+-- Plant attributes: the free attribute fields of plants, relabelled in the plant attribute master (frmAttributeMaster).
+INSERT INTO ATTRIBUTE_MASTER (ATTRIBUTE_ID, ATTRIBUTE_NAME, ATTRIBUTE_LABEL, DATA_TYPE, FIELD_SIZE, DECIMAL_SIZE, MANDATORY, LOV_TYPE, VISIBLE)
+    SELECT i, 'ATTRIBUTE' || i, 'Attribute ' || i, 1, 50, 0, 0, 0, 0 FROM generate_series(1, 5) AS i;

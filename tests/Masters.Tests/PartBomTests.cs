@@ -1,3 +1,4 @@
+using System.Data;
 using System.Windows.Forms;
 using DevExpress.XtraTreeList;
 using Xunit;
@@ -259,6 +260,158 @@ namespace Masters.Tests
                 Assert.Equal("0", Scalar("SELECT COUNT(*) FROM PLANT_MASTER"));
                 f.Close();
             });
+        }
+            [Fact]
+        public void ShapeWithFormulaEvaluatedAndSavedEmptyFormulaWarned()
+        {
+            Ui.Reset();
+            Ui.Exec("DELETE FROM CONVERSION_TYPE_MSTR");
+            Ui.Exec("DELETE FROM SHAPE_MASTER");
+            string sValid = null;
+            Ui.Run(() =>
+            {
+                var f = Ui.Open<frmShapeMasterList>();
+                Ui.When<frmShapeMaster>(s =>
+                {
+                    Ui.Field<TextBox>(s, "txtCode").Text = "RECT";
+                    Ui.Field<TextBox>(s, "txtdesc").Text = "Rectangle";
+                    Ui.Field<TextBox>(s, "txtDim1").Text = "L";
+                    Ui.Field<TextBox>(s, "txtDim2").Text = "W";
+                    Ui.Click(s, "btnSave");
+                    Ui.Messages.Clear();
+                    Ui.Click(s, "btnApply");
+                    Assert.Contains("formula", Ui.Messages[0]);
+                    Ui.Field<TextBox>(s, "txtFormula").Text = "L * W";
+                    Ui.Click(s, "btnEvaluate");
+                    sValid = Ui.Field<ErrorProvider>(s, "errorProvider2").GetError(Ui.Field<TextBox>(s, "txtFormula"));
+                    Ui.Click(s, "btnApply");
+                    s.Close();
+                });
+                Ui.Click(f, "tbtnNew");
+                Assert.Equal(1, Ui.Field<TreeList>(f, "xtlShapeMasterList").Nodes.Count);
+                f.Close();
+            });
+            Assert.Equal("Valid Formula.", sValid);
+            Assert.Equal("Rectangle|L|W|L*W", Scalar("SELECT SHAPE_DESC || '|' || DIMENSION1 || '|' || DIMENSION2 || '|' || FORMULA FROM SHAPE_MASTER WHERE SHAPE_CODE = 'RECT'"));
+        }
+
+        [Fact]
+        public void SourceAddedVendorsLinkedAndUnlinkedRemoved()
+        {
+            Ui.Reset();
+            Ui.Exec("DELETE FROM SOURCE_DETAILS");
+            Ui.Exec("DELETE FROM SOURCE_MASTER");
+            Ui.Exec("DELETE FROM ORIGIN WHERE ORIGIN_ID IN (9101, 9102)");
+            Ui.Exec("DELETE FROM VENDOR_HDR_MST WHERE VENDOR_CODE IN ('V1', 'V2')");
+            Ui.Exec("INSERT INTO ORIGIN (ORIGIN_ID, ORIGIN, ORIGIN_CODE, ORIGIN_NAME) VALUES (9101, 1, 'V1', 'Vendor One'), (9102, 1, 'V2', 'Vendor Two')");
+            Ui.Exec("INSERT INTO VENDOR_HDR_MST (ORIGIN_ID, ORIGIN_CODE, VENDOR_CODE, VENDOR_NAME) VALUES (9101, 'V1', 'V1', 'Vendor One'), (9102, 'V2', 'V2', 'Vendor Two')");
+            Ui.Run(() =>
+            {
+                var f = Ui.Open<frmSourceMasterList>();
+                var tree = Ui.Field<TreeList>(f, "xtlSourceMasterList");
+                Ui.When<frmSourceMaster>(s =>
+                {
+                    var t = Ui.Field<TextBox[]>(s, "txtFields");
+                    t[0].Text = "S1"; t[1].Text = "Steel Mill"; t[2].Text = "Pune";
+                    Ui.Click(s, "btnSave");
+                });
+                Ui.Click(f, "btnNew");
+                Assert.Equal(1, tree.Nodes.Count);
+                tree.FocusedNode = tree.Nodes[0];
+                tree.Nodes[0].Selected = true;
+                Ui.When<frmAddVendrs>(a =>
+                {
+                    Ui.When<Search.frmSearchList>(p =>
+                    {
+                        foreach (DataRow r in Ui.Field<DataTable>(p, "oDtRows").Rows)
+                            r["__SELECTED"] = true;
+                        Ui.Click(p, "btnOK");
+                    });
+                    Ui.Click(a, "btnListofVendors");
+                    var list = Ui.Field<TreeList>(a, "xtlVendrList");
+                    Assert.Equal(2, list.Nodes.Count);
+                    foreach (DevExpress.XtraTreeList.Nodes.TreeListNode n in list.Nodes)
+                        n.Selected = n["VENDOR_CODE"].ToString() == "V1";
+                    Ui.Click(a, "btnDeleVendor");
+                    a.Close();
+                });
+                Ui.Click(f, "tsbtnAddVendors");
+                Assert.Equal("V2", Scalar("SELECT string_agg(VENDOR_CODE, ',') FROM SOURCE_DETAILS"));
+                tree.FocusedNode = tree.Nodes[0];
+                tree.Nodes[0].Selected = true;
+                Ui.Click(f, "tbtnRemove");
+                f.Close();
+            });
+            Assert.Equal("0", Scalar("SELECT COUNT(*) FROM SOURCE_MASTER"));
+        }
+
+        [Fact]
+        public void PlantAttributeEditedWithItsChecks()
+        {
+            Ui.Reset();
+            Ui.Exec("UPDATE ATTRIBUTE_MASTER SET ATTRIBUTE_LABEL = 'Attribute ' || ATTRIBUTE_ID, DATA_TYPE = 1, FIELD_SIZE = 50, DECIMAL_SIZE = 0");
+            Ui.Run(() =>
+            {
+                var f = Ui.Open<frmAttributeMaster>();
+                var tree = Ui.Field<TreeList>(f, "xtlAttrDetails");
+                var node = tree.FindNodeByFieldValue("ATTRIBUTE_ID", 1);
+                tree.FocusedNode = node;
+                node.Selected = true;
+                Ui.When<frmAttributeEntry>(e =>
+                {
+                    var label = Ui.Field<TextBox>(e, "txtLabel");
+                    var type = Ui.Field<ComboBox>(e, "cboDataType");
+                    label.Text = "";
+                    Ui.Click(e, "btnOk");
+                    Assert.Single(Ui.Messages);
+                    label.Text = "Grade";
+                    type.SelectedIndex = -1;
+                    Ui.Click(e, "btnOk");
+                    Assert.Equal(2, Ui.Messages.Count);
+                    type.SelectedIndex = type.Items.IndexOf("Number");
+                    Ui.Field<TextBox>(e, "txtWidth").Text = "10";
+                    Ui.Field<TextBox>(e, "txtDecimal").Text = "7";
+                    Ui.Click(e, "btnOk");
+                    Assert.Equal(3, Ui.Messages.Count);
+                    Ui.Field<TextBox>(e, "txtDecimal").Text = "2";
+                    Ui.Click(e, "btnOk");
+                });
+                Ui.Click(f, "tsbEdit");
+                f.Close();
+            });
+            Assert.Equal("Grade|2|10|2", Scalar("SELECT ATTRIBUTE_LABEL || '|' || DATA_TYPE || '|' || FIELD_SIZE || '|' || DECIMAL_SIZE FROM ATTRIBUTE_MASTER WHERE ATTRIBUTE_ID = 1"));
+        }
+
+        [Fact]
+        public void ConversionTypeAddedWithAValidFormulaAndRemoved()
+        {
+            Ui.Reset();
+            Ui.Exec("DELETE FROM CONVERSION_TYPE_MSTR");
+            Ui.Exec("DELETE FROM SHAPE_MASTER");
+            Ui.Exec("INSERT INTO SHAPE_MASTER (SHAPE_ID, SHAPE_CODE, SHAPE_DESC, DIMENSION1, DIMENSION2) VALUES (9201, 'RECT', 'Rectangle', 'L', 'W')");
+            Ui.Run(() =>
+            {
+                var f = Ui.Open<frmConversionTypeMaster>();
+                Ui.When<frmConversionTypeEntry>(e =>
+                {
+                    Ui.Field<ComboBox>(e, "cboShape").SelectedIndex = 0;
+                    Ui.Field<TextBox>(e, "txtType").Text = "Area";
+                    Ui.Field<TextBox>(e, "txtUOM").Text = "m2";
+                    Ui.Field<TextBox>(e, "txtFormula").Text = "L * H";
+                    Ui.Click(e, "btnOK");
+                    Assert.Single(Ui.Messages);
+                    Ui.Field<TextBox>(e, "txtFormula").Text = "L * W";
+                    Ui.Click(e, "btnOK");
+                });
+                Ui.Click(f, "btnAdd");
+                Assert.Equal("Area|m2|L * W|9201", Scalar("SELECT CON_TYPE || '|' || CON_UOM || '|' || CON_FORMULA || '|' || SHAPE_ID FROM CONVERSION_TYPE_MSTR"));
+                var tree = Ui.Field<TreeList>(f, "xtlConversionType");
+                tree.FocusedNode = tree.Nodes[0];
+                tree.Nodes[0].Selected = true;
+                Ui.Click(f, "btnDelete");
+                f.Close();
+            });
+            Assert.Equal("0", Scalar("SELECT COUNT(*) FROM CONVERSION_TYPE_MSTR"));
         }
     }
 }
