@@ -29,6 +29,7 @@ CREATE TABLE ASSOCIATION_PURPOSE (
 
 CREATE TABLE ATTRIBUTE_MASTER (
     ATTRIBUTE_ID integer,
+    ATTRIBUTE_NAME citext,
     ATTRIBUTE_LABEL citext,
     DATA_TYPE integer,
     DECIMAL_SIZE integer,
@@ -41,12 +42,14 @@ CREATE TABLE ATTRIBUTE_MASTER (
 
 CREATE TABLE ATTRIBUTE_NUM_LOV (
     ATTRIBUTE_ID integer,
-    LOV_ID integer
+    LOV_ID integer,
+    LOV_VALUE numeric
 );
 
 CREATE TABLE ATTRIBUTE_TEXT_LOV (
     ATTRIBUTE_ID integer,
-    LOV_ID integer
+    LOV_ID integer,
+    LOV_VALUE citext
 );
 
 CREATE TABLE AUTHENTICATION_MODES (
@@ -871,6 +874,7 @@ CREATE TABLE PART_GROUP_MSTR (
 );
 
 CREATE TABLE PART_MASTER (
+    PART_TYPE_ID integer,
     REV_SERIES_ID integer
 );
 
@@ -1043,7 +1047,7 @@ CREATE TABLE SUBMITTAL_MST (
 );
 
 CREATE TABLE SUB_ITEM_SERIES_MASTER (
-    EXTERNAL_SERIES_ID integer,
+    EXTERNAL_SERIES_ID citext,
     INTERNAL_SERIES_ID integer,
     SUB_ITEM_VAL integer,
     SUB_ITEM_ID integer
@@ -1438,7 +1442,16 @@ CREATE TABLE SYS_COUNTERS (
     NEXT_REPORT_TEMPLATE_ID integer,
     NEXT_SUB_DOC_TYPE_ID integer,
     NEXT_TRANSMITTAL_CODE_ID integer,
-    NEXT_TRANSMITTAL_TEMPLATE_MAPPING_ID integer
+    NEXT_TRANSMITTAL_TEMPLATE_MAPPING_ID integer,
+    NEXT_BOM_GROUP_ID integer,
+    NEXT_BOM_USAGE_ID integer,
+    NEXT_CON_ID integer,
+    NEXT_LOV_ID integer,
+    NEXT_PART_TYPE_ID integer,
+    NEXT_PLANT_ID integer,
+    NEXT_SHAPE_ID integer,
+    NEXT_SOURCE_ID integer,
+    NEXT_SUB_ITEM_ID integer
 );
 
 -- Next free id per master list (MASTER_ID), read and advanced by Tools.GetNextID/GetNextMasterID.
@@ -1544,3 +1557,182 @@ CREATE TABLE IF NOT EXISTS CRMS_RECORD_MSTR (RECORD_ID integer PRIMARY KEY, RECO
 CREATE TABLE IF NOT EXISTS BLOG_CATEGORY_MSTR (CATEGORY_ID integer PRIMARY KEY, CATEGORY_NAME citext, DESCRIPTION citext);
 CREATE TABLE IF NOT EXISTS BLOG_RATING_CRITERIA_GROUP (GROUP_ID integer PRIMARY KEY, GROUP_NAME citext, DESCRIPTION citext);
 CREATE TABLE IF NOT EXISTS BLOG_RATING_CRITERIA (CRITERIA_ID integer PRIMARY KEY, CRITERIA_NAME citext, DESCRIPTION citext, GROUP_ID integer, MAX_RATING integer);
+CREATE TABLE PART_TYPE_MASTER (
+    PART_TYPE_ID integer PRIMARY KEY,
+    PART_TYPE_CODE citext UNIQUE,
+    PART_TYPE_DESC citext,
+    IS_ASSEMBLY citext
+);
+
+CREATE TABLE SHAPE_MASTER (
+    SHAPE_ID integer PRIMARY KEY,
+    SHAPE_CODE citext UNIQUE,
+    SHAPE_DESC citext,
+    UOM_CODE citext,
+    DIMENSION1 citext,
+    CONSTANT1 integer,
+    DIMENSION2 citext,
+    CONSTANT2 integer,
+    DIMENSION3 citext,
+    CONSTANT3 integer,
+    DIMENSION4 citext,
+    CONSTANT4 integer,
+    DIMENSION5 citext,
+    CONSTANT5 integer,
+    DIMENSION6 citext,
+    CONSTANT6 integer,
+    DIMENSION7 citext,
+    CONSTANT7 integer,
+    DIMENSION8 citext,
+    CONSTANT8 integer,
+    DIMENSION9 citext,
+    CONSTANT9 integer,
+    FORMULA citext
+);
+
+CREATE TABLE CONVERSION_TYPE_MSTR (
+    CON_ID integer PRIMARY KEY,
+    CON_TYPE citext,
+    CON_UOM citext,
+    CON_FORMULA citext,
+    SHAPE_ID integer
+);
+
+CREATE TABLE SOURCE_MASTER (
+    SOURCE_ID integer PRIMARY KEY,
+    SOURCE_CODE citext UNIQUE,
+    SOURCE_NAME citext,
+    CITY citext,
+    PHONE citext,
+    MOBILE citext,
+    FAX citext,
+    EMAIL citext
+);
+
+CREATE TABLE SOURCE_DETAILS (
+    SOURCE_ID integer,
+    VENDOR_CODE citext
+);
+
+CREATE TABLE BOM_GROUP_MSTR (
+    BOM_GROUP_ID integer PRIMARY KEY,
+    BOM_GROUP citext UNIQUE,
+    BOM_GROUP_DESC citext,
+    IS_CONFIG integer
+);
+
+CREATE TABLE BOM_USAGE_MSTR (
+    BOM_USAGE_ID integer PRIMARY KEY,
+    BOM_USAGE citext UNIQUE,
+    BOM_USAGE_DESC citext
+);
+
+CREATE TABLE PLANT_MASTER (
+    PLANT_ID integer PRIMARY KEY,
+    PLANT_CODE citext UNIQUE,
+    PLANT_NAME citext
+);
+
+-- Genealogy display procedures of the genealogy view settings (frmGenealogyViewSettings). A genealogy node
+-- (GENEALOGY row, per OBJECT: 0 documents, 1 projects, 2 parts, 10 tasks) shows its level as code, description,
+-- "code - description" or "description - code" (VIEW_TYPE 0-3 of GENEALOGY_VIEW_SETTINGS), and its path from
+-- the root in each of these styles (GEN_STR_DISP_STYLE_*), parent to child (pattern 0) or child to parent (1);
+-- GENEALOGY_STRING is the path in the chosen style.
+
+-- UPDATE_GENEALOGY_LEVELS_DISPLAY object: the level strings of the object's nodes, and their shown level text
+-- in the object's saved view type.
+CREATE FUNCTION UPDATE_GENEALOGY_LEVELS_DISPLAY(p_object integer) RETURNS void LANGUAGE plpgsql AS $$
+DECLARE
+    v_view integer;
+BEGIN
+    SELECT VIEW_TYPE INTO v_view FROM GENEALOGY_VIEW_SETTINGS WHERE OBJECT = p_object;
+    UPDATE GENEALOGY SET LVL_STR_CODE_DESC = COALESCE(LEVEL_CODE, '') || ' - ' || COALESCE(LEVEL_DESCRIPTION, ''),
+                         LVL_STR_DESC_CODE = COALESCE(LEVEL_DESCRIPTION, '') || ' - ' || COALESCE(LEVEL_CODE, '')
+        WHERE OBJECT = p_object;
+    UPDATE GENEALOGY SET LVL_CODE_DISP_STRING = CASE COALESCE(v_view, 0) WHEN 1 THEN LEVEL_DESCRIPTION
+            WHEN 2 THEN LVL_STR_CODE_DESC WHEN 3 THEN LVL_STR_DESC_CODE ELSE LEVEL_CODE END
+        WHERE OBJECT = p_object AND LEVEL_NUMBER >= 0;
+    UPDATE CONFIG_GENO SET GENO_VIEW_DIRTY = 1;
+END
+$$;
+
+-- UPDATE_OBJ_GENO_STR object, genoKey, pattern: the path strings of the object's nodes under genoKey (0: all of
+-- the object's nodes), in the given orientation, separated by '\'. Nodes with a negative level (roots of the
+-- tree) are left out of the paths.
+CREATE FUNCTION UPDATE_OBJ_GENO_STR(p_object integer, p_geno_key integer, p_pattern integer) RETURNS void LANGUAGE plpgsql AS $$
+DECLARE
+    v_view integer;
+BEGIN
+    SELECT VIEW_TYPE INTO v_view FROM GENEALOGY_VIEW_SETTINGS WHERE OBJECT = p_object;
+    WITH RECURSIVE up AS (
+        SELECT G.GENO_KEY AS NODE, G.GENO_KEY, G.PARENT_GENO_KEY, 0 AS DEPTH FROM GENEALOGY G
+            WHERE G.OBJECT = p_object
+        UNION ALL
+        SELECT up.NODE, P.GENO_KEY, P.PARENT_GENO_KEY, up.DEPTH + 1 FROM up
+            JOIN GENEALOGY P ON P.GENO_KEY = up.PARENT_GENO_KEY AND P.GENO_KEY <> up.GENO_KEY
+            WHERE up.DEPTH < 100
+    ), under AS (
+        SELECT DISTINCT NODE FROM up WHERE p_geno_key = 0 OR GENO_KEY = p_geno_key
+    ), paths AS (
+        SELECT up.NODE,
+            string_agg(G.LEVEL_CODE::text, '\' ORDER BY CASE WHEN p_pattern = 1 THEN up.DEPTH ELSE -up.DEPTH END) AS S_CODE,
+            string_agg(G.LEVEL_DESCRIPTION::text, '\' ORDER BY CASE WHEN p_pattern = 1 THEN up.DEPTH ELSE -up.DEPTH END) AS S_DESCR,
+            string_agg(COALESCE(G.LEVEL_CODE, '') || ' - ' || COALESCE(G.LEVEL_DESCRIPTION, ''), '\' ORDER BY CASE WHEN p_pattern = 1 THEN up.DEPTH ELSE -up.DEPTH END) AS S_CODE_DESCR,
+            string_agg(COALESCE(G.LEVEL_DESCRIPTION, '') || ' - ' || COALESCE(G.LEVEL_CODE, ''), '\' ORDER BY CASE WHEN p_pattern = 1 THEN up.DEPTH ELSE -up.DEPTH END) AS S_DESCR_CODE
+        FROM up JOIN GENEALOGY G ON G.GENO_KEY = up.GENO_KEY
+        WHERE up.NODE IN (SELECT NODE FROM under) AND COALESCE(G.LEVEL_NUMBER, 0) >= 0
+        GROUP BY up.NODE
+    )
+    UPDATE GENEALOGY G SET GEN_STR_DISP_STYLE_CODE = paths.S_CODE, GEN_STR_DISP_STYLE_DESCR = paths.S_DESCR,
+            GEN_STR_DISP_STYLE_CODE_DESCR = paths.S_CODE_DESCR, GEN_STR_DISP_STYLE_DESCR_CODE = paths.S_DESCR_CODE,
+            GENEALOGY_STRING = CASE COALESCE(v_view, 0) WHEN 1 THEN paths.S_DESCR WHEN 2 THEN paths.S_CODE_DESCR
+                WHEN 3 THEN paths.S_DESCR_CODE ELSE paths.S_CODE END
+        FROM paths WHERE G.GENO_KEY = paths.NODE AND G.OBJECT = p_object;
+END
+$$;
+
+-- UPDATE_ALL_OBJS_GENO_STR: the path strings of every object's nodes, in each object's saved orientation.
+CREATE FUNCTION UPDATE_ALL_OBJS_GENO_STR() RETURNS void LANGUAGE plpgsql AS $$
+DECLARE
+    s record;
+BEGIN
+    FOR s IN SELECT OBJECT, GEN_STR_DISP_PATTERN FROM GENEALOGY_VIEW_SETTINGS LOOP
+        PERFORM UPDATE_OBJ_GENO_STR(s.OBJECT, 0, COALESCE(s.GEN_STR_DISP_PATTERN, 0));
+    END LOOP;
+    UPDATE CONFIG_GENO SET CACHE_DIRTY = COALESCE(CACHE_DIRTY, 0) + 1;
+END
+$$;
+
+-- Mails handed to the product's mail service (Nucleus_GateWay.cMail): one row per mail, its recipients, and the
+-- sender account of a mail sent from another account than the organisation's (FROM_EMAIL_PWD encrypted).
+CREATE TABLE MAIL_OUTBOX (
+    MAIL_ID serial PRIMARY KEY,
+    SUBJECT citext,
+    MESSAGE citext,
+    OBJECT_ID integer,
+    OBJECT_TYPE integer,
+    PRIORITY integer,
+    OPERATION_ID integer,
+    FROM_EMAIL_ID citext,
+    FROM_EMAIL_PWD citext,
+    STATUS integer DEFAULT 0,
+    CREATED_BY citext,
+    CREATED_ON timestamp
+);
+
+CREATE TABLE MAIL_OUTBOX_RECIPIENTS (
+    MAIL_ID integer,
+    LOGIN_NAME citext,
+    EXTERNAL_MAIL_ID citext,
+    MAIL_MODE integer
+);
+
+-- The organisation's strong-password policy (frmPasswordPolicy), one row.
+CREATE TABLE PASSWORD_POLICY (
+    MIN_LENGTH integer,
+    MIN_UPPER_CASE integer,
+    MIN_DIGITS integer,
+    MIN_SPECIAL_CHARS integer,
+    EXPIRY_DAYS integer,
+    RECENT_PWD_COUNT integer
+);
