@@ -7,11 +7,8 @@ using System.Runtime.CompilerServices;
 using DevExpress.XtraGrid.Columns;
 using System.Data.OleDb;
 using System.Text.RegularExpressions;
-using DevExpress.XtraGrid.FilterEditor;
 using DevExpress.XtraGrid;
 using DevExpress.Utils.Menu;
-using DevExpress.XtraGrid.Menu;
-using DevExpress.XtraGrid.Views.Base.ViewInfo;
 using System.Collections.Generic;
 
 using System.Linq;
@@ -21,7 +18,6 @@ using DevExpress.XtraEditors;
 
 using DevExpress.XtraNavBar;
 
-using System.DirectoryServices;
 
 using Shared;
 using DevExpress.XtraTreeList;

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Data;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using System.DirectoryServices;
 using DevExpress.XtraEditors;
 using System.Security.Policy;
 

@@ -4,7 +4,6 @@ using System.Data;
 using System.Text;
 using System.Windows.Forms;
 using Shared;
-using System.DirectoryServices;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraGrid.Views.Grid;
 using Search;

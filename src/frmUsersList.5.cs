@@ -6,7 +6,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraScheduler;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraTreeList;
 
 namespace Masters

@@ -1,0 +1,512 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+using Shared;
+
+namespace Utilities
+{
+    /// <summary>
+    /// Small dialogs of the user administration, built in code in the style of the master entry
+    /// forms: a panel of fields, OK and Cancel at the bottom.
+    /// </summary>
+    internal static class DialogLayout
+    {
+        internal static void Setup(Form oForm, string sText, int iWidth, int iHeight)
+        {
+            oForm.Text = sText;
+            oForm.ClientSize = new Size(iWidth, iHeight);
+            oForm.FormBorderStyle = FormBorderStyle.FixedDialog;
+            oForm.StartPosition = FormStartPosition.CenterParent;
+            oForm.MaximizeBox = false;
+            oForm.MinimizeBox = false;
+        }
+
+        internal static TextBox Field(Form oForm, string sName, string sLabel, int iTop, bool bPassword)
+        {
+            Label oLabel = new Label { Text = sLabel, Left = 12, Top = iTop + 3, Width = 130 };
+            TextBox oText = new TextBox { Name = sName, Left = 150, Top = iTop, Width = 220, UseSystemPasswordChar = bPassword };
+            oForm.Controls.Add(oLabel);
+            oForm.Controls.Add(oText);
+            return oText;
+        }
+
+        internal static Button Button(Form oForm, string sName, string sText, int iLeft, int iTop, EventHandler oClick)
+        {
+            Button oButton = new Button { Name = sName, Text = sText, Left = iLeft, Top = iTop, Width = 80 };
+            oButton.Click += oClick;
+            oForm.Controls.Add(oButton);
+            return oButton;
+        }
+
+        internal static DataGridView Grid(Form oForm, string sName, int iTop, int iBottomMargin)
+        {
+            DataGridView oGrid = new DataGridView
+            {
+                Name = sName, Left = 12, Top = iTop, Width = oForm.ClientSize.Width - 24,
+                Height = oForm.ClientSize.Height - iTop - iBottomMargin, ReadOnly = true, AllowUserToAddRows = false,
+                AllowUserToDeleteRows = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect,
+                AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill,
+                Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right | AnchorStyles.Bottom
+            };
+            oForm.Controls.Add(oGrid);
+            return oGrid;
+        }
+    }
+
+    /// <summary>
+    /// A user's basic details (login, name, origin, groups, settings): the user entry form
+    /// Masters.frmContact, opened for a new user, for the user of a login, or for a disabled user.
+    /// </summary>
+    public class frmBasicDetails : Masters.frmContact
+    {
+        public bool bEdit = false;
+        public bool bEmailMandatory = false;
+        public int iEnableOriginAdministration = 0;
+
+        /// <summary>The login entered in the form (the new user's login after OK).</summary>
+        public string sLoginMName
+        {
+            get
+            {
+                Control[] aFound = Controls.Find("txtlginname", true);
+                return aFound.Length > 0 ? aFound[0].Text.Trim() : string.Empty;
+            }
+        }
+
+        public string sGLoginName { get { return sLoginMName; } }
+
+        public frmBasicDetails(ref Tools roTools, ref bool rbClick) : base(ref roTools, ref rbClick)
+        {
+        }
+
+        public frmBasicDetails(ref Tools roTools, ref string rsLoginName, ref string rsUserName, ref bool rbClick)
+            : base(ref roTools, ref rsLoginName, ref rsUserName, ref rbClick)
+        {
+        }
+
+        public frmBasicDetails(ref Tools roTools, ref string rsLoginName, ref string rsUserName, ref string rsUserId, ref bool rbClick)
+            : base(ref roTools, ref rsLoginName, ref rsUserName, ref rbClick)
+        {
+        }
+    }
+
+    /// <summary>
+    /// Changes the password of the logged-in user: old password, new password twice. The old one
+    /// must match USER_MSTR.PASSWORD; passwords are stored encrypted (Shared.Cryptography).
+    /// </summary>
+    public class frmChangePassword : Form
+    {
+        private Tools oTools;
+        private string sLoginName;
+        private TextBox txtOld, txtNew, txtConfirm;
+
+        public frmChangePassword(ref Tools roTools, string sDetails, string sUserName, int iMode)
+        {
+            oTools = roTools;
+            sLoginName = sDetails;
+            DialogLayout.Setup(this, "Change Password - " + sUserName, 390, 150);
+            txtOld = DialogLayout.Field(this, "txtOldPassword", "Old password:", 12, true);
+            txtNew = DialogLayout.Field(this, "txtNewPassword", "New password:", 42, true);
+            txtConfirm = DialogLayout.Field(this, "txtConfirmPassword", "Confirm password:", 72, true);
+            AcceptButton = DialogLayout.Button(this, "btnOk", "OK", 204, 112, btnOk_Click);
+            CancelButton = DialogLayout.Button(this, "btnCancel", "Cancel", 290, 112, (s, e) => Close());
+        }
+
+        private void btnOk_Click(object sender, EventArgs e)
+        {
+            string sErr = string.Empty, sStored = string.Empty, sClear = string.Empty, sNew = string.Empty;
+            if (txtNew.Text.Trim().Length == 0 || txtNew.Text != txtConfirm.Text)
+            {
+                MessageBox.Show("The new password is empty or does not match its confirmation.", oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            DataSet oDs = new DataSet();
+            if (oTools.GetData(oTools.Native, new[] { "*,SELECT PASSWORD FROM USER_MSTR WHERE LOGIN_NAME = N'" + oTools.CompileSQL(sLoginName) + "'" }, ref oDs, ref sErr) != 1)
+            {
+                MessageBox.Show(sErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            if (oDs.Tables[0].Rows.Count > 0)
+                sStored = Convert.ToString(oDs.Tables[0].Rows[0]["PASSWORD"]);
+            if (sStored.Length > 0)
+                Cryptography.Decrypt_String(sStored, ref sClear, ref sErr);
+            if (sClear.Replace("\0", "") != txtOld.Text)
+            {
+                MessageBox.Show("The old password is not correct.", oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            Cryptography.Encrypt_String(txtNew.Text, ref sNew, ref sErr);
+            string[] aOut = null;
+            if (oTools.ExecuteSQL(oTools.Native, new[] { "*,UPDATE USER_MSTR SET PASSWORD = N'" + oTools.CompileSQL(sNew) + "', PWD_LAST_EDITED_ON = GETDATE() WHERE LOGIN_NAME = N'" + oTools.CompileSQL(sLoginName) + "'" }, ref aOut, ref sErr) != 1)
+            {
+                MessageBox.Show(sErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            DialogResult = DialogResult.OK;
+            Close();
+        }
+    }
+
+    /// <summary>
+    /// Sets another user's password (reset by an administrator): new password twice; on OK bClick
+    /// is true and sPwd holds the password encrypted, which the caller stores.
+    /// </summary>
+    public class frmChangeUserPassword : Form
+    {
+        public bool bClick = false;
+        public bool bFromResetPassword = false;
+        public string sPwd = string.Empty;
+        private Tools oTools;
+        private TextBox txtNew, txtConfirm;
+
+        public frmChangeUserPassword(ref Tools roTools, string sDetails, string sUserName)
+        {
+            oTools = roTools;
+            DialogLayout.Setup(this, "Change Password - " + sUserName + " (" + sDetails + ")", 390, 120);
+            txtNew = DialogLayout.Field(this, "txtNewPassword", "New password:", 12, true);
+            txtConfirm = DialogLayout.Field(this, "txtConfirmPassword", "Confirm password:", 42, true);
+            AcceptButton = DialogLayout.Button(this, "btnOk", "OK", 204, 82, btnOk_Click);
+            CancelButton = DialogLayout.Button(this, "btnCancel", "Cancel", 290, 82, (s, e) => Close());
+        }
+
+        private void btnOk_Click(object sender, EventArgs e)
+        {
+            string sErr = string.Empty;
+            if (txtNew.Text.Trim().Length == 0 || txtNew.Text != txtConfirm.Text)
+            {
+                MessageBox.Show("The new password is empty or does not match its confirmation.", oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            string sEncrypted = string.Empty;
+            if (Cryptography.Encrypt_String(txtNew.Text, ref sEncrypted, ref sErr) != 1)
+            {
+                MessageBox.Show(sErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            sPwd = sEncrypted;
+            bClick = true;
+            Close();
+        }
+    }
+
+    /// <summary>Picks a calendar (CALENDAR_MASTER); CalenderId is -1 until one is chosen.</summary>
+    public class frmCalendarUserList : Form
+    {
+        public int CalenderId = -1;
+        public string Calendername = string.Empty;
+        private DataGridView grdCalendar;
+
+        public frmCalendarUserList(ref Tools roTools)
+        {
+            Tools oTools = roTools;
+            DialogLayout.Setup(this, "Calendars", 420, 300);
+            grdCalendar = DialogLayout.Grid(this, "grdCalendar", 12, 48);
+            DialogLayout.Button(this, "btnOk", "OK", 234, 262, btnOk_Click);
+            CancelButton = DialogLayout.Button(this, "btnCancel", "Cancel", 320, 262, (s, e) => Close());
+            DataSet oDs = new DataSet();
+            string sErr = string.Empty;
+            if (oTools.GetData(oTools.Native, new[] { "*,SELECT CALENDAR_ID, CALENDAR_NAME FROM CALENDAR_MASTER ORDER BY CALENDAR_NAME" }, ref oDs, ref sErr) == 1)
+                grdCalendar.DataSource = oDs.Tables[0];
+            else
+                MessageBox.Show(sErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            grdCalendar.CellDoubleClick += (s, e) => btnOk_Click(s, e);
+        }
+
+        private void btnOk_Click(object sender, EventArgs e)
+        {
+            if (grdCalendar.CurrentRow == null)
+                return;
+            DataRowView oRow = (DataRowView)grdCalendar.CurrentRow.DataBoundItem;
+            CalenderId = Convert.ToInt32(oRow["CALENDAR_ID"]);
+            Calendername = Convert.ToString(oRow["CALENDAR_NAME"]);
+            DialogResult = DialogResult.OK;
+            Close();
+        }
+    }
+
+    /// <summary>
+    /// Says that a file was written (a template or an export) and offers to open it or its folder.
+    /// </summary>
+    public class frmCopyComplete : Form
+    {
+        public bool bCalledForGenerateTemplate = true;
+        private string sPath;
+
+        public frmCopyComplete(ref Tools roTools, int iKey, string sFilePath)
+        {
+            sPath = sFilePath;
+            DialogLayout.Setup(this, roTools.ApplicationName, 420, 110);
+            Controls.Add(new Label { Name = "lblMessage", Text = "The file was written:\r\n" + sFilePath, Left = 12, Top = 12, Width = 396, Height = 48 });
+            DialogLayout.Button(this, "btnOpenFile", "Open file", 100, 72, (s, e) => Open(sPath));
+            DialogLayout.Button(this, "btnOpenFolder", "Open folder", 186, 72, (s, e) => Open(System.IO.Path.GetDirectoryName(sPath)));
+            CancelButton = DialogLayout.Button(this, "btnClose", "Close", 272, 72, (s, e) => Close());
+        }
+
+        private void Open(string sTarget)
+        {
+            try
+            {
+                System.Diagnostics.Process.Start(sTarget);
+                Close();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+    }
+
+    /// <summary>A message over a read-only grid of the rows it is about (failed items and their reasons).</summary>
+    public class frmHelpGrid : Form
+    {
+        public string sCalledFrom = string.Empty;
+
+        public frmHelpGrid(string sMessage, DataSet oDs)
+        {
+            DialogLayout.Setup(this, "Details", 560, 340);
+            FormBorderStyle = FormBorderStyle.Sizable;
+            Controls.Add(new Label { Name = "lblMessage", Text = sMessage, Left = 12, Top = 12, Width = 536, Height = 32 });
+            DataGridView oGrid = DialogLayout.Grid(this, "grdDetails", 48, 44);
+            if (oDs != null && oDs.Tables.Count > 0)
+                oGrid.DataSource = oDs.Tables[0];
+            Button oOk = DialogLayout.Button(this, "btnOk", "OK", 468, 306, (s, e) => { base.DialogResult = System.Windows.Forms.DialogResult.OK; Close(); });
+            oOk.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            AcceptButton = oOk;
+        }
+    }
+
+    /// <summary>
+    /// A message with an optional "Show details" part: the detailed text and the rows of
+    /// oDsDetails. DialogResult is text: "OK", or "ShowDetails" when the user asked for the details.
+    /// </summary>
+    public class frmMessageDetails : Form
+    {
+        public string sShowMessage = string.Empty;
+        public string sDetailedMsg = string.Empty;
+        public string UIFrom = string.Empty;
+        public string LoginName = string.Empty;
+        public DataSet oDsDetails = null;
+        public new string DialogResult = "Cancel";
+        private Label lblMessage;
+        private TextBox txtDetails;
+        private DataGridView grdDetails;
+
+        public frmMessageDetails(MessageBoxIcon eIcon, ref Tools roTools)
+        {
+            DialogLayout.Setup(this, roTools.ApplicationName, 520, 110);
+            lblMessage = new Label { Name = "lblMessage", Left = 12, Top = 12, Width = 496, Height = 48 };
+            Controls.Add(lblMessage);
+            AcceptButton = DialogLayout.Button(this, "btnOk", "OK", 330, 72, (s, e) => { DialogResult = "OK"; Close(); });
+            DialogLayout.Button(this, "btnShowDetails", "Details >>", 416, 72, btnShowDetails_Click);
+            Load += (s, e) => lblMessage.Text = sShowMessage;
+        }
+
+        private void btnShowDetails_Click(object sender, EventArgs e)
+        {
+            DialogResult = "ShowDetails";
+            if (txtDetails != null)
+                return;
+            ClientSize = new Size(520, 360);
+            txtDetails = new TextBox { Name = "txtDetails", Multiline = true, ReadOnly = true, Left = 12, Top = 104, Width = 496, Height = 60, Text = sDetailedMsg + (LoginName.Length > 0 ? "\r\nLogin: " + LoginName : "") };
+            Controls.Add(txtDetails);
+            grdDetails = new DataGridView { Name = "grdDetails", Left = 12, Top = 170, Width = 496, Height = 180, ReadOnly = true, AllowUserToAddRows = false };
+            if (oDsDetails != null && oDsDetails.Tables.Count > 0)
+                grdDetails.DataSource = oDsDetails.Tables[0];
+            Controls.Add(grdDetails);
+        }
+    }
+}
+
+namespace Utilities
+{
+    /// <summary>
+    /// Picks user groups (USER_GROUP_MSTR) with check boxes. oDsGroups brings the earlier choice
+    /// in and takes the new one out; on OK bOkclick is true and oRow holds the chosen groups.
+    /// </summary>
+    public class frmGroupList : Form
+    {
+        public bool bOkclick = false;
+        public DataRow[] oRow = new DataRow[0];
+        public DataSet oDsGroups = null;
+        public DataSet oDsPubGroups = null;
+        private DataTable oDtGroups;
+        private DataGridView grdGroups;
+
+        public frmGroupList(ref Tools roTools, ref string rsNewUser, ref string rsOrigin, bool bIsUserInfo, int iFromUserSearch)
+        {
+            Tools oTools = roTools;
+            DialogLayout.Setup(this, "User Groups", 380, 320);
+            grdGroups = DialogLayout.Grid(this, "grdGroups", 12, 48);
+            grdGroups.ReadOnly = false;
+            DialogLayout.Button(this, "btnOk", "OK", 194, 282, btnOk_Click);
+            CancelButton = DialogLayout.Button(this, "btnCancel", "Cancel", 280, 282, (s, e) => Close());
+            DataSet oDs = new DataSet();
+            string sErr = string.Empty;
+            if (oTools.GetData(oTools.Native, new[] { "*,SELECT GROUP_CODE, GROUP_DESC FROM USER_GROUP_MSTR ORDER BY GROUP_DESC" }, ref oDs, ref sErr) != 1)
+            {
+                MessageBox.Show(sErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            oDtGroups = oDs.Tables[0];
+            oDtGroups.Columns.Add("SELECT", typeof(bool)).SetOrdinal(0);
+            foreach (DataRow oGroup in oDtGroups.Rows)
+                oGroup["SELECT"] = false;
+            Load += (s, e) => MarkEarlierChoice();
+            grdGroups.DataSource = oDtGroups;
+            grdGroups.DataBindingComplete += (s, e) =>
+            {
+                foreach (DataGridViewColumn oColumn in grdGroups.Columns)
+                    oColumn.ReadOnly = oColumn.Name != "SELECT";
+                if (grdGroups.Columns.Contains("GROUP_CODE")) grdGroups.Columns["GROUP_CODE"].Visible = false;
+            };
+        }
+
+        private void MarkEarlierChoice()
+        {
+            if (oDtGroups == null || oDsGroups == null || oDsGroups.Tables.Count == 0 || !oDsGroups.Tables[0].Columns.Contains("GROUP_CODE"))
+                return;
+            foreach (DataRow oChosen in oDsGroups.Tables[0].Rows)
+                foreach (DataRow oGroup in oDtGroups.Select("GROUP_CODE = " + Convert.ToInt32(oChosen["GROUP_CODE"])))
+                    oGroup["SELECT"] = true;
+        }
+
+        private void btnOk_Click(object sender, EventArgs e)
+        {
+            if (oDtGroups == null)
+                return;
+            grdGroups.EndEdit();
+            oRow = oDtGroups.Select("SELECT = true");
+            DataTable oChosen = oDtGroups.Clone();
+            foreach (DataRow oGroup in oRow)
+                oChosen.ImportRow(oGroup);
+            oDsGroups = new DataSet();
+            oDsGroups.Tables.Add(oChosen);
+            bOkclick = true;
+            base.DialogResult = System.Windows.Forms.DialogResult.OK;
+            Close();
+        }
+    }
+}
+
+namespace CustomProperties
+{
+    /// <summary>
+    /// Picks values of a list-of-values characteristic (CUSTOM_LOV_MSTR rows of the class and
+    /// characteristic). coDs.Tables[0] holds the chosen LOV_ID / LOV_VALUE / LOV_DISPLAY rows
+    /// (empty when nothing was picked); sLOVvalues (comma list) marks the values chosen before.
+    /// </summary>
+    public class frmSearchLOV : Form
+    {
+        public DataSet coDs;
+        public string sLOVvalues = string.Empty;
+        public bool bfromTaskDetails = false;
+        public bool bfromPersonalFolderRule = false;
+        public bool bDontAllowMultySelect = false;
+        private DataTable oDtValues;
+        private DataGridView grdValues;
+
+        public frmSearchLOV(ref Tools roTools, int iClassId, int iCharId, int iObjectType, int iObjectId, int iRevNo, DataTable oDtSelected, bool bFlag)
+        {
+            Tools oTools = roTools;
+            Utilities.DialogLayout.Setup(this, "Values", 380, 320);
+            grdValues = Utilities.DialogLayout.Grid(this, "grdValues", 12, 48);
+            grdValues.ReadOnly = false;
+            Utilities.DialogLayout.Button(this, "btnOk", "OK", 194, 282, btnOk_Click);
+            CancelButton = Utilities.DialogLayout.Button(this, "btnCancel", "Cancel", 280, 282, (s, e) => Close());
+            DataSet oDs = new DataSet();
+            string sErr = string.Empty;
+            oTools.GetData(oTools.Native, new[] { "*,SELECT LOV_ID, LOV_VALUE, LOV_DISPLAY FROM CUSTOM_LOV_MSTR WHERE CHAR_ID = " + iCharId + " AND (CLASS_ID = " + iClassId + " OR CLASS_ID IS NULL) ORDER BY LOV_DISPLAY" }, ref oDs, ref sErr);
+            oDtValues = oDs.Tables.Count > 0 ? oDs.Tables[0] : new DataTable();
+            coDs = new DataSet();
+            coDs.Tables.Add(oDtValues.Clone());
+            oDtValues.Columns.Add("SELECT", typeof(bool)).SetOrdinal(0);
+            Load += (s, e) =>
+            {
+                foreach (DataRow oValue in oDtValues.Rows)
+                {
+                    bool bChosen = Array.IndexOf((sLOVvalues ?? string.Empty).Split(','), Convert.ToString(oValue["LOV_VALUE"])) >= 0;
+                    if (oDtSelected != null && oDtSelected.Columns.Contains("LOV_VALUE"))
+                        foreach (DataRow oSel in oDtSelected.Rows)
+                            bChosen |= Convert.ToString(oSel["LOV_VALUE"]) == Convert.ToString(oValue["LOV_VALUE"]);
+                    oValue["SELECT"] = bChosen;
+                }
+            };
+            grdValues.DataSource = oDtValues;
+        }
+
+        private void btnOk_Click(object sender, EventArgs e)
+        {
+            grdValues.EndEdit();
+            DataRow[] aChosen = oDtValues.Select("SELECT = true");
+            if (bDontAllowMultySelect && aChosen.Length > 1)
+            {
+                MessageBox.Show("Select one value only.", Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            coDs.Tables[0].Rows.Clear();
+            foreach (DataRow oValue in aChosen)
+                coDs.Tables[0].Rows.Add(oValue["LOV_ID"], oValue["LOV_VALUE"], oValue["LOV_DISPLAY"]);
+            Close();
+        }
+    }
+}
+
+namespace WorkBreakdown
+{
+    /// <summary>
+    /// Asks how to write an Excel template: basic (the mandatory columns) or with chosen columns,
+    /// and where. On OK bOk is true, sFilePath holds the file and oDsTemplateFiels the options.
+    /// </summary>
+    public class frmGenerateTemplate : Form
+    {
+        public bool bOk = false;
+        public bool bBasic = true;
+        public bool bChooseCols = false;
+        public string sFilePath = string.Empty;
+        public DataSet oDsTemplateFiels = new DataSet();
+        private RadioButton optBasic, optAll;
+        private TextBox txtPath;
+
+        public frmGenerateTemplate(ref Tools roTools, int iObjectType)
+        {
+            Utilities.DialogLayout.Setup(this, "Generate Template", 420, 150);
+            optBasic = new RadioButton { Name = "optBasic", Text = "Basic (mandatory columns)", Left = 12, Top = 12, Width = 300, Checked = true };
+            optAll = new RadioButton { Name = "optAll", Text = "All columns", Left = 12, Top = 36, Width = 300 };
+            Controls.Add(optBasic);
+            Controls.Add(optAll);
+            txtPath = Utilities.DialogLayout.Field(this, "txtPath", "File:", 66, false);
+            txtPath.Left = 60; txtPath.Width = 260;
+            txtPath.Text = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "UsersTemplate.xlsx");
+            Utilities.DialogLayout.Button(this, "btnBrowse", "...", 326, 65, btnBrowse_Click).Width = 40;
+            Utilities.DialogLayout.Button(this, "btnOk", "OK", 234, 112, btnOk_Click);
+            CancelButton = Utilities.DialogLayout.Button(this, "btnCancel", "Cancel", 320, 112, (s, e) => Close());
+            DataTable oDt = oDsTemplateFiels.Tables.Add("TEMPLATE_OPTIONS");
+            oDt.Columns.Add("OBJECT_TYPE", typeof(int));
+            oDt.Columns.Add("BASIC", typeof(bool));
+            oDt.Rows.Add(iObjectType, true);
+        }
+
+        private void btnBrowse_Click(object sender, EventArgs e)
+        {
+            using (SaveFileDialog oDlg = new SaveFileDialog { Filter = "Excel files (*.xlsx)|*.xlsx", FileName = txtPath.Text })
+                if (oDlg.ShowDialog(this) == DialogResult.OK)
+                    txtPath.Text = oDlg.FileName;
+        }
+
+        private void btnOk_Click(object sender, EventArgs e)
+        {
+            if (txtPath.Text.Trim().Length == 0)
+            {
+                MessageBox.Show("Give the file to write.", Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            bBasic = optBasic.Checked;
+            bChooseCols = !bBasic;
+            sFilePath = txtPath.Text.Trim();
+            oDsTemplateFiels.Tables[0].Rows[0]["BASIC"] = bBasic;
+            bOk = true;
+            Close();
+        }
+    }
+}
