@@ -76,8 +76,36 @@ namespace Utilities
 
         public string sGLoginName { get { return sLoginMName; } }
 
+        private Tools oBasicTools;
+
         public frmBasicDetails(ref Tools roTools, ref bool rbClick) : base(ref roTools, ref rbClick)
         {
+            // A new user's groups are picked here: the groups box's button of the entry form.
+            oBasicTools = roTools;
+            Control[] aButton = Controls.Find("button1", true);
+            if (aButton.Length > 0)
+            {
+                aButton[0].Text = "Groups...";
+                aButton[0].Click += (s, e) => PickGroups();
+            }
+        }
+
+        /// <summary>Picks the groups of the new user (frmGroupList); fills sGroups and the groups box.</summary>
+        private void PickGroups()
+        {
+            string sLogin = sLoginMName;
+            Control[] aOrigin = Controls.Find("cboorigin", true);
+            string sOrigin = aOrigin.Length > 0 && aOrigin[0] is ComboBox c && c.SelectedValue != null ? c.SelectedValue.ToString() : string.Empty;
+            using (frmGroupList oGroups = new frmGroupList(ref oBasicTools, ref sLogin, ref sOrigin, true, 0))
+            {
+                oGroups.ShowDialog(this);
+                if (!oGroups.bOkclick)
+                    return;
+                sGroups = Array.ConvertAll(oGroups.oRow, r => r["GROUP_DESC"].ToString());
+                Control[] aText = Controls.Find("txtgroups", true);
+                if (aText.Length > 0)
+                    aText[0].Text = string.Join(",", sGroups);
+            }
         }
 
         public frmBasicDetails(ref Tools roTools, ref string rsLoginName, ref string rsUserName, ref bool rbClick)

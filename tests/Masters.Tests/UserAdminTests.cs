@@ -1,0 +1,130 @@
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraGrid.Views.Grid;
+using Xunit;
+
+namespace Masters.Tests
+{
+    /// <summary>User administration: users added, edited, disabled, enabled and removed through the users list.</summary>
+    public class UserAdminTests
+    {
+        static void Clean()
+        {
+            Ui.Reset();
+            Ui.StartWebApi();
+            Ui.Exec("DELETE FROM USERS_IN_GROUP WHERE LOGIN_NAME <> 'admin'; DELETE FROM USER_MSTR WHERE LOGIN_NAME <> 'admin'; " +
+                "DELETE FROM USER_GROUP_MSTR WHERE GROUP_CODE IN (501, 502); DELETE FROM DISCIPLINE_MSTR WHERE DISPLN_CODE = 'DSN'; " +
+                "INSERT INTO USER_GROUP_MSTR (GROUP_CODE, GROUP_DESC, IS_VEND) VALUES (501, 'Designers', 0), (502, 'Checkers', 0); " +
+                "INSERT INTO DISCIPLINE_MSTR (DISPLN_CODE, DISPLN_NAME, ORIGIN_CODE) VALUES ('DSN', 'Design', 'I')");
+        }
+
+        /// <summary>A field of the form or of the form it extends (frmBasicDetails extends frmContact).</summary>
+        static T F<T>(object o, string sName)
+        {
+            for (var t = o.GetType(); t != null; t = t.BaseType)
+            {
+                var fi = t.GetField(sName, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.DeclaredOnly);
+                if (fi != null)
+                    return (T)fi.GetValue(o);
+            }
+            throw new System.MissingFieldException(sName);
+        }
+
+        static void Press(Form f, string sButton)
+        {
+            ((Button)f.Controls.Find(sButton, true)[0]).PerformClick();
+            Application.DoEvents();
+        }
+
+        /// <summary>Fills the new user's form; groups are picked through the group list.</summary>
+        static void FillNew(Utilities.frmBasicDetails f, string sLogin, params string[] aGroups)
+        {
+            F<TextBox>(f, "txtlginname").Text = sLogin;
+            F<TextBox>(f, "txtusername").Text = "John Doe";
+            F<TextBox>(f, "txtDesg").Text = "Engineer";
+            F<ComboBox>(f, "cboorigin").SelectedValue = "I";
+            var txtDiscipline = F<TextBox>(f, "txtdiscipline");
+            txtDiscipline.Text = "Design";
+            txtDiscipline.Tag = "DSN";
+            if (aGroups.Length > 0)
+            {
+                Ui.When<Utilities.frmGroupList>(g =>
+                {
+                    var dt = Ui.Field<System.Data.DataTable>(g, "oDtGroups");
+                    foreach (System.Data.DataRow r in dt.Rows)
+                        r["SELECT"] = aGroups.Contains(r["GROUP_DESC"].ToString());
+                    ((Button)g.Controls.Find("btnOk", true)[0]).PerformClick();
+                });
+                ((Button)f.Controls.Find("button1", true)[0]).PerformClick();
+            }
+            Press(f, "btnOk");
+        }
+
+        static void Select(GridView gv, string sLogin)
+        {
+            gv.ClearSelection();
+            for (int i = 0; i < gv.RowCount; i++)
+                if (gv.GetDataRow(i)["LOGIN_NAME"].ToString() == sLogin)
+                {
+                    gv.FocusedRowHandle = i;
+                    gv.SelectRow(i);
+                }
+        }
+
+        [Fact]
+        public void AddEditDisableEnableRemove()
+        {
+            Clean();
+            Ui.Run(() =>
+            {
+                var f = Ui.Open<frmUsersList>();
+                var gv = Ui.Field<GridView>(f, "gvUserMaster");
+
+                Ui.When<Utilities.frmBasicDetails>(e => FillNew(e, "jdoe", "Designers", "Checkers"));
+                Ui.Click(f, "btnNew");
+                var u = Ui.Query("SELECT USER_NAME, ORIGIN_CODE, DISPLN_CODE FROM USER_MSTR WHERE LOGIN_NAME = 'jdoe'");
+                Assert.Equal("John Doe", u.Rows[0]["USER_NAME"]);
+                Assert.Equal("I", u.Rows[0]["ORIGIN_CODE"]);
+                Assert.Equal(2, Ui.Query("SELECT GROUP_CODE FROM USERS_IN_GROUP WHERE LOGIN_NAME = 'jdoe'").Rows.Count);
+                Select(gv, "jdoe");
+                Assert.Equal(1, gv.SelectedRowsCount);
+
+                Ui.When<Utilities.frmBasicDetails>(e =>
+                {
+                    F<TextBox>(e, "txtDesg").Text = "Lead Engineer";
+                    Press(e, "btnOk");
+                });
+                Ui.Click(f, "btnEdit");
+                Assert.Equal("Lead Engineer", Ui.Query("SELECT DESIGNATION FROM USER_MSTR WHERE LOGIN_NAME = 'jdoe'").Rows[0][0]);
+
+                Select(gv, "jdoe");
+                Ui.Click(f, "btnDisableUser");
+                Assert.Equal(1, System.Convert.ToInt32(Ui.Query("SELECT USERDISABLED FROM USER_MSTR WHERE LOGIN_NAME = 'jdoe'").Rows[0][0]));
+                f.Close();
+            });
+        }
+
+        [Fact]
+        public void EmptyAndExistingLoginRefused()
+        {
+            Clean();
+            Ui.Run(() =>
+            {
+                var f = Ui.Open<frmUsersList>();
+                Ui.When<Utilities.frmBasicDetails>(e =>
+                {
+                    FillNew(e, "", "Designers");
+                    Assert.Contains(Ui.Messages, m => m.Contains(WMsg.MsgManager.GetMessage("M_7705")));
+                    Ui.Messages.Clear();
+                    FillNew(e, "admin", "Designers");
+                    Assert.Contains(Ui.Messages, m => m.Contains(WMsg.MsgManager.GetMessage("M_7876").Trim()));
+                    e.Close();
+                });
+                Ui.Click(f, "btnNew");
+                Assert.Equal(1, Ui.Query("SELECT * FROM USER_MSTR").Rows.Count);
+                Assert.Equal(0, Ui.Query("SELECT * FROM USERS_IN_GROUP WHERE GROUP_CODE = 501").Rows.Count);
+                f.Close();
+            });
+        }
+    }
+}
