@@ -179,7 +179,9 @@ namespace Nucleus_GateWay
             }
             string sSql;
             Dictionary<string, string> oColumns;
-            if (eObject == NucleusEnumerators.Search.SearchableObject.Meeting)
+            // The users list asks the user search for the meetings a login sits on (muster type and minutes states):
+            // criteria on the minutes make it a meeting search whatever the object.
+            if (eObject == NucleusEnumerators.Search.SearchableObject.Meeting || oCriteria.ContainsKey("MINUTES_STATUS"))
             {
                 // A meeting is open for a login while the login is on its muster (USER_TYPE) with the minutes in one of the given states.
                 sSql = "*,SELECT DISTINCT MH.MEETING_ID, MH.MEETING_REF_NO, MM.DESCRIPTION FROM MEETING_HEADER MH INNER JOIN MOM_MASTER MM ON MM.MEETING_ID = MH.MEETING_ID INNER JOIN MOM_MUSTER MU ON MU.MOM_ID = MM.MOM_ID WHERE 1 = 1";

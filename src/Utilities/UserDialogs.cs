@@ -90,6 +90,32 @@ namespace Utilities
             }
         }
 
+        /// <summary>
+        /// After a save, a user without an origin gets the origin of what was picked for it: the discipline,
+        /// customer, vendor or other unit (each has its ORIGIN row), as the users list and the enabling read USER_MSTR.ORIGIN_ID.
+        /// </summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            base.OnFormClosed(e);
+            Control[] aOrigin = Controls.Find("cboorigin", true);
+            Control[] aPicked = Controls.Find("txtdiscipline", true);
+            if (!bOkclick || oBasicTools == null || aOrigin.Length == 0 || aPicked.Length == 0 || aPicked[0].Tag == null || !(aOrigin[0] is ComboBox c) || c.SelectedValue == null)
+                return;
+            string sSource;
+            switch (c.SelectedValue.ToString().Trim())
+            {
+                case "C": sSource = "SELECT ORIGIN_ID FROM CUSTOMER_MSTR WHERE CUSTOMER_CODE = {1}"; break;
+                case "V": sSource = "SELECT ORIGIN_ID FROM VENDOR_HDR_MST WHERE VENDOR_CODE = {1}"; break;
+                case "O": sSource = "SELECT ORIGIN_ID FROM OTHUNIT_HDR_MSTR WHERE OTHER_UNIT_CODE = {1}"; break;
+                default: sSource = "SELECT ORIGIN_ID FROM DISCIPLINE_MSTR WHERE DISPLN_CODE = {1}"; break;
+            }
+            string[] aOut = new string[1];
+            string sErr = string.Empty;
+            oBasicTools.ExecuteSQL(oBasicTools.Native, new[] { Nucleus_GateWay.GatewaySql.Bind(oBasicTools,
+                "UPDATE USER_MSTR SET ORIGIN_ID = COALESCE((" + sSource + "), (SELECT MIN(ORIGIN_ID) FROM ORIGIN WHERE ORIGIN = 3)) WHERE LOGIN_NAME = {0} AND ORIGIN_ID IS NULL",
+                sLoginMName, aPicked[0].Tag.ToString()) }, ref aOut, ref sErr);
+        }
+
         /// <summary>Picks the groups of the new user (frmGroupList); fills sGroups and the groups box.</summary>
         private void PickGroups()
         {

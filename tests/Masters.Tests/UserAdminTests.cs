@@ -13,9 +13,10 @@ namespace Masters.Tests
             Ui.Reset();
             Ui.StartWebApi();
             Ui.Exec("DELETE FROM USERS_IN_GROUP WHERE LOGIN_NAME <> 'admin'; DELETE FROM USER_MSTR WHERE LOGIN_NAME <> 'admin'; " +
-                "DELETE FROM USER_GROUP_MSTR WHERE GROUP_CODE IN (501, 502); DELETE FROM DISCIPLINE_MSTR WHERE DISPLN_CODE = 'DSN'; " +
+                "DELETE FROM USER_GROUP_MSTR WHERE GROUP_CODE IN (501, 502); DELETE FROM DISCIPLINE_MSTR WHERE DISPLN_CODE = 'DSN'; DELETE FROM ORIGIN WHERE ORIGIN_ID = 901; " +
+                "INSERT INTO ORIGIN (ORIGIN_ID, ORIGIN, ORIGIN_CODE, ORIGIN_NAME) VALUES (901, 3, 'DSN', 'Design'); " +
                 "INSERT INTO USER_GROUP_MSTR (GROUP_CODE, GROUP_DESC, IS_VEND) VALUES (501, 'Designers', 0), (502, 'Checkers', 0); " +
-                "INSERT INTO DISCIPLINE_MSTR (DISPLN_CODE, DISPLN_NAME, ORIGIN_CODE) VALUES ('DSN', 'Design', 'I')");
+                "INSERT INTO DISCIPLINE_MSTR (DISPLN_CODE, DISPLN_NAME, ORIGIN_CODE, ORIGIN_ID) VALUES ('DSN', 'Design', 'I', 901)");
         }
 
         /// <summary>A field of the form or of the form it extends (frmBasicDetails extends frmContact).</summary>
@@ -85,6 +86,7 @@ namespace Masters.Tests
                 var u = Ui.Query("SELECT USER_NAME, ORIGIN_CODE, DISPLN_CODE FROM USER_MSTR WHERE LOGIN_NAME = 'jdoe'");
                 Assert.Equal("John Doe", u.Rows[0]["USER_NAME"]);
                 Assert.Equal("I", u.Rows[0]["ORIGIN_CODE"]);
+                Assert.Equal(901, System.Convert.ToInt32(Ui.Query("SELECT ORIGIN_ID FROM USER_MSTR WHERE LOGIN_NAME = 'jdoe'").Rows[0][0]));
                 Assert.Equal(2, Ui.Query("SELECT GROUP_CODE FROM USERS_IN_GROUP WHERE LOGIN_NAME = 'jdoe'").Rows.Count);
                 Select(gv, "jdoe");
                 Assert.Equal(1, gv.SelectedRowsCount);
@@ -100,6 +102,17 @@ namespace Masters.Tests
                 Select(gv, "jdoe");
                 Ui.Click(f, "btnDisableUser");
                 Assert.Equal(1, System.Convert.ToInt32(Ui.Query("SELECT USERDISABLED FROM USER_MSTR WHERE LOGIN_NAME = 'jdoe'").Rows[0][0]));
+
+                Ui.When<frmDisabledUsers>(d =>
+                {
+                    var gvd = Ui.Field<GridView>(d, "gvDisabledUsers");
+                    Select(gvd, "jdoe");
+                    Assert.Equal(1, gvd.SelectedRowsCount);
+                    Ui.Click(d, "tsbEnable");
+                    d.Close();
+                });
+                Ui.Click(f, "btnShowDisabledUsr");
+                Assert.True(0 == System.Convert.ToInt32(Ui.Query("SELECT USERDISABLED FROM USER_MSTR WHERE LOGIN_NAME = 'jdoe'").Rows[0][0]), string.Join(" | ", Ui.Messages));
                 f.Close();
             });
         }
