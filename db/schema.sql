@@ -678,7 +678,9 @@ CREATE TABLE MOM_MASTER (
     CHAIRMAN citext,
     CONVENER citext,
     MOM_ID integer,
-    STATUS integer
+    STATUS integer,
+    MEETING_ID integer,
+    DESCRIPTION citext
 );
 
 CREATE TABLE MOM_MUSTER (

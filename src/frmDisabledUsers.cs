@@ -432,6 +432,8 @@ namespace Masters
                         dr[i]["CAN_ENABLE"] = 0;
                         oDsLogins.AcceptChanges();
                     }
+                    else
+                        oTools.BUserEnabled = true;
                 }
 
                 DataSet oDsResult = new DataSet();

@@ -15,6 +15,7 @@ namespace Masters.Tests
             Ui.Exec("DELETE FROM USERS_IN_GROUP WHERE LOGIN_NAME <> 'admin'; DELETE FROM USER_MSTR WHERE LOGIN_NAME <> 'admin'; " +
                 "DELETE FROM USER_GROUP_MSTR WHERE GROUP_CODE IN (501, 502); DELETE FROM DISCIPLINE_MSTR WHERE DISPLN_CODE = 'DSN'; DELETE FROM ORIGIN WHERE ORIGIN_ID = 901; " +
                 "INSERT INTO ORIGIN (ORIGIN_ID, ORIGIN, ORIGIN_CODE, ORIGIN_NAME) VALUES (901, 3, 'DSN', 'Design'); " +
+                "INSERT INTO USER_MSTR (LOGIN_NAME, USER_NAME, ORIGIN_CODE, DISPLN_CODE, ORIGIN_ID) VALUES ('jroe', 'Jane Roe', 'I', 'DSN', 901); " +
                 "INSERT INTO USER_GROUP_MSTR (GROUP_CODE, GROUP_DESC, IS_VEND) VALUES (501, 'Designers', 0), (502, 'Checkers', 0); " +
                 "INSERT INTO DISCIPLINE_MSTR (DISPLN_CODE, DISPLN_NAME, ORIGIN_CODE, ORIGIN_ID) VALUES ('DSN', 'Design', 'I', 901)");
         }
@@ -101,7 +102,7 @@ namespace Masters.Tests
 
                 Select(gv, "jdoe");
                 Ui.Click(f, "btnDisableUser");
-                Assert.Equal(1, System.Convert.ToInt32(Ui.Query("SELECT USERDISABLED FROM USER_MSTR WHERE LOGIN_NAME = 'jdoe'").Rows[0][0]));
+                Assert.True(1 == System.Convert.ToInt32(Ui.Query("SELECT USERDISABLED FROM USER_MSTR WHERE LOGIN_NAME = 'jdoe'").Rows[0][0]), string.Join(" | ", Ui.Messages));
 
                 Ui.When<frmDisabledUsers>(d =>
                 {
@@ -113,6 +114,15 @@ namespace Masters.Tests
                 });
                 Ui.Click(f, "btnShowDisabledUsr");
                 Assert.True(0 == System.Convert.ToInt32(Ui.Query("SELECT USERDISABLED FROM USER_MSTR WHERE LOGIN_NAME = 'jdoe'").Rows[0][0]), string.Join(" | ", Ui.Messages));
+
+                Select(gv, "jdoe");
+                Ui.Messages.Clear();
+                Ui.Click(f, "btnDeleteUser");
+                var d2 = Ui.Query("SELECT IS_DELETED FROM USER_MSTR WHERE LOGIN_NAME = 'jdoe'");
+                Assert.True(d2.Rows.Count == 0 || System.Convert.ToInt32(d2.Rows[0][0]) == 1, string.Join(" | ", Ui.Messages));
+                Select(gv, "jdoe");
+                Assert.Equal(0, gv.SelectedRowsCount);
+                Assert.Equal(1, gv.RowCount);
                 f.Close();
             });
         }
@@ -134,7 +144,7 @@ namespace Masters.Tests
                     e.Close();
                 });
                 Ui.Click(f, "btnNew");
-                Assert.Equal(1, Ui.Query("SELECT * FROM USER_MSTR").Rows.Count);
+                Assert.Equal(2, Ui.Query("SELECT * FROM USER_MSTR").Rows.Count);
                 Assert.Equal(0, Ui.Query("SELECT * FROM USERS_IN_GROUP WHERE GROUP_CODE = 501").Rows.Count);
                 f.Close();
             });
