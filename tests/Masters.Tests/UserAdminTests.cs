@@ -149,5 +149,44 @@ namespace Masters.Tests
                 f.Close();
             });
         }
+            [Fact]
+        public void ResetPasswordAndAssignCalendar()
+        {
+            Clean();
+            Ui.Exec("DELETE FROM CALENDAR_MASTER WHERE CALENDAR_ID = 77; INSERT INTO CALENDAR_MASTER (CALENDAR_ID, CALENDAR_NAME) VALUES (77, 'Five-day week')");
+            Ui.Run(() =>
+            {
+                var f = Ui.Open<frmUsersList>();
+                var gv = Ui.Field<GridView>(f, "gvUserMaster");
+                Select(gv, "jroe");
+                Ui.When<Utilities.frmChangeUserPassword>(p =>
+                {
+                    Ui.Field<TextBox>(p, "txtNew").Text = "Secret#1";
+                    Ui.Field<TextBox>(p, "txtConfirm").Text = "Secret#2";
+                    Press(p, "btnOk");
+                    Assert.Single(Ui.Messages);
+                    Ui.Field<TextBox>(p, "txtConfirm").Text = "Secret#1";
+                    Press(p, "btnOk");
+                });
+                Ui.Click(f, "tsUpdatepwd");
+                var pwd = Ui.Query("SELECT PASSWORD, TEMP_PASSWORD FROM USER_MSTR WHERE LOGIN_NAME = 'jroe'").Rows[0];
+                Assert.False(string.IsNullOrEmpty(pwd[0] as string));
+                Assert.NotEqual("Secret#1", pwd[0]);
+                string sClear = "", sErr = "";
+                Shared.Cryptography.Decrypt_String((string)pwd[0], ref sClear, ref sErr);
+                Assert.Equal("Secret#1", sClear.Replace("\0", ""));
+
+                Select(gv, "jroe");
+                Ui.When<Utilities.frmCalendarUserList>(c =>
+                {
+                    var grd = (DataGridView)c.Controls.Find("grdCalendar", true)[0];
+                    grd.CurrentCell = grd.Rows.Cast<DataGridViewRow>().First(r => r.Cells["CALENDAR_NAME"].Value.ToString() == "Five-day week").Cells["CALENDAR_NAME"];
+                    Press(c, "btnOk");
+                });
+                Ui.Click(f, "assignCalendarToolStripMenuItem");
+                Assert.Equal(77, System.Convert.ToInt32(Ui.Query("SELECT CALENDAR_ID FROM USER_MSTR WHERE LOGIN_NAME = 'jroe'").Rows[0][0]));
+                f.Close();
+            });
+        }
     }
 }
