@@ -718,11 +718,16 @@ CREATE TABLE OBJECT_PROPERTIES (
     PROPERTY_ID integer
 );
 
+-- The rights that can be given: SECURITY_ID, for objects of OBJECT_TYPE ('DOC' document levels, 'FUN' functions of
+-- the modules and master lists) and OBJECT_ID (0: every object of the type); ACCESS_TYPE is the access kind
+-- (CSecurity.SecurityAccess: 0 add, 1 modify, 2 view, 7 delete, 8 full access).
 CREATE TABLE OBJECT_USERSECURITY (
+    SECURITY_ID integer PRIMARY KEY,
     FIELD_DESC citext,
     FIELD_NAME citext,
     OBJECT_ID integer,
-    OBJECT_TYPE citext
+    OBJECT_TYPE citext,
+    ACCESS_TYPE integer
 );
 
 CREATE TABLE ORDER_APP_STATUS_CODES (
@@ -1236,8 +1241,16 @@ CREATE TABLE USER_AUTHENTICATION_DETAILS (
     WINDOWS_USER_NAME citext
 );
 
+-- Rights given to a group (GROUP_CODE) or a login (LOGIN_NAME) on one object: OBJECT_TYPE 'DOC' with the GENO_KEY
+-- of a document level, or the number of the module (NucleusEnumerators.Nucleus_Objects) with the id of the
+-- function or master list; '-1' / -1 for every one. VALUE 1 yes, 0 no, 2 unspecified.
 CREATE TABLE USER_GROUP_ACCESS (
-    LOGIN_NAME citext
+    OBJECT_TYPE citext,
+    OBJECT_ID integer,
+    SECURITY_ID integer,
+    GROUP_CODE integer,
+    LOGIN_NAME citext,
+    VALUE integer
 );
 
 CREATE TABLE USER_GROUP_MSTR (
@@ -1477,6 +1490,36 @@ BEGIN
 END
 $$;
 
+-- GET_SECURITY_STATUS withUser, logins, groupCodes, genoKey, global: the document rights of a genealogy level, one
+-- row per group (groupCodes, a comma list; '-1' for none) or else per login (logins), named "User Group" or
+-- "Login Name", with one column per document right (its FIELD_DESC) holding Yes, No or Unspecified, as the
+-- security sheet of the Excel import reads them (frmShowSecurity.cs).
+CREATE FUNCTION GET_SECURITY_STATUS(p_with_user integer, p_logins text, p_groups text, p_geno_key integer, p_global integer)
+RETURNS refcursor LANGUAGE plpgsql AS $$
+DECLARE
+    cols text := '';
+    r record;
+    cur refcursor;
+    by_group boolean := coalesce(p_groups, '') NOT IN ('', '-1');
+BEGIN
+    FOR r IN SELECT SECURITY_ID, FIELD_DESC FROM OBJECT_USERSECURITY WHERE OBJECT_TYPE = 'DOC' AND OBJECT_ID = 0 ORDER BY SECURITY_ID
+    LOOP
+        cols := cols || format(', coalesce(max(CASE WHEN A.SECURITY_ID = %s THEN CASE A.VALUE WHEN 1 THEN ''Yes'' WHEN 0 THEN ''No'' END END), ''Unspecified'') AS %I',
+            r.SECURITY_ID, r.FIELD_DESC::text);
+    END LOOP;
+    IF by_group THEN
+        OPEN cur FOR EXECUTE format('SELECT G.GROUP_DESC AS "User Group"%s FROM USER_GROUP_MSTR G LEFT JOIN USER_GROUP_ACCESS A ON A.GROUP_CODE = G.GROUP_CODE '
+            || 'AND A.OBJECT_TYPE = ''DOC'' AND A.OBJECT_ID = %s WHERE G.GROUP_CODE::text = ANY (string_to_array(%L, '','')) GROUP BY G.GROUP_DESC ORDER BY G.GROUP_DESC',
+            cols, p_geno_key, replace(p_groups, ' ', ''));
+    ELSE
+        OPEN cur FOR EXECUTE format('SELECT U.LOGIN_NAME AS "Login Name"%s FROM USER_MSTR U LEFT JOIN USER_GROUP_ACCESS A ON A.LOGIN_NAME = U.LOGIN_NAME '
+            || 'AND A.OBJECT_TYPE = ''DOC'' AND A.OBJECT_ID = %s WHERE U.LOGIN_NAME::text = ANY (string_to_array(%L, '','')) GROUP BY U.LOGIN_NAME ORDER BY U.LOGIN_NAME',
+            cols, p_geno_key, coalesce(p_logins, ''));
+    END IF;
+    RETURN cur;
+END
+$$;
+
 -- Columns and tables that the product's own code (web API, security, settings, look-ups) reads and writes.
 ALTER TABLE ORIGIN ADD COLUMN IF NOT EXISTS NO_OF_LICENSE integer;
 ALTER TABLE DISCIPLINE_MSTR ADD COLUMN IF NOT EXISTS ORIGIN_ID integer;
@@ -1503,8 +1546,6 @@ CREATE TABLE IF NOT EXISTS CHECKLIST_RULE_FILTER (RULE_ID integer, CHECKLIST_ID 
 ALTER TABLE USER_GROUP_MSTR ADD COLUMN IF NOT EXISTS IS_ADMIN integer;
 -- Functional rights: a group's or a login's right (ACCESS_TYPE: 0 add, 1 modify, 2 view, 7 delete, 8 all) on an
 -- object type and object id (-1: every); VALUE 1 granted, 0 denied.
-CREATE TABLE IF NOT EXISTS FUNCTIONAL_SECURITY (OBJECT_TYPE integer, OBJECT_ID integer, ACCESS_TYPE integer, GROUP_CODE integer,
-    LOGIN_NAME citext, VALUE integer);
 CREATE TABLE IF NOT EXISTS ORDER_AREA (ORD_AREA_ID integer, AREA_CODE citext, AREA_DESCRIPTION citext);
 ALTER TABLE TRANSMITTAL_TYPE_MSTR ADD COLUMN IF NOT EXISTS CATEGORY integer;
 ALTER TABLE LIFECYCLE_STATUS_MASTER ADD COLUMN IF NOT EXISTS STATUS_TYPE integer, ADD COLUMN IF NOT EXISTS REV_SERIES_ID integer;

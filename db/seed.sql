@@ -26,7 +26,14 @@ VALUES (1, 1, 'admin', 'Administrator', 'I', 1, 1, 0, 0, 0, 0, 0, 0, 0, '2000-01
     'admin', localtimestamp, localtimestamp);
 INSERT INTO USER_GROUP_MSTR (GROUP_CODE, GROUP_DESC, IS_VEND, IS_ADMIN) VALUES (1, 'Administrators', 0, 1);
 -- The Administrators group holds every right.
-INSERT INTO FUNCTIONAL_SECURITY (OBJECT_TYPE, OBJECT_ID, ACCESS_TYPE, GROUP_CODE, LOGIN_NAME, VALUE) VALUES (-1, -1, 8, 1, NULL, 1);
+-- The rights that can be given (WSecurity.CSecurity reads them with USER_GROUP_ACCESS): functions of the modules and
+-- master lists, and document levels. The Administrators group has full access to every function.
+INSERT INTO OBJECT_USERSECURITY (SECURITY_ID, OBJECT_TYPE, OBJECT_ID, FIELD_NAME, FIELD_DESC, ACCESS_TYPE) VALUES
+    (1, 'FUN', 0, 'ADD', 'Add', 0), (2, 'FUN', 0, 'MODIFY', 'Modify', 1), (3, 'FUN', 0, 'VIEW', 'View', 2),
+    (4, 'FUN', 0, 'DELETE', 'Delete', 7), (5, 'FUN', 0, 'FULL_ACCESS', 'Full Access', 8),
+    (11, 'DOC', 0, 'VIEW', 'View', 2), (12, 'DOC', 0, 'ADD', 'Add', 0), (13, 'DOC', 0, 'MODIFY', 'Modify', 1),
+    (14, 'DOC', 0, 'DELETE', 'Delete', 7), (15, 'DOC', 0, 'FULL_ACCESS', 'Full Access', 8);
+INSERT INTO USER_GROUP_ACCESS (OBJECT_TYPE, OBJECT_ID, SECURITY_ID, GROUP_CODE, LOGIN_NAME, VALUE) VALUES ('-1', -1, 5, 1, NULL, 1);
 INSERT INTO USERS_IN_GROUP (GROUP_CODE, LOGIN_NAME, USER_ID, IS_PRIMARY) VALUES (1, 'admin', 1, 1);
 
 -- Settings: one row per settings table (flags off, no calendar, no default views); the part, BOM, records

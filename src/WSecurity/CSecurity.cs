@@ -6,11 +6,13 @@ namespace WSecurity
 {
     /// <summary>
     /// Functional security: tells whether a login may do one kind of action (add, modify, view,
-    /// delete, full access) on one function of an object type. Rights are rows of
-    /// FUNCTIONAL_SECURITY, given to a group (GROUP_CODE, members through USERS_IN_GROUP) or to a
-    /// login (LOGIN_NAME). -1 in OBJECT_TYPE or OBJECT_ID stands for every object type or every
-    /// function; ACCESS_TYPE FullAccess stands for every access kind. VALUE is 1 for granted, 0 for
-    /// denied and 2 for unspecified, as in the security import.
+    /// delete, full access) on one function of a module (object type). The rights are those the
+    /// security administration (frmShowSecurity and its dialogs) writes: rows of USER_GROUP_ACCESS
+    /// given to a group (GROUP_CODE, members through USERS_IN_GROUP) or to a login (LOGIN_NAME),
+    /// whose SECURITY_ID names a function right of OBJECT_USERSECURITY (OBJECT_TYPE 'FUN') and its
+    /// access kind. OBJECT_TYPE is the module's number, OBJECT_ID the function; '-1' / -1 stand for
+    /// every module or every function; the full-access right stands for every access kind. VALUE
+    /// is 1 for granted, 0 for denied and 2 for unspecified.
     /// </summary>
     public class CSecurity
     {
@@ -100,11 +102,12 @@ namespace WSecurity
 
             string[] sSQL = new string[1];
             sSQL[0] = SqlText.Bind(oTools,
-                "*, SELECT S.OBJECT_TYPE, S.OBJECT_ID, S.ACCESS_TYPE, S.LOGIN_NAME, S.VALUE FROM FUNCTIONAL_SECURITY S " +
-                "WHERE S.OBJECT_TYPE IN ({0}, {4}) AND S.OBJECT_ID IN ({1}, {4}) AND S.ACCESS_TYPE IN ({2}, {5}) " +
-                "AND (UPPER(S.LOGIN_NAME) = UPPER({3}) OR S.GROUP_CODE IN " +
+                "*, SELECT A.OBJECT_TYPE, A.OBJECT_ID, S.ACCESS_TYPE, A.LOGIN_NAME, A.VALUE FROM USER_GROUP_ACCESS A " +
+                "INNER JOIN OBJECT_USERSECURITY S ON S.SECURITY_ID = A.SECURITY_ID AND S.OBJECT_TYPE = 'FUN' " +
+                "WHERE A.OBJECT_TYPE IN ({0}, {6}) AND A.OBJECT_ID IN ({1}, {4}) AND S.ACCESS_TYPE IN ({2}, {5}) " +
+                "AND (UPPER(A.LOGIN_NAME) = UPPER({3}) OR A.GROUP_CODE IN " +
                 "(SELECT UG.GROUP_CODE FROM USERS_IN_GROUP UG WHERE UPPER(UG.LOGIN_NAME) = UPPER({3})))",
-                iObjectType, iObjectId, iAccess, sLoginName ?? string.Empty, ALL, (int)SecurityAccess.FullAccess);
+                iObjectType.ToString(), iObjectId, iAccess, sLoginName ?? string.Empty, ALL, (int)SecurityAccess.FullAccess, ALL.ToString());
 
             if (oTools.GetData(oTools.Native, sSQL, ref oDs, ref sErr) != 1 || oDs == null || oDs.Tables.Count == 0)
             {
@@ -133,7 +136,7 @@ namespace WSecurity
         {
             int iRank = 0;
             if (oRow["LOGIN_NAME"] == DBNull.Value || oRow["LOGIN_NAME"].ToString().Trim().Length == 0) iRank += 16;
-            if (Convert.ToInt32(oRow["OBJECT_TYPE"]) != iObjectType) iRank += 8;
+            if (Convert.ToString(oRow["OBJECT_TYPE"]).Trim() != iObjectType.ToString()) iRank += 8;
             if (Convert.ToInt32(oRow["OBJECT_ID"]) != iObjectId) iRank += 4;
             if (Convert.ToInt32(oRow["ACCESS_TYPE"]) != iAccess) iRank += 2;
             if (Convert.ToInt32(oRow["VALUE"]) != DENIED) iRank += 1;
