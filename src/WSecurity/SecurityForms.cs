@@ -166,8 +166,9 @@ namespace WSecurity
 
     /// <summary>
     /// Security of the master lists: the rights of the groups on the selected master list, on every
-    /// list of the selected group (oDsStructure: the Masters rows of the security tree), or on all
-    /// masters for the root. Kept under the Masters module with the list's navigator id.
+    /// list of the selected group, or on every list for the root (oDsStructure: the Masters rows of
+    /// the security tree). A list is known by its navigator id (MASTER_KEY), which the lists pass to
+    /// CSecurity under whichever module they name, so the rights are kept for every module ('-1').
     /// </summary>
     public class frmMasterSecurity : frmFunctionalSecurity
     {
@@ -185,17 +186,17 @@ namespace WSecurity
             Controls.Find("lblFunction", false)[0].Visible = false;
         }
 
+        protected override string ObjectType { get { return "-1"; } }
         protected override string ObjectCaption { get { return sMasterString; } }
 
         protected override IEnumerable<int> ObjectIds
         {
             get
             {
-                if (iLevel == -1)
-                    return new[] { -1 };
-                if (iLevel == 0 && oDsStructure.Tables.Count > 0 && oDsStructure.Tables[0].Columns.Contains("PARENT_MASTER_KEY"))
+                if (iLevel != 1 && oDsStructure.Tables.Count > 0 && oDsStructure.Tables[0].Columns.Contains("PARENT_MASTER_KEY"))
                 {
-                    int[] aLists = oDsStructure.Tables[0].Select("PARENT_MASTER_KEY = " + iMasterKey).Select(r => Convert.ToInt32(r["MASTER_KEY"])).ToArray();
+                    string sFilter = iLevel == -1 ? "PARENT_MASTER_KEY > 0" : "PARENT_MASTER_KEY = " + iMasterKey;
+                    int[] aLists = oDsStructure.Tables[0].Select(sFilter).Select(r => Convert.ToInt32(r["MASTER_KEY"])).Distinct().ToArray();
                     if (aLists.Length > 0)
                         return aLists;
                 }
@@ -238,9 +239,9 @@ namespace WSecurity
             List<int> aKeys = new List<int>();
             foreach (string sKey in (sMasterKeys ?? string.Empty).Split(','))
                 if (int.TryParse(sKey.Trim(), out int iKey))
-                    aKeys.Add(iKey == 0 ? -1 : iKey);
+                    aKeys.Add(iKey);
             if (aKeys.Count > 0)
-                aWhere.Add(SqlText.Bind(oTools, "(A.OBJECT_TYPE = {0} AND A.OBJECT_ID IN (" + string.Join(", ", aKeys) + ", -1))", ((int)Shared.NucleusEnumerators.Nucleus_Objects.Masters).ToString()));
+                aWhere.Add("(A.OBJECT_TYPE = '-1' AND A.OBJECT_ID IN (" + string.Join(", ", aKeys) + ", -1))");
             if (iObjectId != -1 && iGenoKey == -1)
                 aWhere.Add(SqlText.Bind(oTools, "A.OBJECT_TYPE = {0}", iObjectId.ToString()));
             if (aWhere.Count == 0)
