@@ -188,5 +188,28 @@ namespace Masters.Tests
                 f.Close();
             });
         }
+            [Fact]
+        public void ExcelTemplateWritten()
+        {
+            Clean();
+            string sFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "j8UsersTemplate.xlsx");
+            if (System.IO.File.Exists(sFile))
+                System.IO.File.Delete(sFile);
+            Ui.Run(() =>
+            {
+                var f = Ui.Open<frmUsersList>();
+                Ui.When<WorkBreakdown.frmGenerateTemplate>(g =>
+                {
+                    ((TextBox)g.Controls.Find("txtPath", true)[0]).Text = sFile;
+                    Press(g, "btnOk");
+                });
+                Ui.When<Utilities.frmCopyComplete>(c => c.Close());
+                Ui.Click(f, "tsmGenerateTemplate");
+                f.Close();
+            });
+            Assert.True(System.IO.File.Exists(sFile), string.Join(" | ", Ui.Messages));
+            using (var oBook = new ClosedXML.Excel.XLWorkbook(sFile))
+                Assert.Equal("Login Name:*", oBook.Worksheets.First().Cell(1, 1).GetString());
+        }
     }
 }
