@@ -1492,9 +1492,9 @@ END
 $$;
 
 -- GET_SECURITY_STATUS withUser, logins, groupCodes, genoKey, global: the document rights of a genealogy level, one
--- row per group (groupCodes, a comma list; '-1' for none) or else per login (logins), named "User Group" or
--- "Login Name", with one column per document right (its FIELD_DESC) holding Yes, No or Unspecified, as the
--- security sheet of the Excel import reads them (frmShowSecurity.cs).
+-- row per group (groupCodes, a comma list; '-1' for none) or else per login (logins): "Genealogy" (the level's
+-- GENEALOGY_STRING), "Group Description" or "User Name", and one column per document right (its FIELD_DESC)
+-- holding Yes, No or Unspecified, as the security export reads them (frmShowSecurity.cs).
 CREATE FUNCTION GET_SECURITY_STATUS(p_with_user integer, p_logins text, p_groups text, p_geno_key integer, p_global integer)
 RETURNS refcursor LANGUAGE plpgsql AS $$
 DECLARE
@@ -1509,12 +1509,13 @@ BEGIN
             r.SECURITY_ID, r.FIELD_DESC::text);
     END LOOP;
     IF by_group THEN
-        OPEN cur FOR EXECUTE format('SELECT G.GROUP_DESC AS "User Group"%s FROM USER_GROUP_MSTR G LEFT JOIN USER_GROUP_ACCESS A ON A.GROUP_CODE = G.GROUP_CODE '
-            || 'AND A.OBJECT_TYPE = ''DOC'' AND A.OBJECT_ID = %s WHERE G.GROUP_CODE::text = ANY (string_to_array(%L, '','')) GROUP BY G.GROUP_DESC ORDER BY G.GROUP_DESC',
+        OPEN cur FOR EXECUTE format('SELECT (SELECT max(GENEALOGY_STRING) FROM GENEALOGY WHERE GENO_KEY = %2$s) AS "Genealogy", G.GROUP_DESC AS "Group Description"%1$s FROM USER_GROUP_MSTR G LEFT JOIN USER_GROUP_ACCESS A ON A.GROUP_CODE = G.GROUP_CODE '
+            || 'AND A.OBJECT_TYPE = ''DOC'' AND A.OBJECT_ID = %2$s WHERE G.GROUP_CODE::text = ANY (string_to_array(%3$L, '','')) GROUP BY G.GROUP_DESC ORDER BY G.GROUP_DESC',
             cols, p_geno_key, replace(p_groups, ' ', ''));
     ELSE
-        OPEN cur FOR EXECUTE format('SELECT U.LOGIN_NAME AS "Login Name"%s FROM USER_MSTR U LEFT JOIN USER_GROUP_ACCESS A ON A.LOGIN_NAME = U.LOGIN_NAME '
-            || 'AND A.OBJECT_TYPE = ''DOC'' AND A.OBJECT_ID = %s WHERE U.LOGIN_NAME::text = ANY (string_to_array(%L, '','')) GROUP BY U.LOGIN_NAME ORDER BY U.LOGIN_NAME',
+        OPEN cur FOR EXECUTE format('SELECT (SELECT max(GENEALOGY_STRING) FROM GENEALOGY WHERE GENO_KEY = %2$s) AS "Genealogy", U.USER_NAME AS "User Name"%1$s FROM USER_MSTR U '
+            || 'LEFT JOIN USER_GROUP_ACCESS A ON A.LOGIN_NAME = U.LOGIN_NAME AND A.OBJECT_TYPE = ''DOC'' AND A.OBJECT_ID = %2$s '
+            || 'WHERE U.LOGIN_NAME::text = ANY (string_to_array(%3$L, '','')) GROUP BY U.LOGIN_NAME, U.USER_NAME ORDER BY U.USER_NAME',
             cols, p_geno_key, coalesce(p_logins, ''));
     END IF;
     RETURN cur;
