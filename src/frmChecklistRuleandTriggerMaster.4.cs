@@ -16,7 +16,6 @@ using Shared;
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.DirectoryServices;
 using System.Linq;
 using System.Windows.Forms;
 using WrenchBlog;

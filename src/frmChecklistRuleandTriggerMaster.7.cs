@@ -29,7 +29,6 @@ using WSecurity.TransactionManager;
 using WMstLogics;
 using WMsg;
 
-using System.Web.Services;
 using Nucleus_GateWay;
 using NumberGenerator;
 using System.Security.Policy;

@@ -270,7 +270,7 @@ namespace Masters
             try
             {
                 CChecklist oChecklist = new CChecklist();
-                if (oChecklist.GetListDetails(this.iChkLstID, this.iChkLstItemID, -1, ref dsUserGroups, ref this.oTools, ref sErrorDescription) == -1)
+                if ((int)oChecklist.GetListDetails(this.iChkLstID, this.iChkLstItemID, -1, ref dsUserGroups, ref this.oTools, ref sErrorDescription) == -1)
                 {
                     throw new Exception(sErrorDescription);
                 }

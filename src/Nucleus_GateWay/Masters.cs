@@ -11,6 +11,7 @@ namespace Nucleus_GateWay.Masters
         public enum DBOperation
         {
             Add = 0,
+            Update = 1,
             Delete = 2
         }
 

@@ -143,6 +143,42 @@ namespace WBizLogics
         }
 
         /// <summary>
+        /// Creates a group under node iParentItemID (a checklist or group) from row 0 of table 0
+        /// (ITEM_DESCRIPTION, REFERENCE), one level below it and after its other groups, and
+        /// returns its id in iGroupID. A name used by a sibling group fails with "Duplicate value".
+        /// </summary>
+        public CEnum.ReturnCodes CreateChecklistGroup(ref DataSet oDs, int iParentItemID, ref int iGroupID, ref Shared.Tools oTools, ref string sErr)
+        {
+            DataRow oRow = oDs.Tables[0].Rows[0];
+            if (Col(oRow, "ITEM_DESCRIPTION").Length == 0)
+            {
+                sErr = "Enter the group description.";
+                return CEnum.ReturnCodes.FAILED;
+            }
+            DataSet oDsParent = null;
+            if (CAccessGateway.Select(oTools, ref oDsParent, ref sErr, "SELECT COALESCE(H.LEVEL, 0) AS LEVEL, (SELECT COALESCE(MAX(G.SLNO), 0) FROM CHKL_MST_HDR G"
+                + " WHERE G.PARENT_GROUP_ID = H.CHKL_ID) AS MAX_SLNO FROM CHKL_MST_HDR H WHERE H.CHKL_ID = " + iParentItemID.ToString()) != 1)
+                return CEnum.ReturnCodes.FAILED;
+            if (oDsParent.Tables[0].Rows.Count == 0)
+            {
+                sErr = "The checklist item " + iParentItemID.ToString() + " does not exist.";
+                return CEnum.ReturnCodes.FAILED;
+            }
+            if (NameInUse(oTools, Col(oRow, "ITEM_DESCRIPTION"), iParentItemID.ToString(), -1, ref sErr))
+                return CEnum.ReturnCodes.FAILED;
+            int iID = -1;
+            if (oTools.GetNextID("NEXT_CHKL_ITEM_ID", "SYS_COUNTERS", ref iID, ref sErr) != 1)
+                return CEnum.ReturnCodes.FAILED;
+            DataRow oParent = oDsParent.Tables[0].Rows[0];
+            if (CAccessGateway.Execute(oTools, ref sErr, "INSERT INTO CHKL_MST_HDR(CHKL_ID, PARENT_GROUP_ID, DESCR, REFERENCE, LEVEL, SLNO) VALUES (" + iID.ToString() + ", "
+                + iParentItemID.ToString() + ", " + CAccessGateway.Text(oTools, Col(oRow, "ITEM_DESCRIPTION")) + ", " + CAccessGateway.Text(oTools, Col(oRow, "REFERENCE")) + ", "
+                + (Convert.ToInt32(oParent["LEVEL"]) + 1).ToString() + ", " + (Convert.ToInt32(oParent["MAX_SLNO"]) + 1).ToString() + ")") != 1)
+                return CEnum.ReturnCodes.FAILED;
+            iGroupID = iID;
+            return CEnum.ReturnCodes.SUCCESS;
+        }
+
+        /// <summary>
         /// Saves name and reference of the group in row 0 of table 0 (CHECKLIST_ITEM_ID). iMode 1
         /// updates; iSaveFlag returns 1 when the row was saved. A name used by a sibling group fails.
         /// </summary>
