@@ -46,7 +46,11 @@ namespace WBizLogics
                 + " D.CHK_PNT_ID AS CHECK_POINT_ID, P.CHECK_POINT_DESCRIPTION AS ITEM_DESCRIPTION, " + TYPE_CHECKPOINT + " AS ITEM_TYPE,"
                 + " COALESCE(H.LEVEL, 0) + 1 AS ITEM_LEVEL, P.CHECK_POINT_REMARKS AS REFERENCE, D.SLNO FROM CHKL_MST_DTL D"
                 + " INNER JOIN CHKL_MST_HDR H ON H.CHKL_ID = D.CHKL_ID LEFT OUTER JOIN CHECK_POINT_MASTER P ON P.CHECK_POINT_ID = D.CHK_PNT_ID";
-            return Result(CAccessGateway.Select(oTools, ref oDs, ref sErr, (bChecklistsOnly ? sNodes : sNodes + " UNION ALL " + sPoints) + " ORDER BY ITEM_LEVEL, SLNO, ITEM_DESCRIPTION"));
+            if (CAccessGateway.Select(oTools, ref oDs, ref sErr, (bChecklistsOnly ? sNodes : sNodes + " UNION ALL " + sPoints) + " ORDER BY ITEM_LEVEL, SLNO, ITEM_DESCRIPTION") != 1)
+                return CEnum.ReturnCodes.FAILED;
+            // The list finds the row of a node by its id (Rows.Find).
+            oDs.Tables[0].PrimaryKey = new[] { oDs.Tables[0].Columns["CHECKLIST_ITEM_ID"] };
+            return CEnum.ReturnCodes.SUCCESS;
         }
 
         /// <summary>
