@@ -1,0 +1,144 @@
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraTreeList;
+using Xunit;
+
+namespace Masters.Tests
+{
+    /// <summary>Rules and triggers of a checklist (Checklists → Rules and Triggers).</summary>
+    public class ChecklistRuleTests
+    {
+        /// <summary>
+        /// Saving the criteria adds a column to the tables the rule grids show; the grid stand-in's
+        /// DataGridView can fail to paint in between under Mono, and an exception left unhandled in
+        /// the message loop ends the open dialogs. Such paint errors are kept here instead.
+        /// </summary>
+        static readonly System.Collections.Generic.List<System.Exception> PaintErrors = new System.Collections.Generic.List<System.Exception>();
+
+        static ChecklistRuleTests()
+        {
+            Ui.Run(() => Application.ThreadException += (s, e) => PaintErrors.Add(e.Exception));
+        }
+
+        static void Clean()
+        {
+            Ui.Exec("DELETE FROM CHKL_MST_HDR; DELETE FROM CHKL_MST_DTL; DELETE FROM CHECKLIST_RULE_HEADER; DELETE FROM CHECKLIST_RULE_DETAILS; DELETE FROM CHECKLIST_RULE_FILTER");
+            Ui.Exec("INSERT INTO CHKL_MST_HDR (CHKL_ID, DESCR, LEVEL, SLNO, RECURRING_TYPE) VALUES (9200, 'CL1', 0, 1, 1)");
+        }
+
+        /// <summary>Opens the rules of checklist CL1 from the checklist tree and hands the form to the action.</summary>
+        static void WithRules(System.Action<frmChecklistRuleandTriggerMaster> a)
+        {
+            var f = Ui.Open<frmChecklistMasterList>();
+            var tree = Ui.Field<TreeList>(f, "xtlCLHM");
+            var n = tree.FindNodeByFieldValue("ITEM_DESCRIPTION", "CL1");
+            n.Selected = true;
+            tree.FocusedNode = n;
+            Ui.When<frmChecklistRuleandTriggerMaster>(m => { a(m); m.Close(); });
+            Ui.Click(f, "tsbLink");
+            f.Close();
+        }
+
+        static void NewRule(frmChecklistRuleandTriggerMaster m, string sName)
+        {
+            Ui.When<frmCheckListRuleCreation>(r =>
+            {
+                Ui.Field<TextBox>(r, "txtRuleName").Text = sName;
+                Ui.Click(r, "btnOK");
+                if (r.Visible)
+                    r.Close();
+            });
+            Ui.Click(m, "tsbCreateAssignRule");
+        }
+
+        static void FocusRule(frmChecklistRuleandTriggerMaster m)
+        {
+            var rules = Ui.Field<GridView>(m, "gvTriggerRules");
+            rules.FocusedRowHandle = 0;
+            rules.ClearSelection();
+            rules.SelectRow(0);
+        }
+
+        static void AddCriterion(frmChecklistRuleandTriggerMaster m)
+        {
+            FocusRule(m);
+            Ui.When<frmCheckListAddPropertiesforRules>(p =>
+            {
+                var view = (GridView)Ui.Field<GridControl>(p, "grdProperty").DefaultView;
+                view.FocusedRowHandle = 0;
+                view.SelectRow(0);
+                Ui.Click(p, "btnSelect");
+            });
+            Ui.Click(m, "btnTriggerAddCriteria");
+        }
+
+        [Fact]
+        public void CreateEditRemoveTriggerRule()
+        {
+            Ui.Reset();
+            Ui.StartWebApi();
+            Clean();
+            Ui.Run(() => WithRules(m =>
+            {
+                NewRule(m, "On issue");
+                Assert.True(1 == Ui.Query("SELECT RULE_TYPE FROM CHECKLIST_RULE_HEADER WHERE RULE_NAME = 'On issue' AND RULE_TYPE = 2 AND CHECKLIST_ID = 9200").Rows.Count, string.Join("|", Ui.Messages));
+
+                // The rule starts with its stage criterion; the document number criterion follows it.
+                AddCriterion(m);
+                var oDs = Ui.Field<DataSet>(m, "oDsTriggerRules");
+                Assert.Equal(2, oDs.Tables[1].Rows.Count);
+                oDs.Tables[1].Rows[0]["PROPERTY_VALUE"] = "1";
+                oDs.Tables[1].Rows[1]["PROPERTY_VALUE"] = "DOC-001";
+                Ui.Click(m, "btnOk");
+                Assert.Contains("Rule criteria saved successfully.", Ui.Messages);
+                Assert.Single(Ui.Query("SELECT * FROM CHECKLIST_RULE_DETAILS WHERE PROPERTY_ID = 1 AND PROPERTY_VALUE = 'DOC-001' AND SL_NO = 2").Rows);
+            }));
+            Ui.Run(() => WithRules(m =>
+            {
+                FocusRule(m);
+                Ui.When<frmCheckListRuleCreation>(r =>
+                {
+                    Ui.Field<TextBox>(r, "txtRuleName").Text = "On first issue";
+                    Ui.Click(r, "btnOK");
+                });
+                Ui.Click(m, "tsbEditAssignRule");
+                Assert.Single(Ui.Query("SELECT * FROM CHECKLIST_RULE_HEADER WHERE RULE_NAME = 'On first issue'").Rows);
+
+                FocusRule(m);
+                Ui.Answers.Enqueue("Yes");
+                Ui.Click(m, "tsbDeleteAssingRule");
+                Assert.Empty(Ui.Query("SELECT * FROM CHECKLIST_RULE_HEADER").Rows);
+            }));
+        }
+
+        [Fact]
+        public void DuplicateSerialNumberAndRuleNameRefused()
+        {
+            Ui.Reset();
+            Ui.StartWebApi();
+            Clean();
+            Ui.Run(() => WithRules(m =>
+            {
+                NewRule(m, "On issue");
+                NewRule(m, "on issue");
+                Assert.True(Ui.Messages.Any(s => s.Contains("already exists")), string.Join("|", Ui.Messages));
+                Assert.Single(Ui.Query("SELECT * FROM CHECKLIST_RULE_HEADER").Rows);
+
+                AddCriterion(m);
+                var oDs = Ui.Field<DataSet>(m, "oDsTriggerRules");
+                foreach (DataRow r in oDs.Tables[1].Rows)
+                {
+                    r["SL_NO"] = 1;
+                    r["PROPERTY_VALUE"] = "X";
+                }
+                Ui.Messages.Clear();
+                Ui.Click(m, "btnOk");
+                Assert.Contains("Duplicate serial number provided.", Ui.Messages);
+                Assert.Empty(Ui.Query("SELECT * FROM CHECKLIST_RULE_DETAILS").Rows);
+            }));
+        }
+    }
+}
