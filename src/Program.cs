@@ -29,7 +29,7 @@ namespace Masters
 
         /// <summary>
         /// Creates the form of that class name through the constructor the program's own callers use:
-        /// Shared.Tools for the Tools parameter, "Explorer" for a view name, defaults for the rest.
+        /// Shared.Tools for the Tools parameter, "Explorer" for a view name, empty data sets and tables, defaults for the rest.
         /// </summary>
         public static Form OpenForm(string sFormName, Shared.Tools oTools)
         {
@@ -45,6 +45,8 @@ namespace Masters
                 Type t = p.ParameterType.IsByRef ? p.ParameterType.GetElementType() : p.ParameterType;
                 if (t == typeof(Shared.Tools)) return oTools;
                 if (t == typeof(string)) return "Explorer";
+                if (t == typeof(System.Data.DataSet)) return new System.Data.DataSet();
+                if (t == typeof(System.Data.DataTable)) return new System.Data.DataTable();
                 return t.IsValueType ? Activator.CreateInstance(t) : null;
             }).ToArray();
             return (Form)oCtor.Invoke(oArgs);
