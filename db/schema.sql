@@ -153,8 +153,12 @@ CREATE TABLE CHKL_ITEMS_MASTER (
 );
 
 CREATE TABLE CHKL_MST_DTL (
+    CHKL_ITEM_ID integer,
     CHKL_ID integer,
-    CHK_PNT_ID integer
+    CHK_PNT_ID integer,
+    RECURRING_TYPE integer,
+    WEIGHTAGE numeric,
+    SLNO integer
 );
 
 CREATE TABLE CHKL_MST_HDR (
@@ -164,7 +168,10 @@ CREATE TABLE CHKL_MST_HDR (
     LEVEL_CODE citext,
     PARENT_GROUP_ID integer,
     RECURRING_TYPE integer,
-    SLNO integer
+    SLNO integer,
+    CHECKLIST_HEADER citext,
+    CHECKLIST_FOOTER citext,
+    REFERENCE citext
 );
 
 CREATE TABLE CHKL_USER_GROUP_LINK (
@@ -1758,6 +1765,7 @@ CREATE TABLE MAIL_OUTBOX (
     OBJECT_TYPE integer,
     PRIORITY integer,
     OPERATION_ID integer,
+    EXT_MAIL_TYPE integer,
     FROM_EMAIL_ID citext,
     FROM_EMAIL_PWD citext,
     STATUS integer DEFAULT 0,
@@ -1781,10 +1789,10 @@ CREATE TABLE PASSWORD_POLICY (
     EXPIRY_DAYS integer,
     RECENT_PWD_COUNT integer
 );
--- User administration: licence details as the product keeps them (no row is shipped), the outgoing
--- mail queue of the mail service, and the cached options of the utility service.
+-- User administration: licence details as the product keeps them (no row is shipped) and the cached
+-- options of the utility service (mails go to MAIL_OUTBOX above).
 CREATE TABLE IF NOT EXISTS LICENSE_DETAILS (LICENSE_TYPE integer, TOTAL_NO_OF_LICENSE integer);
-CREATE TABLE IF NOT EXISTS MAIL_QUEUE (MAIL_ID integer PRIMARY KEY, SUBJECT citext, MESSAGE citext, OBJECT_ID integer,
-    OBJECT_TYPE integer, PRIORITY integer, OPERATION_ID integer, EXT_MAIL_TYPE integer, STATUS integer, CREATED_BY citext, CREATED_ON timestamp);
-CREATE TABLE IF NOT EXISTS MAIL_QUEUE_RECIPIENTS (MAIL_ID integer, LOGIN_NAME citext, MAIL_MODE integer);
 CREATE TABLE IF NOT EXISTS USER_CACHE_DETAILS (APPLICATION_ID integer, USER_ID integer, CACHE_NAME citext, CACHE_VALUE citext);
+-- Checklists: the tree's id counter and the levels a checklist applies to.
+ALTER TABLE SYS_COUNTERS ADD COLUMN IF NOT EXISTS NEXT_CHKL_ITEM_ID integer;
+CREATE TABLE IF NOT EXISTS CHKL_GENEALOGY_LINK (CHKL_ID integer, GENO_KEY integer);

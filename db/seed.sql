@@ -75,3 +75,12 @@ UPDATE SYS_COUNTERS SET NEXT_BOM_GROUP_ID = 1, NEXT_BOM_USAGE_ID = 1, NEXT_CON_I
 -- Plant attributes: the free attribute fields of plants, relabelled in the plant attribute master (frmAttributeMaster).
 INSERT INTO ATTRIBUTE_MASTER (ATTRIBUTE_ID, ATTRIBUTE_NAME, ATTRIBUTE_LABEL, DATA_TYPE, FIELD_SIZE, DECIMAL_SIZE, MANDATORY, LOV_TYPE, VISIBLE)
     SELECT i, 'ATTRIBUTE' || i, 'Attribute ' || i, 1, 50, 0, 0, 0, 0 FROM generate_series(1, 5) AS i;
+-- Properties a checklist rule can test (document 0, task 1): text fields usable for assigning and triggering,
+-- and the workflow stage every trigger rule starts with (103 for documents, 200 for tasks).
+INSERT INTO OBJECT_PROPERTIES (PROPERTY_ID, OBJECT_TYPE, DISPLAY_FIELD_NAME, FIELD_NAME, DATA_TYPE, FIELD_TYPE, LOV_TYPE, PROPERTY_TYPE, IS_CUSTOM,
+    EDITOR_TYPE, APPLICABLE_FOR_ASSIGN, APPLICABLE_FOR_ACTIVATION) VALUES
+    (1, 0, 'DOCUMENT NO', 'DOC_NO', 0, 0, 0, 0, 0, 0, 1, 1),
+    (2, 0, 'TITLE', 'TITLE', 0, 0, 0, 0, 0, 0, 1, 1),
+    (3, 1, 'TASK NAME', 'TASK_NAME', 0, 0, 0, 0, 0, 0, 1, 1),
+    (103, 0, 'STAGE NAME', 'STAGE_NAME', 1, 4, -1, 1, 0, 0, 0, 0),
+    (200, 1, 'STAGE NAME', 'STAGE_NAME', 1, 4, -1, 1, 0, 0, 0, 0);

@@ -60,88 +60,6 @@ namespace Nucleus_GateWay
     }
 
     /// <summary>
-    /// Mail service: GetSchema gives the empty input tables of an operation; MailOperations puts
-    /// each INPUT_MAIN mail with its internal recipients into the outgoing mail queue (MAIL_QUEUE,
-    /// MAIL_QUEUE_RECIPIENTS) and writes the new MAIL_ID back into INPUT_MAIN; MailOperationsAsync
-    /// marks queued mails for sending. Errors come back in rsMessage[0].
-    /// </summary>
-    public class cMail
-    {
-        private Tools oTools;
-
-        public cMail(ref Tools roTools)
-        {
-            oTools = roTools;
-        }
-
-        public NucleusEnumerators.ReturnCode_Nucleus GetSchema(NucleusEnumerators.Mail.Operations eOperation, ref DataSet roDs, ref string[] rsMessage)
-        {
-            roDs = new DataSet();
-            if (eOperation == NucleusEnumerators.Mail.Operations.MailOutAsync)
-            {
-                roDs.Tables.Add(GatewaySql.Table("INPUT_MAIN", "PROCESS_ID", "MAIL_ID", "EXT_MAIL_TYPE", "SEND_RECEIVE"));
-                return NucleusEnumerators.ReturnCode_Nucleus.Success;
-            }
-            roDs.Tables.Add(GatewaySql.Table("INPUT_MAIN", "PROCESS_ID", "SUBJECT", "MESSAGE", "OBJECT_ID", "OBJECT_TYPE",
-                "PRIORITY", "OPERATION_ID", "EXT_MAIL_TYPE", "MAIL_ID"));
-            roDs.Tables.Add(GatewaySql.Table("INPUT_MAIL_RECIPIENTS_INTERNAL", "PROCESS_ID", "LOGIN_NAME", "MAIL_MODE"));
-            return NucleusEnumerators.ReturnCode_Nucleus.Success;
-        }
-
-        public NucleusEnumerators.ReturnCode_Nucleus MailOperations(NucleusEnumerators.Mail.Operations eOperation, ref DataSet roDs, ref string[] rsMessage)
-        {
-            string sErr = string.Empty;
-            string[] aOut = null;
-            try
-            {
-                DataTable oMain = roDs.Tables["INPUT_MAIN"];
-                DataTable oRecipients = roDs.Tables["INPUT_MAIL_RECIPIENTS_INTERNAL"];
-                foreach (DataRow oRow in oMain.Rows)
-                {
-                    int iMailId = 0;
-                    if (oTools.GetNextID("MAIL_ID", "MAIL_QUEUE", ref iMailId, ref sErr) != 1)
-                        throw new Exception(sErr);
-                    List<string> aSql = new List<string>();
-                    aSql.Add(GatewaySql.Bind(oTools, "*,INSERT INTO MAIL_QUEUE (MAIL_ID, SUBJECT, MESSAGE, OBJECT_ID, OBJECT_TYPE, PRIORITY, OPERATION_ID, EXT_MAIL_TYPE, STATUS, CREATED_BY, CREATED_ON) VALUES ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, 0, {8}, GETDATE())",
-                        iMailId, Convert.ToString(oRow["SUBJECT"]), Convert.ToString(oRow["MESSAGE"]), Num(oRow["OBJECT_ID"]), Num(oRow["OBJECT_TYPE"]),
-                        Num(oRow["PRIORITY"]), Num(oRow["OPERATION_ID"]), Num(oRow["EXT_MAIL_TYPE"]), oTools.LoginName));
-                    if (oRecipients != null)
-                        foreach (DataRow oRec in oRecipients.Select("PROCESS_ID = '" + Convert.ToString(oRow["PROCESS_ID"]) + "'"))
-                            aSql.Add(GatewaySql.Bind(oTools, "*,INSERT INTO MAIL_QUEUE_RECIPIENTS (MAIL_ID, LOGIN_NAME, MAIL_MODE) VALUES ({0}, {1}, {2})",
-                                iMailId, Convert.ToString(oRec["LOGIN_NAME"]), Num(oRec["MAIL_MODE"])));
-                    if (oTools.ExecuteSQL(oTools.Native, aSql.ToArray(), ref aOut, ref sErr) != 1)
-                        throw new Exception(sErr);
-                    oRow["MAIL_ID"] = iMailId;
-                }
-                return NucleusEnumerators.ReturnCode_Nucleus.Success;
-            }
-            catch (Exception ex)
-            {
-                rsMessage = new string[] { ex.Message };
-                return NucleusEnumerators.ReturnCode_Nucleus.Failure;
-            }
-        }
-
-        public void MailOperationsAsync(NucleusEnumerators.Mail.Operations eOperation, ref DataSet roDs, ref string[] rsMessage)
-        {
-            string sErr = string.Empty;
-            string[] aOut = null;
-            List<string> aSql = new List<string>();
-            foreach (DataRow oRow in roDs.Tables["INPUT_MAIN"].Rows)
-                aSql.Add(GatewaySql.Bind(oTools, "*,UPDATE MAIL_QUEUE SET STATUS = 1, EXT_MAIL_TYPE = {1} WHERE MAIL_ID = {0}",
-                    Num(oRow["MAIL_ID"]), Num(oRow["EXT_MAIL_TYPE"])));
-            if (aSql.Count > 0 && oTools.ExecuteSQL(oTools.Native, aSql.ToArray(), ref aOut, ref sErr) != 1)
-                rsMessage = new string[] { sErr };
-        }
-
-        private static int Num(object o)
-        {
-            int i;
-            return int.TryParse(Convert.ToString(o), out i) ? i : 0;
-        }
-    }
-
-    /// <summary>
     /// Search service: GetSchemaSearch gives the input tables (INPUT_MAIN: paging; INPUT_CRITERIA_DETAILS:
     /// FIELD_NAME / FIELD_VALUE pairs, pairs of one field are OR-ed, different fields AND-ed);
     /// ObjectSearch returns table SEARCH_RESULT of the users or of the meetings the criteria pick.
@@ -314,29 +232,6 @@ namespace Nucleus_GateWay
                 }
             }
             return eResult;
-        }
-    }
-
-    /// <summary>
-    /// Utility service: the cached options of an application for a user (USER_CACHE_DETAILS:
-    /// APPLICATION_ID, USER_ID, CACHE_NAME, CACHE_VALUE), the user's own rows before the common
-    /// ones (USER_ID 0); sCacheName, when given, picks one option.
-    /// </summary>
-    public class cUtilities
-    {
-        private Tools oTools;
-
-        public cUtilities(ref Tools roTools)
-        {
-            oTools = roTools;
-        }
-
-        public NucleusEnumerators.ReturnCode_Nucleus GetCacheDetails(ref DataSet roDs, int iApplicationId, int iUserId, string sCacheName, ref string rsErr)
-        {
-            string[] aSql = { GatewaySql.Bind(oTools, "*,SELECT CACHE_NAME, CACHE_VALUE FROM USER_CACHE_DETAILS WHERE APPLICATION_ID = {0} AND USER_ID IN ({1}, 0) AND ({2} = '' OR CACHE_NAME = {2}) ORDER BY CASE WHEN USER_ID = {1} THEN 0 ELSE 1 END",
-                iApplicationId, iUserId, sCacheName ?? string.Empty) };
-            roDs = new DataSet();
-            return oTools.GetData(oTools.Native, aSql, ref roDs, ref rsErr) == 1 ? NucleusEnumerators.ReturnCode_Nucleus.Success : NucleusEnumerators.ReturnCode_Nucleus.Failure;
         }
     }
 }

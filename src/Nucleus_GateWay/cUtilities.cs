@@ -5,9 +5,10 @@ using Shared;
 namespace Nucleus_GateWay
 {
     /// <summary>
-    /// Services of the product's gateway used by the settings: the module default view
-    /// (VIEW_HEADER.IS_MODULE_DEFAULT). GetSchemaUpdateView gives the empty input table,
-    /// UpdateView stores the rows filled in.
+    /// Utility services of the product's gateway: the module default view
+    /// (VIEW_HEADER.IS_MODULE_DEFAULT; GetSchemaUpdateView gives the empty input table,
+    /// UpdateView stores the rows filled in) and the cached options of an application
+    /// (USER_CACHE_DETAILS, GetCacheDetails).
     /// </summary>
     public class cUtilities
     {
@@ -59,6 +60,23 @@ namespace Nucleus_GateWay
                 if (oTools.RunParameterised(sSql, ref oRows, ref rsErr, iViewId, iUsage) != 1)
                     return NucleusEnumerators.ReturnCode_Nucleus.Error;
             }
+            return NucleusEnumerators.ReturnCode_Nucleus.Success;
+        }
+
+        /// <summary>
+        /// The cached options of an application for a user (USER_CACHE_DETAILS: CACHE_NAME,
+        /// CACHE_VALUE), the user's own rows before the common ones (USER_ID 0); sCacheName, when
+        /// given, picks one option. Failure with rsErr when the database refuses.
+        /// </summary>
+        public NucleusEnumerators.ReturnCode_Nucleus GetCacheDetails(ref DataSet roDs, int iApplicationId, int iUserId, string sCacheName, ref string rsErr)
+        {
+            DataTable oRows = null;
+            if (oTools.RunParameterised("SELECT CACHE_NAME, CACHE_VALUE FROM USER_CACHE_DETAILS WHERE APPLICATION_ID = $1 AND USER_ID IN ($2, 0) "
+                + "AND ($3 = '' OR CACHE_NAME = $3) ORDER BY CASE WHEN USER_ID = $2 THEN 0 ELSE 1 END", ref oRows, ref rsErr,
+                iApplicationId, iUserId, sCacheName ?? string.Empty) != 1)
+                return NucleusEnumerators.ReturnCode_Nucleus.Failure;
+            roDs = new DataSet();
+            roDs.Tables.Add(oRows);
             return NucleusEnumerators.ReturnCode_Nucleus.Success;
         }
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -6,20 +7,27 @@ namespace Utilities
 {
     /// <summary>
     /// A message box with a details choice: shows sShowMessage beside the given icon with OK and
-    /// Show Details. DialogResult (text) is "ShowDetails" when the user asked for the details,
-    /// which the caller (named in UIFrom) then shows, or "OK".
+    /// Show Details. DialogResult (text) is "ShowDetails" when the user asked for the details, or
+    /// "OK". Details handed in (sDetailedMsg, LoginName, the rows of oDsDetails) are shown in the
+    /// dialog itself, which stays open; without them the dialog closes and the caller (named in
+    /// UIFrom) shows its own. OK means going on: it sets Tools.BIgnoreDisableWarning.
     /// </summary>
     public class frmMessageDetails : System.Windows.Forms.Form
     {
         Shared.Tools oTools;
         MessageBoxIcon eIcon;
         public string sShowMessage = string.Empty;
+        public string sDetailedMsg = string.Empty;
         public string UIFrom = string.Empty;
+        public string LoginName = string.Empty;
+        public DataSet oDsDetails = null;
         public new string DialogResult = string.Empty;
         private PictureBox picIcon;
         private Label lblMessage;
         private Button btnOk;
         private Button btnDetails;
+        private TextBox txtDetails;
+        private DataGridView grdDetails;
 
         public frmMessageDetails(MessageBoxIcon eMessageIcon, ref Shared.Tools roTools)
         {
@@ -71,13 +79,32 @@ namespace Utilities
         private void btnOk_Click(object sender, EventArgs e)
         {
             DialogResult = "OK";
+            if (oTools != null)
+                oTools.BIgnoreDisableWarning = true;
             base.DialogResult = System.Windows.Forms.DialogResult.OK;
         }
 
         private void btnDetails_Click(object sender, EventArgs e)
         {
             DialogResult = "ShowDetails";
-            base.DialogResult = System.Windows.Forms.DialogResult.Yes;
+            bool bRows = oDsDetails != null && oDsDetails.Tables.Count > 0;
+            if (!bRows && sDetailedMsg.Length == 0 && LoginName.Length == 0)
+            {
+                base.DialogResult = System.Windows.Forms.DialogResult.Yes;
+                return;
+            }
+            if (txtDetails != null)
+                return;
+            ClientSize = new Size(428, bRows ? 387 : 207);
+            txtDetails = new TextBox { Name = "txtDetails", Multiline = true, ReadOnly = true, Left = 12, Top = 135, Width = 404, Height = 60,
+                Text = sDetailedMsg + (LoginName.Length > 0 ? "\r\nLogin: " + LoginName : string.Empty) };
+            Controls.Add(txtDetails);
+            if (!bRows)
+                return;
+            grdDetails = new DataGridView { Name = "grdDetails", Left = 12, Top = 201, Width = 404, Height = 174, ReadOnly = true,
+                AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersVisible = false };
+            grdDetails.DataSource = oDsDetails.Tables[0];
+            Controls.Add(grdDetails);
         }
     }
 }

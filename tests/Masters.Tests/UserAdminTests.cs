@@ -179,9 +179,9 @@ namespace Masters.Tests
                 Select(gv, "jroe");
                 Ui.When<Utilities.frmCalendarUserList>(c =>
                 {
-                    var grd = (DataGridView)c.Controls.Find("grdCalendar", true)[0];
+                    var grd = (DataGridView)c.Controls.Find("dgvCalendars", true)[0];
                     grd.CurrentCell = grd.Rows.Cast<DataGridViewRow>().First(r => r.Cells["CALENDAR_NAME"].Value.ToString() == "Five-day week").Cells["CALENDAR_NAME"];
-                    Press(c, "btnOk");
+                    Press(c, "btnSelect");
                 });
                 Ui.Click(f, "assignCalendarToolStripMenuItem");
                 Assert.Equal(77, System.Convert.ToInt32(Ui.Query("SELECT CALENDAR_ID FROM USER_MSTR WHERE LOGIN_NAME = 'jroe'").Rows[0][0]));
