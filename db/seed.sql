@@ -8,12 +8,9 @@ INSERT INTO SYS_COUNTERS (NEXT_ACTION_POINT_ID, NEXT_BOARD_DEF_UR_ID, NEXT_CLASS
 VALUES (1, 1, 1, 1, 1, 1, 1, 1, 1, 2, 1, 1, 1, 1, 1, 1, 1, 1, 1);
 
 -- Master lists that take their ids from MASTER_MST: 21 cause codes, 22 change request narrations,
--- 23 CR categories, 24 reasons for change, 37 approval status codes, 42 sheet sizes,
--- 53 revision series, 64 project positions, 65 project types, 66 part groups (systems).
-INSERT INTO MASTER_MST (MASTER_ID, NEXT_ID) VALUES (21, 1), (22, 1), (23, 1), (24, 1), (37, 1), (42, 1), (53, 1), (64, 1), (65, 1), (66, 1);
 -- 23 CR categories, 24 reasons for change, 37 approval status codes, 38 attachment purposes, 42 sheet sizes,
--- 53 revision series, 64 project positions, 66 part groups (systems).
-INSERT INTO MASTER_MST (MASTER_ID, NEXT_ID) VALUES (21, 1), (22, 1), (23, 1), (24, 1), (37, 1), (38, 1), (42, 1), (53, 1), (64, 1), (66, 1);
+-- 53 revision series, 64 project positions, 65 project types, 66 part groups (systems).
+INSERT INTO MASTER_MST (MASTER_ID, NEXT_ID) VALUES (21, 1), (22, 1), (23, 1), (24, 1), (37, 1), (38, 1), (42, 1), (53, 1), (64, 1), (65, 1), (66, 1);
 
 -- The one local server (Tools.ServerID is 1).
 INSERT INTO SERVER_MST (SERVER_ID, SERVER_DESC, DISABLED) VALUES (1, 'Local server', 0);

@@ -103,7 +103,7 @@ namespace Masters.Tests
 
         public static T Open<T>() where T : Form
         {
-            var f = (T)Program.OpenForm(typeof(T).Name, Tools);
+            var f = (T)Program.OpenForm(typeof(T).FullName, Tools);
             f.Show();
             Application.DoEvents();
             return f;

@@ -14,6 +14,7 @@ namespace Masters.Tests
             Ui.StartWebApi();
             Ui.Exec("DELETE FROM USERS_IN_GROUP WHERE LOGIN_NAME <> 'admin'; DELETE FROM USER_MSTR WHERE LOGIN_NAME <> 'admin'; " +
                 "DELETE FROM USER_GROUP_MSTR WHERE GROUP_CODE IN (501, 502); DELETE FROM DISCIPLINE_MSTR WHERE DISPLN_CODE = 'DSN'; DELETE FROM ORIGIN WHERE ORIGIN_ID = 901; " +
+                "DELETE FROM DOC_ORG_MSTR; INSERT INTO DOC_ORG_MSTR (ID, CODE, DESCR) VALUES (3, 'I', 'Internal'), (1, 'V', 'Vendor'), (0, 'C', 'Customer'), (2, 'O', 'Other Unit'); " +
                 "INSERT INTO ORIGIN (ORIGIN_ID, ORIGIN, ORIGIN_CODE, ORIGIN_NAME) VALUES (901, 3, 'DSN', 'Design'); " +
                 "INSERT INTO USER_MSTR (LOGIN_NAME, USER_NAME, ORIGIN_CODE, DISPLN_CODE, ORIGIN_ID) VALUES ('jroe', 'Jane Roe', 'I', 'DSN', 901); " +
                 "INSERT INTO USER_GROUP_MSTR (GROUP_CODE, GROUP_DESC, IS_VEND) VALUES (501, 'Designers', 0), (502, 'Checkers', 0); " +
