@@ -1,0 +1,95 @@
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraTreeList;
+using Xunit;
+
+namespace Masters.Tests
+{
+    /// <summary>Customers (navigator 67): list, entry through the web API, contacts; the older single form.</summary>
+    public class CustomerTests
+    {
+        static void Clean()
+        {
+            Ui.Exec("DELETE FROM USER_MSTR WHERE ORIGIN_CODE = 'C'; DELETE FROM CUSTOMER_APPR_MAP; DELETE FROM MAIL_CONFIG_DTLS; " +
+                "DELETE FROM CUSTOMER_MSTR; DELETE FROM ORIGIN WHERE ORIGIN = 0");
+        }
+
+        static void Fill(frmCustomerEntry e, string sCode, string sName, string sPhone)
+        {
+            if (sCode != null)
+                Ui.Field<TextBox>(e, "txtCode").Text = sCode;
+            Ui.Field<TextBox>(e, "txtName").Text = sName;
+            Ui.Field<TextBox>(e, "txtPhone").Text = sPhone;
+            Ui.Click(e, "btnOK");
+        }
+
+        [Fact]
+        public void AddEditContactRemove()
+        {
+            Ui.Reset();
+            Ui.StartWebApi();
+            Clean();
+            Ui.Run(() =>
+            {
+                var f = Ui.Open<frmCustomerListNew>();
+                var tree = Ui.Field<TreeList>(f, "xtlCM");
+
+                Ui.When<frmCustomerEntry>(e => Fill(e, "C001", "Acme", "12345"));
+                Ui.Click(f, "btnAdd");
+                Assert.Equal("Acme", Ui.Query("SELECT NAME FROM CUSTOMER_MSTR WHERE CUSTOMER_CODE = 'C001'").Rows[0][0]);
+                Assert.Equal(1, tree.Nodes.Count);
+
+                tree.FocusedNode = tree.Nodes[0];
+                Ui.When<frmCustomerEntry>(e => Fill(e, null, "Acme Ltd", "999"));
+                Ui.Click(f, "btnProperties");
+                Assert.Equal("Acme Ltd", Ui.Query("SELECT NAME FROM CUSTOMER_MSTR WHERE CUSTOMER_CODE = 'C001'").Rows[0][0]);
+
+                tree.FocusedNode = tree.Nodes[0];
+                Ui.When<frmCustomerContact>(c =>
+                {
+                    Ui.When<Utilities.frmBasicDetails>(b =>
+                    {
+                        Ui.Field<TextBox>(b, "txtLoginName").Text = "acme.joe";
+                        Ui.Field<TextBox>(b, "txtUserName").Text = "Joe";
+                        Ui.Click(b, "btnOK");
+                    });
+                    Ui.Click(c, "btnAdd");
+                    Assert.Equal(1, Ui.Field<TreeList>(c, "xtlCCM").Nodes.Count);
+                    c.Close();
+                });
+                Ui.Click(f, "btnContacts");
+                Assert.Equal("C001", Ui.Query("SELECT DISPLN_CODE FROM USER_MSTR WHERE LOGIN_NAME = 'acme.joe' AND ORIGIN_CODE = 'C'").Rows[0][0]);
+
+                Ui.Exec("DELETE FROM USER_MSTR WHERE LOGIN_NAME = 'acme.joe'");
+                tree.FocusedNode = tree.Nodes[0];
+                Ui.Answers.Enqueue("Yes");
+                Ui.Click(f, "btnRemove");
+                Assert.Equal(0, Ui.Query("SELECT * FROM CUSTOMER_MSTR").Rows.Count);
+                f.Close();
+            });
+        }
+
+        [Fact]
+        public void EmptyCodeOrNameWarned()
+        {
+            Ui.Reset();
+            Ui.StartWebApi();
+            Clean();
+            Ui.Run(() =>
+            {
+                var f = Ui.Open<frmCustomerListNew>();
+                Ui.When<frmCustomerEntry>(e =>
+                {
+                    Fill(e, "", "Acme", "");
+                    Fill(e, "C002", "", "");
+                    e.Close();
+                });
+                Ui.Click(f, "btnAdd");
+                Assert.Contains("Please enter the customer code.", Ui.Messages);
+                Assert.Contains("Please enter the customer name.", Ui.Messages);
+                Assert.Equal(0, Ui.Query("SELECT * FROM CUSTOMER_MSTR").Rows.Count);
+                f.Close();
+            });
+        }
+    }
+}
