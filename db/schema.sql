@@ -613,7 +613,7 @@ CREATE TABLE MAIL_CONFIG_DTLS (
     SMTP_PORT citext,
     SMTP_SENDER_ID citext,
     SMTP_SERVER_NAME citext,
-    SSL_MODE integer,
+    SSL_MODE citext,
     USER_AUTH_REQUIRED citext,
     USE_ORG_MAIL_ID_ONLY integer
 );

@@ -80,7 +80,47 @@ namespace Utilities
 
         public frmBasicDetails(ref Tools roTools, ref bool rbClick) : base(ref roTools, ref rbClick)
         {
-            // A new user's groups are picked here: the groups box's button of the entry form.
+            WireGroups(roTools);
+        }
+
+        private static bool bContactClick;
+
+        /// <summary>
+        /// A contact of an origin (customer "C", vendor "V", other unit "O"): the user entry form with the origin
+        /// fixed to the given code and name. An empty login name adds a contact (the form's checks: user name, login,
+        /// designation, groups; a login that exists is refused by the insert); a login name edits that contact.
+        /// </summary>
+        public frmBasicDetails(ref Tools roTools, ref string rsOriginCode, ref string rsOriginType, string sOriginName,
+            string sUserName, string sLoginName, string sDesignation)
+            : base(ref roTools, ref sLoginName, ref sUserName, ref bContactClick)
+        {
+            WireGroups(roTools);
+            string sCode = rsOriginCode ?? string.Empty, sType = rsOriginType ?? string.Empty;
+            bool bNew = string.IsNullOrEmpty(sLoginName);
+            // After the entry form's own Load (origins listed, an existing contact read): fix the origin.
+            Load += (s, e) =>
+            {
+                ComboBox cboOrigin = Controls.Find("cboorigin", true)[0] as ComboBox;
+                Control txtDiscipline = Controls.Find("txtdiscipline", true)[0];
+                if (bNew)
+                {
+                    cboOrigin.SelectedValue = sType;
+                    txtDiscipline.Text = sOriginName ?? string.Empty;
+                    txtDiscipline.Tag = sCode;
+                    Controls.Find("txtusername", true)[0].Text = sUserName ?? string.Empty;
+                    Controls.Find("txtDesg", true)[0].Text = sDesignation ?? string.Empty;
+                }
+                cboOrigin.Enabled = false;
+                txtDiscipline.Enabled = false;
+                foreach (Control oBrowse in Controls.Find("button4", true))
+                    oBrowse.Enabled = false;
+                Text = bNew ? "Add Contact" : "Update Contact";
+            };
+        }
+
+        /// <summary>A new user's groups are picked here: the groups box's button of the entry form.</summary>
+        private void WireGroups(Tools roTools)
+        {
             oBasicTools = roTools;
             Control[] aButton = Controls.Find("button1", true);
             if (aButton.Length > 0)

@@ -5,6 +5,42 @@ using Xunit;
 
 namespace Masters.Tests
 {
+    /// <summary>Fills the contact dialog of an origin (the user entry form with the origin fixed) when it opens.</summary>
+    static class Contact
+    {
+        internal static T F<T>(object o, string sName)
+        {
+            for (var t = o.GetType(); t != null; t = t.BaseType)
+            {
+                var fi = t.GetField(sName, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.DeclaredOnly);
+                if (fi != null)
+                    return (T)fi.GetValue(o);
+            }
+            throw new System.MissingFieldException(sName);
+        }
+
+        internal static void Add(string sLogin, string sName)
+        {
+            Ui.Exec("INSERT INTO USER_GROUP_MSTR (GROUP_CODE, GROUP_DESC, IS_VEND) SELECT 601, 'Contacts', 0 WHERE NOT EXISTS (SELECT 1 FROM USER_GROUP_MSTR WHERE GROUP_CODE = 601)");
+            Ui.When<Utilities.frmBasicDetails>(b =>
+            {
+                F<TextBox>(b, "txtlginname").Text = sLogin;
+                F<TextBox>(b, "txtusername").Text = sName;
+                F<TextBox>(b, "txtDesg").Text = "Engineer";
+                Ui.When<Utilities.frmGroupList>(g =>
+                {
+                    foreach (System.Data.DataRow r in Ui.Field<System.Data.DataTable>(g, "oDtGroups").Rows)
+                        r["SELECT"] = r["GROUP_DESC"].ToString() == "Contacts";
+                    ((Button)g.Controls.Find("btnOk", true)[0]).PerformClick();
+                });
+                ((Button)b.Controls.Find("button1", true)[0]).PerformClick();
+                ((Button)b.Controls.Find("btnOk", true)[0]).PerformClick();
+                if (!b.IsDisposed && b.Visible)
+                    b.Close(); // a check refused the contact: the test's assertions tell
+            });
+        }
+    }
+
     /// <summary>Customers (navigator 67): list, entry through the web API, contacts; the older single form.</summary>
     public class CustomerTests
     {
@@ -47,12 +83,7 @@ namespace Masters.Tests
                 tree.FocusedNode = tree.Nodes[0];
                 Ui.When<frmCustomerContact>(c =>
                 {
-                    Ui.When<Utilities.frmBasicDetails>(b =>
-                    {
-                        Ui.Field<TextBox>(b, "txtLoginName").Text = "acme.joe";
-                        Ui.Field<TextBox>(b, "txtUserName").Text = "Joe";
-                        Ui.Click(b, "btnOK");
-                    });
+                    Contact.Add("acme.joe", "Joe");
                     Ui.Click(c, "btnAdd");
                     Assert.Equal(1, Ui.Field<TreeList>(c, "xtlCCM").Nodes.Count);
                     c.Close();

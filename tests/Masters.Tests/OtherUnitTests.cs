@@ -37,50 +37,58 @@ namespace Masters.Tests
                 Ui.Click(f, "btnAdd");
                 Assert.Equal("Site office", Ui.Query("SELECT OTHER_UNIT_NAME FROM OTHUNIT_HDR_MSTR WHERE OTHER_UNIT_CODE = 'OU1'").Rows[0][0]);
 
+                // Edit: the name, and the origin's mail server settings through the entry form's link; the
+                // settings are saved with the other unit.
                 tree.FocusedNode = tree.Nodes[0];
-                Ui.When<frmOtherUnitEntry>(e => Fill(e, null, "Site office 2"));
+                Ui.When<frmOtherUnitEntry>(e =>
+                {
+                    Ui.When<frmMailConfigurationDetails>(m =>
+                    {
+                        Ui.Field<TextBox>(m, "txtSMTP_Server").Text = "smtp.example.org";
+                        Ui.Messages.Clear();
+                        Ui.Click(m, "btnSMTP_Save");
+                        Assert.Contains("Please enter the SMTP server and port.", Ui.Messages);
+                        Ui.Field<TextBox>(m, "txtSMTP_Port").Text = "25";
+                        Ui.Field<TextBox>(m, "txtSMTP_EmailAddress").Text = "office@example.org";
+                        Ui.Field<TextBox>(m, "txtServer_Password").Text = "secret";
+                        // The test mail: the mail library refuses the placeholder licence key before any check.
+                        Ui.When<frmTestMailSetting>(t =>
+                        {
+                            Ui.Messages.Clear();
+                            Ui.Click(t, "btnTestMail");
+                            Assert.Contains(Ui.Messages, s => s.Contains("license key"));
+                            t.Close();
+                        });
+                        Ui.Click(m, "btnTestMail");
+                        Ui.Field<ComboBox>(m, "cmbMailServerType").SelectedIndex = 0;
+                        Ui.Click(m, "btnSMTP_Save");
+                        if (m.Visible)
+                            m.Close();
+                    });
+                    var lnk = Ui.Field<LinkLabel>(e, "lnkMailServerDtls");
+                    typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(lnk, new object[] { new LinkLabelLinkClickedEventArgs(lnk.Links[0]) });
+                    Fill(e, null, "Site office 2");
+                });
                 Ui.Click(f, "btnProperties");
+                var row = Ui.Query("SELECT SMTP_SERVER_NAME, EMAIL_PASSWORD FROM MAIL_CONFIG_DTLS WHERE ORIGIN_CODE = 'OU1'").Rows[0];
+                Assert.Equal("smtp.example.org", row[0]);
+                Assert.NotEqual("secret", row[1]);
                 Assert.Equal("Site office 2", Ui.Query("SELECT OTHER_UNIT_NAME FROM OTHUNIT_HDR_MSTR WHERE OTHER_UNIT_CODE = 'OU1'").Rows[0][0]);
 
                 tree.FocusedNode = tree.Nodes[0];
                 Ui.When<frmOtherUnitContact>(c =>
                 {
-                    Ui.When<Utilities.frmBasicDetails>(b =>
-                    {
-                        Ui.Field<TextBox>(b, "txtLoginName").Text = "ou.ann";
-                        Ui.Field<TextBox>(b, "txtUserName").Text = "Ann";
-                        Ui.Click(b, "btnOK");
-                    });
+                    // The header (code, name) is filled when the form is activated; without a window manager
+                    // nothing activates it: raise what a window manager would.
+                    typeof(Form).GetMethod("OnActivated", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(c, new object[] { System.EventArgs.Empty });
+                    Contact.Add("ou.ann", "Ann");
                     Ui.Click(c, "btnAdd");
-                    Assert.Equal(1, Ui.Field<TreeList>(c, "xtlOUMC").Nodes.Count);
+                    Assert.True(1 == Ui.Field<TreeList>(c, "xtlOUMC").Nodes.Count, string.Join(" | ", Ui.Messages));
                     c.Close();
                 });
                 Ui.Click(f, "toolStripMenuItem1");
-                Assert.Equal(1, Ui.Query("SELECT * FROM USER_MSTR WHERE DISPLN_CODE = 'OU1' AND ORIGIN_CODE = 'O'").Rows.Count);
-
-                var tools = Ui.Tools;
-                var m = new frmMailConfigurationDetails(ref tools, 2, "OU1");
-                m.Show();
-                Ui.Field<TextBox>(m, "txtSMTP_Server").Text = "smtp.example.org";
-                Ui.Messages.Clear();
-                Ui.Click(m, "btnSMTP_Save");
-                Assert.Contains("Please enter the SMTP server and port.", Ui.Messages);
-                Ui.Field<TextBox>(m, "txtSMTP_Port").Text = "25";
-                Ui.Field<TextBox>(m, "txtSMTP_EmailAddress").Text = "office@example.org";
-                Ui.Field<TextBox>(m, "txtServer_Password").Text = "secret";
-                Ui.When<frmTestMailSetting>(t =>
-                {
-                    Ui.Messages.Clear();
-                    Ui.Click(t, "btnTestMail");
-                    Assert.Contains(Ui.Messages, s => s.Contains("license key"));
-                    t.Close();
-                });
-                Ui.Click(m, "btnTestMail");
-                Ui.Field<ComboBox>(m, "cmbMailServerType").SelectedIndex = 0;
-                Ui.Click(m, "btnSMTP_Save");
-                var row = Ui.Query("SELECT SMTP_SERVER_NAME, EMAIL_PASSWORD FROM MAIL_CONFIG_DTLS WHERE ORIGIN_CODE = 'OU1'").Rows[0];
-                Assert.Equal("smtp.example.org", row[0]);
-                Assert.NotEqual("secret", row[1]);
+                Assert.True(1 == Ui.Query("SELECT * FROM USER_MSTR WHERE DISPLN_CODE = 'OU1' AND ORIGIN_CODE = 'O'").Rows.Count, string.Join(" | ", Ui.Messages));
 
                 Ui.Exec("DELETE FROM USER_MSTR WHERE LOGIN_NAME = 'ou.ann'");
                 tree.FocusedNode = tree.Nodes[0];
