@@ -122,5 +122,47 @@ namespace Masters.Tests
                 f.Close();
             });
         }
+
+        static string Mapped() => string.Join(",", Ui.Query("SELECT APP_STAT_CODE FROM CUSTOMER_APPR_MAP WHERE CUSTOMER_CODE = 'C001' ORDER BY APP_STAT_CODE")
+            .Rows.Cast<System.Data.DataRow>().Select(r => r[0].ToString()));
+
+        static void TickCodes(params string[] aCodes)
+        {
+            Ui.When<Search.frmApprovalStatusCodeMapping>(m =>
+            {
+                foreach (DataGridViewRow r in Ui.Field<DataGridView>(m, "grdRows").Rows)
+                    r.Cells["__SELECTED"].Value = aCodes.Contains((string)r.Cells["APP_STAT_CODE"].Value);
+                Ui.Click(m, "btnOK");
+            });
+        }
+
+        [Fact]
+        public void ApprovalStatusMapping()
+        {
+            Ui.Reset();
+            Ui.StartWebApi();
+            Clean();
+            Ui.Exec("DELETE FROM APPROV_STAT_MSTR WHERE APP_STAT_ID IN (951, 952); " +
+                "INSERT INTO APPROV_STAT_MSTR (APP_STAT_ID, APP_STAT_CODE, DESCRIPTION, RESPONSE_VALUE, REVISION_REQUIRED) VALUES (951, 'ZA', 'Approved', 'A', 0), (952, 'ZR', 'Rejected', 'R', 1)");
+            Ui.Run(() =>
+            {
+                var f = Ui.Open<frmCustomerListNew>();
+                var tree = Ui.Field<TreeList>(f, "xtlCM");
+                Ui.When<frmCustomerEntry>(e => Fill(e, "C001", "Acme", ""));
+                Ui.Click(f, "btnAdd");
+
+                tree.FocusedNode = tree.Nodes[0];
+                TickCodes("ZA", "ZR");
+                Ui.Click(f, "btnApprovalStatusCode");
+                Assert.Equal("ZA,ZR", Mapped());
+                Assert.Equal(1, System.Convert.ToInt32(Ui.Query("SELECT REVISION_REQUIRED FROM CUSTOMER_APPR_MAP WHERE APP_STAT_CODE = 'ZR'").Rows[0][0]));
+
+                tree.FocusedNode = tree.Nodes[0];
+                TickCodes("ZA");
+                Ui.Click(f, "btnApprovalStatusCode");
+                Assert.Equal("ZA", Mapped());
+                f.Close();
+            });
+        }
     }
 }
