@@ -164,5 +164,71 @@ namespace Masters.Tests
                 f.Close();
             });
         }
+
+        static void Link(Form f, string sLink)
+        {
+            var lnk = Ui.Field<LinkLabel>(f, sLink);
+            typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(lnk, new object[] { new LinkLabelLinkClickedEventArgs(lnk.Links[0]) });
+            Application.DoEvents();
+        }
+
+        /// <summary>The older single customer form with its approval codes; the first anticipated code can't be deleted.</summary>
+        [Fact]
+        public void OlderCustomerFormAndApprovalCodes()
+        {
+            Ui.Reset();
+            Clean();
+            Ui.Run(() =>
+            {
+                var f = Ui.Open<frmCustomer>();
+                var cm = Ui.Field<TreeList>(f, "xtlCM");
+                var am = Ui.Field<TreeList>(f, "xtlAM");
+                Ui.Field<TextBox>(f, "txtName").Text = "Beta";
+                Ui.Click(f, "btnAdd");
+                Assert.Contains("Please enter the customer code.", Ui.Messages);
+                Ui.Field<TextBox>(f, "txtCode").Text = "C009";
+                Ui.Click(f, "btnAdd");
+                Assert.True(1 == Ui.Query("SELECT * FROM CUSTOMER_MSTR WHERE CUSTOMER_CODE = 'C009' AND NAME = 'Beta'").Rows.Count, string.Join(" | ", Ui.Messages));
+
+                cm.FocusedNode = cm.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().First(n => n["CUSTOMER_CODE"].ToString() == "C009");
+                Ui.When<frmMangeApprovalCode>(m =>
+                {
+                    Ui.Click(m, "btnAdd");
+                    Assert.Contains("Please enter the approval code.", Ui.Messages);
+                    Ui.Field<TextBox>(m, "txtCode").Text = "FA";
+                    Ui.Field<TextBox>(m, "txtDesc").Text = "First";
+                    Ui.Click(m, "btnAdd");
+                    // The first code was made first anticipated and the box stays ticked: untick it for the next.
+                    Assert.True(Ui.Field<CheckBox>(m, "chkFirstAnticipated").Checked);
+                    Ui.Field<CheckBox>(m, "chkFirstAnticipated").Checked = false;
+                    Ui.Field<TextBox>(m, "txtCode").Text = "SC";
+                    Ui.Field<TextBox>(m, "txtDesc").Text = "Second";
+                    Ui.Click(m, "btnAdd");
+                    m.Close();
+                });
+                Link(f, "llbEditApprovalCode");
+                Assert.True(2 == Ui.Query("SELECT * FROM CUSTOMER_APPR_MAP WHERE CUSTOMER_CODE = 'C009'").Rows.Count, string.Join(" | ", Ui.Messages));
+                Assert.Equal("1", Ui.Query("SELECT FIRST_ANTICIPATED FROM CUSTOMER_APPR_MAP WHERE CUSTOMER_CODE = 'C009' AND APP_STAT_CODE = 'FA'").Rows[0][0]);
+                Assert.Equal("0", Ui.Query("SELECT FIRST_ANTICIPATED FROM CUSTOMER_APPR_MAP WHERE CUSTOMER_CODE = 'C009' AND APP_STAT_CODE = 'SC'").Rows[0][0]);
+                Assert.Equal(2, am.Nodes.Count);
+
+                // The first anticipated row is refused; the other one is deleted.
+                foreach (var sCode in new[] { "FA", "SC" })
+                {
+                    am.FocusedNode = am.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().First(n => n["APP_STAT_CODE"].ToString() == sCode);
+                    Ui.When<frmMangeApprovalCode>(m =>
+                    {
+                        Ui.Answers.Enqueue("Yes");
+                        Ui.Click(m, "btnDelete");
+                        if (m.Visible) m.Close();
+                    });
+                    Link(f, "llbEditApprovalCode");
+                }
+                Assert.Contains(Ui.Messages, m => m.Contains("You cannot delete"));
+                Assert.Equal("FA", string.Join(",", Ui.Query("SELECT APP_STAT_CODE FROM CUSTOMER_APPR_MAP WHERE CUSTOMER_CODE = 'C009'").Rows.Cast<System.Data.DataRow>().Select(r => r[0])));
+                f.Close();
+            });
+        }
     }
 }

@@ -167,13 +167,13 @@ namespace DevExpress.XtraTreeList
             }
         }
 
-        /// <summary>Throws ArgumentOutOfRangeException when nothing is selected at that index.</summary>
+        /// <summary>null when nothing is selected at that index: the callers test Selection[0] against null.</summary>
         public TreeListNode this[int index]
         {
             get
             {
                 tree.EnsureData();
-                return items[index];
+                return index >= 0 && index < items.Count ? items[index] : null;
             }
         }
 
