@@ -230,5 +230,33 @@ namespace Masters.Tests
                 f.Close();
             });
         }
+
+        /// <summary>The import templates of the customer and vendor lists: .xlsx files with the sheets the import reads.</summary>
+        [Fact]
+        public void ExcelTemplates()
+        {
+            Ui.Reset();
+            Ui.StartWebApi();
+            foreach (var (tForm, sButton, sSheet, sFirst) in new[] { ("frmCustomerListNew", "btnGenTemplate", "CUSTOMER_DETAILS", "Code*"), ("frmVendorListNew", "btnGenerateTemplate", "VENDOR_DETAILS", "Vendor Code*") })
+            {
+                string sPath = null;
+                Ui.Run(() =>
+                {
+                    var f = (Form)Program.OpenForm(tForm, Ui.Tools);
+                    f.Show();
+                    Application.DoEvents();
+                    Ui.When<Utilities.frmCopyComplete>(c => { sPath = Ui.Field<string>(c, "sPath"); c.Close(); });
+                    Ui.Click(f, sButton);
+                    f.Close();
+                });
+                Assert.True(System.IO.File.Exists(sPath), sPath + " | " + string.Join(" | ", Ui.Messages));
+                using (var oBook = new ClosedXML.Excel.XLWorkbook(sPath))
+                {
+                    Assert.Equal(sFirst, oBook.Worksheet(sSheet).Cell(1, 1).GetString());
+                    Assert.Equal("Code*", oBook.Worksheet("CONTACT_DETAILS").Cell(1, 1).GetString());
+                }
+                System.IO.File.Delete(sPath);
+            }
+        }
     }
 }
