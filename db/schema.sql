@@ -622,15 +622,15 @@ CREATE TABLE LOGO_OBJECT_LINK (
 CREATE TABLE MAIL_CONFIG_DTLS (
     EMAIL_PASSWORD citext,
     IS_SMTP_AUTH_ENABLED integer,
-    MAIL_FETCH_PORT integer,
+    MAIL_FETCH_PORT citext,
     MAIL_FETCH_SERVER_NAME citext,
     MAIL_SERVER_TYPE integer,
     ORIGIN_CODE citext,
     ORIGIN_TYPE integer,
-    SMTP_PORT integer,
+    SMTP_PORT citext,
     SMTP_SENDER_ID citext,
     SMTP_SERVER_NAME citext,
-    SSL_MODE integer,
+    SSL_MODE citext,
     USER_AUTH_REQUIRED citext,
     USE_ORG_MAIL_ID_ONLY integer
 );
