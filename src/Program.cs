@@ -33,8 +33,9 @@ namespace Masters
         /// </summary>
         public static Form OpenForm(string sFormName, Shared.Tools oTools)
         {
-            Type oType = typeof(Program).Assembly.GetTypes().FirstOrDefault(t => typeof(Form).IsAssignableFrom(t)
-                && (t.Name == sFormName || t.FullName == sFormName));
+            // A short name means the program's own form (namespace Masters) before a same-named one of another module.
+            Type oType = typeof(Program).Assembly.GetTypes().Where(t => typeof(Form).IsAssignableFrom(t)
+                && (t.Name == sFormName || t.FullName == sFormName)).OrderBy(t => t.Namespace == "Masters" ? 0 : 1).FirstOrDefault();
             if (oType == null)
                 throw new ArgumentException("No form named " + sFormName);
             ConstructorInfo oCtor = oType.GetConstructors()

@@ -327,7 +327,7 @@ namespace Masters
                 
                 if (oDrMailConfig == null)
                 {
-                    sQuery = string.Format("DELETE FROM MAIL_CONFIG_DTLS WHERE ORIGIN_TYPE={0} AND ORIGIN_CODE=N'{1}'", 2, oTools.CompileSQL(sOriginCode));
+                    sQuery = string.Format("DELETE FROM MAIL_CONFIG_DTLS WHERE ORIGIN_TYPE={0} AND ORIGIN_CODE=N'{1}'", this.iOriginType, oTools.CompileSQL(sOriginCode));
                     return;
                 }
 

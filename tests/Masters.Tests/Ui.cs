@@ -22,7 +22,7 @@ namespace Masters.Tests
         /// <summary>Button texts to click on the next message boxes; "OK" or "Yes" when empty.</summary>
         public static readonly Queue<string> Answers = new Queue<string>();
         static readonly List<KeyValuePair<Type, Action<Form>>> oHandlers = new List<KeyValuePair<Type, Action<Form>>>();
-        static readonly BlockingCollection<Action> oWork = new BlockingCollection<Action>();
+        static BlockingCollection<Action> oWork;
         static Shared.Tools oTools;
         static System.Diagnostics.Process oWebApi;
         static Exception oHandlerError;
@@ -30,6 +30,13 @@ namespace Masters.Tests
 
         static Ui()
         {
+            StartUiThread();
+        }
+
+        /// <summary>A UI thread of its own, with the timer that answers dialogs, working off oWork.</summary>
+        static void StartUiThread()
+        {
+            var oQueue = oWork = new BlockingCollection<Action>();
             var oThread = new Thread(() =>
             {
                 oMarshal = new Control();
@@ -37,7 +44,7 @@ namespace Masters.Tests
                 var oTimer = new System.Windows.Forms.Timer { Interval = 100 };
                 oTimer.Tick += (s, e) => Answer();
                 oTimer.Start();
-                foreach (Action a in oWork.GetConsumingEnumerable())
+                foreach (Action a in oQueue.GetConsumingEnumerable())
                     a();
             }) { IsBackground = true };
             oThread.SetApartmentState(ApartmentState.STA);
@@ -85,7 +92,14 @@ namespace Masters.Tests
                         foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
                             f.Close();
                     }));
-                    oDone.Wait(TimeSpan.FromSeconds(10));
+                    if (!oDone.Wait(TimeSpan.FromSeconds(10)))
+                    {
+                        // The thread does not even pump messages: leave it and give the next tests a new one.
+                        oWork.CompleteAdding();
+                        Application.OpenForms.Cast<Form>().ToList().ForEach(f => { try { f.Visible = false; } catch { } });
+                        oHandlers.Clear();
+                        StartUiThread();
+                    }
                     throw new TimeoutException("The UI did not finish");
                 }
             }
