@@ -8,8 +8,6 @@ namespace Masters
 	using System.Data;
 	using System.Data.OleDb;
 	using System.Data.SqlClient;
-	using System.DirectoryServices;
-	using System.Web.Services;
 	using Microsoft.Win32;
 	using WSecurity;
 	using SharedFunctions;
