@@ -55,3 +55,7 @@ INSERT INTO CONFIG_WBS (ACT_QTY_CAN_EXCEED_PLANNED_QTY, ALLOW_START_WF_WITHOUT_S
     SET_BUD_AS_WEIGHTAGE) VALUES (0, 0, 0, 0);
 -- The standard calendar: new calendars are created from an existing one.
 INSERT INTO CALENDAR_MASTER (CALENDAR_ID, CALENDAR_NAME, HOURS_DAY, HOURS_WEEK, HOURS_MONTH, WEEK_STARTS_ON) VALUES (1, 'Standard', 8, 40, 200, 2);
+-- Mail operations a transmittal type can have a mail template for (category 0 transmittals, 1 submittals).
+INSERT INTO MAIL_TEMPLATE_OPERATIONS (OPERATION_ID, MAIL_OPERATION_ID, CATEGORY, CAPTION) VALUES
+    (1, 1, 0, 'Transmittal released'), (2, 2, 0, 'Transmittal acknowledged'), (3, 3, 0, 'Transmittal cancelled'),
+    (4, 4, 1, 'Submittal released'), (5, 5, 1, 'Submittal returned');
