@@ -59,3 +59,5 @@ INSERT INTO CALENDAR_MASTER (CALENDAR_ID, CALENDAR_NAME, HOURS_DAY, HOURS_WEEK, 
 INSERT INTO MAIL_TEMPLATE_OPERATIONS (OPERATION_ID, MAIL_OPERATION_ID, CATEGORY, CAPTION) VALUES
     (1, 1, 0, 'Transmittal released'), (2, 2, 0, 'Transmittal acknowledged'), (3, 3, 0, 'Transmittal cancelled'),
     (4, 4, 1, 'Submittal released'), (5, 5, 1, 'Submittal returned');
+-- Timesheet activity ids.
+UPDATE SYS_COUNTERS SET NEXT_ACTIVITY_ID = 1;

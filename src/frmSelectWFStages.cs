@@ -425,6 +425,7 @@ namespace Masters
 				oDsSelectedStages = new DataSet();
 				// Hide rather than Close keeps the form and its public fields readable by the
 				// caller.
+				this.DialogResult = DialogResult.Cancel;
 				this.Hide();
 			}
 			catch(System.Exception ex)
@@ -443,6 +444,7 @@ namespace Masters
 				if(GetSelectedStage() == 1)
 				{
 					oDsSelectedStages.AcceptChanges();
+					this.DialogResult = DialogResult.OK;
 					this.Hide();
 				}
 			}
@@ -463,6 +465,7 @@ namespace Masters
 				if(GetSelectedStage() == 1)
 				{
 					oDsSelectedStages.AcceptChanges();
+					this.DialogResult = DialogResult.OK;
 					this.Hide();
 				}
 			}
