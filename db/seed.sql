@@ -61,3 +61,5 @@ INSERT INTO MAIL_TEMPLATE_OPERATIONS (OPERATION_ID, MAIL_OPERATION_ID, CATEGORY,
     (4, 4, 1, 'Submittal released'), (5, 5, 1, 'Submittal returned');
 -- Timesheet activity ids.
 UPDATE SYS_COUNTERS SET NEXT_ACTIVITY_ID = 1;
+-- Ids of the files kept in the file store (templates).
+UPDATE SYS_COUNTERS SET NEXT_FILE_ID = 1;

@@ -86,6 +86,20 @@ namespace Masters.Tests
             oHandlers.Add(new KeyValuePair<Type, Action<Form>>(typeof(T), f => a((T)f)));
         }
 
+        /// <summary>When the file dialog opens (Mono's CommonDialog form), it gets sPath as the file name and Open is pressed.</summary>
+        public static void WhenFileDialog(string sPath)
+        {
+            Type t = typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic);
+            oHandlers.Add(new KeyValuePair<Type, Action<Form>>(t, f =>
+            {
+                var oAll = new List<Control>();
+                var oTodo = new Stack<Control>(f.Controls.Cast<Control>());
+                while (oTodo.Count > 0) { var c = oTodo.Pop(); oAll.Add(c); foreach (Control x in c.Controls) oTodo.Push(x); }
+                oAll.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = sPath;
+                oAll.OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();
+            }));
+        }
+
         public static T Open<T>() where T : Form
         {
             var f = (T)Program.OpenForm(typeof(T).Name, Tools);
