@@ -63,3 +63,7 @@ INSERT INTO MAIL_TEMPLATE_OPERATIONS (OPERATION_ID, MAIL_OPERATION_ID, CATEGORY,
 UPDATE SYS_COUNTERS SET NEXT_ACTIVITY_ID = 1;
 -- Ids of the files kept in the file store (templates).
 UPDATE SYS_COUNTERS SET NEXT_FILE_ID = 1;
+-- Fields a custom report template can take from the program's own objects, grouped by object (PARENT_ID).
+INSERT INTO REPORT_MAPPING_FIELDS (ID, FIELD_NAME, FIELD_DESC, TEMPLATE_ID, PARENT_ID) VALUES
+    (1, 'DOCUMENT', 'Document', 0, 0), (2, 'DOC_NO', 'Document number', 0, 1), (3, 'DOC_TITLE', 'Document title', 0, 1),
+    (4, 'PROJECT', 'Project', 0, 0), (5, 'ORDER_NO', 'Project number', 0, 4), (6, 'ORDER_DESCRIPTION', 'Project description', 0, 4);
