@@ -9,7 +9,7 @@ namespace Masters.Tests
     /// <summary>Mail templates: listed and searched (changes are made in the web); templates chosen for a transmittal type's operations.</summary>
     public class MailTemplateTests
     {
-        const string Templates = "DELETE FROM TRANS_MAIL_TMPL_MSTR WHERE TRANS_MAIL_TMPL_ID IN (911, 912); "
+        const string Templates = "DELETE FROM TRANS_MAIL_TMPL_MSTR; "
             + "INSERT INTO TRANS_MAIL_TMPL_MSTR (TRANS_MAIL_TMPL_ID, CODE, DESCRIPTION, SUBJECT, HEADER_MESSGE, CATEGORY) VALUES "
             + "(911, 'TRREL', 'Transmittal release mail', 'Transmittal <<TRANS_NO>>', 'Please find the documents.', 0), "
             + "(912, 'MOMREL2', 'Minutes mail', 'Minutes', 'Minutes attached.', 7)";
