@@ -81,3 +81,17 @@ INSERT INTO OBJECT_PROPERTIES (PROPERTY_ID, OBJECT_TYPE, DISPLAY_FIELD_NAME, FIE
     (3, 1, 'TASK NAME', 'TASK_NAME', 0, 0, 0, 0, 0, 0, 1, 1),
     (103, 0, 'STAGE NAME', 'STAGE_NAME', 1, 4, -1, 1, 0, 0, 0, 0),
     (200, 1, 'STAGE NAME', 'STAGE_NAME', 1, 4, -1, 1, 0, 0, 0, 0);
+-- The standard calendar: new calendars are created from an existing one.
+INSERT INTO CALENDAR_MASTER (CALENDAR_ID, CALENDAR_NAME, HOURS_DAY, HOURS_WEEK, HOURS_MONTH, WEEK_STARTS_ON) VALUES (1, 'Standard', 8, 40, 200, 2);
+-- Mail operations a transmittal type can have a mail template for (category 0 transmittals, 1 submittals).
+INSERT INTO MAIL_TEMPLATE_OPERATIONS (OPERATION_ID, MAIL_OPERATION_ID, CATEGORY, CAPTION) VALUES
+    (1, 1, 0, 'Transmittal released'), (2, 2, 0, 'Transmittal acknowledged'), (3, 3, 0, 'Transmittal cancelled'),
+    (4, 4, 1, 'Submittal released'), (5, 5, 1, 'Submittal returned');
+-- Timesheet activity ids.
+UPDATE SYS_COUNTERS SET NEXT_ACTIVITY_ID = 1;
+-- Ids of the files kept in the file store (templates).
+UPDATE SYS_COUNTERS SET NEXT_FILE_ID = 1;
+-- Fields a custom report template can take from the program's own objects, grouped by object (PARENT_ID).
+INSERT INTO REPORT_MAPPING_FIELDS (ID, FIELD_NAME, FIELD_DESC, TEMPLATE_ID, PARENT_ID) VALUES
+    (1, 'DOCUMENT', 'Document', 0, 0), (2, 'DOC_NO', 'Document number', 0, 1), (3, 'DOC_TITLE', 'Document title', 0, 1),
+    (4, 'PROJECT', 'Project', 0, 0), (5, 'ORDER_NO', 'Project number', 0, 4), (6, 'ORDER_DESCRIPTION', 'Project description', 0, 4);

@@ -29,9 +29,10 @@ namespace Masters.Tests
                 F<TextBox>(b, "txtDesg").Text = "Engineer";
                 Ui.When<Utilities.frmGroupList>(g =>
                 {
-                    foreach (System.Data.DataRow r in Ui.Field<System.Data.DataTable>(g, "oDtGroups").Rows)
-                        r["SELECT"] = r["GROUP_DESC"].ToString() == "Contacts";
-                    ((Button)g.Controls.Find("btnOk", true)[0]).PerformClick();
+                    var grid = Ui.Field<DataGridView>(g, "grdRows");
+                    foreach (DataGridViewRow r in grid.Rows)
+                        r.Cells["__SELECTED"].Value = r.Cells.Cast<DataGridViewCell>().Any(c => (c.FormattedValue as string) == "Contacts");
+                    Ui.Click(g, "btnOK");
                 });
                 ((Button)b.Controls.Find("button1", true)[0]).PerformClick();
                 ((Button)b.Controls.Find("btnOk", true)[0]).PerformClick();

@@ -53,10 +53,10 @@ namespace Masters.Tests
             {
                 Ui.When<Utilities.frmGroupList>(g =>
                 {
-                    var dt = Ui.Field<System.Data.DataTable>(g, "oDtGroups");
-                    foreach (System.Data.DataRow r in dt.Rows)
-                        r["SELECT"] = aGroups.Contains(r["GROUP_DESC"].ToString());
-                    ((Button)g.Controls.Find("btnOk", true)[0]).PerformClick();
+                    var grid = Ui.Field<DataGridView>(g, "grdRows");
+                    foreach (DataGridViewRow r in grid.Rows)
+                        r.Cells["__SELECTED"].Value = r.Cells.Cast<DataGridViewCell>().Any(c => aGroups.Contains(c.FormattedValue as string));
+                    Ui.Click(g, "btnOK");
                 });
                 ((Button)f.Controls.Find("button1", true)[0]).PerformClick();
             }
