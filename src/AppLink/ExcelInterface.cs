@@ -405,5 +405,19 @@ namespace AppLink
     /// <summary>Word documents of the transmittal templates (created by the mapping form).</summary>
     public class Word_Interface
     {
+        /// <summary>The bookmark names of the Word document (.docx) at sPath, in order (empty when it cannot be read).</summary>
+        public string[] GetBookmarks(string sPath)
+        {
+            try
+            {
+                using (DocumentFormat.OpenXml.Packaging.WordprocessingDocument oDoc = DocumentFormat.OpenXml.Packaging.WordprocessingDocument.Open(sPath, false))
+                    return oDoc.MainDocumentPart.Document.Descendants<DocumentFormat.OpenXml.Wordprocessing.BookmarkStart>()
+                        .Select(b => b.Name?.Value).Where(n => !string.IsNullOrEmpty(n) && !n.StartsWith("_")).ToArray();
+            }
+            catch (Exception)
+            {
+                return new string[0];
+            }
+        }
     }
 }
