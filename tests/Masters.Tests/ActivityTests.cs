@@ -48,7 +48,8 @@ namespace Masters.Tests
                     Ui.Field<TextBox>(e, "txtActivity").Text = "Drafting";
                     Ui.When<frmSelectActivityDiscipline>(d =>
                     {
-                        Ui.Field<DataGridView>(d, "grdRows").Rows[0].Cells["__SELECTED"].Value = true;
+                        Ui.Field<DataGridView>(d, "grdRows").Rows.Cast<DataGridViewRow>()
+                            .First(r => r.Cells.Cast<DataGridViewCell>().Any(c => (c.FormattedValue as string) == "MEC" || (c.FormattedValue as string) == "Mechanical")).Cells["__SELECTED"].Value = true;
                         Ui.Click(d, "btnOK");
                     });
                     Ui.Click(e, "btnDiscipline");
