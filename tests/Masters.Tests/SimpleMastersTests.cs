@@ -1,11 +1,12 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraTreeList;
 using Xunit;
 
 namespace Masters.Tests
 {
-    /// <summary>Issue 8: the simple masters, each added (after an empty-field warning), edited and removed through its list.</summary>
+    /// <summary>Issue 8: the simple masters, each added (after an empty-field warning), edited, searched for and removed through its list.</summary>
     public class SimpleMastersTests
     {
         static long Count(string sql) => Convert.ToInt64(Ui.Query(sql).Rows[0][0]);
@@ -25,9 +26,24 @@ namespace Masters.Tests
             Ui.Click(e, sOk);
         };
 
-        /// <summary>Add (empty first: warned), edit, remove; returns the open list for more checks before it closes.</summary>
+        /// <summary>
+        /// Sets the look-for text (and the criterion, when the list has one), clicks search and returns the values of
+        /// column sField in the rows shown.
+        /// </summary>
+        internal static string[] Search(Form f, TreeList tree, string sField, string sText, string sCriterion = null, int iCriterion = 0,
+            string sButton = "btnSearch", string sLookFor = "tsbCmbLookFor")
+        {
+            if (sCriterion != null)
+                Ui.Field<ToolStripComboBox>(f, sCriterion).SelectedIndex = iCriterion;
+            Ui.Field<ToolStripComboBox>(f, sLookFor).Text = sText;
+            Ui.Click(f, sButton);
+            return tree.Nodes.Select(n => Convert.ToString(n.GetValue(sField))).ToArray();
+        }
+
+        /// <summary>Add (empty first: warned), edit, search (with the row shown at its end), in-use check, remove.</summary>
         internal static void Crud<TList, TEntry>(string sGrid, string sAdd, string sEdit, string sRemove, Action<Form, string> fill,
-            string sTable, string sColumn, string sAdded, string sEdited, Action<TList, TreeList> inUse = null)
+            string sTable, string sColumn, string sAdded, string sEdited, Action<TList, TreeList> inUse = null,
+            Action<TList, TreeList> search = null)
             where TList : Form where TEntry : Form
         {
             Ui.Reset();
@@ -51,6 +67,7 @@ namespace Masters.Tests
                 Ui.Click(f, sEdit);
                 Assert.Equal(1, Count("SELECT COUNT(*) FROM " + sTable + " WHERE " + sColumn + " = '" + sEdited + "'"));
 
+                search?.Invoke(f, tree);
                 if (inUse != null)
                 {
                     Focus(tree, 0);
@@ -70,7 +87,11 @@ namespace Masters.Tests
         {
             Ui.Exec("DELETE FROM MOM_DETAILS");
             Crud<frmTypeofActionList, frmTypeofActionentry>("xtlTA", "btnAdd", "btnProperties", "btnRemove", Filler("txtDes", "btnOK", "txtCode"),
-                "MOM_ACTION_TYPE_MASTER", "DESCR", "Review", "Review meeting", (f, tree) =>
+                "MOM_ACTION_TYPE_MASTER", "DESCR", "Review", "Review meeting", search: (f, tree) =>
+                {
+                    Assert.Empty(Search(f, tree, "DESCR", "meeting"));
+                    Assert.Equal(new[] { "Review meeting" }, Search(f, tree, "DESCR", "review m"));
+                }, inUse: (f, tree) =>
                 {
                     Ui.Exec("INSERT INTO MOM_DETAILS (ACTION_TYPE_ID) SELECT ACTION_TYPE_ID FROM MOM_ACTION_TYPE_MASTER");
                     Ui.Click(f, "btnRemove");
@@ -82,14 +103,22 @@ namespace Masters.Tests
         public void PrintPurposes()
         {
             Crud<frmPrintPurposeList, frmPrintPurposeEntry>("xtlPrintPurpose", "btnAdd", "btnProperties", "btnRemove", Filler("txtPurpose", "bttnOK"),
-                "PRINT_PURPOSE_MSTR", "PURPOSE_DESC", "For approval", "For information");
+                "PRINT_PURPOSE_MSTR", "PURPOSE_DESC", "For approval", "For information", search: (f, tree) =>
+                {
+                    Assert.Empty(Search(f, tree, "PURPOSE_DESC", "information"));
+                    Assert.Equal(new[] { "For information" }, Search(f, tree, "PURPOSE_DESC", "for i"));
+                });
         }
 
         [Fact]
         public void Comments()
         {
             Crud<frmCommentMasterList, frmCommentMasterEntry>("xtlCM", "btnAdd", "btnProperties", "btnRemove", Filler("txtComments", "bttnOK"),
-                "COMMENT_MSTR", "DESCR", "Noted", "Noted, thanks");
+                "COMMENT_MSTR", "DESCR", "Noted", "Noted, thanks", search: (f, tree) =>
+                {
+                    Assert.Empty(Search(f, tree, "DESCR", "thanks"));
+                    Assert.Equal(new[] { "Noted, thanks" }, Search(f, tree, "DESCR", "noted"));
+                });
         }
 
         [Fact]
@@ -97,7 +126,11 @@ namespace Masters.Tests
         {
             Ui.Exec("DELETE FROM MOM_DETAILS");
             Crud<frmActionPointList, frmActionPointEntry>("xtlActionPoint", "btnAdd", "btnProperties", "btnRemove", Filler("txtDes", "btnOk"),
-                "ACTION_POINT_MASTER", "ACTION_POINT_DESC", "Send drawings", "Send drawings now", (f, tree) =>
+                "ACTION_POINT_MASTER", "ACTION_POINT_DESC", "Send drawings", "Send drawings now", search: (f, tree) =>
+                {
+                    Assert.Empty(Search(f, tree, "ACTION_POINT_DESC", "drawings"));
+                    Assert.Equal(new[] { "Send drawings now" }, Search(f, tree, "ACTION_POINT_DESC", "send"));
+                }, inUse: (f, tree) =>
                 {
                     Ui.Exec("INSERT INTO MOM_DETAILS (ACT_REQ) VALUES ('Send drawings now')");
                     Ui.Click(f, "btnRemove");
@@ -109,21 +142,39 @@ namespace Masters.Tests
         public void ProjectPositions()
         {
             Crud<frmProjectPositionMasterList, frmProjectPositionMasterEntry>("xtlProjectPosition", "btnAdd", "btnProperties", "btnRemove",
-                Filler("txtPosition", "btnOK", "txtCode"), "PROJECT_POSITION", "POSITION_NAME", "Engineer", "Senior engineer");
+                Filler("txtPosition", "btnOK", "txtCode"), "PROJECT_POSITION", "POSITION_NAME", "Engineer", "Senior engineer", search: (f, tree) =>
+                {
+                    // Code ENG (from the first name), position "Senior engineer".
+                    Assert.Empty(Search(f, tree, "POSITION_NAME", "senior", "tsbCmbStatus", 0));
+                    Assert.Equal(new[] { "Senior engineer" }, Search(f, tree, "POSITION_NAME", "eng", "tsbCmbStatus", 0));
+                    Assert.Empty(Search(f, tree, "POSITION_NAME", "eng", "tsbCmbStatus", 1));
+                    Assert.Equal(new[] { "Senior engineer" }, Search(f, tree, "POSITION_NAME", "senior", "tsbCmbStatus", 1));
+                });
         }
 
         [Fact]
         public void Systems()
         {
             Crud<frmSystemMasterList, frmSystemMasterEntry>("xtlPGM", "tbtnNew", "tbtnEdit", "tbtnRemove", Filler("txtDesc", "btnOk", "txtCode"),
-                "PART_GROUP_MSTR", "GROUP_DESC", "Cooling water", "Cooling water system");
+                "PART_GROUP_MSTR", "GROUP_DESC", "Cooling water", "Cooling water system", search: (f, tree) =>
+                {
+                    // Code COO, description "Cooling water system".
+                    Assert.Empty(Search(f, tree, "GROUP_DESC", "cooling", "tsCmbSearch", 0, "tbtnSearch", "tsCmbLookFor"));
+                    Assert.Equal(new[] { "Cooling water system" }, Search(f, tree, "GROUP_DESC", "coo", "tsCmbSearch", 0, "tbtnSearch", "tsCmbLookFor"));
+                    Assert.Empty(Search(f, tree, "GROUP_DESC", "water", "tsCmbSearch", 1, "tbtnSearch", "tsCmbLookFor"));
+                    Assert.Equal(new[] { "Cooling water system" }, Search(f, tree, "GROUP_DESC", "cooling w", "tsCmbSearch", 1, "tbtnSearch", "tsCmbLookFor"));
+                });
         }
 
         [Fact]
         public void ProjectTypes()
         {
             Crud<frmProjectTypeList, frmProjectTypeEntry>("xtlProjectType", "btnAdd", "btnProperties", "btnRemove", Filler("txtDesc", "btnOK"),
-                "ORDER_TYPE_MSTR", "ORDER_TYPE_DESC", "Turnkey", "Turnkey plant");
+                "ORDER_TYPE_MSTR", "ORDER_TYPE_DESC", "Turnkey", "Turnkey plant", search: (f, tree) =>
+                {
+                    Assert.Empty(Search(f, tree, "ORDER_TYPE_DESC", "plant"));
+                    Assert.Equal(new[] { "Turnkey plant" }, Search(f, tree, "ORDER_TYPE_DESC", "turnkey"));
+                });
         }
     }
 }

@@ -16,7 +16,14 @@ namespace Masters.Tests
                         Ui.Field<TextBox>(e, "txtCode").Text = s == "" ? "" : "KG";
                     Ui.Field<TextBox>(e, "txtName").Text = s;
                     Ui.Click(e, "btnOK");
-                }, "UOM_MSTR", "UOM", "Kilogram", "Kilogramme");
+                }, "UOM_MSTR", "UOM", "Kilogram", "Kilogramme", search: (f, tree) =>
+                {
+                    // Code KG, description "Kilogramme".
+                    Assert.Empty(SimpleMastersTests.Search(f, tree, "UOM", "kilo", "tsbCmbStatus", 0));
+                    Assert.Equal(new[] { "Kilogramme" }, SimpleMastersTests.Search(f, tree, "UOM", "kg", "tsbCmbStatus", 0));
+                    Assert.Empty(SimpleMastersTests.Search(f, tree, "UOM", "kg", "tsbCmbStatus", 1));
+                    Assert.Equal(new[] { "Kilogramme" }, SimpleMastersTests.Search(f, tree, "UOM", "kilo", "tsbCmbStatus", 1));
+                });
         }
     }
 }
