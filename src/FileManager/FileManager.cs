@@ -110,11 +110,9 @@ namespace FileManager
                 File.Copy(sSourcePath, StorePath(iFileID), true);
                 string sDate = string.Empty;
                 oTools.GetDate(ref sDate, ref sErr);
-                if (CAccessGateway.Execute(oTools, ref sErr,
-                    "INSERT INTO FILE_INDEX(FILE_ID, ORIGINAL_F_NAME, DOC_TYPE, FILE_SIZE, CREATED_BY, CREATED_ON) VALUES ("
-                    + iFileID.ToString() + ", " + CAccessGateway.Text(oTools, Path.GetFileName(sSourcePath)) + ", "
-                    + iDocType.ToString() + ", " + new FileInfo(sSourcePath).Length.ToString() + ", "
-                    + CAccessGateway.Text(oTools, oTools.LoginName) + ", " + CAccessGateway.Text(oTools, sDate) + ")") != 1)
+                if (CAccessGateway.Execute(oTools, ref sErr, CAccessGateway.Sql(
+                    "INSERT INTO FILE_INDEX(FILE_ID, ORIGINAL_F_NAME, DOC_TYPE, FILE_SIZE, CREATED_BY, CREATED_ON) VALUES ($1, $2, $3, $4, $5, $6::timestamp)",
+                    iFileID, Path.GetFileName(sSourcePath), iDocType, new FileInfo(sSourcePath).Length, oTools.LoginName, sDate)) != 1)
                 {
                     File.Delete(StorePath(iFileID));
                     return -1;
@@ -141,9 +139,8 @@ namespace FileManager
                     return -1;
                 }
                 File.Copy(sSourcePath, StorePath(iFileID), true);
-                return CAccessGateway.Execute(oTools, ref sErr,
-                    "UPDATE FILE_INDEX SET ORIGINAL_F_NAME=" + CAccessGateway.Text(oTools, Path.GetFileName(sSourcePath))
-                    + ", FILE_SIZE=" + new FileInfo(sSourcePath).Length.ToString() + " WHERE FILE_ID=" + iFileID.ToString());
+                return CAccessGateway.Execute(oTools, ref sErr, CAccessGateway.Sql("UPDATE FILE_INDEX SET ORIGINAL_F_NAME = $1, FILE_SIZE = $2 WHERE FILE_ID = $3",
+                    Path.GetFileName(sSourcePath), new FileInfo(sSourcePath).Length, iFileID));
             }
             catch (Exception ex)
             {

@@ -242,10 +242,11 @@ namespace Search
         /// </summary>
         public int Get_LifeCycleStatus(int iRevSeriesID, int iObjectType, int iStatusType, ref DataSet rDs, ref string rsErr, bool bMultiSelect)
         {
-            string sSql = SqlText.Bind(oTools, "*, SELECT STATUS_ID, STATUS_CODE, STATUS_DESC FROM LIFECYCLE_STATUS_MASTER " +
-                "WHERE ({0} < 0 OR REV_SERIES_ID = {0}) AND ({1} < 0 OR STATUS_TYPE = {1}) ORDER BY STATUS_CODE", iRevSeriesID, iStatusType);
-            return Pick("Life Cycle Status", sSql, new string[] { "STATUS_CODE", "STATUS_DESC" }, new string[] { "Code", "Description" },
-                bMultiSelect, null, null, ref rDs, ref rsErr);
+            rsErr = string.Empty;
+            DataTable dtRows = ReadParameterised("SELECT STATUS_ID, STATUS_CODE, STATUS_DESC FROM LIFECYCLE_STATUS_MASTER "
+                + "WHERE ($1 < 0 OR REV_SERIES_ID = $1) AND ($2 < 0 OR STATUS_TYPE = $2) ORDER BY STATUS_CODE", ref rsErr, iRevSeriesID, iStatusType);
+            return Pick("Life Cycle Status", dtRows, new string[] { "STATUS_CODE", "STATUS_DESC" }, new string[] { "Code", "Description" },
+                bMultiSelect, null, null, ref rDs);
         }
 
         #endregion
@@ -276,11 +277,10 @@ namespace Search
         {
             rsErr = string.Empty;
             bOKButton = false;
-            string sSql = SqlText.Bind(oTools, "*, SELECT GENO_KEY, PARENT_GENO_KEY, LEVEL_NUMBER, LEVEL_CODE, LEVEL_DESCRIPTION, GENEALOGY_STRING, GEN_STR_DISP_STYLE_CODE " +
-                "FROM GENEALOGY WHERE OBJECT = {0} AND LEVEL_NUMBER >= 0", eObject);
-            if (bIsFiltered)
-                sSql += " AND GENO_KEY IN (" + SqlText.IntList(rsGenKeys) + ")";
-            DataTable dtLevels = Read(sSql + " ORDER BY GENEALOGY_STRING", ref rsErr);
+            string sSql = "SELECT GENO_KEY, PARENT_GENO_KEY, LEVEL_NUMBER, LEVEL_CODE, LEVEL_DESCRIPTION, GENEALOGY_STRING, GEN_STR_DISP_STYLE_CODE "
+                + "FROM GENEALOGY WHERE OBJECT = $1 AND LEVEL_NUMBER >= 0" + (bIsFiltered ? " AND GENO_KEY = ANY($2)" : string.Empty);
+            DataTable dtLevels = bIsFiltered ? ReadParameterised(sSql + " ORDER BY GENEALOGY_STRING", ref rsErr, (int)eObject, SqlText.IntArray(rsGenKeys))
+                : ReadParameterised(sSql + " ORDER BY GENEALOGY_STRING", ref rsErr, (int)eObject);
             if (dtLevels == null) return -1;
 
             DataTable dtOffered = dtLevels;
@@ -349,12 +349,13 @@ namespace Search
         {
             rsErr = string.Empty;
             bOKButton = false;
-            string sSql = "*, SELECT UM.LOGIN_NAME, UM.USER_NAME FROM USER_MSTR UM WHERE COALESCE(UM.IS_DELETED, 0) = 0";
+            string sSql = "SELECT UM.LOGIN_NAME, UM.USER_NAME FROM USER_MSTR UM WHERE COALESCE(UM.IS_DELETED, 0) = 0";
             if (!bShowDisabledUsers)
                 sSql += " AND COALESCE(UM.USERDISABLED, 0) = 0";
             if (sGroupCode != null)
-                sSql += SqlText.Bind(oTools, " AND UM.LOGIN_NAME IN (SELECT UG.LOGIN_NAME FROM USERS_IN_GROUP UG WHERE UG.GROUP_CODE = {0})", sGroupCode);
-            DataTable dtUsers = Read(sSql + " ORDER BY UM.USER_NAME", ref rsErr);
+                sSql += " AND UM.LOGIN_NAME IN (SELECT UG.LOGIN_NAME FROM USERS_IN_GROUP UG WHERE UG.GROUP_CODE = $1::integer)";
+            DataTable dtUsers = sGroupCode != null ? ReadParameterised(sSql + " ORDER BY UM.USER_NAME", ref rsErr, sGroupCode)
+                : ReadParameterised(sSql + " ORDER BY UM.USER_NAME", ref rsErr);
             if (dtUsers == null) return -1;
 
             DataTable dtCurrent = (rDs != null && rDs.Tables.Count > 0) ? rDs.Tables[0] : null;
@@ -446,12 +447,30 @@ namespace Search
             return oDs.Tables[0];
         }
 
+        /// <summary>Runs a PostgreSQL SELECT with its values as parameters; its rows, or null with the error.</summary>
+        internal DataTable ReadParameterised(string sPgSql, ref string rsErr, params object[] aValues)
+        {
+            DataTable dtRows = null;
+            if (oTools.RunParameterised(sPgSql, ref dtRows, ref rsErr, aValues) != 1 || dtRows == null)
+            {
+                if (rsErr == null || rsErr.Length == 0) rsErr = "The list could not be read.";
+                return null;
+            }
+            return dtRows;
+        }
+
         private int Pick(string sTitle, string sSql, string[] sColumns, string[] sCaptions, bool bMultiSelect, string sKeyColumn,
             ICollection<string> oPreselected, ref DataSet rDs, ref string rsErr)
         {
             rsErr = string.Empty;
+            return Pick(sTitle, Read(sSql, ref rsErr), sColumns, sCaptions, bMultiSelect, sKeyColumn, oPreselected, ref rDs);
+        }
+
+        /// <summary>Offers the rows read (null: reading failed, -1) in the picker; rDs gets the picked rows.</summary>
+        private int Pick(string sTitle, DataTable dtRows, string[] sColumns, string[] sCaptions, bool bMultiSelect, string sKeyColumn,
+            ICollection<string> oPreselected, ref DataSet rDs)
+        {
             bOKButton = false;
-            DataTable dtRows = Read(sSql, ref rsErr);
             if (dtRows == null) return -1;
             DataTable dtPicked = ShowPicker(sTitle, dtRows, sColumns, sCaptions, bMultiSelect, sKeyColumn, oPreselected);
             rDs = new DataSet();

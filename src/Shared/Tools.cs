@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Configuration;
 using System.Data;
 using System.Globalization;
@@ -76,6 +77,22 @@ namespace Shared
             if (iRet == 1)
                 roRows = oRows ?? new DataTable();
             return iRet;
+        }
+
+        /// <summary>
+        /// Runs several statements of the shared classes (PostgreSQL SQL, each with its values as
+        /// parameters $1, $2, ...) in one transaction on the program's connection: 1, or -1 with the
+        /// error when any failed (then none of them is kept).
+        /// </summary>
+        internal int ExecuteParameterised(ref string rsErr, params KeyValuePair<string, object[]>[] aStatements)
+        {
+            return Run(ref rsErr, () =>
+            {
+                db.BeginTransaction();
+                foreach (KeyValuePair<string, object[]> oStatement in aStatements)
+                    db.QueryPg(oStatement.Key, oStatement.Value ?? new object[0]);
+                db.Commit();
+            });
         }
 
         /// <summary>An integer setting; 0 when the row, the column or the value is missing.</summary>

@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Columns;
@@ -257,7 +258,7 @@ namespace Utilities
                 string sDate = string.Empty;
                 if (oTools.GetDate(ref sDate, ref sMessage) != 1)
                     return;
-                List<string> oSql = new List<string>();
+                List<KeyValuePair<string, object[]>> oSql = new List<KeyValuePair<string, object[]>>();
                 foreach (DataRow oRow in oTable.Rows)
                 {
                     string sLogin = Value(oRow, "LOGIN_NAME");
@@ -270,22 +271,22 @@ namespace Utilities
                     if (sPassword.Length == 0)
                         sPassword = sDefaultPassword ?? string.Empty;
 
-                    Dictionary<string, string> oCols = new Dictionary<string, string>();
-                    oCols["LOGIN_ID"] = iLoginID.ToString();
-                    oCols["USER_ID"] = iLoginID.ToString();
-                    oCols["LOGIN_NAME"] = CAccessGateway.Text(oTools, sLogin);
-                    oCols["PASSWORD"] = CAccessGateway.Text(oTools, sPassword);
+                    Dictionary<string, object> oCols = new Dictionary<string, object>();
+                    oCols["LOGIN_ID"] = iLoginID;
+                    oCols["USER_ID"] = iLoginID;
+                    oCols["LOGIN_NAME"] = sLogin;
+                    oCols["PASSWORD"] = sPassword;
                     // The import keeps the origin kind letter (C/V/I/O) in ORIGIN_ID and the origin's
                     // code in ORIGIN_NAME; USER_MSTR holds them as ORIGIN_CODE and DISPLN_CODE.
-                    oCols["ORIGIN_CODE"] = CAccessGateway.Text(oTools, Value(oRow, "ORIGIN_ID"));
-                    oCols["DISPLN_CODE"] = CAccessGateway.Text(oTools, Value(oRow, "ORIGIN_NAME"));
+                    oCols["ORIGIN_CODE"] = Value(oRow, "ORIGIN_ID");
+                    oCols["DISPLN_CODE"] = Value(oRow, "ORIGIN_NAME");
                     if (Value(oRow, "ORIGIN_ID_INT").Length > 0)
-                        oCols["ORIGIN_ID"] = CAccessGateway.Number(Value(oRow, "ORIGIN_ID_INT"));
+                        oCols["ORIGIN_ID"] = CAccessGateway.NumberValue(Value(oRow, "ORIGIN_ID_INT"));
                     foreach (string sCol in new[] { "USER_NAME", "DESIGNATION", "STAFF_CODE", "INITIAL", "NATIONALITY", "EXT_MAIL_ID",
                         "CITY", "PIN", "PHONE", "MOBILE", "FAX", "ADD1", "ADD2", "ADD3", "ADD4", "DEFAULT_CHECK_OUT_PATH", "MESSAGE_TO_POP" })
                     {
                         if (oTable.Columns.Contains(sCol))
-                            oCols[sCol] = CAccessGateway.Text(oTools, Value(oRow, sCol));
+                            oCols[sCol] = Value(oRow, sCol);
                     }
                     foreach (string sCol in new[] { "IS_VIP_USER", "USERDISABLED", "DENY_EXT_MAIL", "ENABLE_PROJ_SECURITY", "POP_MSG" })
                     {
@@ -293,22 +294,25 @@ namespace Utilities
                             oCols[sCol] = YesNo(Value(oRow, sCol));
                     }
                     if (Value(oRow, "COST_PER_HR").Length > 0)
-                        oCols["COST_PER_HR"] = CAccessGateway.Number(Value(oRow, "COST_PER_HR"));
+                        oCols["COST_PER_HR"] = CAccessGateway.NumberValue(Value(oRow, "COST_PER_HR"));
                     if (Value(oRow, "CALENDAR_ID").Length > 0 && oTools.ConvertToInt(Value(oRow, "CALENDAR_ID")) > 0)
-                        oCols["CALENDAR_ID"] = oTools.ConvertToInt(Value(oRow, "CALENDAR_ID")).ToString();
+                        oCols["CALENDAR_ID"] = oTools.ConvertToInt(Value(oRow, "CALENDAR_ID"));
                     if (Value(oRow, "SERVER_ID").Length > 0 && oTools.ConvertToInt(Value(oRow, "SERVER_ID")) > 0)
-                        oCols["DEFAULT_SERVER_ID"] = oTools.ConvertToInt(Value(oRow, "SERVER_ID")).ToString();
+                        oCols["DEFAULT_SERVER_ID"] = oTools.ConvertToInt(Value(oRow, "SERVER_ID"));
                     oCols["VALID_FROM"] = DateValue(Value(oRow, "VALID_FROM"));
                     oCols["VALID_TO"] = DateValue(Value(oRow, "VALID_TO"));
-                    oCols["SRV_ID"] = oTools.ServerID.ToString();
-                    oCols["CREATED_BY"] = CAccessGateway.Text(oTools, oTools.LoginName);
-                    oCols["CREATED_ON"] = CAccessGateway.Text(oTools, sDate);
-                    oCols["PWD_LAST_EDITED_ON"] = CAccessGateway.Text(oTools, sDate);
+                    oCols["SRV_ID"] = oTools.ServerID;
+                    oCols["CREATED_BY"] = oTools.LoginName;
+                    oCols["CREATED_ON"] = sDate;
+                    oCols["PWD_LAST_EDITED_ON"] = sDate;
 
-                    oSql.Add("INSERT INTO USER_MSTR(" + string.Join(",", oCols.Keys) + ") VALUES (" + string.Join(",", oCols.Values) + ")");
+                    // The server date comes as text; the two date columns take it through a cast.
+                    oSql.Add(CAccessGateway.Sql("INSERT INTO USER_MSTR(" + string.Join(",", oCols.Keys) + ") VALUES ("
+                        + string.Join(",", oCols.Keys.Select((k, i) => "$" + (i + 1) + (k == "CREATED_ON" || k == "PWD_LAST_EDITED_ON" ? "::timestamp" : ""))) + ")",
+                        oCols.Values.ToArray()));
                     if (Value(oRow, "GROUP_ID").Length > 0)
-                        oSql.Add("INSERT INTO USERS_IN_GROUP(GROUP_CODE,LOGIN_NAME,IS_PRIMARY,USER_ID) VALUES (" + oTools.ConvertToInt(Value(oRow, "GROUP_ID")).ToString()
-                            + ", " + CAccessGateway.Text(oTools, sLogin) + ", 1, " + iLoginID.ToString() + ")");
+                        oSql.Add(CAccessGateway.Sql("INSERT INTO USERS_IN_GROUP(GROUP_CODE,LOGIN_NAME,IS_PRIMARY,USER_ID) VALUES ($1, $2, 1, $3)",
+                            oTools.ConvertToInt(Value(oRow, "GROUP_ID")), sLogin, iLoginID));
                 }
                 if (oSql.Count > 0 && CAccessGateway.Execute(oTools, ref sMessage, oSql.ToArray()) != 1 && sMessage.Length == 0)
                     sMessage = "The users could not be saved.";
@@ -329,9 +333,8 @@ namespace Utilities
         public int ValidateSendingExternalMail(string sFromLogin, string sToLogin, int iObjectType, bool bCheckRecipientAddress, ref string sMessage)
         {
             DataSet oDs = null;
-            if (CAccessGateway.Select(oTools, ref oDs, ref sMessage,
-                "SELECT LOGIN_NAME, DENY_EXT_MAIL, EXT_MAIL_ID FROM USER_MSTR WHERE LOGIN_NAME IN ("
-                + CAccessGateway.Text(oTools, sFromLogin) + ", " + CAccessGateway.Text(oTools, sToLogin) + ")") != 1)
+            if (CAccessGateway.Query(oTools, ref oDs, ref sMessage,
+                "SELECT LOGIN_NAME, DENY_EXT_MAIL, EXT_MAIL_ID FROM USER_MSTR WHERE LOGIN_NAME IN ($1::citext, $2::citext)", sFromLogin ?? string.Empty, sToLogin ?? string.Empty) != 1)
                 return -1;
             foreach (DataRow oRow in oDs.Tables[0].Rows)
             {
@@ -363,18 +366,18 @@ namespace Utilities
             return oRow[sColumn].ToString().Trim();
         }
 
-        private static string YesNo(string sValue)
+        private static int YesNo(string sValue)
         {
             string s = sValue.Trim().ToUpperInvariant();
-            return (s == "YES" || s == "Y" || s == "1" || s == "TRUE") ? "1" : "0";
+            return (s == "YES" || s == "Y" || s == "1" || s == "TRUE") ? 1 : 0;
         }
 
-        private static string DateValue(string sValue)
+        private static object DateValue(string sValue)
         {
             DateTime dt;
             if (sValue.Length > 0 && (DateTime.TryParse(sValue, out dt) || DateTime.TryParse(sValue, CultureInfo.InvariantCulture, DateTimeStyles.None, out dt)))
-                return "N'" + dt.ToString("yyyy/MM/dd", CultureInfo.InvariantCulture) + "'";
-            return "NULL";
+                return dt.Date;
+            return null;
         }
 
         #endregion

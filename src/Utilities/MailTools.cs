@@ -55,7 +55,7 @@ namespace Utilities
                     return -1;
                 int iDisplayMode = eExternal == Shared.Enumerators.Mail.ExternalMailList.SendToAllLoggedInUsers ? DISPLAY_AS_ALERT : 0;
                 DataTable oTo = oDsRecipients.Tables[0];
-                var oSql = new List<string>();
+                var oSql = new List<KeyValuePair<string, object[]>>();
                 foreach (DataRow oRow in oTo.Rows)
                 {
                     int iCopies = oTo.Columns.Contains("NO_OF_COPIES") ? Math.Max(1, oTools.ConvertToInt(oRow["NO_OF_COPIES"].ToString())) : 1;
@@ -64,10 +64,9 @@ namespace Utilities
                         int iMessageID = -1;
                         if (oTools.GetNextID("NEXT_MESSAGE_ID", "SYS_COUNTERS", ref iMessageID, ref sErr) != 1)
                             return -1;
-                        oSql.Add("INSERT INTO MESSAGE_QUEUE(MESSAGE_ID,LOGIN_NAME,SUBJECT,POPUP_MESSAGE,POPUP_STATUS,DISPLAY_MODE,SENT_BY,SENT_ON) VALUES ("
-                            + iMessageID.ToString() + ", " + CAccessGateway.Text(oTools, oRow["LOGIN_NAME"]) + ", " + CAccessGateway.Text(oTools, sSubject)
-                            + ", " + CAccessGateway.Text(oTools, sText) + ", 0, " + iDisplayMode.ToString() + ", " + CAccessGateway.Text(oTools, sFrom)
-                            + ", " + CAccessGateway.Text(oTools, sDate) + ")");
+                        oSql.Add(CAccessGateway.Sql("INSERT INTO MESSAGE_QUEUE(MESSAGE_ID,LOGIN_NAME,SUBJECT,POPUP_MESSAGE,POPUP_STATUS,DISPLAY_MODE,SENT_BY,SENT_ON)"
+                            + " VALUES ($1, $2, $3, $4, 0, $5, $6, $7::timestamp)", iMessageID, CAccessGateway.TextValue(oRow["LOGIN_NAME"]), sSubject, sText,
+                            iDisplayMode, sFrom, sDate));
                     }
                 }
                 return CAccessGateway.Execute(oTools, ref sErr, oSql.ToArray());

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Data;
 using System.Text;
 
@@ -62,6 +63,30 @@ namespace WBizLogics
             return oTools.ExecuteSQL(oTools.Native, saSql, ref saOut, ref sErr) == 1 ? 1 : -1;
         }
 
+        /// <summary>One PostgreSQL statement with its values as parameters $1, $2, ...</summary>
+        internal static KeyValuePair<string, object[]> Sql(string sPgSql, params object[] aValues)
+        {
+            return new KeyValuePair<string, object[]>(sPgSql, aValues);
+        }
+
+        /// <summary>Runs one PostgreSQL SELECT with its values as parameters; its rows in table 0 of oDs. 1 or -1 with the error in sErr.</summary>
+        internal static int Query(Shared.Tools oTools, ref DataSet oDs, ref string sErr, string sPgSql, params object[] aValues)
+        {
+            DataTable oRows = null;
+            oDs = new DataSet();
+            if (oTools.RunParameterised(sPgSql, ref oRows, ref sErr, aValues) != 1)
+                return -1;
+            oRows.TableName = "Table";
+            oDs.Tables.Add(oRows);
+            return 1;
+        }
+
+        /// <summary>Runs the PostgreSQL statements (with parameters) in one transaction; 1 or -1 with the error in sErr.</summary>
+        internal static int Execute(Shared.Tools oTools, ref string sErr, params KeyValuePair<string, object[]>[] aStatements)
+        {
+            return oTools.ExecuteParameterised(ref sErr, aStatements) == 1 ? 1 : -1;
+        }
+
         /// <summary>A text value as a T-SQL literal: N'...' with quotes doubled, or NULL.</summary>
         internal static string Text(Shared.Tools oTools, object oValue)
         {
@@ -77,6 +102,20 @@ namespace WBizLogics
                 return "NULL";
             return System.Convert.ToDecimal(oValue, System.Globalization.CultureInfo.InvariantCulture)
                 .ToString(System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>A text value as a parameter: null for null/DBNull.</summary>
+        internal static object TextValue(object oValue)
+        {
+            return oValue == null || oValue == System.DBNull.Value ? null : oValue.ToString();
+        }
+
+        /// <summary>A numeric value as a parameter (decimal, invariant culture), or null when empty.</summary>
+        internal static object NumberValue(object oValue)
+        {
+            if (oValue == null || oValue == System.DBNull.Value || oValue.ToString().Trim() == string.Empty)
+                return null;
+            return System.Convert.ToDecimal(oValue, System.Globalization.CultureInfo.InvariantCulture);
         }
     }
 }

@@ -31,7 +31,7 @@ namespace WBizLogics
             try
             {
                 DataRow oRow = oDs.Tables[0].Rows[0];
-                if (Exists("SELECT COUNT(*) AS CNT FROM BOM_GROUP_MSTR WHERE UPPER(BOM_GROUP) = UPPER(" + CAccessGateway.Text(oTools, oRow["BOM_GROUP"]) + ")", ref sMessage))
+                if (Exists("SELECT COUNT(*) AS CNT FROM BOM_GROUP_MSTR WHERE UPPER(BOM_GROUP) = UPPER($1)", ref sMessage, CAccessGateway.TextValue(oRow["BOM_GROUP"])))
                 {
                     sMessage = "Duplicate value: the BOM group " + oRow["BOM_GROUP"] + " exists already.";
                     return -1;
@@ -41,9 +41,8 @@ namespace WBizLogics
                 int iID = -1;
                 if (oTools.GetNextID("NEXT_BOM_GROUP_ID", "SYS_COUNTERS", ref iID, ref sMessage) != 1)
                     return -1;
-                if (CAccessGateway.Execute(oTools, ref sMessage, "INSERT INTO BOM_GROUP_MSTR(BOM_GROUP_ID, BOM_GROUP, BOM_GROUP_DESC, IS_CONFIG) VALUES ("
-                    + iID.ToString() + ", " + CAccessGateway.Text(oTools, oRow["BOM_GROUP"]) + ", " + CAccessGateway.Text(oTools, oRow["BOM_GROUP_DESC"])
-                    + ", " + Flag(oRow["IS_CONFIG"]) + ")") != 1)
+                if (CAccessGateway.Execute(oTools, ref sMessage, CAccessGateway.Sql("INSERT INTO BOM_GROUP_MSTR(BOM_GROUP_ID, BOM_GROUP, BOM_GROUP_DESC, IS_CONFIG) VALUES ($1, $2, $3, $4)",
+                    iID, CAccessGateway.TextValue(oRow["BOM_GROUP"]), CAccessGateway.TextValue(oRow["BOM_GROUP_DESC"]), Flag(oRow["IS_CONFIG"]))) != 1)
                     return -1;
                 oRow["BOM_GROUP_ID"] = iID;
                 oDs.AcceptChanges();
@@ -62,17 +61,16 @@ namespace WBizLogics
             try
             {
                 DataRow oRow = oDs.Tables[0].Rows[0];
-                string sID = Convert.ToInt32(oRow["BOM_GROUP_ID"]).ToString();
-                if (Exists("SELECT COUNT(*) AS CNT FROM BOM_GROUP_MSTR WHERE UPPER(BOM_GROUP) = UPPER(" + CAccessGateway.Text(oTools, oRow["BOM_GROUP"]) + ") AND BOM_GROUP_ID <> " + sID, ref sMessage))
+                int iID = Convert.ToInt32(oRow["BOM_GROUP_ID"]);
+                if (Exists("SELECT COUNT(*) AS CNT FROM BOM_GROUP_MSTR WHERE UPPER(BOM_GROUP) = UPPER($1) AND BOM_GROUP_ID <> $2", ref sMessage, CAccessGateway.TextValue(oRow["BOM_GROUP"]), iID))
                 {
                     sMessage = "Duplicate value: the BOM group " + oRow["BOM_GROUP"] + " exists already.";
                     return -1;
                 }
                 if (sMessage.Length > 0)
                     return -1;
-                return CAccessGateway.Execute(oTools, ref sMessage, "UPDATE BOM_GROUP_MSTR SET BOM_GROUP = " + CAccessGateway.Text(oTools, oRow["BOM_GROUP"])
-                    + ", BOM_GROUP_DESC = " + CAccessGateway.Text(oTools, oRow["BOM_GROUP_DESC"]) + ", IS_CONFIG = " + Flag(oRow["IS_CONFIG"])
-                    + " WHERE BOM_GROUP_ID = " + sID);
+                return CAccessGateway.Execute(oTools, ref sMessage, CAccessGateway.Sql("UPDATE BOM_GROUP_MSTR SET BOM_GROUP = $1, BOM_GROUP_DESC = $2, IS_CONFIG = $3 WHERE BOM_GROUP_ID = $4",
+                    CAccessGateway.TextValue(oRow["BOM_GROUP"]), CAccessGateway.TextValue(oRow["BOM_GROUP_DESC"]), Flag(oRow["IS_CONFIG"]), iID));
             }
             catch (Exception ex)
             {
@@ -106,9 +104,9 @@ namespace WBizLogics
             {
                 DataRow oRow = oDs.Tables[0].Rows[0];
                 int iID = oTools.ConvertToInt(oRow["BOM_USAGE_ID"].ToString());
-                string sCode = CAccessGateway.Text(oTools, oRow["BOM_USAGE"].ToString().Trim());
-                string sDesc = CAccessGateway.Text(oTools, oRow["BOM_USAGE_DESC"].ToString().Trim());
-                if (Exists("SELECT COUNT(*) AS CNT FROM BOM_USAGE_MSTR WHERE UPPER(BOM_USAGE) = UPPER(" + sCode + ") AND BOM_USAGE_ID <> " + iID.ToString(), ref sMessage))
+                string sCode = oRow["BOM_USAGE"].ToString().Trim();
+                string sDesc = oRow["BOM_USAGE_DESC"].ToString().Trim();
+                if (Exists("SELECT COUNT(*) AS CNT FROM BOM_USAGE_MSTR WHERE UPPER(BOM_USAGE) = UPPER($1) AND BOM_USAGE_ID <> $2", ref sMessage, sCode, iID))
                 {
                     sMessage = "Duplicate value: the BOM usage " + oRow["BOM_USAGE"] + " exists already.";
                     return -1;
@@ -116,12 +114,12 @@ namespace WBizLogics
                 if (sMessage.Length > 0)
                     return -1;
                 if (iID > 0)
-                    return CAccessGateway.Execute(oTools, ref sMessage, "UPDATE BOM_USAGE_MSTR SET BOM_USAGE = " + sCode + ", BOM_USAGE_DESC = " + sDesc
-                        + " WHERE BOM_USAGE_ID = " + iID.ToString());
+                    return CAccessGateway.Execute(oTools, ref sMessage, CAccessGateway.Sql("UPDATE BOM_USAGE_MSTR SET BOM_USAGE = $1, BOM_USAGE_DESC = $2 WHERE BOM_USAGE_ID = $3",
+                        sCode, sDesc, iID));
                 if (oTools.GetNextID("NEXT_BOM_USAGE_ID", "SYS_COUNTERS", ref iID, ref sMessage) != 1)
                     return -1;
-                if (CAccessGateway.Execute(oTools, ref sMessage, "INSERT INTO BOM_USAGE_MSTR(BOM_USAGE_ID, BOM_USAGE, BOM_USAGE_DESC) VALUES ("
-                    + iID.ToString() + ", " + sCode + ", " + sDesc + ")") != 1)
+                if (CAccessGateway.Execute(oTools, ref sMessage, CAccessGateway.Sql("INSERT INTO BOM_USAGE_MSTR(BOM_USAGE_ID, BOM_USAGE, BOM_USAGE_DESC) VALUES ($1, $2, $3)",
+                    iID, sCode, sDesc)) != 1)
                     return -1;
                 oRow["BOM_USAGE_ID"] = iID;
                 return 1;
@@ -140,16 +138,16 @@ namespace WBizLogics
                 ? CEnum.ReturnCodes.SUCCESS : CEnum.ReturnCodes.FAILED;
         }
 
-        private bool Exists(string sSql, ref string sErr)
+        private bool Exists(string sPgSql, ref string sErr, params object[] aValues)
         {
             DataSet oDs = null;
             sErr = string.Empty;
-            return CAccessGateway.Select(oTools, ref oDs, ref sErr, sSql) == 1 && oTools.ConvertToInt(oDs.Tables[0].Rows[0]["CNT"].ToString()) > 0;
+            return CAccessGateway.Query(oTools, ref oDs, ref sErr, sPgSql, aValues) == 1 && oTools.ConvertToInt(oDs.Tables[0].Rows[0]["CNT"].ToString()) > 0;
         }
 
-        private static string Flag(object oValue)
+        private static int Flag(object oValue)
         {
-            return oValue != null && oValue != DBNull.Value && oValue.ToString() == "1" ? "1" : "0";
+            return oValue != null && oValue != DBNull.Value && oValue.ToString() == "1" ? 1 : 0;
         }
     }
 }

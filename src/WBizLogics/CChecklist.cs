@@ -123,11 +123,10 @@ namespace WBizLogics
             int iID = -1;
             if (oTools.GetNextID("NEXT_CHKL_ITEM_ID", "SYS_COUNTERS", ref iID, ref sErr) != 1)
                 return CEnum.ReturnCodes.FAILED;
-            if (CAccessGateway.Execute(oTools, ref sErr,
-                "INSERT INTO CHKL_MST_HDR(CHKL_ID, PARENT_GROUP_ID, DESCR, CHECKLIST_HEADER, CHECKLIST_FOOTER, RECURRING_TYPE, LEVEL, SLNO) VALUES ("
-                + iID.ToString() + ", NULL, " + CAccessGateway.Text(oTools, oRow["ITEM_DESCRIPTION"].ToString().Trim()) + ", "
-                + CAccessGateway.Text(oTools, Col(oRow, "CHECKLIST_HEADER")) + ", " + CAccessGateway.Text(oTools, Col(oRow, "CHECKLIST_FOOTER")) + ", "
-                + Math.Max(1, oTools.ConvertToInt(Col(oRow, "RECURRING_TYPE"))).ToString() + ", 0, 1)") != 1)
+            if (CAccessGateway.Execute(oTools, ref sErr, CAccessGateway.Sql(
+                "INSERT INTO CHKL_MST_HDR(CHKL_ID, PARENT_GROUP_ID, DESCR, CHECKLIST_HEADER, CHECKLIST_FOOTER, RECURRING_TYPE, LEVEL, SLNO) VALUES ($1, NULL, $2, $3, $4, $5, 0, 1)",
+                iID, oRow["ITEM_DESCRIPTION"].ToString().Trim(), Col(oRow, "CHECKLIST_HEADER"), Col(oRow, "CHECKLIST_FOOTER"),
+                Math.Max(1, oTools.ConvertToInt(Col(oRow, "RECURRING_TYPE"))))) != 1)
                 return CEnum.ReturnCodes.FAILED;
             iChecklistItemID = iID;
             return CEnum.ReturnCodes.SUCCESS;
@@ -140,10 +139,9 @@ namespace WBizLogics
             int iID = oTools.ConvertToInt(Col(oRow, "CHECKLIST_ITEM_ID"));
             if (NameInUse(oTools, oRow["ITEM_DESCRIPTION"].ToString(), null, iID, ref sErr))
                 return CEnum.ReturnCodes.FAILED;
-            return Result(CAccessGateway.Execute(oTools, ref sErr, "UPDATE CHKL_MST_HDR SET DESCR = " + CAccessGateway.Text(oTools, oRow["ITEM_DESCRIPTION"].ToString().Trim())
-                + ", CHECKLIST_HEADER = " + CAccessGateway.Text(oTools, Col(oRow, "CHECKLIST_HEADER")) + ", CHECKLIST_FOOTER = " + CAccessGateway.Text(oTools, Col(oRow, "CHECKLIST_FOOTER"))
-                + ", RECURRING_TYPE = " + Math.Max(1, oTools.ConvertToInt(Col(oRow, "RECURRING_TYPE"))).ToString()
-                + ", REFERENCE = " + CAccessGateway.Text(oTools, Col(oRow, "REFERENCE")) + " WHERE CHKL_ID = " + iID.ToString()));
+            return Result(CAccessGateway.Execute(oTools, ref sErr, CAccessGateway.Sql("UPDATE CHKL_MST_HDR SET DESCR = $1, CHECKLIST_HEADER = $2, CHECKLIST_FOOTER = $3,"
+                + " RECURRING_TYPE = $4, REFERENCE = $5 WHERE CHKL_ID = $6", oRow["ITEM_DESCRIPTION"].ToString().Trim(), Col(oRow, "CHECKLIST_HEADER"),
+                Col(oRow, "CHECKLIST_FOOTER"), Math.Max(1, oTools.ConvertToInt(Col(oRow, "RECURRING_TYPE"))), Col(oRow, "REFERENCE"), iID)));
         }
 
         /// <summary>
@@ -174,9 +172,8 @@ namespace WBizLogics
             if (oTools.GetNextID("NEXT_CHKL_ITEM_ID", "SYS_COUNTERS", ref iID, ref sErr) != 1)
                 return CEnum.ReturnCodes.FAILED;
             DataRow oParent = oDsParent.Tables[0].Rows[0];
-            if (CAccessGateway.Execute(oTools, ref sErr, "INSERT INTO CHKL_MST_HDR(CHKL_ID, PARENT_GROUP_ID, DESCR, REFERENCE, LEVEL, SLNO) VALUES (" + iID.ToString() + ", "
-                + iParentItemID.ToString() + ", " + CAccessGateway.Text(oTools, Col(oRow, "ITEM_DESCRIPTION")) + ", " + CAccessGateway.Text(oTools, Col(oRow, "REFERENCE")) + ", "
-                + (Convert.ToInt32(oParent["LEVEL"]) + 1).ToString() + ", " + (Convert.ToInt32(oParent["MAX_SLNO"]) + 1).ToString() + ")") != 1)
+            if (CAccessGateway.Execute(oTools, ref sErr, CAccessGateway.Sql("INSERT INTO CHKL_MST_HDR(CHKL_ID, PARENT_GROUP_ID, DESCR, REFERENCE, LEVEL, SLNO) VALUES ($1, $2, $3, $4, $5, $6)",
+                iID, iParentItemID, Col(oRow, "ITEM_DESCRIPTION"), Col(oRow, "REFERENCE"), Convert.ToInt32(oParent["LEVEL"]) + 1, Convert.ToInt32(oParent["MAX_SLNO"]) + 1)) != 1)
                 return CEnum.ReturnCodes.FAILED;
             iGroupID = iID;
             return CEnum.ReturnCodes.SUCCESS;
@@ -194,8 +191,8 @@ namespace WBizLogics
             string sParent = Col(oRow, "PARENT_GROUP_ID");
             if (iMode != 1 || NameInUse(oTools, oRow["ITEM_DESCRIPTION"].ToString(), sParent.Length > 0 ? sParent : null, iID, ref sErr))
                 return CEnum.ReturnCodes.FAILED;
-            if (CAccessGateway.Execute(oTools, ref sErr, "UPDATE CHKL_MST_HDR SET DESCR = " + CAccessGateway.Text(oTools, oRow["ITEM_DESCRIPTION"].ToString().Trim())
-                + ", REFERENCE = " + CAccessGateway.Text(oTools, Col(oRow, "REFERENCE")) + " WHERE CHKL_ID = " + iID.ToString()) != 1)
+            if (CAccessGateway.Execute(oTools, ref sErr, CAccessGateway.Sql("UPDATE CHKL_MST_HDR SET DESCR = $1, REFERENCE = $2 WHERE CHKL_ID = $3",
+                oRow["ITEM_DESCRIPTION"].ToString().Trim(), Col(oRow, "REFERENCE"), iID)) != 1)
                 return CEnum.ReturnCodes.FAILED;
             iSaveFlag = 1;
             return CEnum.ReturnCodes.SUCCESS;
@@ -258,29 +255,29 @@ namespace WBizLogics
         {
             Shared.Tools oTools = Tools;
             DataTable oTable = oDsCheckpoints.Tables.Contains("CHECKLIST_CHECKPOINTS") ? oDsCheckpoints.Tables["CHECKLIST_CHECKPOINTS"] : oDsCheckpoints.Tables[0];
-            List<string> oSql = new List<string>();
+            List<KeyValuePair<string, object[]>> oSql = new List<KeyValuePair<string, object[]>>();
             foreach (DataRow oRow in oTable.Rows)
             {
                 if (oRow.RowState == DataRowState.Deleted)
                     continue;
-                string sPoint = oTools.ConvertToInt(oRow["CHK_PNT_ID"].ToString()).ToString();
+                int iPoint = oTools.ConvertToInt(oRow["CHK_PNT_ID"].ToString());
                 string sStatus = oRow["ROW_STATUS"].ToString();
                 if (sStatus == "A")
                 {
                     int iItemID = -1;
                     if (oTools.GetNextID("NEXT_CHKL_ITEM_ID", "SYS_COUNTERS", ref iItemID, ref sMessage) != 1)
                         return -1;
-                    oSql.Add("INSERT INTO CHKL_MST_DTL(CHKL_ITEM_ID, CHKL_ID, CHK_PNT_ID, RECURRING_TYPE, WEIGHTAGE, SLNO) VALUES (" + iItemID.ToString() + ", "
-                        + iChecklistID.ToString() + ", " + sPoint + ", " + CAccessGateway.Number(Col(oRow, "RECURRING_TYPE")) + ", " + CAccessGateway.Number(Col(oRow, "WEIGHTAGE"))
-                        + ", (SELECT COALESCE(MAX(SLNO), 0) + 1 FROM CHKL_MST_DTL WHERE CHKL_ID = " + iChecklistID.ToString() + "))");
+                    oSql.Add(CAccessGateway.Sql("INSERT INTO CHKL_MST_DTL(CHKL_ITEM_ID, CHKL_ID, CHK_PNT_ID, RECURRING_TYPE, WEIGHTAGE, SLNO) VALUES ($1, $2, $3, $4, $5,"
+                        + " (SELECT COALESCE(MAX(SLNO), 0) + 1 FROM CHKL_MST_DTL WHERE CHKL_ID = $2))", iItemID, iChecklistID, iPoint,
+                        CAccessGateway.NumberValue(Col(oRow, "RECURRING_TYPE")), CAccessGateway.NumberValue(Col(oRow, "WEIGHTAGE"))));
                 }
                 else if (sStatus == "U")
-                    oSql.Add("UPDATE CHKL_MST_DTL SET RECURRING_TYPE = " + CAccessGateway.Number(Col(oRow, "RECURRING_TYPE")) + ", WEIGHTAGE = " + CAccessGateway.Number(Col(oRow, "WEIGHTAGE"))
-                        + " WHERE CHKL_ID = " + iChecklistID.ToString() + " AND CHK_PNT_ID = " + sPoint);
+                    oSql.Add(CAccessGateway.Sql("UPDATE CHKL_MST_DTL SET RECURRING_TYPE = $1, WEIGHTAGE = $2 WHERE CHKL_ID = $3 AND CHK_PNT_ID = $4",
+                        CAccessGateway.NumberValue(Col(oRow, "RECURRING_TYPE")), CAccessGateway.NumberValue(Col(oRow, "WEIGHTAGE")), iChecklistID, iPoint));
                 else if (sStatus == "D")
                 {
-                    oSql.Add("DELETE FROM CHKL_USER_GROUP_LINK WHERE CHKL_ID = " + iChecklistID.ToString() + " AND CHKL_PNT_ID = " + sPoint);
-                    oSql.Add("DELETE FROM CHKL_MST_DTL WHERE CHKL_ID = " + iChecklistID.ToString() + " AND CHK_PNT_ID = " + sPoint);
+                    oSql.Add(CAccessGateway.Sql("DELETE FROM CHKL_USER_GROUP_LINK WHERE CHKL_ID = $1 AND CHKL_PNT_ID = $2", iChecklistID, iPoint));
+                    oSql.Add(CAccessGateway.Sql("DELETE FROM CHKL_MST_DTL WHERE CHKL_ID = $1 AND CHK_PNT_ID = $2", iChecklistID, iPoint));
                 }
             }
             return oSql.Count == 0 ? 1 : CAccessGateway.Execute(oTools, ref sMessage, oSql.ToArray());
@@ -392,7 +389,7 @@ namespace WBizLogics
                     oRow["Error"] = sErr = sRowErr;
                     continue;
                 }
-                string sSql;
+                KeyValuePair<string, object[]> oSql;
                 if (sType.Equals("Checkpoint", StringComparison.OrdinalIgnoreCase))
                 {
                     if (iParent < 0 || Col(oRow, "CHECK_POINT_ID").Length == 0)
@@ -400,8 +397,8 @@ namespace WBizLogics
                         oRow["Error"] = "A checkpoint needs a parent and a checkpoint of the master";
                         continue;
                     }
-                    sSql = "INSERT INTO CHKL_MST_DTL(CHKL_ITEM_ID, CHKL_ID, CHK_PNT_ID, SLNO) VALUES (" + iID.ToString() + ", " + iParent.ToString()
-                        + ", " + oTools.ConvertToInt(Col(oRow, "CHECK_POINT_ID")).ToString() + ", " + oTools.ConvertToInt(Col(oRow, "SLNO")).ToString() + ")";
+                    oSql = CAccessGateway.Sql("INSERT INTO CHKL_MST_DTL(CHKL_ITEM_ID, CHKL_ID, CHK_PNT_ID, SLNO) VALUES ($1, $2, $3, $4)", iID, iParent,
+                        oTools.ConvertToInt(Col(oRow, "CHECK_POINT_ID")), oTools.ConvertToInt(Col(oRow, "SLNO")));
                 }
                 else
                 {
@@ -416,14 +413,12 @@ namespace WBizLogics
                         oRow["Error"] = sErr = sRowErr;
                         continue;
                     }
-                    sSql = "INSERT INTO CHKL_MST_HDR(CHKL_ID, PARENT_GROUP_ID, DESCR, CHECKLIST_HEADER, CHECKLIST_FOOTER, RECURRING_TYPE, LEVEL, SLNO, REFERENCE) VALUES ("
-                        + iID.ToString() + ", " + (bChecklist ? "NULL" : iParent.ToString()) + ", " + CAccessGateway.Text(oTools, Col(oRow, "ITEM_DESCRIPTION")) + ", "
-                        + CAccessGateway.Text(oTools, Col(oRow, "HEADER")) + ", " + CAccessGateway.Text(oTools, Col(oRow, "FOOTER")) + ", "
-                        + iRecurring.ToString() + ", " + iLevel.ToString() + ", "
-                        + oTools.ConvertToInt(Col(oRow, "SLNO")).ToString() + ", " + CAccessGateway.Text(oTools, Col(oRow, "REFERENCE")) + ")";
+                    oSql = CAccessGateway.Sql("INSERT INTO CHKL_MST_HDR(CHKL_ID, PARENT_GROUP_ID, DESCR, CHECKLIST_HEADER, CHECKLIST_FOOTER, RECURRING_TYPE, LEVEL, SLNO, REFERENCE)"
+                        + " VALUES ($1, $2, $3, $4, $5, $6, $7, $8, $9)", iID, bChecklist ? (object)null : iParent, Col(oRow, "ITEM_DESCRIPTION"),
+                        Col(oRow, "HEADER"), Col(oRow, "FOOTER"), iRecurring, iLevel, oTools.ConvertToInt(Col(oRow, "SLNO")), Col(oRow, "REFERENCE"));
                     oLevelByNode[iID] = iLevel;
                 }
-                if (CAccessGateway.Execute(oTools, ref sRowErr, sSql) != 1)
+                if (CAccessGateway.Execute(oTools, ref sRowErr, oSql) != 1)
                 {
                     oRow["Error"] = sErr = sRowErr;
                     continue;
@@ -504,9 +499,9 @@ namespace WBizLogics
         private bool NameInUse(Shared.Tools oTools, string sName, string sParentID, int iExceptID, ref string sErr)
         {
             DataSet oDs = null;
-            if (CAccessGateway.Select(oTools, ref oDs, ref sErr, "SELECT COUNT(*) AS CNT FROM CHKL_MST_HDR WHERE UPPER(DESCR) = UPPER("
-                + CAccessGateway.Text(oTools, sName.Trim()) + ") AND " + (sParentID == null ? "PARENT_GROUP_ID IS NULL" : "PARENT_GROUP_ID = " + Convert.ToInt32(sParentID).ToString())
-                + " AND CHKL_ID <> " + iExceptID.ToString()) != 1)
+            if (CAccessGateway.Query(oTools, ref oDs, ref sErr, "SELECT COUNT(*) AS CNT FROM CHKL_MST_HDR WHERE UPPER(DESCR) = UPPER($1) AND "
+                + (sParentID == null ? "PARENT_GROUP_ID IS NULL" : "PARENT_GROUP_ID = $3") + " AND CHKL_ID <> $2",
+                sParentID == null ? new object[] { sName.Trim(), iExceptID } : new object[] { sName.Trim(), iExceptID, Convert.ToInt32(sParentID) }) != 1)
                 return true;
             if (oTools.ConvertToInt(oDs.Tables[0].Rows[0]["CNT"].ToString()) == 0)
                 return false;

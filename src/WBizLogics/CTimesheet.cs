@@ -31,11 +31,11 @@ namespace WBizLogics
         /// </summary>
         public CEnum.ReturnCodes SearchActivity(int iSearchBy, string sText, ref DataSet oDs, ref string sErr)
         {
-            string sLike = CAccessGateway.Text(oTools, (sText ?? string.Empty).Trim().ToUpper() + "%");
-            string sWhere = iSearchBy == 1 ? "UPPER(ACTIVITY_CODE) LIKE " + sLike
-                : iSearchBy == -1 ? "(UPPER(ACTIVITY_CODE) LIKE " + sLike + " OR UPPER(ACTIVITY_DESC) LIKE " + sLike + ")"
-                : "UPPER(ACTIVITY_DESC) LIKE " + sLike;
-            return Result(CAccessGateway.Select(oTools, ref oDs, ref sErr, LIST_SQL + " WHERE " + sWhere + " ORDER BY ACTIVITY_CODE"));
+            string sWhere = iSearchBy == 1 ? "UPPER(ACTIVITY_CODE) LIKE $1"
+                : iSearchBy == -1 ? "(UPPER(ACTIVITY_CODE) LIKE $1 OR UPPER(ACTIVITY_DESC) LIKE $1)"
+                : "UPPER(ACTIVITY_DESC) LIKE $1";
+            return Result(CAccessGateway.Query(oTools, ref oDs, ref sErr, LIST_SQL + " WHERE " + sWhere + " ORDER BY ACTIVITY_CODE",
+                (sText ?? string.Empty).Trim().ToUpper() + "%"));
         }
 
         /// <summary>Whether timesheet entries (TSHT_TIMESHEET_DETAILS) were booked on the activity.</summary>
@@ -62,9 +62,9 @@ namespace WBizLogics
             int iID = -1;
             if (oTools.GetNextID("NEXT_ACTIVITY_ID", "SYS_COUNTERS", ref iID, ref sMsg) != 1)
                 return CEnum.ReturnCodes.FAILED;
-            List<string> oSql = new List<string>();
-            oSql.Add("INSERT INTO TSHT_ACTIVITY_MASTER(ACTIVITY_ID, ACTIVITY_CODE, ACTIVITY_DESC, RELATED_ITEM_REQURIED) VALUES (" + iID.ToString()
-                + ", " + CAccessGateway.Text(oTools, sCode.Trim()) + ", " + CAccessGateway.Text(oTools, sDescription.Trim()) + ", " + iRelatedItemRequired.ToString() + ")");
+            List<KeyValuePair<string, object[]>> oSql = new List<KeyValuePair<string, object[]>>();
+            oSql.Add(CAccessGateway.Sql("INSERT INTO TSHT_ACTIVITY_MASTER(ACTIVITY_ID, ACTIVITY_CODE, ACTIVITY_DESC, RELATED_ITEM_REQURIED) VALUES ($1, $2, $3, $4)",
+                iID, sCode.Trim(), sDescription.Trim(), iRelatedItemRequired));
             AddLinks(oSql, iID, oDsDiscipline, oDsProjectType, oDsWorkFlow);
             if (CAccessGateway.Execute(oTools, ref sMsg, oSql.ToArray()) != 1)
                 return CEnum.ReturnCodes.FAILED;
@@ -86,9 +86,9 @@ namespace WBizLogics
             int iID = Convert.ToInt32(oDrActivity["ACTIVITY_ID"]);
             if (CodeInUse(sCode, iID, ref sMsg))
                 return CEnum.ReturnCodes.FAILED;
-            List<string> oSql = new List<string>();
-            oSql.Add("UPDATE TSHT_ACTIVITY_MASTER SET ACTIVITY_CODE = " + CAccessGateway.Text(oTools, sCode.Trim()) + ", ACTIVITY_DESC = "
-                + CAccessGateway.Text(oTools, sDescription.Trim()) + ", RELATED_ITEM_REQURIED = " + iRelatedItemRequired.ToString() + " WHERE ACTIVITY_ID = " + iID.ToString());
+            List<KeyValuePair<string, object[]>> oSql = new List<KeyValuePair<string, object[]>>();
+            oSql.Add(CAccessGateway.Sql("UPDATE TSHT_ACTIVITY_MASTER SET ACTIVITY_CODE = $1, ACTIVITY_DESC = $2, RELATED_ITEM_REQURIED = $3 WHERE ACTIVITY_ID = $4",
+                sCode.Trim(), sDescription.Trim(), iRelatedItemRequired, iID));
             oSql.AddRange(DeleteLinks(iID));
             AddLinks(oSql, iID, oDsDiscipline, oDsProjectType, oDsWorkFlow);
             if (CAccessGateway.Execute(oTools, ref sMsg, oSql.ToArray()) != 1)
@@ -101,8 +101,8 @@ namespace WBizLogics
         /// <summary>Deletes the activity and its links, and takes its row out of table 0 of oDs.</summary>
         public CEnum.ReturnCodes RemoveActivity(int iActivityID, ref DataSet oDs, ref string sErr)
         {
-            List<string> oSql = new List<string>(DeleteLinks(iActivityID));
-            oSql.Add("DELETE FROM TSHT_ACTIVITY_MASTER WHERE ACTIVITY_ID = " + iActivityID.ToString());
+            List<KeyValuePair<string, object[]>> oSql = new List<KeyValuePair<string, object[]>>(DeleteLinks(iActivityID));
+            oSql.Add(CAccessGateway.Sql("DELETE FROM TSHT_ACTIVITY_MASTER WHERE ACTIVITY_ID = $1", iActivityID));
             if (CAccessGateway.Execute(oTools, ref sErr, oSql.ToArray()) != 1)
                 return CEnum.ReturnCodes.FAILED;
             if (oDs != null && oDs.Tables.Count > 0)
@@ -117,8 +117,8 @@ namespace WBizLogics
         private bool CodeInUse(string sCode, int iExceptID, ref string sMsg)
         {
             DataSet oDs = null;
-            if (CAccessGateway.Select(oTools, ref oDs, ref sMsg, "SELECT COUNT(*) AS CNT FROM TSHT_ACTIVITY_MASTER WHERE UPPER(ACTIVITY_CODE) = UPPER("
-                + CAccessGateway.Text(oTools, sCode.Trim()) + ") AND ACTIVITY_ID <> " + iExceptID.ToString()) != 1)
+            if (CAccessGateway.Query(oTools, ref oDs, ref sMsg, "SELECT COUNT(*) AS CNT FROM TSHT_ACTIVITY_MASTER WHERE UPPER(ACTIVITY_CODE) = UPPER($1) AND ACTIVITY_ID <> $2",
+                sCode.Trim(), iExceptID) != 1)
                 return true;
             if (oTools.ConvertToInt(oDs.Tables[0].Rows[0]["CNT"].ToString()) == 0)
                 return false;
@@ -126,21 +126,21 @@ namespace WBizLogics
             return true;
         }
 
-        private static IEnumerable<string> DeleteLinks(int iID)
+        private static IEnumerable<KeyValuePair<string, object[]>> DeleteLinks(int iID)
         {
             foreach (string sTable in new[] { "TSHT_ACTIVITY_DISCIPLINE", "TSHT_ACTIVITY_ORDER_TYPE", "TSHT_ACTIVITY_WORKFLOW" })
-                yield return "DELETE FROM " + sTable + " WHERE ACTIVITY_ID = " + iID.ToString();
+                yield return CAccessGateway.Sql("DELETE FROM " + sTable + " WHERE ACTIVITY_ID = $1", iID);
         }
 
-        private void AddLinks(List<string> oSql, int iID, DataSet oDsDiscipline, DataSet oDsProjectType, DataSet oDsWorkFlow)
+        private void AddLinks(List<KeyValuePair<string, object[]>> oSql, int iID, DataSet oDsDiscipline, DataSet oDsProjectType, DataSet oDsWorkFlow)
         {
             foreach (DataRow oRow in Rows(oDsDiscipline))
-                oSql.Add("INSERT INTO TSHT_ACTIVITY_DISCIPLINE(ACTIVITY_ID, DISCPLINE_CODE) VALUES (" + iID.ToString() + ", " + CAccessGateway.Text(oTools, oRow["DISPLN_CODE"]) + ")");
+                oSql.Add(CAccessGateway.Sql("INSERT INTO TSHT_ACTIVITY_DISCIPLINE(ACTIVITY_ID, DISCPLINE_CODE) VALUES ($1, $2)", iID, CAccessGateway.TextValue(oRow["DISPLN_CODE"])));
             foreach (DataRow oRow in Rows(oDsProjectType))
-                oSql.Add("INSERT INTO TSHT_ACTIVITY_ORDER_TYPE(ACTIVITY_ID, ORDER_TYPE_ID) VALUES (" + iID.ToString() + ", " + CAccessGateway.Number(oRow["ORDER_TYPE_ID"]) + ")");
+                oSql.Add(CAccessGateway.Sql("INSERT INTO TSHT_ACTIVITY_ORDER_TYPE(ACTIVITY_ID, ORDER_TYPE_ID) VALUES ($1, $2)", iID, CAccessGateway.NumberValue(oRow["ORDER_TYPE_ID"])));
             foreach (DataRow oRow in Rows(oDsWorkFlow))
-                oSql.Add("INSERT INTO TSHT_ACTIVITY_WORKFLOW(ACTIVITY_ID, WF_TEAM_ID, STAGE_ID) VALUES (" + iID.ToString() + ", "
-                    + CAccessGateway.Number(oRow["WF_TEAM_ID"]) + ", " + CAccessGateway.Number(oRow["STAGE_ID"]) + ")");
+                oSql.Add(CAccessGateway.Sql("INSERT INTO TSHT_ACTIVITY_WORKFLOW(ACTIVITY_ID, WF_TEAM_ID, STAGE_ID) VALUES ($1, $2, $3)", iID,
+                    CAccessGateway.NumberValue(oRow["WF_TEAM_ID"]), CAccessGateway.NumberValue(oRow["STAGE_ID"])));
         }
 
         private static IEnumerable<DataRow> Rows(DataSet oDs)

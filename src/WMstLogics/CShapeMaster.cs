@@ -33,16 +33,16 @@ namespace WMstLogics
             if (oTools.GetNextID("NEXT_SHAPE_ID", "SYS_COUNTERS", ref iID, ref sErr) != 1)
                 return CEnum.ReturnCodes.lngFAILED;
             List<string> oCols = new List<string> { "SHAPE_ID", "SHAPE_CODE", "SHAPE_DESC", "UOM_CODE" };
-            List<string> oValues = new List<string> { iID.ToString(), CAccessGateway.Text(oTools, Col(oRow, "SHAPE_CODE")),
-                CAccessGateway.Text(oTools, Col(oRow, "SHAPE_DESC")), CAccessGateway.Text(oTools, Col(oRow, "UOM_CODE")) };
+            List<object> oValues = new List<object> { iID, Col(oRow, "SHAPE_CODE"), Col(oRow, "SHAPE_DESC"), Col(oRow, "UOM_CODE") };
             for (int i = 1; i <= DIMENSIONS; i++)
             {
                 oCols.Add("DIMENSION" + i);
-                oValues.Add(CAccessGateway.Text(oTools, Col(oRow, "DIMENSION" + i)));
+                oValues.Add(Col(oRow, "DIMENSION" + i));
                 oCols.Add("CONSTANT" + i);
                 oValues.Add(Flag(Col(oRow, "CONSTANT" + i)));
             }
-            if (CAccessGateway.Execute(oTools, ref sErr, "INSERT INTO SHAPE_MASTER(" + string.Join(", ", oCols) + ") VALUES (" + string.Join(", ", oValues) + ")") != 1)
+            if (CAccessGateway.Execute(oTools, ref sErr, CAccessGateway.Sql("INSERT INTO SHAPE_MASTER(" + string.Join(", ", oCols) + ") VALUES ("
+                + string.Join(", ", oValues.Select((v, i) => "$" + (i + 1))) + ")", oValues.ToArray())) != 1)
                 return CEnum.ReturnCodes.lngFAILED;
             oRow["SHAPE_ID"] = iID;
             oDs.AcceptChanges();
@@ -58,11 +58,15 @@ namespace WMstLogics
             int iID = oTools.ConvertToInt(Col(oRow, "SHAPE_ID"));
             if (CodeInUse(oRow, iID, ref sErr))
                 return CEnum.ReturnCodes.lngFAILED;
-            StringBuilder oSql = new StringBuilder("UPDATE SHAPE_MASTER SET SHAPE_CODE = " + CAccessGateway.Text(oTools, Col(oRow, "SHAPE_CODE"))
-                + ", SHAPE_DESC = " + CAccessGateway.Text(oTools, Col(oRow, "SHAPE_DESC")) + ", UOM_CODE = " + CAccessGateway.Text(oTools, Col(oRow, "UOM_CODE")));
+            StringBuilder oSql = new StringBuilder("UPDATE SHAPE_MASTER SET SHAPE_CODE = $2, SHAPE_DESC = $3, UOM_CODE = $4");
+            List<object> oValues = new List<object> { iID, Col(oRow, "SHAPE_CODE"), Col(oRow, "SHAPE_DESC"), Col(oRow, "UOM_CODE") };
             for (int i = 1; i <= DIMENSIONS; i++)
-                oSql.Append(", DIMENSION" + i + " = " + CAccessGateway.Text(oTools, Col(oRow, "DIMENSION" + i)) + ", CONSTANT" + i + " = " + Flag(Col(oRow, "CONSTANT" + i)));
-            if (CAccessGateway.Execute(oTools, ref sErr, oSql.Append(" WHERE SHAPE_ID = " + iID.ToString()).ToString()) != 1)
+            {
+                oValues.Add(Col(oRow, "DIMENSION" + i));
+                oValues.Add(Flag(Col(oRow, "CONSTANT" + i)));
+                oSql.Append(", DIMENSION" + i + " = $" + (oValues.Count - 1) + ", CONSTANT" + i + " = $" + oValues.Count);
+            }
+            if (CAccessGateway.Execute(oTools, ref sErr, CAccessGateway.Sql(oSql.Append(" WHERE SHAPE_ID = $1").ToString(), oValues.ToArray())) != 1)
                 return CEnum.ReturnCodes.lngFAILED;
             oDs.AcceptChanges();
             sErr = "The shape " + Col(oRow, "SHAPE_CODE") + " is saved.";
@@ -113,7 +117,7 @@ namespace WMstLogics
         public CEnum.ReturnCodes AddFormula(int iShapeID, ref string sFormula, ref string sErr)
         {
             string sStored = new string((sFormula ?? string.Empty).Where(c => !char.IsWhiteSpace(c)).ToArray());
-            if (CAccessGateway.Execute(oTools, ref sErr, "UPDATE SHAPE_MASTER SET FORMULA = " + CAccessGateway.Text(oTools, sStored) + " WHERE SHAPE_ID = " + iShapeID.ToString()) != 1)
+            if (CAccessGateway.Execute(oTools, ref sErr, CAccessGateway.Sql("UPDATE SHAPE_MASTER SET FORMULA = $1 WHERE SHAPE_ID = $2", sStored, iShapeID)) != 1)
                 return CEnum.ReturnCodes.FAILED;
             sFormula = sStored;
             sErr = "The formula is saved.";
@@ -147,25 +151,25 @@ namespace WMstLogics
         {
             DataRow oRow = oDs.Tables[0].Rows[0];
             int iID = oTools.ConvertToInt(Col(oRow, "CON_ID"));
-            string sShape = oTools.ConvertToInt(Col(oRow, "SHAPE_ID")).ToString();
-            string sType = CAccessGateway.Text(oTools, Col(oRow, "CON_TYPE"));
+            int iShape = oTools.ConvertToInt(Col(oRow, "SHAPE_ID"));
+            string sType = Col(oRow, "CON_TYPE");
             DataSet oDsCount = null;
-            if (CAccessGateway.Select(oTools, ref oDsCount, ref sErr, "SELECT COUNT(*) AS CNT FROM CONVERSION_TYPE_MSTR WHERE UPPER(CON_TYPE) = UPPER(" + sType
-                + ") AND SHAPE_ID = " + sShape + " AND CON_ID <> " + iID.ToString()) != 1)
+            if (CAccessGateway.Query(oTools, ref oDsCount, ref sErr, "SELECT COUNT(*) AS CNT FROM CONVERSION_TYPE_MSTR WHERE UPPER(CON_TYPE) = UPPER($1)"
+                + " AND SHAPE_ID = $2 AND CON_ID <> $3", sType, iShape, iID) != 1)
                 return CEnum.ReturnCodes.FAILED;
             if (oTools.ConvertToInt(oDsCount.Tables[0].Rows[0]["CNT"].ToString()) > 0)
             {
                 sErr = "The conversion type " + Col(oRow, "CON_TYPE") + " exists already for this shape.";
                 return CEnum.ReturnCodes.ALREADY_EXISTS;
             }
-            string sValues = sType + ", " + CAccessGateway.Text(oTools, Col(oRow, "CON_UOM")) + ", " + CAccessGateway.Text(oTools, Col(oRow, "CON_FORMULA")) + ", " + sShape;
             if (iID > 0)
-                return CAccessGateway.Execute(oTools, ref sErr, "UPDATE CONVERSION_TYPE_MSTR SET CON_TYPE = " + sType + ", CON_UOM = " + CAccessGateway.Text(oTools, Col(oRow, "CON_UOM"))
-                    + ", CON_FORMULA = " + CAccessGateway.Text(oTools, Col(oRow, "CON_FORMULA")) + ", SHAPE_ID = " + sShape + " WHERE CON_ID = " + iID.ToString()) == 1
+                return CAccessGateway.Execute(oTools, ref sErr, CAccessGateway.Sql("UPDATE CONVERSION_TYPE_MSTR SET CON_TYPE = $1, CON_UOM = $2, CON_FORMULA = $3, SHAPE_ID = $4 WHERE CON_ID = $5",
+                    sType, Col(oRow, "CON_UOM"), Col(oRow, "CON_FORMULA"), iShape, iID)) == 1
                     ? CEnum.ReturnCodes.SUCCESS : CEnum.ReturnCodes.FAILED;
             if (oTools.GetNextID("NEXT_CON_ID", "SYS_COUNTERS", ref iID, ref sErr) != 1)
                 return CEnum.ReturnCodes.FAILED;
-            if (CAccessGateway.Execute(oTools, ref sErr, "INSERT INTO CONVERSION_TYPE_MSTR(CON_ID, CON_TYPE, CON_UOM, CON_FORMULA, SHAPE_ID) VALUES (" + iID.ToString() + ", " + sValues + ")") != 1)
+            if (CAccessGateway.Execute(oTools, ref sErr, CAccessGateway.Sql("INSERT INTO CONVERSION_TYPE_MSTR(CON_ID, CON_TYPE, CON_UOM, CON_FORMULA, SHAPE_ID) VALUES ($1, $2, $3, $4, $5)",
+                iID, sType, Col(oRow, "CON_UOM"), Col(oRow, "CON_FORMULA"), iShape)) != 1)
                 return CEnum.ReturnCodes.FAILED;
             oRow["CON_ID"] = iID;
             return CEnum.ReturnCodes.SUCCESS;
@@ -181,8 +185,8 @@ namespace WMstLogics
         private bool CodeInUse(DataRow oRow, int iExceptID, ref string sErr)
         {
             DataSet oDs = null;
-            if (CAccessGateway.Select(oTools, ref oDs, ref sErr, "SELECT COUNT(*) AS CNT FROM SHAPE_MASTER WHERE UPPER(SHAPE_CODE) = UPPER("
-                + CAccessGateway.Text(oTools, Col(oRow, "SHAPE_CODE")) + ") AND SHAPE_ID <> " + iExceptID.ToString()) != 1)
+            if (CAccessGateway.Query(oTools, ref oDs, ref sErr, "SELECT COUNT(*) AS CNT FROM SHAPE_MASTER WHERE UPPER(SHAPE_CODE) = UPPER($1) AND SHAPE_ID <> $2",
+                Col(oRow, "SHAPE_CODE"), iExceptID) != 1)
                 return true;
             if (oTools.ConvertToInt(oDs.Tables[0].Rows[0]["CNT"].ToString()) == 0)
                 return false;
@@ -195,9 +199,9 @@ namespace WMstLogics
             return oRow.Table.Columns.Contains(sColumn) && oRow[sColumn] != DBNull.Value ? oRow[sColumn].ToString().Trim() : string.Empty;
         }
 
-        private static string Flag(string sValue)
+        private static int Flag(string sValue)
         {
-            return sValue == "1" || sValue.Equals("True", StringComparison.OrdinalIgnoreCase) ? "1" : "0";
+            return sValue == "1" || sValue.Equals("True", StringComparison.OrdinalIgnoreCase) ? 1 : 0;
         }
 
         private static CEnum.ReturnCodes Result(int iRet)

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using WBizLogics;
 
 namespace WMstLogics
@@ -37,25 +38,25 @@ namespace WMstLogics
         {
             DataRow oRow = oDs.Tables[0].Rows[0];
             int iID = oTools.ConvertToInt(oRow["PART_TYPE_ID"].ToString());
-            string sCode = CAccessGateway.Text(oTools, oRow["PART_TYPE_CODE"].ToString().Trim());
+            string sCode = oRow["PART_TYPE_CODE"].ToString().Trim();
             DataSet oDsCount = null;
-            if (CAccessGateway.Select(oTools, ref oDsCount, ref sErr, "SELECT COUNT(*) AS CNT FROM PART_TYPE_MASTER WHERE UPPER(PART_TYPE_CODE) = UPPER(" + sCode
-                + ") AND PART_TYPE_ID <> " + iID.ToString()) != 1)
+            if (CAccessGateway.Query(oTools, ref oDsCount, ref sErr, "SELECT COUNT(*) AS CNT FROM PART_TYPE_MASTER WHERE UPPER(PART_TYPE_CODE) = UPPER($1) AND PART_TYPE_ID <> $2",
+                sCode, iID) != 1)
                 return CEnum.ReturnCodes.FAILED;
             if (oTools.ConvertToInt(oDsCount.Tables[0].Rows[0]["CNT"].ToString()) > 0)
             {
                 sErr = "The part type code " + oRow["PART_TYPE_CODE"].ToString().Trim() + " exists already.";
                 return CEnum.ReturnCodes.ALREADY_EXISTS;
             }
-            string sDesc = CAccessGateway.Text(oTools, oRow["PART_TYPE_DESC"].ToString().Trim());
-            string sAssembly = CAccessGateway.Text(oTools, oRow["IS_ASSEMBLY"].ToString() == "YES" ? "YES" : "NO");
+            string sDesc = oRow["PART_TYPE_DESC"].ToString().Trim();
+            string sAssembly = oRow["IS_ASSEMBLY"].ToString() == "YES" ? "YES" : "NO";
             if (iID > 0)
-                return CAccessGateway.Execute(oTools, ref sErr, "UPDATE PART_TYPE_MASTER SET PART_TYPE_CODE = " + sCode + ", PART_TYPE_DESC = " + sDesc
-                    + ", IS_ASSEMBLY = " + sAssembly + " WHERE PART_TYPE_ID = " + iID.ToString()) == 1 ? CEnum.ReturnCodes.SUCCESS : CEnum.ReturnCodes.FAILED;
+                return CAccessGateway.Execute(oTools, ref sErr, CAccessGateway.Sql("UPDATE PART_TYPE_MASTER SET PART_TYPE_CODE = $1, PART_TYPE_DESC = $2, IS_ASSEMBLY = $3 WHERE PART_TYPE_ID = $4",
+                    sCode, sDesc, sAssembly, iID)) == 1 ? CEnum.ReturnCodes.SUCCESS : CEnum.ReturnCodes.FAILED;
             if (oTools.GetNextID("NEXT_PART_TYPE_ID", "SYS_COUNTERS", ref iID, ref sErr) != 1)
                 return CEnum.ReturnCodes.FAILED;
-            if (CAccessGateway.Execute(oTools, ref sErr, "INSERT INTO PART_TYPE_MASTER(PART_TYPE_ID, PART_TYPE_CODE, PART_TYPE_DESC, IS_ASSEMBLY) VALUES ("
-                + iID.ToString() + ", " + sCode + ", " + sDesc + ", " + sAssembly + ")") != 1)
+            if (CAccessGateway.Execute(oTools, ref sErr, CAccessGateway.Sql("INSERT INTO PART_TYPE_MASTER(PART_TYPE_ID, PART_TYPE_CODE, PART_TYPE_DESC, IS_ASSEMBLY) VALUES ($1, $2, $3, $4)",
+                iID, sCode, sDesc, sAssembly)) != 1)
                 return CEnum.ReturnCodes.FAILED;
             oRow["PART_TYPE_ID"] = iID;
             return CEnum.ReturnCodes.SUCCESS;
@@ -105,12 +106,12 @@ namespace WMstLogics
             string[] saCols = { "SOURCE_CODE", "SOURCE_NAME", "CITY", "PHONE", "MOBILE", "FAX", "EMAIL" };
             DataRow oRow = oDs.Tables[0].Rows[0];
             int iID = oTools.ConvertToInt(oRow["SOURCE_ID"].ToString());
-            List<string> oValues = new List<string>();
+            List<object> oValues = new List<object>();
             foreach (string sCol in saCols)
-                oValues.Add(CAccessGateway.Text(oTools, oRow.Table.Columns.Contains(sCol) ? oRow[sCol].ToString().Trim() : string.Empty));
+                oValues.Add(oRow.Table.Columns.Contains(sCol) ? oRow[sCol].ToString().Trim() : string.Empty);
             DataSet oDsCount = null;
-            if (CAccessGateway.Select(oTools, ref oDsCount, ref sErr, "SELECT COUNT(*) AS CNT FROM SOURCE_MASTER WHERE UPPER(SOURCE_CODE) = UPPER(" + oValues[0]
-                + ") AND SOURCE_ID <> " + iID.ToString()) != 1)
+            if (CAccessGateway.Query(oTools, ref oDsCount, ref sErr, "SELECT COUNT(*) AS CNT FROM SOURCE_MASTER WHERE UPPER(SOURCE_CODE) = UPPER($1) AND SOURCE_ID <> $2",
+                oValues[0], iID) != 1)
                 return CEnum.ReturnCodes.FAILED;
             if (oTools.ConvertToInt(oDsCount.Tables[0].Rows[0]["CNT"].ToString()) > 0)
             {
@@ -121,14 +122,17 @@ namespace WMstLogics
             {
                 List<string> oSets = new List<string>();
                 for (int i = 0; i < saCols.Length; i++)
-                    oSets.Add(saCols[i] + " = " + oValues[i]);
-                return CAccessGateway.Execute(oTools, ref sErr, "UPDATE SOURCE_MASTER SET " + string.Join(", ", oSets) + " WHERE SOURCE_ID = " + iID.ToString()) == 1
+                    oSets.Add(saCols[i] + " = $" + (i + 1));
+                oValues.Add(iID);
+                return CAccessGateway.Execute(oTools, ref sErr, CAccessGateway.Sql("UPDATE SOURCE_MASTER SET " + string.Join(", ", oSets) + " WHERE SOURCE_ID = $" + oValues.Count,
+                    oValues.ToArray())) == 1
                     ? CEnum.ReturnCodes.SUCCESS : CEnum.ReturnCodes.FAILED;
             }
             if (oTools.GetNextID("NEXT_SOURCE_ID", "SYS_COUNTERS", ref iID, ref sErr) != 1)
                 return CEnum.ReturnCodes.FAILED;
-            if (CAccessGateway.Execute(oTools, ref sErr, "INSERT INTO SOURCE_MASTER(SOURCE_ID, " + string.Join(", ", saCols) + ") VALUES (" + iID.ToString() + ", "
-                + string.Join(", ", oValues) + ")") != 1)
+            oValues.Insert(0, iID);
+            if (CAccessGateway.Execute(oTools, ref sErr, CAccessGateway.Sql("INSERT INTO SOURCE_MASTER(SOURCE_ID, " + string.Join(", ", saCols) + ") VALUES ("
+                + string.Join(", ", oValues.Select((v, i) => "$" + (i + 1))) + ")", oValues.ToArray())) != 1)
                 return CEnum.ReturnCodes.FAILED;
             oRow["SOURCE_ID"] = iID;
             return CEnum.ReturnCodes.SUCCESS;
@@ -167,15 +171,12 @@ namespace WMstLogics
         /// </summary>
         public CEnum.ReturnCodes InsertToSource_Details(int iSource, ref DataSet oDsVendors, ref DataSet oDsPicked, ref string sErr)
         {
-            List<string> oSql = new List<string>();
+            List<KeyValuePair<string, object[]>> oSql = new List<KeyValuePair<string, object[]>>();
             if (oDsPicked != null && oDsPicked.Tables.Count > 0)
             {
                 foreach (DataRow oRow in oDsPicked.Tables[0].Rows)
-                {
-                    string sCode = CAccessGateway.Text(oTools, oRow["VENDOR_CODE"].ToString().Trim());
-                    oSql.Add("INSERT INTO SOURCE_DETAILS(SOURCE_ID, VENDOR_CODE) SELECT " + iSource.ToString() + ", " + sCode
-                        + " WHERE NOT EXISTS (SELECT 1 FROM SOURCE_DETAILS WHERE SOURCE_ID = " + iSource.ToString() + " AND VENDOR_CODE = " + sCode + ")");
-                }
+                    oSql.Add(CAccessGateway.Sql("INSERT INTO SOURCE_DETAILS(SOURCE_ID, VENDOR_CODE) SELECT $1, $2::citext"
+                        + " WHERE NOT EXISTS (SELECT 1 FROM SOURCE_DETAILS WHERE SOURCE_ID = $1 AND VENDOR_CODE = $2::citext)", iSource, oRow["VENDOR_CODE"].ToString().Trim()));
             }
             if (oSql.Count > 0 && CAccessGateway.Execute(oTools, ref sErr, oSql.ToArray()) != 1)
                 return CEnum.ReturnCodes.FAILED;
@@ -190,9 +191,9 @@ namespace WMstLogics
                 sErr = "No source is chosen.";
                 return CEnum.ReturnCodes.FAILED;
             }
-            List<string> oSql = new List<string>();
+            List<KeyValuePair<string, object[]>> oSql = new List<KeyValuePair<string, object[]>>();
             foreach (DataRow oRow in oDs.Tables[0].Rows)
-                oSql.Add("DELETE FROM SOURCE_DETAILS WHERE SOURCE_ID = " + iSourceID.ToString() + " AND VENDOR_CODE = " + CAccessGateway.Text(oTools, oRow[0].ToString().Trim()));
+                oSql.Add(CAccessGateway.Sql("DELETE FROM SOURCE_DETAILS WHERE SOURCE_ID = $1 AND VENDOR_CODE = $2::citext", iSourceID, oRow[0].ToString().Trim()));
             if (oSql.Count == 0)
                 return CEnum.ReturnCodes.SUCCESS;
             return CAccessGateway.Execute(oTools, ref sErr, oSql.ToArray()) == 1 ? CEnum.ReturnCodes.SUCCESS : CEnum.ReturnCodes.FAILED;
@@ -227,8 +228,8 @@ namespace WMstLogics
             int iID = -1;
             if (oTools.GetNextID("NEXT_SUB_ITEM_ID", "SYS_COUNTERS", ref iID, ref sErr) != 1)
                 return -1;
-            if (CAccessGateway.Execute(oTools, ref sErr, "INSERT INTO SUB_ITEM_SERIES_MASTER(SUB_ITEM_ID, SUB_ITEM_VAL, INTERNAL_SERIES_ID, EXTERNAL_SERIES_ID) VALUES ("
-                + iID.ToString() + ", " + iSubItemVal.ToString() + ", " + iInternal.ToString() + ", " + CAccessGateway.Text(oTools, sExternal) + ")") != 1)
+            if (CAccessGateway.Execute(oTools, ref sErr, CAccessGateway.Sql("INSERT INTO SUB_ITEM_SERIES_MASTER(SUB_ITEM_ID, SUB_ITEM_VAL, INTERNAL_SERIES_ID, EXTERNAL_SERIES_ID) VALUES ($1, $2, $3, $4)",
+                iID, iSubItemVal, iInternal, sExternal)) != 1)
                 return -1;
             oRow["SUB_ITEM_ID"] = iID;
             oRow["SUB_ITEM_VAL"] = iSubItemVal;
@@ -247,8 +248,7 @@ namespace WMstLogics
             string sExternal = oRow["EXTERNAL_SERIES_ID"].ToString().Trim();
             if (ExternalInUse(sExternal, oTools.ConvertToInt(oRow["SUB_ITEM_VAL"].ToString()), iID, ref sErr))
                 return -1;
-            return CAccessGateway.Execute(oTools, ref sErr, "UPDATE SUB_ITEM_SERIES_MASTER SET EXTERNAL_SERIES_ID = " + CAccessGateway.Text(oTools, sExternal)
-                + " WHERE SUB_ITEM_ID = " + iID.ToString());
+            return CAccessGateway.Execute(oTools, ref sErr, CAccessGateway.Sql("UPDATE SUB_ITEM_SERIES_MASTER SET EXTERNAL_SERIES_ID = $1 WHERE SUB_ITEM_ID = $2", sExternal, iID));
         }
 
         /// <summary>Deletes a series.</summary>
@@ -261,8 +261,8 @@ namespace WMstLogics
         private bool ExternalInUse(string sExternal, int iSubItemVal, int iExceptID, ref string sErr)
         {
             DataSet oDs = null;
-            if (CAccessGateway.Select(oTools, ref oDs, ref sErr, "SELECT COUNT(*) AS CNT FROM SUB_ITEM_SERIES_MASTER WHERE SUB_ITEM_VAL = " + iSubItemVal.ToString()
-                + " AND EXTERNAL_SERIES_ID = " + CAccessGateway.Text(oTools, sExternal) + " AND SUB_ITEM_ID <> " + iExceptID.ToString()) != 1)
+            if (CAccessGateway.Query(oTools, ref oDs, ref sErr, "SELECT COUNT(*) AS CNT FROM SUB_ITEM_SERIES_MASTER WHERE SUB_ITEM_VAL = $1"
+                + " AND EXTERNAL_SERIES_ID = $2::citext AND SUB_ITEM_ID <> $3", iSubItemVal, sExternal, iExceptID) != 1)
                 return true;
             if (oTools.ConvertToInt(oDs.Tables[0].Rows[0]["CNT"].ToString()) == 0)
                 return false;

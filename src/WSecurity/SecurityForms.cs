@@ -28,13 +28,12 @@ namespace WSecurity
         internal static DataTable Load(Shared.Tools oTools, DataTable oRights, string sObjectType, int iObjectId, ref string rsErr)
         {
             DataSet oDs = new DataSet();
-            string[] sSQL =
-            {
-                "*,SELECT GROUP_CODE, GROUP_DESC FROM USER_GROUP_MSTR ORDER BY GROUP_DESC",
-                SqlText.Bind(oTools, "*,SELECT GROUP_CODE, SECURITY_ID, VALUE FROM USER_GROUP_ACCESS WHERE OBJECT_TYPE = {0} AND OBJECT_ID = {1} AND GROUP_CODE IS NOT NULL", sObjectType, iObjectId)
-            };
-            if (oTools.GetData(oTools.Native, sSQL, ref oDs, ref rsErr) != 1)
+            DataTable oAccess = null;
+            if (oTools.GetData(oTools.Native, new[] { "*,SELECT GROUP_CODE, GROUP_DESC FROM USER_GROUP_MSTR ORDER BY GROUP_DESC" }, ref oDs, ref rsErr) != 1
+                || oTools.RunParameterised("SELECT GROUP_CODE, SECURITY_ID, VALUE FROM USER_GROUP_ACCESS WHERE OBJECT_TYPE = $1::citext AND OBJECT_ID = $2 AND GROUP_CODE IS NOT NULL",
+                    ref oAccess, ref rsErr, sObjectType, iObjectId) != 1)
                 return null;
+            oDs.Tables.Add(oAccess);
             DataTable oDt = new DataTable("GROUP_SECURITY");
             oDt.Columns.Add("GROUP_CODE", typeof(int));
             oDt.Columns.Add("User Group", typeof(string));
@@ -60,26 +59,26 @@ namespace WSecurity
         /// <summary>Replaces the group rights of each object of aObjectIds with those of oDt; Unspecified leaves no row.</summary>
         internal static int Save(Shared.Tools oTools, DataTable oRights, DataTable oDt, string sObjectType, IEnumerable<int> aObjectIds, ref string rsErr)
         {
-            List<string> aSQL = new List<string>();
+            List<KeyValuePair<string, object[]>> aSQL = new List<KeyValuePair<string, object[]>>();
             foreach (int iObjectId in aObjectIds)
             {
                 foreach (DataRow oRow in oDt.Rows)
                 {
                     int iGroup = Convert.ToInt32(oRow["GROUP_CODE"]);
-                    aSQL.Add(SqlText.Bind(oTools, "DELETE FROM USER_GROUP_ACCESS WHERE OBJECT_TYPE = {0} AND OBJECT_ID = {1} AND GROUP_CODE = {2}", sObjectType, iObjectId, iGroup));
+                    aSQL.Add(new KeyValuePair<string, object[]>("DELETE FROM USER_GROUP_ACCESS WHERE OBJECT_TYPE = $1::citext AND OBJECT_ID = $2 AND GROUP_CODE = $3",
+                        new object[] { sObjectType, iObjectId, iGroup }));
                     foreach (DataRow oRight in oRights.Rows)
                     {
                         string sValue = Convert.ToString(oRow[oRight["FIELD_DESC"].ToString()]);
                         if (sValue == Yes || sValue == No)
-                            aSQL.Add(SqlText.Bind(oTools, "INSERT INTO USER_GROUP_ACCESS (OBJECT_TYPE, OBJECT_ID, SECURITY_ID, GROUP_CODE, VALUE) VALUES ({0}, {1}, {2}, {3}, {4})",
-                                sObjectType, iObjectId, Convert.ToInt32(oRight["SECURITY_ID"]), iGroup, sValue == Yes ? 1 : 0));
+                            aSQL.Add(new KeyValuePair<string, object[]>("INSERT INTO USER_GROUP_ACCESS (OBJECT_TYPE, OBJECT_ID, SECURITY_ID, GROUP_CODE, VALUE) VALUES ($1, $2, $3, $4, $5)",
+                                new object[] { sObjectType, iObjectId, Convert.ToInt32(oRight["SECURITY_ID"]), iGroup, sValue == Yes ? 1 : 0 }));
                     }
                 }
             }
             if (aSQL.Count == 0)
                 return 1;
-            string[] aOut = new string[aSQL.Count];
-            return oTools.ExecuteSQL(oTools.Native, aSQL.ToArray(), ref aOut, ref rsErr);
+            return oTools.ExecuteParameterised(ref rsErr, aSQL.ToArray());
         }
     }
 
@@ -234,30 +233,40 @@ namespace WSecurity
             Controls.AddRange(new Control[] { grdReport, btnPrint, btnClose });
 
             List<string> aWhere = new List<string>();
+            List<object> aValues = new List<object>();
             if (iGenoKey != -1)
-                aWhere.Add(SqlText.Bind(oTools, "(A.OBJECT_TYPE = 'DOC' AND A.OBJECT_ID = {0})", iGenoKey));
+            {
+                aValues.Add(iGenoKey);
+                aWhere.Add("(A.OBJECT_TYPE = 'DOC' AND A.OBJECT_ID = $" + aValues.Count + ")");
+            }
             List<int> aKeys = new List<int>();
             foreach (string sKey in (sMasterKeys ?? string.Empty).Split(','))
                 if (int.TryParse(sKey.Trim(), out int iKey))
                     aKeys.Add(iKey);
             if (aKeys.Count > 0)
-                aWhere.Add("(A.OBJECT_TYPE = '-1' AND A.OBJECT_ID IN (" + string.Join(", ", aKeys) + ", -1))");
+            {
+                aValues.Add(aKeys.ToArray());
+                aWhere.Add("(A.OBJECT_TYPE = '-1' AND (A.OBJECT_ID = ANY($" + aValues.Count + ") OR A.OBJECT_ID = -1))");
+            }
             if (iObjectId != -1 && iGenoKey == -1)
-                aWhere.Add(SqlText.Bind(oTools, "A.OBJECT_TYPE = {0}", iObjectId.ToString()));
+            {
+                aValues.Add(iObjectId.ToString());
+                aWhere.Add("A.OBJECT_TYPE = $" + aValues.Count + "::citext");
+            }
             if (aWhere.Count == 0)
                 aWhere.Add("1 = 0");
-            DataSet oDs = new DataSet();
             string sErr = string.Empty;
-            string sSQL = "*,SELECT COALESCE(G.GROUP_DESC, A.LOGIN_NAME) AS \"Group / Login\", A.OBJECT_TYPE AS \"Object Type\", A.OBJECT_ID AS \"Object\", " +
+            string sSQL = "SELECT COALESCE(G.GROUP_DESC, A.LOGIN_NAME) AS \"Group / Login\", A.OBJECT_TYPE AS \"Object Type\", A.OBJECT_ID AS \"Object\", " +
                 "S.FIELD_DESC AS \"Right\", CASE A.VALUE WHEN 1 THEN 'Yes' WHEN 0 THEN 'No' ELSE 'Unspecified' END AS \"Value\" " +
                 "FROM USER_GROUP_ACCESS A INNER JOIN OBJECT_USERSECURITY S ON S.SECURITY_ID = A.SECURITY_ID LEFT JOIN USER_GROUP_MSTR G ON G.GROUP_CODE = A.GROUP_CODE " +
                 "WHERE " + string.Join(" OR ", aWhere) + " ORDER BY 1, 2, 3, S.SECURITY_ID";
-            if (oTools.GetData(oTools.Native, new[] { sSQL }, ref oDs, ref sErr) != 1)
+            DataTable oRows = null;
+            if (oTools.RunParameterised(sSQL, ref oRows, ref sErr, aValues.ToArray()) != 1)
             {
                 MessageBox.Show(sErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
-            oDtReport = oDs.Tables[0];
+            oDtReport = oRows;
             grdReport.DataSource = oDtReport;
         }
 

@@ -32,6 +32,19 @@ namespace WSecurity
             return string.Format(CultureInfo.InvariantCulture, sSql, sLiterals);
         }
 
+        /// <summary>The integers of text such as "3,5" or "'3','5'" (others left out), for a parameter compared with = ANY($n).</summary>
+        internal static int[] IntArray(string sValues)
+        {
+            System.Collections.Generic.List<int> oItems = new System.Collections.Generic.List<int>();
+            foreach (string sItem in (sValues ?? string.Empty).Split(','))
+            {
+                int iValue;
+                if (int.TryParse(sItem.Trim().Trim('\'').Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out iValue))
+                    oItems.Add(iValue);
+            }
+            return oItems.ToArray();
+        }
+
         /// <summary>
         /// A comma list of integers for an IN (...) list, from text such as "3,5" or "'3','5'".
         /// Items that are not integers are left out; an empty result gives "NULL" so that the
