@@ -21,8 +21,8 @@ namespace DCRBL
         /// <summary>1 when no change request or DCN request has the cause code, 0 when one has, null on error.</summary>
         public int? Can_DeleteCauseCode(int iCauseCode)
         {
-            return NoneFound("SELECT COUNT(*) AS CNT FROM CR_REQUESTS WHERE CAUSE_CODE = " + iCauseCode.ToString(),
-                "SELECT COUNT(*) AS CNT FROM DCN_REQUEST_DET WHERE CAUSE_CODE = " + iCauseCode.ToString());
+            return NoneFound(iCauseCode, "SELECT COUNT(*) AS CNT FROM CR_REQUESTS WHERE CAUSE_CODE = $1",
+                "SELECT COUNT(*) AS CNT FROM DCN_REQUEST_DET WHERE CAUSE_CODE = $1");
         }
 
         /// <summary>
@@ -32,26 +32,30 @@ namespace DCRBL
         /// </summary>
         public int? Can_DeleteChangeNarator(int iRequestTables, int iMatchMode, string sNarration)
         {
-            string sValue = CAccessGateway.Text(oTools, iMatchMode == 2 ? sNarration.Trim().ToUpper() : sNarration);
+            string sValue = iMatchMode == 2 ? sNarration.Trim().ToUpper() : sNarration;
             string sCr = iMatchMode == 2 ? "UPPER(LTRIM(RTRIM(CHANGE_DESCRIPTION)))" : "CHANGE_DESCRIPTION";
             string sDcn = iMatchMode == 2 ? "UPPER(LTRIM(RTRIM(DESC_OF_CHANGE_NEEDED)))" : "DESC_OF_CHANGE_NEEDED";
             var oSql = new System.Collections.Generic.List<string>();
             if ((iRequestTables & CHANGE_REQUESTS) != 0)
-                oSql.Add("SELECT COUNT(*) AS CNT FROM CR_REQUESTS WHERE " + sCr + " = " + sValue);
+                oSql.Add("SELECT COUNT(*) AS CNT FROM CR_REQUESTS WHERE " + sCr + " = $1::citext");
             if ((iRequestTables & DCN_REQUESTS) != 0)
-                oSql.Add("SELECT COUNT(*) AS CNT FROM DCN_REQUEST_DET WHERE " + sDcn + " = " + sValue);
-            return oSql.Count == 0 ? 1 : NoneFound(oSql.ToArray());
+                oSql.Add("SELECT COUNT(*) AS CNT FROM DCN_REQUEST_DET WHERE " + sDcn + " = $1::citext");
+            return oSql.Count == 0 ? 1 : NoneFound(sValue, oSql.ToArray());
         }
 
-        private int? NoneFound(params string[] saSql)
+        /// <summary>Runs the counting SELECTs (PostgreSQL, the value as $1): 1 when all count 0, 0 when any does not, null on error.</summary>
+        private int? NoneFound(object oValue, params string[] saPgSql)
         {
             string sErr = string.Empty;
-            DataSet oDs = null;
-            if (CAccessGateway.Select(oTools, ref oDs, ref sErr, saSql) != 1)
-                return null;
-            foreach (DataTable oTable in oDs.Tables)
+            foreach (string sSql in saPgSql)
+            {
+                DataSet oDs = null;
+                if (CAccessGateway.Query(oTools, ref oDs, ref sErr, sSql, oValue) != 1)
+                    return null;
+                DataTable oTable = oDs.Tables[0];
                 if (oTable.Rows.Count > 0 && oTools.ConvertToInt(oTable.Rows[0]["CNT"].ToString()) > 0)
                     return 0;
+            }
             return 1;
         }
     }

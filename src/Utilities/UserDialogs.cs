@@ -215,14 +215,14 @@ namespace Utilities
                 MessageBox.Show("The new password is empty or does not match its confirmation.", oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            DataSet oDs = new DataSet();
-            if (oTools.GetData(oTools.Native, new[] { "*,SELECT PASSWORD FROM USER_MSTR WHERE LOGIN_NAME = N'" + oTools.CompileSQL(sLoginName) + "'" }, ref oDs, ref sErr) != 1)
+            DataTable oRows = null;
+            if (oTools.RunParameterised("SELECT PASSWORD FROM USER_MSTR WHERE LOGIN_NAME = $1::citext", ref oRows, ref sErr, sLoginName ?? string.Empty) != 1)
             {
                 MessageBox.Show(sErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            if (oDs.Tables[0].Rows.Count > 0)
-                sStored = Convert.ToString(oDs.Tables[0].Rows[0]["PASSWORD"]);
+            if (oRows.Rows.Count > 0)
+                sStored = Convert.ToString(oRows.Rows[0]["PASSWORD"]);
             if (sStored.Length > 0)
                 Cryptography.Decrypt_String(sStored, ref sClear, ref sErr);
             if (sClear.Replace("\0", "") != txtOld.Text)
@@ -231,8 +231,8 @@ namespace Utilities
                 return;
             }
             Cryptography.Encrypt_String(txtNew.Text, ref sNew, ref sErr);
-            string[] aOut = null;
-            if (oTools.ExecuteSQL(oTools.Native, new[] { "*,UPDATE USER_MSTR SET PASSWORD = N'" + oTools.CompileSQL(sNew) + "', PWD_LAST_EDITED_ON = GETDATE() WHERE LOGIN_NAME = N'" + oTools.CompileSQL(sLoginName) + "'" }, ref aOut, ref sErr) != 1)
+            if (oTools.RunParameterised("UPDATE USER_MSTR SET PASSWORD = $1, PWD_LAST_EDITED_ON = localtimestamp WHERE LOGIN_NAME = $2::citext", ref oRows, ref sErr,
+                sNew ?? string.Empty, sLoginName ?? string.Empty) != 1)
             {
                 MessageBox.Show(sErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;

@@ -90,8 +90,8 @@ namespace Workflow
         public int UserExists(string sLoginName, ref bool bUserExist, ref string sErr)
         {
             DataSet oDs = null;
-            if (CAccessGateway.Select(oTools, ref oDs, ref sErr,
-                "SELECT COUNT(*) AS CNT FROM WF_RUN_ROUTING_HISTORY WHERE SENT_TO = " + CAccessGateway.Text(oTools, sLoginName)) != 1)
+            if (CAccessGateway.Query(oTools, ref oDs, ref sErr,
+                "SELECT COUNT(*) AS CNT FROM WF_RUN_ROUTING_HISTORY WHERE SENT_TO = $1::citext", sLoginName) != 1)
                 return -1;
             bUserExist = oTools.ConvertToInt(oDs.Tables[0].Rows[0]["CNT"].ToString()) > 0;
             return 1;
