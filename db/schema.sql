@@ -467,6 +467,7 @@ CREATE TABLE DOC_APR_REQ_CODES_MSTR (
 CREATE TABLE DOC_INFO (
     INTERNAL_REV_NO integer,
     INT_APPR_STATUS_CODE citext,
+    ORIGIN_CODE citext,
     REV_NO_INDEX integer,
     REV_SERIES_ID integer,
     TEMPLATE_ID integer,
