@@ -178,8 +178,8 @@ namespace Masters.Tests
         public void ObjectClassLinksAndSecurity()
         {
             Ui.Reset();
-            Ui.Exec("DELETE FROM CUSTOM_CLASS_MSTR; DELETE FROM CUSTOM_CHAR_MSTR; DELETE FROM CUSTOM_OBJ_TYPE_CLASS_LINK; DELETE FROM DOC_ORG_MSTR; DELETE FROM CUSTOM_CHAR_SECURITY; DELETE FROM CUSTOM_CHAR_LOV_SECURITY; DELETE FROM CUSTOM_LOV_MSTR");
-            Ui.Exec("INSERT INTO CUSTOM_CLASS_MSTR (CLASS_ID, CLASS_NAME) VALUES (1, 'Pump'); INSERT INTO DOC_ORG_MSTR (ID, CODE, DESCR) VALUES (3, 'HQ', 'Head Office'); " +
+            Ui.Exec("DELETE FROM CUSTOM_CLASS_MSTR; DELETE FROM CUSTOM_CHAR_MSTR; DELETE FROM CUSTOM_OBJ_TYPE_CLASS_LINK; DELETE FROM DOC_ORG_MSTR WHERE CODE = 'HQ'; DELETE FROM CUSTOM_CHAR_SECURITY; DELETE FROM CUSTOM_CHAR_LOV_SECURITY; DELETE FROM CUSTOM_LOV_MSTR");
+            Ui.Exec("INSERT INTO CUSTOM_CLASS_MSTR (CLASS_ID, CLASS_NAME) VALUES (1, 'Pump'); INSERT INTO DOC_ORG_MSTR (ID, CODE, DESCR) VALUES (9, 'HQ', 'Head Office'); " +
                 "INSERT INTO CUSTOM_CHAR_MSTR (CHAR_ID, CHAR_NAME) VALUES (5, 'Colour'); INSERT INTO CUSTOM_LOV_MSTR (LOV_ID, CHAR_ID, CLASS_ID, LOV_VALUE, LOV_DISPLAY) VALUES (9, 5, 1, 'R', 'Red')");
             Ui.Run(() =>
             {
@@ -191,7 +191,7 @@ namespace Masters.Tests
                     Enter(e, "cmbOBJ_TYPE_ID", "Head Office");
                 });
                 Ui.Click(f, "btnAdd");
-                Assert.Equal(new object[] { 20, 3, 1 }, Ui.Query("SELECT OBJ_TYPE, OBJ_TYPE_ID, CLASS_ID FROM CUSTOM_OBJ_TYPE_CLASS_LINK").Rows[0].ItemArray);
+                Assert.Equal(new object[] { 20, 9, 1 }, Ui.Query("SELECT OBJ_TYPE, OBJ_TYPE_ID, CLASS_ID FROM CUSTOM_OBJ_TYPE_CLASS_LINK").Rows[0].ItemArray);
                 f.Close();
 
                 var s = Ui.Open<frmCustomCharSecurity>();
