@@ -11,18 +11,6 @@ namespace Masters.Tests
     /// <summary>Rules and triggers of a checklist (Checklists → Rules and Triggers).</summary>
     public class ChecklistRuleTests
     {
-        /// <summary>
-        /// Saving the criteria adds a column to the tables the rule grids show; the grid stand-in's
-        /// DataGridView can fail to paint in between under Mono, and an exception left unhandled in
-        /// the message loop ends the open dialogs. Such paint errors are kept here instead.
-        /// </summary>
-        static readonly System.Collections.Generic.List<System.Exception> PaintErrors = new System.Collections.Generic.List<System.Exception>();
-
-        static ChecklistRuleTests()
-        {
-            Ui.Run(() => Application.ThreadException += (s, e) => PaintErrors.Add(e.Exception));
-        }
-
         static void Clean()
         {
             Ui.Exec("DELETE FROM CHKL_MST_HDR; DELETE FROM CHKL_MST_DTL; DELETE FROM CHECKLIST_RULE_HEADER; DELETE FROM CHECKLIST_RULE_DETAILS; DELETE FROM CHECKLIST_RULE_FILTER");
@@ -90,11 +78,16 @@ namespace Masters.Tests
                 AddCriterion(m);
                 var oDs = Ui.Field<DataSet>(m, "oDsTriggerRules");
                 Assert.Equal(2, oDs.Tables[1].Rows.Count);
-                oDs.Tables[1].Rows[0]["PROPERTY_VALUE"] = "1";
+                // The stage as its picker sets it: the name shown, the name again in PROPERTY_VALUE_INT
+                // (what is sent for a stage) and the stage id as key.
+                oDs.Tables[1].Rows[0]["PROPERTY_VALUE"] = "Review";
+                oDs.Tables[1].Rows[0]["PROPERTY_VALUE_INT"] = "Review";
+                oDs.Tables[1].Rows[0]["PROPERTY_KEY_VALUE"] = "1";
                 oDs.Tables[1].Rows[1]["PROPERTY_VALUE"] = "DOC-001";
                 Ui.Click(m, "btnOk");
                 Assert.Contains("Rule criteria saved successfully.", Ui.Messages);
                 Assert.Single(Ui.Query("SELECT * FROM CHECKLIST_RULE_DETAILS WHERE PROPERTY_ID = 1 AND PROPERTY_VALUE = 'DOC-001' AND SL_NO = 2").Rows);
+                Assert.Single(Ui.Query("SELECT * FROM CHECKLIST_RULE_DETAILS WHERE PROPERTY_ID = 103 AND PROPERTY_VALUE = 'Review' AND PROPERTY_KEY_VALUE = '1' AND SL_NO = 1").Rows);
             }));
             Ui.Run(() => WithRules(m =>
             {

@@ -1333,6 +1333,13 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             if (host == null || binding || updateCount > 0 || IsInitializing || (GridControl != null && GridControl.IsInitializing))
                 return;
+            if (host.Painting)
+            {
+                // A cell asked for data that had changed: the host's columns and rows are not rebuilt under the
+                // cells being painted, but once the painting is over.
+                host.SyncAfterPaint();
+                return;
+            }
             if (layoutDirty)
             {
                 layoutDirty = false;
@@ -1343,6 +1350,17 @@ namespace DevExpress.XtraGrid.Views.Grid
                     focusedColumn = shown[0];
             }
             host.SyncRows();
+        }
+
+        /// <summary>Takes in changes of the data source not yet processed (rows, or columns added to or removed
+        /// from the bound table) before the host paints.</summary>
+        internal void SyncBeforePaint()
+        {
+            if (updateCount > 0 || host == null)
+                return;
+            EnsureData();
+            if (layoutDirty)
+                SyncHost();
         }
 
         internal override void OnLayoutChanged()

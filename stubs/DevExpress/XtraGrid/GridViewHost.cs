@@ -581,6 +581,38 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
+        /// <summary>Whether the cells are being painted (the view then leaves the columns and rows as they are).</summary>
+        internal bool Painting { get; private set; }
+
+        private bool syncAfterPaint;
+
+        /// <summary>Brings columns and rows up to date once the painting is over.</summary>
+        internal void SyncAfterPaint()
+        {
+            syncAfterPaint = true;
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            // Changes of the bound list not yet taken in (a column added to the table after binding) are taken in
+            // first: columns rebuilt from a cell's callback would leave the grid painting cells of removed rows.
+            view.SyncBeforePaint();
+            Painting = true;
+            try
+            {
+                base.OnPaint(e);
+            }
+            finally
+            {
+                Painting = false;
+            }
+            if (syncAfterPaint)
+            {
+                syncAfterPaint = false;
+                BeginInvoke(new MethodInvoker(view.SyncHost));
+            }
+        }
+
         // ---- focus, mouse, keyboard ----
 
         protected override void OnCurrentCellChanged(EventArgs e)
