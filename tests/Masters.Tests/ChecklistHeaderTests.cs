@@ -1,0 +1,60 @@
+using System.Windows.Forms;
+using DevExpress.XtraTreeList;
+using Xunit;
+
+namespace Masters.Tests
+{
+    /// <summary>The older checklist headers (frmCheckListHdrNew with its entry form).</summary>
+    public class ChecklistHeaderTests
+    {
+        [Fact]
+        public void AddHeaderWarnsOnMissingValuesAndRefusesExistingDescription()
+        {
+            Ui.Reset();
+            Ui.Exec("DELETE FROM CHKL_HDR_MSTR; DELETE FROM CHKL_DTL_MSTR");
+            Ui.Run(() =>
+            {
+                var f = Ui.Open<frmCheckListHdrNew>();
+                Ui.When<frmCheckListHdrEntry>(e =>
+                {
+                    Ui.Click(e, "btnOK");
+                    Assert.Contains("Please enter the checklist description.", Ui.Messages);
+                    Ui.Field<TextBox>(e, "txtItemDescr").Text = "Change checks";
+                    Ui.Click(e, "btnOK");
+                    Assert.Contains("Please select the object.", Ui.Messages);
+                    // A document needs its object type picked; CR fills it in itself.
+                    var cmb = Ui.Field<ComboBox>(e, "cmbObject");
+                    cmb.SelectedIndex = 0;
+                    Ui.Click(e, "btnOK");
+                    Assert.Contains("Please enter the object type.", Ui.Messages);
+                    cmb.SelectedIndex = 2;
+                    Assert.Equal("CR", Ui.Field<TextBox>(e, "txtObjectType").Text);
+                    Ui.Click(e, "btnOK");
+                    Assert.Contains("Record saved successfully.", Ui.Messages);
+                    Assert.False(e.Visible);
+                });
+                Ui.Click(f, "btnAdd");
+                Assert.Single(Ui.Query("SELECT * FROM CHKL_HDR_MSTR WHERE DESCR = 'Change checks' AND OBJ_TYPE = 3 AND OBJ_SUBTYPE = 'CR'").Rows);
+                var tree = Ui.Field<TreeList>(f, "xtlCLHM");
+                Assert.NotNull(tree.FindNodeByFieldValue("DESCR", "Change checks"));
+
+                Ui.Exec("INSERT INTO CHKL_HDR_MSTR (CHK_ID, OBJ_TYPE, DESCR, OBJ_SUBTYPE) VALUES (9500, 4, 'Notice checks', 'CN')");
+                Ui.Click(f, "tsRefresh");
+                var n = tree.FindNodeByFieldValue("DESCR", "Notice checks");
+                tree.Selection.Clear();
+                n.Selected = true;
+                tree.FocusedNode = n;
+                Ui.When<frmCheckListHdrEntry>(e =>
+                {
+                    Ui.Field<TextBox>(e, "txtItemDescr").Text = "change checks";
+                    Ui.Click(e, "btnOK");
+                    Assert.Contains("Description already exists", Ui.Messages);
+                    e.Close();
+                });
+                Ui.Click(f, "btnProperties");
+                Assert.Single(Ui.Query("SELECT * FROM CHKL_HDR_MSTR WHERE CHK_ID = 9500 AND DESCR = 'Notice checks'").Rows);
+                f.Close();
+            });
+        }
+    }
+}
