@@ -38,6 +38,24 @@ namespace Masters
                 && (t.Name == sFormName || t.FullName == sFormName)).OrderBy(t => t.Namespace == "Masters" ? 0 : 1).FirstOrDefault();
             if (oType == null)
                 throw new ArgumentException("No form named " + sFormName);
+            if (oType == typeof(frmChecksinChecklist) || oType == typeof(frmChecklistLinking))
+            {
+                // These pickers are opened with the data of a checklist their caller read: here the first checklist's.
+                System.Data.DataSet oDs = new System.Data.DataSet();
+                string sErr = string.Empty;
+                if (oTools.GetData(oTools.Native, new[] { "*,SELECT COALESCE(MIN(CHKL_ID), 0) FROM CHKL_MST_HDR WHERE PARENT_GROUP_ID IS NULL" }, ref oDs, ref sErr) != 1)
+                    throw new ApplicationException(sErr);
+                int iChecklistID = Convert.ToInt32(oDs.Tables[0].Rows[0][0]);
+                WBizLogics.CChecklist oChecklist = new WBizLogics.CChecklist();
+                WBizLogics.CEnum.ReturnCodes eRead = oType == typeof(frmChecklistLinking)
+                    ? oChecklist.GetLinks(iChecklistID, ref oDs, ref oTools, ref sErr)
+                    : oChecklist.GetChecklistCheckpoints(iChecklistID, ref oDs, ref oTools, ref sErr);
+                if (eRead != WBizLogics.CEnum.ReturnCodes.SUCCESS)
+                    throw new ApplicationException(sErr);
+                if (oType == typeof(frmChecklistLinking))
+                    return new frmChecklistLinking(iChecklistID, oDs, ref oTools);
+                return new frmChecksinChecklist(ref oTools, iChecklistID, ref oDs);
+            }
             ConstructorInfo oCtor = oType.GetConstructors()
                 .OrderByDescending(c => c.GetParameters().Any(p => p.ParameterType.GetElementType() == typeof(Shared.Tools) || p.ParameterType == typeof(Shared.Tools)))
                 .ThenBy(c => c.GetParameters().Length).First();

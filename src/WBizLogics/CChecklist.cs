@@ -64,6 +64,45 @@ namespace WBizLogics
         }
 
         /// <summary>
+        /// The checkpoints picker's data: table MASTER_CHECKPOINTS (all checkpoints: CHK_PNT_ID, DESCR, WEIGHTAGE,
+        /// RECURRING_TYPE, RECURRING_TYPE_DESCR) and table CHECKLIST_CHECKPOINTS (those of checklist iChecklistID,
+        /// the same fields and ROW_STATUS "O", keyed by CHK_PNT_ID).
+        /// </summary>
+        public CEnum.ReturnCodes GetChecklistCheckpoints(int iChecklistID, ref DataSet oDs, ref Shared.Tools oTools, ref string sErr)
+        {
+            const string sFields = "I.CHK_PNT_ID, I.DESCR, I.WEIGHTAGE, I.RECURRING_TYPE,"
+                + " CASE I.RECURRING_TYPE WHEN 0 THEN 'Recurring' ELSE 'Non Recurring' END AS RECURRING_TYPE_DESCR";
+            if (CAccessGateway.Select(oTools, ref oDs, ref sErr,
+                "SELECT " + sFields + " FROM CHKL_ITEMS_MASTER I ORDER BY I.DESCR",
+                "SELECT " + sFields.Replace("I.WEIGHTAGE, I.RECURRING_TYPE,", "D.WEIGHTAGE, D.RECURRING_TYPE,").Replace("CASE I.", "CASE D.")
+                + ", 'O' AS ROW_STATUS FROM CHKL_MST_DTL D JOIN CHKL_ITEMS_MASTER I ON I.CHK_PNT_ID = D.CHK_PNT_ID"
+                + " WHERE D.CHKL_ID = " + iChecklistID.ToString() + " ORDER BY D.SLNO") != 1)
+                return CEnum.ReturnCodes.FAILED;
+            oDs.Tables[0].TableName = "MASTER_CHECKPOINTS";
+            oDs.Tables[1].TableName = "CHECKLIST_CHECKPOINTS";
+            oDs.Tables[1].PrimaryKey = new[] { oDs.Tables[1].Columns["CHK_PNT_ID"] };
+            return CEnum.ReturnCodes.SUCCESS;
+        }
+
+        /// <summary>
+        /// The level picker's data for checklist iChecklistID: table GENEALOGIES (the genealogy tree: GENO_KEY,
+        /// PARENT_GENO_KEY, LEVEL_NUMBER, OBJECT, LEVEL_CODE, LEVEL_DESCRIPTION, SELECTION 0, keyed by GENO_KEY) and
+        /// table CHKL_LINKS (the GENO_KEY of each level the checklist is linked to).
+        /// </summary>
+        public CEnum.ReturnCodes GetLinks(int iChecklistID, ref DataSet oDs, ref Shared.Tools oTools, ref string sErr)
+        {
+            if (CAccessGateway.Select(oTools, ref oDs, ref sErr,
+                "SELECT GENO_KEY, PARENT_GENO_KEY, LEVEL_NUMBER, OBJECT, LEVEL_CODE, LEVEL_DESCRIPTION, 0 AS SELECTION FROM GENEALOGY"
+                + " WHERE COALESCE(IS_HIDDEN_IN_TREE, 0) = 0 ORDER BY LEVEL_NUMBER, LEVEL_CODE",
+                "SELECT GENO_KEY FROM CHKL_GENEALOGY_LINK WHERE CHKL_ID = " + iChecklistID.ToString()) != 1)
+                return CEnum.ReturnCodes.FAILED;
+            oDs.Tables[0].TableName = "GENEALOGIES";
+            oDs.Tables[1].TableName = "CHKL_LINKS";
+            oDs.Tables[0].PrimaryKey = new[] { oDs.Tables[0].Columns["GENO_KEY"] };
+            return CEnum.ReturnCodes.SUCCESS;
+        }
+
+        /// <summary>
         /// Details of a node: iMode 0 the checkpoints of node iChecklistID (CHECK_POINT_ID, also as
         /// CHECKPOINT_ID, CHECK_POINT_DESCRIPTION, CHECK_POINT_REMARKS, SELECTED 1),
         /// 1 the checklist iChecklistID (table CHECKLIST_HEADER), 2 the

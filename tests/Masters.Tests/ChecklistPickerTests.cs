@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Masters.Tests
 {
-    /// <summary>Checklist pickers other screens open: the rule-wise checklist filter.</summary>
+    /// <summary>Checklist pickers other screens open: the rule-wise checklist filter, the checkpoints of a checklist, its levels.</summary>
     public class ChecklistPickerTests
     {
         [Fact]
@@ -36,6 +36,54 @@ namespace Masters.Tests
                 Assert.Equal("Drawing checks", f.oDsSel.Tables[2].Rows.Cast<DataRow>().Single()["ITEM_DESCRIPTION"]);
                 f.Close();
             });
+        }
+        static void OneChecklist()
+        {
+            Ui.Exec("DELETE FROM CHKL_MST_HDR; DELETE FROM CHKL_MST_DTL; DELETE FROM CHKL_ITEMS_MASTER; DELETE FROM CHKL_GENEALOGY_LINK");
+            Ui.Exec("INSERT INTO CHKL_MST_HDR (CHKL_ID, DESCR, LEVEL, SLNO) VALUES (9600, 'CL1', 0, 1)");
+        }
+
+        [Fact]
+        public void CheckpointsPickerShowsAndSavesChoice()
+        {
+            Ui.Reset();
+            OneChecklist();
+            Ui.Exec("INSERT INTO CHKL_ITEMS_MASTER (CHK_PNT_ID, DESCR, WEIGHTAGE, RECURRING_TYPE) VALUES (9601, 'Scale shown', 2, 0), (9602, 'Title block filled', 1, 1)");
+            Ui.Exec("INSERT INTO CHKL_MST_DTL (CHKL_ITEM_ID, CHKL_ID, CHK_PNT_ID, WEIGHTAGE, RECURRING_TYPE, SLNO) VALUES (9603, 9600, 9602, 1, 1, 1)");
+            Ui.Run(() =>
+            {
+                var f = Ui.Open<frmChecksinChecklist>();
+                var selected = Ui.Field<TreeList>(f, "xtlSelectedChecks");
+                Assert.NotNull(selected.FindNodeByFieldValue("DESCR", "Title block filled"));
+                var available = Ui.Field<TreeList>(f, "xtlAvailableChecks");
+                var n = available.FindNodeByFieldValue("DESCR", "Scale shown");
+                available.Selection.Clear();
+                n.Selected = true;
+                Ui.Click(f, "btnSelect");
+                Assert.NotNull(selected.FindNodeByFieldValue("DESCR", "Scale shown"));
+                Ui.Click(f, "btnOK");
+                Assert.False(f.Visible);
+            });
+            Assert.Single(Ui.Query("SELECT * FROM CHKL_MST_DTL WHERE CHKL_ID = 9600 AND CHK_PNT_ID = 9601 AND WEIGHTAGE = 2 AND RECURRING_TYPE = 0").Rows);
+            Assert.Equal(2, Ui.Query("SELECT * FROM CHKL_MST_DTL WHERE CHKL_ID = 9600").Rows.Count);
+        }
+
+        [Fact]
+        public void LevelsPickerShowsAndSavesChoice()
+        {
+            Ui.Reset();
+            OneChecklist();
+            var key = System.Convert.ToInt32(Ui.Query("SELECT MIN(GENO_KEY) FROM GENEALOGY").Rows[0][0]);
+            Ui.Run(() =>
+            {
+                var f = Ui.Open<frmChecklistLinking>();
+                var tree = Ui.Field<TreeList>(f, "xtlExplorer");
+                Assert.NotNull(tree.FindNodeByFieldValue("GENO_KEY", key));
+                Ui.Field<DataSet>(f, "oDsGenealogy").Tables["GENEALOGIES"].Rows.Find(key)["SELECTION"] = 1;
+                Ui.Click(f, "btnOK");
+                Assert.False(f.Visible);
+            });
+            Assert.Single(Ui.Query("SELECT * FROM CHKL_GENEALOGY_LINK WHERE CHKL_ID = 9600 AND GENO_KEY = " + key).Rows);
         }
     }
 }
