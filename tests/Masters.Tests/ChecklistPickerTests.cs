@@ -73,7 +73,8 @@ namespace Masters.Tests
         {
             Ui.Reset();
             OneChecklist();
-            var key = System.Convert.ToInt32(Ui.Query("SELECT MIN(GENO_KEY) FROM GENEALOGY").Rows[0][0]);
+            Ui.Exec("DELETE FROM GENEALOGY WHERE GENO_KEY = 9601; INSERT INTO GENEALOGY (GENO_KEY, PARENT_GENO_KEY, OBJECT, LEVEL_NUMBER, LEVEL_CODE, LEVEL_DESCRIPTION) VALUES (9601, NULL, 0, 0, 'L1', 'Line 1')");
+            var key = 9601;
             Ui.Run(() =>
             {
                 var f = Ui.Open<frmChecklistLinking>();
