@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
 using System.Windows.Forms;
@@ -119,9 +120,11 @@ namespace Masters
         private void FillValues()
         {
             string sErr = string.Empty;
-            string[] sSql = { "*,SELECT LOV_ID, LOV_VALUE FROM " + Table + " WHERE ATTRIBUTE_ID = " + iAttributeID.ToString() + " ORDER BY LOV_VALUE" };
-            if (oTools.GetData(oTools.Native, sSql, ref oDsValues, ref sErr) != 1)
+            DataTable oRows = null;
+            if (oTools.RunParameterised("SELECT LOV_ID, LOV_VALUE FROM " + Table + " WHERE ATTRIBUTE_ID = $1 ORDER BY LOV_VALUE", ref oRows, ref sErr, iAttributeID) != 1)
                 throw new Exception(sErr);
+            oDsValues = new DataSet();
+            oDsValues.Tables.Add(oRows);
             lstValues.Items.Clear();
             foreach (DataRow oRow in oDsValues.Tables[0].Rows)
                 lstValues.Items.Add(Shown(oRow["LOV_VALUE"]));
@@ -138,7 +141,7 @@ namespace Masters
         {
             string sErr = string.Empty;
             string sValue = txtValue.Text.Trim();
-            string sLiteral;
+            object oValue;
             try
             {
                 if (sValue.Length == 0)
@@ -153,7 +156,7 @@ namespace Masters
                         MessageBox.Show("The value may have at most " + iWidth + " characters.", oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                         return;
                     }
-                    sLiteral = "N'" + oTools.CompileSQL(sValue) + "'";
+                    oValue = sValue;
                 }
                 else
                 {
@@ -168,7 +171,7 @@ namespace Masters
                             : "Please enter a whole number of at most " + iWidth + " digits.", oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                         return;
                     }
-                    sLiteral = dValue.ToString(CultureInfo.InvariantCulture);
+                    oValue = dValue;
                     sValue = Shown(dValue);
                 }
                 foreach (DataRow oRow in oDsValues.Tables[0].Rows)
@@ -182,9 +185,8 @@ namespace Masters
                 int iLovID = -1;
                 if (oTools.GetNextID("NEXT_LOV_ID", "SYS_COUNTERS", ref iLovID, ref sErr) != 1)
                     throw new Exception(sErr);
-                string[] sSql = { "INSERT INTO " + Table + " (LOV_ID, ATTRIBUTE_ID, LOV_VALUE) VALUES (" + iLovID + ", " + iAttributeID + ", " + sLiteral + ")" };
-                string[] sOut = new string[1];
-                if (oTools.ExecuteSQL(oTools.Native, sSql, ref sOut, ref sErr) != 1)
+                if (oTools.ExecuteParameterised(ref sErr, new KeyValuePair<string, object[]>("INSERT INTO " + Table + " (LOV_ID, ATTRIBUTE_ID, LOV_VALUE) VALUES ($1, $2, $3)",
+                    new object[] { iLovID, iAttributeID, oValue })) != 1)
                     throw new Exception(sErr);
                 txtValue.Text = string.Empty;
                 FillValues();
@@ -206,9 +208,8 @@ namespace Masters
                     MessageBox.Show("Please select a value.", oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
                 }
-                string[] sSql = { "DELETE FROM " + Table + " WHERE LOV_ID = " + oDsValues.Tables[0].Rows[lstValues.SelectedIndex]["LOV_ID"].ToString() };
-                string[] sOut = new string[1];
-                if (oTools.ExecuteSQL(oTools.Native, sSql, ref sOut, ref sErr) != 1)
+                if (oTools.ExecuteParameterised(ref sErr, new KeyValuePair<string, object[]>("DELETE FROM " + Table + " WHERE LOV_ID = $1",
+                    new object[] { oDsValues.Tables[0].Rows[lstValues.SelectedIndex]["LOV_ID"] })) != 1)
                     throw new Exception(sErr);
                 FillValues();
             }

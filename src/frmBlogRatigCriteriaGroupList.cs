@@ -10,7 +10,7 @@ namespace Masters
                 new PlainField("GROUP_NAME", "Group", PlainField.Kinds.Text, true, true),
                 new PlainField("DESCRIPTION", "Description"))
         {
-            oInUse.Add(new KeyValuePair<string, string>("SELECT COUNT(*) FROM BLOG_RATING_CRITERIA WHERE GROUP_ID = {0}",
+            oInUse.Add(new KeyValuePair<string, string>("SELECT COUNT(*) FROM BLOG_RATING_CRITERIA WHERE GROUP_ID = $1",
                 "This group holds rating criteria and cannot be removed."));
         }
     }

@@ -24,8 +24,8 @@ namespace Masters
                 new PlainField("LOV_TYPE", "List of Values", PlainField.Kinds.Check))
         {
             oInUse.Add(new System.Collections.Generic.KeyValuePair<string, string>(
-                "SELECT COUNT(*) FROM CUSTOM_CLASS_CHAR_MSTR WHERE CHAR_ID = {0}", "This characteristic is linked to a class and cannot be removed."));
-            oRemoveAlso.Add("DELETE FROM CUSTOM_LOV_MSTR WHERE CHAR_ID = {0}");
+                "SELECT COUNT(*) FROM CUSTOM_CLASS_CHAR_MSTR WHERE CHAR_ID = $1", "This characteristic is linked to a class and cannot be removed."));
+            oRemoveAlso.Add("DELETE FROM CUSTOM_LOV_MSTR WHERE CHAR_ID = $1");
             btnLOV = new ToolStripButton("List of Values") { Name = "btnLOV" };
             btnLOV.Click += new EventHandler(btnLOV_Click);
             tsMain.Items.Insert(3, btnLOV);
@@ -56,12 +56,12 @@ namespace Masters
                 new PlainField("LOV_DISPLAY", "Display Text", PlainField.Kinds.Text, true),
                 new PlainField("LOV_DESCRIPTION", "Description"),
                 new PlainField("CLASS_ID", "Class", PlainField.Kinds.List, true, true,
-                    "SELECT C.CLASS_ID, C.CLASS_NAME FROM CUSTOM_CLASS_MSTR C INNER JOIN CUSTOM_CLASS_CHAR_MSTR L ON L.CLASS_ID = C.CLASS_ID WHERE L.CHAR_ID = " + iCharId + " ORDER BY C.CLASS_NAME"))
+                    "SELECT C.CLASS_ID, C.CLASS_NAME FROM CUSTOM_CLASS_MSTR C INNER JOIN CUSTOM_CLASS_CHAR_MSTR L ON L.CLASS_ID = C.CLASS_ID WHERE L.CHAR_ID = $1 ORDER BY C.CLASS_NAME") { ListValues = new object[] { iCharId } })
         {
             oFixed["CHAR_ID"] = iCharId;
             bUniqueTogether = true;
             oInUse.Add(new System.Collections.Generic.KeyValuePair<string, string>(
-                "SELECT COUNT(*) FROM CUSTOM_OBJECT_CHAR_LOV_VALUES WHERE LOV_ID = {0}", "This value is in use and cannot be removed."));
+                "SELECT COUNT(*) FROM CUSTOM_OBJECT_CHAR_LOV_VALUES WHERE LOV_ID = $1", "This value is in use and cannot be removed."));
         }
     }
 }

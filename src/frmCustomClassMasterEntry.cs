@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
@@ -57,20 +58,20 @@ namespace Masters
         {
             string sName = txtClassName.Text.Trim();
             string sErr = string.Empty;
-            DataSet oDs = null;
+            DataTable oRows = null;
             if (sName.Length == 0)
             {
                 MessageBox.Show(WMsg.MsgManager.GetMessage("M_2400"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 txtClassName.Focus();
                 return;
             }
-            string sSql = WSecurity.SqlText.Bind(oTools, "*,SELECT COUNT(*) AS ICOUNT FROM CUSTOM_CLASS_MSTR WHERE UPPER(CLASS_NAME) = UPPER({0}) AND CLASS_ID <> {1}", sName, iClassId);
-            if (oTools.GetData(oTools.Native, new[] { sSql }, ref oDs, ref sErr) != 1)
+            if (oTools.RunParameterised("SELECT COUNT(*) AS ICOUNT FROM CUSTOM_CLASS_MSTR WHERE UPPER(CLASS_NAME) = UPPER($1) AND CLASS_ID <> $2",
+                ref oRows, ref sErr, sName, iClassId) != 1)
             {
                 MessageBox.Show(sErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            if (Convert.ToInt32(oDs.Tables[0].Rows[0]["ICOUNT"]) > 0)
+            if (Convert.ToInt32(oRows.Rows[0]["ICOUNT"]) > 0)
             {
                 MessageBox.Show("Class already exist, Process terminated", oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
@@ -78,19 +79,17 @@ namespace Masters
 
             if (eOperation == NumberGen.DBOperation.New)
             {
-                if (oTools.GetData(oTools.Native, new[] { "*,SELECT COALESCE(MAX(CLASS_ID), 0) + 1 AS NEXT_ID FROM CUSTOM_CLASS_MSTR" }, ref oDs, ref sErr) != 1)
+                if (oTools.RunParameterised("SELECT COALESCE(MAX(CLASS_ID), 0) + 1 AS NEXT_ID FROM CUSTOM_CLASS_MSTR", ref oRows, ref sErr) != 1)
                 {
                     MessageBox.Show(sErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
-                iClassId = Convert.ToInt32(oDs.Tables[0].Rows[0]["NEXT_ID"]);
-                sSql = WSecurity.SqlText.Bind(oTools, "*,INSERT INTO CUSTOM_CLASS_MSTR (CLASS_ID, CLASS_NAME) VALUES ({0}, {1})", iClassId, sName);
+                iClassId = Convert.ToInt32(oRows.Rows[0]["NEXT_ID"]);
             }
-            else
-                sSql = WSecurity.SqlText.Bind(oTools, "*,UPDATE CUSTOM_CLASS_MSTR SET CLASS_NAME = {1} WHERE CLASS_ID = {0}", iClassId, sName);
-
-            string[] sOut = new string[1];
-            if (oTools.ExecuteSQL(oTools.Native, new[] { sSql }, ref sOut, ref sErr) == -1)
+            string sSql = eOperation == NumberGen.DBOperation.New
+                ? "INSERT INTO CUSTOM_CLASS_MSTR (CLASS_ID, CLASS_NAME) VALUES ($1, $2)"
+                : "UPDATE CUSTOM_CLASS_MSTR SET CLASS_NAME = $2 WHERE CLASS_ID = $1";
+            if (oTools.ExecuteParameterised(ref sErr, new KeyValuePair<string, object[]>(sSql, new object[] { iClassId, sName })) == -1)
             {
                 MessageBox.Show(sErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;

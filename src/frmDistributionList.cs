@@ -40,14 +40,17 @@ namespace Masters
             string sWhere = string.Empty;
             string sFind = tsSearch.Text.Trim();
             if (sFind != string.Empty)
-                sWhere = (tsSearchcryteria.SelectedIndex == 1 ? " WHERE DIST_LIST_DESC LIKE N'" : " WHERE DIST_LIST_CODE LIKE N'") + oTools.CompileSQL(sFind) + "%'";
-            string[] sSQL = { "*, SELECT DIST_LIST_ID, DIST_LIST_CODE, DIST_LIST_DESC FROM DISTRIBUTION_LIST_MSTR" + sWhere + " ORDER BY DIST_LIST_CODE" };
-            int iRet = oTools.GetData(oTools.Native, sSQL, ref oDs, ref rsErr);
+                sWhere = (tsSearchcryteria.SelectedIndex == 1 ? " WHERE DIST_LIST_DESC LIKE $1::citext" : " WHERE DIST_LIST_CODE LIKE $1::citext");
+            DataTable oDt = null;
+            int iRet = oTools.RunParameterised("SELECT DIST_LIST_ID, DIST_LIST_CODE, DIST_LIST_DESC FROM DISTRIBUTION_LIST_MSTR" + sWhere + " ORDER BY DIST_LIST_CODE", ref oDt, ref rsErr,
+                sFind != string.Empty ? new object[] { sFind + "%" } : new object[0]);
             if (iRet != 1)
             {
                 MessageBox.Show(rsErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return iRet;
             }
+            oDs = new DataSet();
+            oDs.Tables.Add(oDt);
             xtlDistList.KeyFieldName = "DIST_LIST_ID";
             xtlDistList.DataSource = oDs.Tables[0].DefaultView;
             if (xtlDistList.Nodes.Count > 0)

@@ -116,20 +116,18 @@ namespace Masters
                     aSkipped.Add(sLogin + ": no e-mail");
                     continue;
                 }
-                DataSet oDs = new DataSet();
-                oTools.GetData(oTools.Native, new[] { "*,SELECT LOGIN_NAME FROM USER_MSTR WHERE LOGIN_NAME = N'" + oTools.CompileSQL(sLogin) + "'" }, ref oDs, ref sErr);
-                if (oDs.Tables.Count > 0 && oDs.Tables[0].Rows.Count > 0)
+                DataTable oFound = null;
+                oTools.RunParameterised("SELECT LOGIN_NAME FROM USER_MSTR WHERE LOGIN_NAME = $1::citext", ref oFound, ref sErr, sLogin);
+                if (oFound != null && oFound.Rows.Count > 0)
                 {
                     aSkipped.Add(sLogin + ": exists already");
                     continue;
                 }
                 int iLoginId = 0;
                 oTools.GetNextID("LOGIN_ID", "USER_MSTR", ref iLoginId, ref sErr);
-                string[] aOut = null;
-                string[] aSql = { "*,INSERT INTO USER_MSTR (LOGIN_ID, LOGIN_NAME, USER_NAME, EXT_MAIL_ID, AD_USER_NAME, AD_DOMAIN_NAME, USERDISABLED, CREATED_BY, CREATED_ON) VALUES (" +
-                    iLoginId + ", N'" + oTools.CompileSQL(sLogin) + "', N'" + oTools.CompileSQL(Convert.ToString(oRow["USER_NAME"])) + "', N'" + oTools.CompileSQL(Convert.ToString(oRow["EMAIL"])) +
-                    "', N'" + oTools.CompileSQL(sLogin) + "', N'" + oTools.CompileSQL(Convert.ToString(oRow["DOMAIN"])) + "', 0, N'" + oTools.CompileSQL(oTools.LoginName) + "', GETDATE())" };
-                if (oTools.ExecuteSQL(oTools.Native, aSql, ref aOut, ref sErr) == 1) iAdded++;
+                if (oTools.ExecuteParameterised(ref sErr, new KeyValuePair<string, object[]>("INSERT INTO USER_MSTR (LOGIN_ID, LOGIN_NAME, USER_NAME, EXT_MAIL_ID, AD_USER_NAME, AD_DOMAIN_NAME, USERDISABLED, CREATED_BY, CREATED_ON) "
+                    + "VALUES ($1, $2, $3, $4, $2, $5, 0, $6, localtimestamp)", new object[] { iLoginId, sLogin, Convert.ToString(oRow["USER_NAME"]),
+                    Convert.ToString(oRow["EMAIL"]), Convert.ToString(oRow["DOMAIN"]), oTools.LoginName })) == 1) iAdded++;
                 else aSkipped.Add(sLogin + ": " + sErr);
             }
             MessageBox.Show(iAdded + " user(s) imported." + (aSkipped.Count > 0 ? "\r\nNot imported:\r\n" + string.Join("\r\n", aSkipped.ToArray()) : ""), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);

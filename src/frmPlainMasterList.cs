@@ -22,6 +22,8 @@ namespace Masters
         public bool Unique;
         /// <summary>For a List: "SELECT id, text FROM ..." or fixed items "1=Text;2=Number".</summary>
         public string ListSource;
+        /// <summary>The values of the list SQL's parameters $1, $2, ...</summary>
+        public object[] ListValues = new object[0];
         public int MaxLength = 100;
 
         public PlainField(string sColumn, string sCaption, Kinds eKind = Kinds.Text, bool bRequired = false, bool bUnique = false, string sListSource = null)
@@ -49,13 +51,13 @@ namespace Masters
         protected PlainField[] oFields;
         /// <summary>Column = value pairs that limit the rows and go into new rows.</summary>
         protected Dictionary<string, object> oFixed = new Dictionary<string, object>();
-        /// <summary>Checks before a remove: SQL counting rows that use the key ({0}) and the message when any does.</summary>
+        /// <summary>Checks before a remove: SQL counting rows that use the key ($1) and the message when any does.</summary>
         protected List<KeyValuePair<string, string>> oInUse = new List<KeyValuePair<string, string>>();
         /// <summary>The unique fields are unique as one combination rather than each alone.</summary>
         protected bool bUniqueTogether;
         /// <summary>Statements run with every save and remove (e.g. marking a cache stale).</summary>
         protected List<string> oAfterChange = new List<string>();
-        /// <summary>Further statements run with a remove (e.g. rows of link tables), key as {0}.</summary>
+        /// <summary>Further statements run with a remove (e.g. rows of link tables), key as $1.</summary>
         protected List<string> oRemoveAlso = new List<string>();
 
         protected ToolStrip tsMain;
@@ -113,6 +115,20 @@ namespace Masters
             Load += (s, e) => FillList();
         }
 
+        /// <summary>
+        /// The parameter ($n) of a value added to oArgs; text compared with a column is compared as citext
+        /// (case-insensitive, as the text columns are). Flags and enumerations go in as integers.
+        /// </summary>
+        protected static string Param(List<object> oArgs, object oValue, bool bCompare = true)
+        {
+            if (oValue is bool)
+                oValue = (bool)oValue ? 1 : 0;
+            else if (oValue is Enum)
+                oValue = Convert.ToInt32(oValue);
+            oArgs.Add(oValue);
+            return "$" + oArgs.Count + (bCompare && oValue is string ? "::citext" : "");
+        }
+
         /// <summary>Checks the entered values and adds derived ones before a save; returns the refusal or null.</summary>
         protected virtual string BeforeSave(DataRow oOld, Dictionary<string, object> oValues)
         {
@@ -123,29 +139,22 @@ namespace Masters
         public virtual void FillList()
         {
             string sErr = string.Empty;
-            DataSet oDs = null;
+            DataTable oRows = null;
             oLists.Clear();
             string sWhere = " WHERE 1 = 1";
             List<object> oArgs = new List<object>();
             foreach (KeyValuePair<string, object> p in oFixed)
-            {
-                sWhere += " AND " + p.Key + " = {" + oArgs.Count + "}";
-                oArgs.Add(p.Value);
-            }
+                sWhere += " AND " + p.Key + " = " + Param(oArgs, p.Value);
             PlainField oSearchField = oFields.FirstOrDefault(f => f.Kind == PlainField.Kinds.Text);
             if (oSearchField != null && tsSearch.Text.Trim().Length > 0)
-            {
-                sWhere += " AND " + oSearchField.Column + " LIKE {" + oArgs.Count + "}";
-                oArgs.Add(tsSearch.Text.Trim() + "%");
-            }
+                sWhere += " AND " + oSearchField.Column + " LIKE " + Param(oArgs, tsSearch.Text.Trim() + "%");
             string sOrder = " ORDER BY " + (oSearchField != null ? oSearchField.Column : oFields[0].Column);
-            string sSql = WSecurity.SqlText.Bind(oTools, "*,SELECT * FROM " + sTable + sWhere + sOrder, oArgs.ToArray());
-            if (oTools.GetData(oTools.Native, new[] { sSql }, ref oDs, ref sErr) != 1)
+            if (oTools.RunParameterised("SELECT * FROM " + sTable + sWhere + sOrder, ref oRows, ref sErr, oArgs.ToArray()) != 1)
             {
                 MessageBox.Show(sErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            oTable = oDs.Tables[0];
+            oTable = oRows;
             foreach (PlainField f in oFields.Where(f => f.Kind == PlainField.Kinds.List))
             {
                 List<KeyValuePair<object, string>> oItems = ListItems(f);
@@ -175,10 +184,10 @@ namespace Masters
             oItems = new List<KeyValuePair<object, string>>();
             if (f.ListSource.TrimStart().StartsWith("SELECT", StringComparison.OrdinalIgnoreCase))
             {
-                DataSet oDs = null;
+                DataTable oRows = null;
                 string sErr = string.Empty;
-                if (oTools.GetData(oTools.Native, new[] { "*," + f.ListSource }, ref oDs, ref sErr) == 1)
-                    foreach (DataRow r in oDs.Tables[0].Rows)
+                if (oTools.RunParameterised(f.ListSource, ref oRows, ref sErr, f.ListValues) == 1)
+                    foreach (DataRow r in oRows.Rows)
                         oItems.Add(new KeyValuePair<object, string>(r[0], Convert.ToString(r[1])));
             }
             else
@@ -235,10 +244,7 @@ namespace Masters
                 if (r[c] == DBNull.Value)
                     oParts.Add(c + " IS NULL");
                 else
-                {
-                    oParts.Add(c + " = {" + oArgs.Count + "}");
-                    oArgs.Add(r[c]);
-                }
+                    oParts.Add(c + " = " + Param(oArgs, r[c]));
             }
             return string.Join(" AND ", oParts);
         }
@@ -247,7 +253,7 @@ namespace Masters
         public string Save(DataRow oOld, Dictionary<string, object> oValues)
         {
             string sErr = string.Empty;
-            DataSet oDs = null;
+            DataTable oRows = null;
             foreach (KeyValuePair<string, object> p in oFixed)
                 oValues[p.Key] = p.Value;
             string sRefused = BeforeSave(oOld, oValues);
@@ -265,25 +271,18 @@ namespace Masters
                 if (bEach)
                 {
                     foreach (PlainField f in oUnique)
-                    {
-                        oChecks.Add(f.Column + " = {" + oArgs.Count + "}");
-                        oArgs.Add(oValues[f.Column]);
-                    }
+                        oChecks.Add(f.Column + " = " + Param(oArgs, oValues[f.Column]));
                 }
                 string sCond = bEach ? "(" + string.Join(" OR ", oChecks) + ")"
-                    : string.Join(" AND ", oCols.Select(c => { oArgs.Add(oValues[c]); return c + " = {" + (oArgs.Count - 1) + "}"; }));
+                    : string.Join(" AND ", oCols.Select(c => c + " = " + Param(oArgs, oValues[c])));
                 if (bEach)
                     foreach (KeyValuePair<string, object> p in oFixed)
-                    {
-                        sCond += " AND " + p.Key + " = {" + oArgs.Count + "}";
-                        oArgs.Add(p.Value);
-                    }
+                        sCond += " AND " + p.Key + " = " + Param(oArgs, p.Value);
                 if (oOld != null)
                     sCond += " AND NOT (" + RowCondition(oOld, oArgs) + ")";
-                string sSql = WSecurity.SqlText.Bind(oTools, "*,SELECT COUNT(*) AS ICOUNT FROM " + sTable + " WHERE " + sCond, oArgs.ToArray());
-                if (oTools.GetData(oTools.Native, new[] { sSql }, ref oDs, ref sErr) != 1)
+                if (oTools.RunParameterised("SELECT COUNT(*) AS ICOUNT FROM " + sTable + " WHERE " + sCond, ref oRows, ref sErr, oArgs.ToArray()) != 1)
                     return sErr;
-                if (Convert.ToInt32(oDs.Tables[0].Rows[0][0]) > 0)
+                if (Convert.ToInt32(oRows.Rows[0][0]) > 0)
                     return string.Join(", ", oUnique.Select(f => f.Caption)) + " already exists.";
             }
 
@@ -293,29 +292,24 @@ namespace Masters
             {
                 if (sKey != null)
                 {
-                    if (oTools.GetData(oTools.Native, new[] { "*,SELECT COALESCE(MAX(" + sKey + "), 0) + 1 AS NEXT_ID FROM " + sTable }, ref oDs, ref sErr) != 1)
+                    if (oTools.RunParameterised("SELECT COALESCE(MAX(" + sKey + "), 0) + 1 AS NEXT_ID FROM " + sTable, ref oRows, ref sErr) != 1)
                         return sErr;
-                    oValues[sKey] = Convert.ToInt32(oDs.Tables[0].Rows[0][0]);
+                    oValues[sKey] = Convert.ToInt32(oRows.Rows[0][0]);
                 }
                 List<string> oCols = oValues.Keys.ToList();
                 sStatement = "INSERT INTO " + sTable + " (" + string.Join(", ", oCols) + ") VALUES ("
-                    + string.Join(", ", oCols.Select((c, i) => "{" + i + "}")) + ")";
-                oVals.AddRange(oCols.Select(c => oValues[c]));
+                    + string.Join(", ", oCols.Select(c => Param(oVals, oValues[c], false))) + ")";
             }
             else
             {
                 List<string> oSets = new List<string>();
                 foreach (KeyValuePair<string, object> p in oValues)
-                {
-                    oSets.Add(p.Key + " = {" + oVals.Count + "}");
-                    oVals.Add(p.Value);
-                }
+                    oSets.Add(p.Key + " = " + Param(oVals, p.Value, false));
                 sStatement = "UPDATE " + sTable + " SET " + string.Join(", ", oSets) + " WHERE " + RowCondition(oOld, oVals);
             }
-            string[] sOut = new string[1];
-            List<string> oSql = new List<string> { WSecurity.SqlText.Bind(oTools, "*," + sStatement, oVals.ToArray()) };
-            oSql.AddRange(oAfterChange.Select(s => "*," + s));
-            if (oTools.ExecuteSQL(oTools.Native, oSql.ToArray(), ref sOut, ref sErr) != 1)
+            List<KeyValuePair<string, object[]>> oSql = new List<KeyValuePair<string, object[]>> { new KeyValuePair<string, object[]>(sStatement, oVals.ToArray()) };
+            oSql.AddRange(oAfterChange.Select(s => new KeyValuePair<string, object[]>(s, new object[0])));
+            if (oTools.ExecuteParameterised(ref sErr, oSql.ToArray()) != 1)
                 return sErr;
             return null;
         }
@@ -332,28 +326,27 @@ namespace Masters
                 MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
                 return;
             string sErr = string.Empty;
-            DataSet oDs = null;
+            DataTable oRows = null;
             object oKey = sKey != null ? r[sKey] : null;
             foreach (KeyValuePair<string, string> oCheck in oInUse)
             {
-                if (oTools.GetData(oTools.Native, new[] { WSecurity.SqlText.Bind(oTools, "*," + oCheck.Key, oKey) }, ref oDs, ref sErr) != 1)
+                if (oTools.RunParameterised(oCheck.Key, ref oRows, ref sErr, oKey) != 1)
                 {
                     MessageBox.Show(sErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
-                if (Convert.ToInt32(oDs.Tables[0].Rows[0][0]) > 0)
+                if (Convert.ToInt32(oRows.Rows[0][0]) > 0)
                 {
                     MessageBox.Show(oCheck.Value, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
                 }
             }
-            List<string> oSql = oRemoveAlso.Select(s => WSecurity.SqlText.Bind(oTools, "*," + s, oKey)).ToList();
+            List<KeyValuePair<string, object[]>> oSql = oRemoveAlso.Select(s => new KeyValuePair<string, object[]>(s, new[] { oKey })).ToList();
             List<object> oArgs = new List<object>();
             string sCond = RowCondition(r, oArgs);
-            oSql.Add(WSecurity.SqlText.Bind(oTools, "*,DELETE FROM " + sTable + " WHERE " + sCond, oArgs.ToArray()));
-            oSql.AddRange(oAfterChange.Select(s => "*," + s));
-            string[] sOut = new string[1];
-            if (oTools.ExecuteSQL(oTools.Native, oSql.ToArray(), ref sOut, ref sErr) != 1)
+            oSql.Add(new KeyValuePair<string, object[]>("DELETE FROM " + sTable + " WHERE " + sCond, oArgs.ToArray()));
+            oSql.AddRange(oAfterChange.Select(s => new KeyValuePair<string, object[]>(s, new object[0])));
+            if (oTools.ExecuteParameterised(ref sErr, oSql.ToArray()) != 1)
             {
                 MessageBox.Show(sErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;

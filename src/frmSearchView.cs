@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Windows.Forms;
@@ -55,15 +56,15 @@ namespace Masters
 
         private void FillViews()
         {
-            DataSet oDs = new DataSet();
+            DataTable oRows = null;
             string sErr = string.Empty;
-            string[] aSql = { "*,SELECT VIEW_NAME, FILE_ID FROM USER_SEARCH_VIEWS WHERE IS_PUBLIC = 1 OR LOGIN_NAME = N'" + oTools.CompileSQL(oTools.LoginName) + "' ORDER BY VIEW_NAME" };
-            if (oTools.GetData(oTools.Native, aSql, ref oDs, ref sErr) != 1)
+            if (oTools.RunParameterised("SELECT VIEW_NAME, FILE_ID FROM USER_SEARCH_VIEWS WHERE IS_PUBLIC = 1 OR LOGIN_NAME = $1::citext ORDER BY VIEW_NAME",
+                ref oRows, ref sErr, oTools.LoginName) != 1)
             {
                 MessageBox.Show(sErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            oDtViews = oDs.Tables[0];
+            oDtViews = oRows;
             lstViews.DataSource = oDtViews;
             lstViews.SelectedIndex = -1;
         }
@@ -87,9 +88,8 @@ namespace Masters
                 }
                 string sTarget = Path.Combine(ViewsFolder(), iFileId + ".xml");
                 File.Copy(CurrentSearchGridViewFilePath, sTarget, true);
-                string[] aOut = null;
-                string[] aSql = { "*,INSERT INTO USER_SEARCH_VIEWS (FILE_ID, VIEW_NAME, IS_PUBLIC, LOGIN_NAME) VALUES (" + iFileId + ", N'" + oTools.CompileSQL(sName) + "', " + (chkPublic.Checked ? 1 : 0) + ", N'" + oTools.CompileSQL(oTools.LoginName) + "')" };
-                if (oTools.ExecuteSQL(oTools.Native, aSql, ref aOut, ref sErr) != 1)
+                if (oTools.ExecuteParameterised(ref sErr, new KeyValuePair<string, object[]>("INSERT INTO USER_SEARCH_VIEWS (FILE_ID, VIEW_NAME, IS_PUBLIC, LOGIN_NAME) VALUES ($1, $2, $3, $4)",
+                    new object[] { iFileId, sName, chkPublic.Checked ? 1 : 0, oTools.LoginName })) != 1)
                 {
                     MessageBox.Show(sErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;

@@ -16,11 +16,11 @@ namespace Masters
                 new PlainField("LEVEL_CODE", "Level Code", PlainField.Kinds.Text, true),
                 new PlainField("LEVEL_DESCRIPTION", "Description", PlainField.Kinds.Text, true),
                 new PlainField("PARENT_GENO_KEY", "Parent Level", PlainField.Kinds.List, false, false,
-                    "SELECT GENO_KEY, GEN_STR_DISP_STYLE_CODE FROM GENEALOGY WHERE OBJECT = " + (int)Shared.enumObject.TASK + " ORDER BY GEN_STR_DISP_STYLE_CODE"))
+                    "SELECT GENO_KEY, GEN_STR_DISP_STYLE_CODE FROM GENEALOGY WHERE OBJECT = $1 ORDER BY GEN_STR_DISP_STYLE_CODE") { ListValues = new object[] { (int)Shared.enumObject.TASK } })
         {
             oFixed["OBJECT"] = (int)Shared.enumObject.TASK;
-            oInUse.Add(new KeyValuePair<string, string>("SELECT COUNT(*) FROM GENEALOGY WHERE PARENT_GENO_KEY = {0}", "This level has sub-levels and cannot be removed."));
-            oInUse.Add(new KeyValuePair<string, string>("SELECT COUNT(*) FROM DP_LEVEL_TASK WHERE GENO_KEY = {0}", "Tasks are filed under this level; it cannot be removed."));
+            oInUse.Add(new KeyValuePair<string, string>("SELECT COUNT(*) FROM GENEALOGY WHERE PARENT_GENO_KEY = $1", "This level has sub-levels and cannot be removed."));
+            oInUse.Add(new KeyValuePair<string, string>("SELECT COUNT(*) FROM DP_LEVEL_TASK WHERE GENO_KEY = $1", "Tasks are filed under this level; it cannot be removed."));
             oAfterChange.Add("UPDATE CONFIG_GENO SET CACHE_DIRTY = CACHE_DIRTY + 1");
         }
 
@@ -34,27 +34,26 @@ namespace Masters
             {
                 if (oOld != null && Convert.ToInt32(oParent) == Convert.ToInt32(oOld["GENO_KEY"]))
                     return "A level cannot be its own parent.";
-                DataSet oDs = null;
+                DataTable oRows = null;
                 string sErr = string.Empty;
-                string sSql = WSecurity.SqlText.Bind(oTools, "*,SELECT LEVEL_NUMBER, GEN_STR_DISP_STYLE_CODE, GEN_STR_DISP_STYLE_DESCR FROM GENEALOGY WHERE GENO_KEY = {0}", Convert.ToInt32(oParent));
-                if (oTools.GetData(oTools.Native, new[] { sSql }, ref oDs, ref sErr) != 1)
+                if (oTools.RunParameterised("SELECT LEVEL_NUMBER, GEN_STR_DISP_STYLE_CODE, GEN_STR_DISP_STYLE_DESCR FROM GENEALOGY WHERE GENO_KEY = $1",
+                    ref oRows, ref sErr, Convert.ToInt32(oParent)) != 1)
                     return sErr;
-                if (oDs.Tables[0].Rows.Count == 1)
+                if (oRows.Rows.Count == 1)
                 {
-                    DataRow p = oDs.Tables[0].Rows[0];
+                    DataRow p = oRows.Rows[0];
                     iLevel = Convert.ToInt32(p["LEVEL_NUMBER"]) + 1;
                     sCode = p["GEN_STR_DISP_STYLE_CODE"] + "/" + sCode;
                     sDesc = p["GEN_STR_DISP_STYLE_DESCR"] + "/" + sDesc;
                 }
             }
             // The same code may occur once under one parent.
-            DataSet oDsSame = null;
+            DataTable oSame = null;
             string sError = string.Empty;
-            string sSame = WSecurity.SqlText.Bind(oTools, "*,SELECT COUNT(*) FROM GENEALOGY WHERE OBJECT = {0} AND GEN_STR_DISP_STYLE_CODE = {1} AND GENO_KEY <> {2}",
-                (int)Shared.enumObject.TASK, sCode, oOld == null ? -1 : Convert.ToInt32(oOld["GENO_KEY"]));
-            if (oTools.GetData(oTools.Native, new[] { sSame }, ref oDsSame, ref sError) != 1)
+            if (oTools.RunParameterised("SELECT COUNT(*) FROM GENEALOGY WHERE OBJECT = $1 AND GEN_STR_DISP_STYLE_CODE = $2::citext AND GENO_KEY <> $3",
+                ref oSame, ref sError, (int)Shared.enumObject.TASK, sCode, oOld == null ? -1 : Convert.ToInt32(oOld["GENO_KEY"])) != 1)
                 return sError;
-            if (Convert.ToInt32(oDsSame.Tables[0].Rows[0][0]) > 0)
+            if (Convert.ToInt32(oSame.Rows[0][0]) > 0)
                 return "Level " + sCode + " already exists.";
             oValues["LEVEL_NUMBER"] = iLevel;
             oValues["GEN_STR_DISP_STYLE_CODE"] = sCode;

@@ -39,15 +39,17 @@ namespace Masters
             string sWhere = string.Empty;
             string sFind = tsSearch.Text.Trim();
             if (sFind != string.Empty)
-                sWhere = (tsSearchcryteria.SelectedIndex == 1 ? " WHERE TRANS_DESC LIKE N'" : " WHERE TRANS_CODE LIKE N'") + oTools.CompileSQL(sFind) + "%'";
-            string[] sSQL = { "*, SELECT * FROM TRANSMITTAL_TYPE_MSTR" + sWhere + " ORDER BY TRANS_CODE" };
-            int iRet = oTools.GetData(oTools.Native, sSQL, ref oDs, ref rsErr);
+                sWhere = (tsSearchcryteria.SelectedIndex == 1 ? " WHERE TRANS_DESC LIKE $1::citext" : " WHERE TRANS_CODE LIKE $1::citext");
+            DataTable oDt = null;
+            int iRet = oTools.RunParameterised("SELECT * FROM TRANSMITTAL_TYPE_MSTR" + sWhere + " ORDER BY TRANS_CODE", ref oDt, ref rsErr,
+                sFind != string.Empty ? new object[] { sFind + "%" } : new object[0]);
             if (iRet != 1)
             {
                 MessageBox.Show(rsErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return iRet;
             }
-            DataTable oDt = oDs.Tables[0];
+            oDs = new DataSet();
+            oDs.Tables.Add(oDt);
             oDt.PrimaryKey = new DataColumn[] { oDt.Columns["TRANS_CODE"] };
             if (!oDt.Columns.Contains("CATEGORY_NAME"))
                 oDt.Columns.Add("CATEGORY_NAME", typeof(string), "IIF(CATEGORY = 1, 'Submittal', IIF(CATEGORY = 2, 'Other', 'Transmittal'))");

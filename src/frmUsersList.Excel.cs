@@ -98,31 +98,37 @@ namespace Masters
             DataTable oColumns = new DataTable();
             GetUserExportColumnsDetails(ref oColumns);
             List<string> aFailed = new List<string>();
-            string[] aOut = null;
             foreach (DataRow oRow in oDsExcel.Tables[0].Rows)
             {
                 string sLogin = ExcelValue(oRow, oColumns.Columns["LOGIN_NAME"].Caption);
                 if (sLogin.Length == 0)
                     continue;
                 List<string> aSet = new List<string>();
+                List<object> aValues = new List<object>();
                 foreach (string sField in new[] { "USER_NAME", "DESIGNATION", "EXT_MAIL_ID", "PHONE", "MOBILE", "STAFF_CODE" })
                 {
                     string sValue = ExcelValue(oRow, oColumns.Columns[sField].Caption);
                     if (sValue.Length > 0)
-                        aSet.Add(sField + " = N'" + oTools.CompileSQL(sValue) + "'");
+                    {
+                        aValues.Add(sValue);
+                        aSet.Add(sField + " = $" + aValues.Count);
+                    }
                 }
                 if (aSet.Count == 0)
                     continue;
-                DataSet oDs = new DataSet();
+                DataTable oFound = null;
                 string sErr = string.Empty;
-                oTools.GetData(oTools.Native, new[] { "*,SELECT LOGIN_NAME FROM USER_MSTR WHERE LOGIN_NAME = N'" + oTools.CompileSQL(sLogin) + "'" }, ref oDs, ref sErr);
-                if (oDs.Tables.Count == 0 || oDs.Tables[0].Rows.Count == 0)
+                oTools.RunParameterised("SELECT LOGIN_NAME FROM USER_MSTR WHERE LOGIN_NAME = $1::citext", ref oFound, ref sErr, sLogin);
+                if (oFound == null || oFound.Rows.Count == 0)
                 {
                     aFailed.Add(sLogin + ": no such login");
                     continue;
                 }
-                aSet.Add("LAST_EDITED_BY = N'" + oTools.CompileSQL(oTools.LoginName) + "', LAST_EDITED_ON = GETDATE()");
-                if (oTools.ExecuteSQL(oTools.Native, new[] { "*,UPDATE USER_MSTR SET " + string.Join(", ", aSet.ToArray()) + " WHERE LOGIN_NAME = N'" + oTools.CompileSQL(sLogin) + "'" }, ref aOut, ref sErr) != 1)
+                aValues.Add(oTools.LoginName);
+                aSet.Add("LAST_EDITED_BY = $" + aValues.Count + ", LAST_EDITED_ON = localtimestamp");
+                aValues.Add(sLogin);
+                if (oTools.ExecuteParameterised(ref sErr, new KeyValuePair<string, object[]>("UPDATE USER_MSTR SET " + string.Join(", ", aSet.ToArray())
+                    + " WHERE LOGIN_NAME = $" + aValues.Count + "::citext", aValues.ToArray())) != 1)
                     aFailed.Add(sLogin + ": " + sErr);
             }
             if (aFailed.Count > 0)

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using DevExpress.XtraTreeList.Nodes;
-using WSecurity;
 
 namespace Masters
 {
@@ -28,12 +27,15 @@ namespace Masters
         private int FillGrid()
         {
             string sErr = string.Empty;
-            if (oTools.GetData(oTools.Native, new[] { SqlText.Bind(oTools, "*,SELECT LOGIN_NAME, USER_NAME, DESIGNATION, PHONE, MOBILE, EXT_MAIL_ID, CITY FROM USER_MSTR " +
-                "WHERE DISPLN_CODE = {0} AND ORIGIN_CODE = 'V' ORDER BY LOGIN_NAME", txtCode.Text) }, ref oDsLoad, ref sErr) != 1)
+            DataTable oRows = null;
+            if (oTools.RunParameterised("SELECT LOGIN_NAME, USER_NAME, DESIGNATION, PHONE, MOBILE, EXT_MAIL_ID, CITY FROM USER_MSTR " +
+                "WHERE DISPLN_CODE = $1::citext AND ORIGIN_CODE = 'V' ORDER BY LOGIN_NAME", ref oRows, ref sErr, txtCode.Text) != 1)
             {
                 MessageBox.Show(sErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return -1;
             }
+            oDsLoad = new DataSet();
+            oDsLoad.Tables.Add(oRows);
             xtlVC.ClearNodes();
             xtlVC.KeyFieldName = "LOGIN_NAME";
             xtlVC.DataSource = oDsLoad.Tables[0].DefaultView;

@@ -12,7 +12,7 @@ namespace CertificationBreakdownStructure
                 new PlainField("DATA_TYPE", "Data Type", PlainField.Kinds.List, true, false, "0=Integer;1=Text;2=Decimal;3=Date"),
                 new PlainField("IS_MANDATORY", "Mandatory", PlainField.Kinds.Check))
         {
-            oInUse.Add(new KeyValuePair<string, string>("SELECT COUNT(*) FROM CRMS_CLASS_CHAR_LINK WHERE CHAR_ID = {0}",
+            oInUse.Add(new KeyValuePair<string, string>("SELECT COUNT(*) FROM CRMS_CLASS_CHAR_LINK WHERE CHAR_ID = $1",
                 "This characteristic is linked to an item class and cannot be removed."));
         }
     }

@@ -11,9 +11,9 @@ namespace CertificationBreakdownStructure
                 new PlainField("CLASS_NAME", "Item Class", PlainField.Kinds.Text, true, true),
                 new PlainField("DESCRIPTION", "Description"))
         {
-            oInUse.Add(new KeyValuePair<string, string>("SELECT COUNT(*) FROM CRMS_RECORD_MSTR WHERE ITEM_CLASS_ID = {0}",
+            oInUse.Add(new KeyValuePair<string, string>("SELECT COUNT(*) FROM CRMS_RECORD_MSTR WHERE ITEM_CLASS_ID = $1",
                 "Records belong to this item class; it cannot be removed."));
-            oRemoveAlso.Add("DELETE FROM CRMS_CLASS_CHAR_LINK WHERE CLASS_ID = {0}");
+            oRemoveAlso.Add("DELETE FROM CRMS_CLASS_CHAR_LINK WHERE CLASS_ID = $1");
         }
     }
 }

@@ -74,16 +74,16 @@ namespace CustomProperties
         private void frmSearchLOV_Load(object sender, EventArgs e)
         {
             string sErr = string.Empty;
-            DataSet oDs = null;
+            DataTable oRows = null;
             // Values kept for the class, or for the characteristic alone when no class is given.
-            string sSql = WSecurity.SqlText.Bind(oTools, "*,SELECT CHAR_ID, LOV_ID, LOV_VALUE, LOV_DISPLAY FROM CUSTOM_LOV_MSTR WHERE CHAR_ID = {0}" +
-                (iClassId > 0 ? " AND (CLASS_ID = {1} OR CLASS_ID IS NULL)" : "") + " ORDER BY LOV_DISPLAY", iCharId, iClassId);
-            if (oTools.GetData(oTools.Native, new[] { sSql }, ref oDs, ref sErr) != 1)
+            string sSql = "SELECT CHAR_ID, LOV_ID, LOV_VALUE, LOV_DISPLAY FROM CUSTOM_LOV_MSTR WHERE CHAR_ID = $1" +
+                (iClassId > 0 ? " AND (CLASS_ID = $2 OR CLASS_ID IS NULL)" : "") + " ORDER BY LOV_DISPLAY";
+            if (oTools.RunParameterised(sSql, ref oRows, ref sErr, iClassId > 0 ? new object[] { iCharId, iClassId } : new object[] { iCharId }) != 1)
             {
                 MessageBox.Show(sErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            dtLov = oDs.Tables[0];
+            dtLov = oRows;
             string[] sHeld = (sLOVvalues ?? string.Empty).Split(',').Select(s => s.Trim()).Where(s => s.Length > 0).ToArray();
             foreach (DataRow r in dtLov.Rows)
             {

@@ -82,13 +82,13 @@ namespace LevelManager
         /// </summary>
         public void ShowDefaultLevelProperties(Shared.Enumerators.Objects oObject, VisibleTabs eTabs, int iGenoKey, PropertyTabs eStartTab, ref string sErr)
         {
-            DataSet oDs = null;
-            if (CAccessGateway.Select(oTools, ref oDs, ref sErr,
-                "SELECT G.GENO_KEY, G.LEVEL_NUMBER, G.LEVEL_DESCRIPTION, G.DETAILS, G.GENEALOGY_STRING, L.LEVEL_NAME FROM GENEALOGY G "
-                + "LEFT OUTER JOIN LEVEL_MASTER L ON L.OBJECT = " + ((int)oObject).ToString() + " AND L.LEVEL_NUMBER = G.LEVEL_NUMBER WHERE G.GENO_KEY = " + iGenoKey.ToString(),
-                "SELECT DETAILS AS VALUE, LEVEL_DESCRIPTION AS DESCRIPTION FROM GENEALOGY WHERE PARENT_GENO_KEY = " + iGenoKey.ToString() + " ORDER BY DETAILS") != 1)
+            DataTable oNodeRows = null, oValueRows = null;
+            if (oTools.RunParameterised("SELECT G.GENO_KEY, G.LEVEL_NUMBER, G.LEVEL_DESCRIPTION, G.DETAILS, G.GENEALOGY_STRING, L.LEVEL_NAME FROM GENEALOGY G "
+                + "LEFT OUTER JOIN LEVEL_MASTER L ON L.OBJECT = $1 AND L.LEVEL_NUMBER = G.LEVEL_NUMBER WHERE G.GENO_KEY = $2", ref oNodeRows, ref sErr, (int)oObject, iGenoKey) != 1
+                || oTools.RunParameterised("SELECT DETAILS AS VALUE, LEVEL_DESCRIPTION AS DESCRIPTION FROM GENEALOGY WHERE PARENT_GENO_KEY = $1 ORDER BY DETAILS",
+                    ref oValueRows, ref sErr, iGenoKey) != 1)
                 return;
-            if (oDs.Tables[0].Rows.Count == 0)
+            if (oNodeRows.Rows.Count == 0)
             {
                 sErr = "There is no genealogy node " + iGenoKey.ToString() + ".";
                 return;
@@ -96,7 +96,7 @@ namespace LevelManager
             DataTable oProps = new DataTable("PROPERTIES");
             oProps.Columns.Add("PROPERTY", typeof(string));
             oProps.Columns.Add("VALUE", typeof(string));
-            DataRow oNode = oDs.Tables[0].Rows[0];
+            DataRow oNode = oNodeRows.Rows[0];
             oProps.Rows.Add("Level", oNode["LEVEL_NAME"].ToString());
             oProps.Rows.Add("Level number", oNode["LEVEL_NUMBER"].ToString());
             oProps.Rows.Add("Code", oNode["DETAILS"].ToString());
@@ -115,7 +115,7 @@ namespace LevelManager
             {
                 if (eStartTab == PropertyTabs.LOV)
                     iStart = oTables.Count;
-                oTables.Add(oDs.Tables[1]);
+                oTables.Add(oValueRows);
                 oCaptions.Add("LOV");
             }
             Utilities.GridDialog.ShowTabs("Level Properties - " + oNode["GENEALOGY_STRING"].ToString(), oTables.ToArray(), oCaptions.ToArray(), iStart);

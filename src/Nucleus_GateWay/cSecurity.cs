@@ -38,10 +38,12 @@ namespace Nucleus_GateWay
         /// </summary>
         public void GenerateSecDataSet(ref DataSet roDs, int iObjectType, int iObjectId, ref string[] rsAccessIds)
         {
-            DataSet oDs = new DataSet();
+            DataTable oRows = null;
             string sErr = string.Empty;
-            if (oTools.GetData(oTools.Native, new[] { GatewaySql.Bind(oTools, "*,SELECT SECURITY_ID, FIELD_NAME, FIELD_DESC FROM OBJECT_USERSECURITY WHERE OBJECT_TYPE = {0} ORDER BY SECURITY_ID", TypeCode(iObjectType)) }, ref oDs, ref sErr) != 1)
+            if (oTools.RunParameterised("SELECT SECURITY_ID, FIELD_NAME, FIELD_DESC FROM OBJECT_USERSECURITY WHERE OBJECT_TYPE = $1::citext ORDER BY SECURITY_ID", ref oRows, ref sErr, TypeCode(iObjectType)) != 1)
                 return;
+            DataSet oDs = new DataSet();
+            oDs.Tables.Add(oRows);
             oDs.Tables[0].TableName = "SECURITY_FIELDS";
             roDs = oDs;
             rsAccessIds = new string[oDs.Tables[0].Rows.Count];
@@ -52,13 +54,12 @@ namespace Nucleus_GateWay
         /// <summary>The SECURITY_ID of the right named sField (FIELD_NAME or caption); -1 when there is none.</summary>
         public int GetSecurityAccessFieldID(int iObjectType, int iObjectId, string sField)
         {
-            DataSet oDs = new DataSet();
+            DataTable oRows = null;
             string sErr = string.Empty;
-            string sSql = GatewaySql.Bind(oTools, "*,SELECT SECURITY_ID FROM OBJECT_USERSECURITY WHERE OBJECT_TYPE = {0} AND OBJECT_ID = {1} AND (FIELD_NAME = {2} OR FIELD_DESC = {2})",
-                TypeCode(iObjectType), iObjectId, (sField ?? string.Empty).Trim());
-            if (oTools.GetData(oTools.Native, new[] { sSql }, ref oDs, ref sErr) != 1 || oDs.Tables[0].Rows.Count == 0)
+            if (oTools.RunParameterised("SELECT SECURITY_ID FROM OBJECT_USERSECURITY WHERE OBJECT_TYPE = $1::citext AND OBJECT_ID = $2 AND (FIELD_NAME = $3::citext OR FIELD_DESC = $3::citext)",
+                ref oRows, ref sErr, TypeCode(iObjectType), iObjectId, (sField ?? string.Empty).Trim()) != 1 || oRows.Rows.Count == 0)
                 return -1;
-            return Convert.ToInt32(oDs.Tables[0].Rows[0]["SECURITY_ID"]);
+            return Convert.ToInt32(oRows.Rows[0]["SECURITY_ID"]);
         }
 
         /// <summary>
@@ -71,30 +72,30 @@ namespace Nucleus_GateWay
             rsErr = string.Empty;
             try
             {
-                List<string> aSQL = new List<string>();
+                List<KeyValuePair<string, object[]>> aSQL = new List<KeyValuePair<string, object[]>>();
                 foreach (DataRow oMain in roDs.Tables["INPUT_MAIN"].Rows)
                 {
                     string sProcess = Convert.ToString(oMain["PROCESS_ID"]);
                     List<int> aLevels = new List<int> { Convert.ToInt32(oMain["GENO_KEY"]) };
                     if (Convert.ToString(oMain["EXTEND_TO_CHILD"]) == "1")
                         AddChildLevels(aLevels);
-                    List<string> aWho = new List<string>();
+                    // Whom the rights are for: a group (GROUP_CODE) or a login (LOGIN_NAME) with its value.
+                    List<KeyValuePair<string, object>> aWho = new List<KeyValuePair<string, object>>();
                     foreach (DataRow oGroup in roDs.Tables["INPUT_GROUPS"].Select("PROCESS_ID = '" + sProcess + "'"))
-                        aWho.Add(GatewaySql.Bind(oTools, "GROUP_CODE = {0}", Convert.ToInt32(oGroup["GROUP_ID"])));
+                        aWho.Add(new KeyValuePair<string, object>("GROUP_CODE", Convert.ToInt32(oGroup["GROUP_ID"])));
                     foreach (DataRow oUser in roDs.Tables["INPUT_USERS"].Select("PROCESS_ID = '" + sProcess + "'"))
-                        aWho.Add(GatewaySql.Bind(oTools, "LOGIN_NAME = {0}", Convert.ToString(oUser["LOGIN_NAME"])));
-                    foreach (string sWho in aWho)
+                        aWho.Add(new KeyValuePair<string, object>("LOGIN_NAME", Convert.ToString(oUser["LOGIN_NAME"])));
+                    foreach (KeyValuePair<string, object> oWho in aWho)
                         foreach (int iLevel in aLevels)
                             foreach (DataRow oRight in roDs.Tables["INPUT_SECURITY_DETAILS"].Select("PROCESS_ID = '" + sProcess + "'"))
                             {
                                 int iSecurity = Convert.ToInt32(oRight["SECURITY_ID"]);
                                 int iValue = oRight["VALUE"] == DBNull.Value ? 2 : Convert.ToInt32(oRight["VALUE"]);
-                                aSQL.Add(GatewaySql.Bind(oTools, "DELETE FROM USER_GROUP_ACCESS WHERE OBJECT_TYPE = 'DOC' AND OBJECT_ID = {0} AND SECURITY_ID = {1} AND ", iLevel, iSecurity) + sWho);
+                                aSQL.Add(new KeyValuePair<string, object[]>("DELETE FROM USER_GROUP_ACCESS WHERE OBJECT_TYPE = 'DOC' AND OBJECT_ID = $1 AND SECURITY_ID = $2 AND "
+                                    + oWho.Key + (oWho.Value is string ? " = $3::citext" : " = $3"), new object[] { iLevel, iSecurity, oWho.Value }));
                                 if (iValue == 0 || iValue == 1)
-                                {
-                                    string[] aPair = sWho.Split(new[] { " = " }, 2, StringSplitOptions.None);
-                                    aSQL.Add(GatewaySql.Bind(oTools, "INSERT INTO USER_GROUP_ACCESS (OBJECT_TYPE, OBJECT_ID, SECURITY_ID, VALUE, " + aPair[0] + ") VALUES ('DOC', {0}, {1}, {2}, ", iLevel, iSecurity, iValue) + aPair[1] + ")");
-                                }
+                                    aSQL.Add(new KeyValuePair<string, object[]>("INSERT INTO USER_GROUP_ACCESS (OBJECT_TYPE, OBJECT_ID, SECURITY_ID, VALUE, " + oWho.Key
+                                        + ") VALUES ('DOC', $1, $2, $3, $4)", new object[] { iLevel, iSecurity, iValue, oWho.Value }));
                             }
                 }
                 if (aSQL.Count == 0)
@@ -102,8 +103,7 @@ namespace Nucleus_GateWay
                     rsErr = "There are no security settings to save.";
                     return NucleusEnumerators.ReturnCode_Nucleus.Unsuccessful;
                 }
-                string[] aOut = new string[aSQL.Count];
-                return oTools.ExecuteSQL(oTools.Native, aSQL.ToArray(), ref aOut, ref rsErr) == 1
+                return oTools.ExecuteParameterised(ref rsErr, aSQL.ToArray()) == 1
                     ? NucleusEnumerators.ReturnCode_Nucleus.Successful : NucleusEnumerators.ReturnCode_Nucleus.Unsuccessful;
             }
             catch (Exception ex)

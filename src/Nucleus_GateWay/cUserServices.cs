@@ -6,27 +6,9 @@ using Shared;
 
 namespace Nucleus_GateWay
 {
-    /// <summary>
-    /// Values into the SQL of the gateway classes (the data layer takes SQL text only): text through
-    /// Tools.CompileSQL inside N'...', numbers invariant, null as NULL; placeholders {0}, {1}, ...
-    /// </summary>
+    /// <summary>The input tables of the gateway classes.</summary>
     internal static class GatewaySql
     {
-        internal static string Bind(Tools oTools, string sSql, params object[] oValues)
-        {
-            object[] sLit = new object[oValues.Length];
-            for (int i = 0; i < oValues.Length; i++)
-            {
-                object o = oValues[i];
-                if (o == null || o is DBNull) sLit[i] = "NULL";
-                else if (o is string) sLit[i] = "N'" + oTools.CompileSQL((string)o) + "'";
-                else if (o is bool) sLit[i] = ((bool)o) ? "1" : "0";
-                else if (o is Enum) sLit[i] = Convert.ToInt64(o).ToString(CultureInfo.InvariantCulture);
-                else sLit[i] = Convert.ToString(Convert.ToDecimal(o, CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
-            }
-            return string.Format(CultureInfo.InvariantCulture, sSql, sLit);
-        }
-
         internal static DataTable Table(string sName, params string[] aColumns)
         {
             DataTable oDt = new DataTable(sName);
@@ -102,14 +84,15 @@ namespace Nucleus_GateWay
             if (eObject == NucleusEnumerators.Search.SearchableObject.Meeting || oCriteria.ContainsKey("MINUTES_STATUS"))
             {
                 // A meeting is open for a login while the login is on its muster (USER_TYPE) with the minutes in one of the given states.
-                sSql = "*,SELECT DISTINCT MH.MEETING_ID, MH.MEETING_REF_NO, MM.DESCRIPTION FROM MEETING_HEADER MH INNER JOIN MOM_MASTER MM ON MM.MEETING_ID = MH.MEETING_ID INNER JOIN MOM_MUSTER MU ON MU.MOM_ID = MM.MOM_ID WHERE 1 = 1";
+                sSql = "SELECT DISTINCT MH.MEETING_ID, MH.MEETING_REF_NO, MM.DESCRIPTION FROM MEETING_HEADER MH INNER JOIN MOM_MASTER MM ON MM.MEETING_ID = MH.MEETING_ID INNER JOIN MOM_MUSTER MU ON MU.MOM_ID = MM.MOM_ID WHERE 1 = 1";
                 oColumns = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase) { { "LOGIN_NAME", "MU.LOGIN_NAME" }, { "USER_TYPE", "MU.USER_TYPE" }, { "MINUTES_STATUS", "MM.STATUS" } };
             }
             else
             {
-                sSql = "*,SELECT USER_ID, LOGIN_NAME, USER_NAME, DESIGNATION, USERDISABLED FROM USER_MSTR WHERE 1 = 1";
+                sSql = "SELECT USER_ID, LOGIN_NAME, USER_NAME, DESIGNATION, USERDISABLED FROM USER_MSTR WHERE 1 = 1";
                 oColumns = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase) { { "LOGIN_NAME", "LOGIN_NAME" }, { "USER_NAME", "USER_NAME" }, { "USER_ID", "USER_ID" } };
             }
+            List<object> aValues = new List<object>();
             foreach (KeyValuePair<string, List<string>> oPair in oCriteria)
             {
                 if (!oColumns.ContainsKey(oPair.Key))
@@ -119,16 +102,18 @@ namespace Nucleus_GateWay
                 }
                 List<string> aOr = new List<string>();
                 foreach (string sValue in oPair.Value)
-                    aOr.Add(GatewaySql.Bind(oTools, "CAST(" + oColumns[oPair.Key] + " AS TEXT) = {0}", sValue));
+                {
+                    aValues.Add(sValue);
+                    aOr.Add("CAST(" + oColumns[oPair.Key] + " AS TEXT) = $" + aValues.Count);
+                }
                 sSql += " AND (" + string.Join(" OR ", aOr.ToArray()) + ")";
             }
-            DataSet oDs = new DataSet();
-            if (oTools.GetData(oTools.Native, new string[] { sSql }, ref oDs, ref sErr) != 1)
+            DataTable oDt = null;
+            if (oTools.RunParameterised(sSql, ref oDt, ref sErr, aValues.ToArray()) != 1)
             {
                 rsMessage = sErr;
                 return;
             }
-            DataTable oDt = oDs.Tables[0].Copy();
             while (oDt.Rows.Count > iRows && iRows > 0) oDt.Rows.RemoveAt(oDt.Rows.Count - 1);
             oDt.TableName = "SEARCH_RESULT";
             roResult = new DataSet();
@@ -154,17 +139,19 @@ namespace Nucleus_GateWay
         public void GetUserWiseStageInfo(string sLoginName, ref DataSet roDs, ref string rsMessage)
         {
             string sErr = string.Empty;
-            string[] aOut = null;
-            string[] aSql = { GatewaySql.Bind(oTools,
-                "*,SELECT H.RUN_ID, H.SENT_TO_STAGE_ID, CASE WHEN H.STATUS = 0 THEN 1 ELSE 0 END AS IS_ACTIVE, " +
-                "CASE WHEN H.STATUS = 0 THEN 0 ELSE 1 END AS IS_PROCESSED, 0 AS RESOURCE_STATUS, ISNULL(S.APPROVAL_OF_STAGE, 0) AS APPROVAL_OF_STAGE, " +
+            DataTable oRows = null;
+            string sSql =
+                "SELECT H.RUN_ID, H.SENT_TO_STAGE_ID, CASE WHEN H.STATUS = 0 THEN 1 ELSE 0 END AS IS_ACTIVE, " +
+                "CASE WHEN H.STATUS = 0 THEN 0 ELSE 1 END AS IS_PROCESSED, 0 AS RESOURCE_STATUS, COALESCE(S.APPROVAL_OF_STAGE, 0) AS APPROVAL_OF_STAGE, " +
                 "(SELECT COUNT(DISTINCT H2.SENT_TO) FROM WF_RUN_ROUTING_HISTORY H2 WHERE H2.RUN_ID = H.RUN_ID AND H2.SENT_TO_STAGE_ID = H.SENT_TO_STAGE_ID) AS USER_COUNT, " +
                 "'DOC' AS OBJECT_TYPE, CAST(H.RUN_ID AS VARCHAR(20)) AS OBJECT_NAME, S.STAGE_NAME AS OBJECT_DESCRIPTION, T.WF_TEAM_NAME " +
                 "FROM WF_RUN_ROUTING_HISTORY H INNER JOIN WF_RUN R ON R.RUN_ID = H.RUN_ID LEFT JOIN WF_TEAM_MST T ON T.WF_TEAM_ID = R.WF_TEAM_ID " +
-                "LEFT JOIN WF_TEAM_STAGE_DET S ON S.WF_TEAM_ID = R.WF_TEAM_ID AND S.STAGE_ID = H.SENT_TO_STAGE_ID WHERE UPPER(H.SENT_TO) = UPPER({0})", sLoginName) };
+                "LEFT JOIN WF_TEAM_STAGE_DET S ON S.WF_TEAM_ID = R.WF_TEAM_ID AND S.STAGE_ID = H.SENT_TO_STAGE_ID WHERE UPPER(H.SENT_TO) = UPPER($1)";
             roDs = new DataSet();
-            if (oTools.GetData(oTools.Native, aSql, ref roDs, ref sErr) != 1)
+            if (oTools.RunParameterised(sSql, ref oRows, ref sErr, sLoginName) != 1)
                 rsMessage = sErr;
+            else
+                roDs.Tables.Add(oRows);
         }
     }
 

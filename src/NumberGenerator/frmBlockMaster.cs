@@ -18,7 +18,7 @@ namespace NumberGenerator
                 new PlainField("START_NO", "Start Number", PlainField.Kinds.Number, true),
                 new PlainField("END_NO", "End Number", PlainField.Kinds.Number, true))
         {
-            oInUse.Add(new KeyValuePair<string, string>("SELECT COUNT(*) FROM NUMBER_TEMPLATE_MSTR WHERE BLOCK_ID = {0}",
+            oInUse.Add(new KeyValuePair<string, string>("SELECT COUNT(*) FROM NUMBER_TEMPLATE_MSTR WHERE BLOCK_ID = $1",
                 "This block is used by a numbering template and cannot be removed."));
         }
 

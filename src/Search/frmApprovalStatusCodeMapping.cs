@@ -64,7 +64,7 @@ namespace Search
             List<string> oMapped = MappedCodes();
             DataTable dtPicked = GetSelectedTable();
             List<string> oPicked = new List<string>();
-            List<string> oSQL = new List<string>();
+            List<KeyValuePair<string, object[]>> oSQL = new List<KeyValuePair<string, object[]>>();
 
             if (oTools.GetDate(ref sDate, ref sErr) != 1)
             {
@@ -77,21 +77,20 @@ namespace Search
                 string sCode = Convert.ToString(oRow["APP_STAT_CODE"]).Trim();
                 oPicked.Add(sCode);
                 if (oMapped.Contains(sCode)) continue;
-                oSQL.Add(SqlText.Bind(oTools, "INSERT INTO CUSTOMER_APPR_MAP (CUSTOMER_CODE, APP_STAT_ID, APP_STAT_CODE, DESCRIPTION, CLIENT_CODE, " +
-                    "RESPONSE_VALUE, FIRST_ANTICIPATED, REVISION_REQUIRED, LAST_EDITED_BY, LAST_EDITED_ON) VALUES ({0}, {1}, {2}, {3}, {2}, {4}, 0, {5}, {6}, {7})",
-                    sCustomerCode, Convert.ToInt32(oRow["APP_STAT_ID"]), sCode, Convert.ToString(oRow["DESCRIPTION"]),
+                oSQL.Add(new KeyValuePair<string, object[]>("INSERT INTO CUSTOMER_APPR_MAP (CUSTOMER_CODE, APP_STAT_ID, APP_STAT_CODE, DESCRIPTION, CLIENT_CODE, " +
+                    "RESPONSE_VALUE, FIRST_ANTICIPATED, REVISION_REQUIRED, LAST_EDITED_BY, LAST_EDITED_ON) VALUES ($1, $2, $3, $4, $3, $5, 0, $6, $7, $8::timestamp)",
+                    new object[] { sCustomerCode, Convert.ToInt32(oRow["APP_STAT_ID"]), sCode, Convert.ToString(oRow["DESCRIPTION"]),
                     ResponseValue(oRow), Convert.ToInt32(oRow["REVISION_REQUIRED"] == DBNull.Value ? 0 : oRow["REVISION_REQUIRED"]),
-                    Convert.ToString(oTools.LoginName), sDate));
+                    Convert.ToString(oTools.LoginName), sDate }));
             }
             foreach (string sCode in oMapped)
             {
                 if (!oPicked.Contains(sCode))
-                    oSQL.Add(SqlText.Bind(oTools, "DELETE FROM CUSTOMER_APPR_MAP WHERE CUSTOMER_CODE = {0} AND APP_STAT_CODE = {1}", sCustomerCode, sCode));
+                    oSQL.Add(new KeyValuePair<string, object[]>("DELETE FROM CUSTOMER_APPR_MAP WHERE CUSTOMER_CODE = $1::citext AND APP_STAT_CODE = $2::citext", new object[] { sCustomerCode, sCode }));
             }
             if (oSQL.Count == 0) return;
 
-            string[] sValues = new string[oSQL.Count];
-            if (oTools.ExecuteSQL(oTools.Native, oSQL.ToArray(), ref sValues, ref sErr) != 1)
+            if (oTools.ExecuteParameterised(ref sErr, oSQL.ToArray()) != 1)
             {
                 MessageBox.Show(sErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 e.Cancel = true;

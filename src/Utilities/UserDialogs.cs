@@ -144,16 +144,15 @@ namespace Utilities
             string sSource;
             switch (c.SelectedValue.ToString().Trim())
             {
-                case "C": sSource = "SELECT ORIGIN_ID FROM CUSTOMER_MSTR WHERE CUSTOMER_CODE = {1}"; break;
-                case "V": sSource = "SELECT ORIGIN_ID FROM VENDOR_HDR_MST WHERE VENDOR_CODE = {1}"; break;
-                case "O": sSource = "SELECT ORIGIN_ID FROM OTHUNIT_HDR_MSTR WHERE OTHER_UNIT_CODE = {1}"; break;
-                default: sSource = "SELECT ORIGIN_ID FROM DISCIPLINE_MSTR WHERE DISPLN_CODE = {1}"; break;
+                case "C": sSource = "SELECT ORIGIN_ID FROM CUSTOMER_MSTR WHERE CUSTOMER_CODE = $2::citext"; break;
+                case "V": sSource = "SELECT ORIGIN_ID FROM VENDOR_HDR_MST WHERE VENDOR_CODE = $2::citext"; break;
+                case "O": sSource = "SELECT ORIGIN_ID FROM OTHUNIT_HDR_MSTR WHERE OTHER_UNIT_CODE = $2::citext"; break;
+                default: sSource = "SELECT ORIGIN_ID FROM DISCIPLINE_MSTR WHERE DISPLN_CODE = $2::citext"; break;
             }
-            string[] aOut = new string[1];
             string sErr = string.Empty;
-            oBasicTools.ExecuteSQL(oBasicTools.Native, new[] { Nucleus_GateWay.GatewaySql.Bind(oBasicTools,
-                "UPDATE USER_MSTR SET ORIGIN_ID = COALESCE((" + sSource + "), (SELECT MIN(ORIGIN_ID) FROM ORIGIN WHERE ORIGIN = 3)) WHERE LOGIN_NAME = {0} AND ORIGIN_ID IS NULL",
-                sLoginMName, aPicked[0].Tag.ToString()) }, ref aOut, ref sErr);
+            oBasicTools.ExecuteParameterised(ref sErr, new System.Collections.Generic.KeyValuePair<string, object[]>(
+                "UPDATE USER_MSTR SET ORIGIN_ID = COALESCE((" + sSource + "), (SELECT MIN(ORIGIN_ID) FROM ORIGIN WHERE ORIGIN = 3)) WHERE LOGIN_NAME = $1::citext AND ORIGIN_ID IS NULL",
+                new object[] { sLoginMName, aPicked[0].Tag.ToString() }));
         }
 
         /// <summary>Picks the groups of the new user (frmGroupList); fills sGroups and the groups box.</summary>

@@ -95,15 +95,6 @@ namespace WBizLogics
             return "N'" + oTools.CompileSQL(oValue.ToString()) + "'";
         }
 
-        /// <summary>A numeric value as a T-SQL literal (invariant culture), or NULL when empty.</summary>
-        internal static string Number(object oValue)
-        {
-            if (oValue == null || oValue == System.DBNull.Value || oValue.ToString().Trim() == string.Empty)
-                return "NULL";
-            return System.Convert.ToDecimal(oValue, System.Globalization.CultureInfo.InvariantCulture)
-                .ToString(System.Globalization.CultureInfo.InvariantCulture);
-        }
-
         /// <summary>A text value as a parameter: null for null/DBNull.</summary>
         internal static object TextValue(object oValue)
         {

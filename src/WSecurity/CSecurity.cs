@@ -95,28 +95,25 @@ namespace WSecurity
         public bool SM_CheckSecurity(Shared.NucleusEnumerators.Nucleus_Objects eObject, int iObjectId, string sLoginName, SecurityAccess eAccess, ref string rsMessage)
         {
             rsMessage = string.Empty;
-            DataSet oDs = new DataSet();
+            DataTable oRead = null;
             string sErr = string.Empty;
             int iObjectType = Convert.ToInt32(eObject);
             int iAccess = (int)eAccess;
 
-            string[] sSQL = new string[1];
-            sSQL[0] = SqlText.Bind(oTools,
-                "*, SELECT A.OBJECT_TYPE, A.OBJECT_ID, S.ACCESS_TYPE, A.LOGIN_NAME, A.VALUE FROM USER_GROUP_ACCESS A " +
+            if (oTools.RunParameterised(
+                "SELECT A.OBJECT_TYPE, A.OBJECT_ID, S.ACCESS_TYPE, A.LOGIN_NAME, A.VALUE FROM USER_GROUP_ACCESS A " +
                 "INNER JOIN OBJECT_USERSECURITY S ON S.SECURITY_ID = A.SECURITY_ID AND S.OBJECT_TYPE = 'FUN' " +
-                "WHERE A.OBJECT_TYPE IN ({0}, {6}) AND A.OBJECT_ID IN ({1}, {4}) AND S.ACCESS_TYPE IN ({2}, {5}) " +
-                "AND (UPPER(A.LOGIN_NAME) = UPPER({3}) OR A.GROUP_CODE IN " +
-                "(SELECT UG.GROUP_CODE FROM USERS_IN_GROUP UG WHERE UPPER(UG.LOGIN_NAME) = UPPER({3})))",
-                iObjectType.ToString(), iObjectId, iAccess, sLoginName ?? string.Empty, ALL, (int)SecurityAccess.FullAccess, ALL.ToString());
-
-            if (oTools.GetData(oTools.Native, sSQL, ref oDs, ref sErr) != 1 || oDs == null || oDs.Tables.Count == 0)
+                "WHERE A.OBJECT_TYPE IN ($1::citext, $7::citext) AND A.OBJECT_ID IN ($2, $5) AND S.ACCESS_TYPE IN ($3, $6) " +
+                "AND (UPPER(A.LOGIN_NAME) = UPPER($4) OR A.GROUP_CODE IN " +
+                "(SELECT UG.GROUP_CODE FROM USERS_IN_GROUP UG WHERE UPPER(UG.LOGIN_NAME) = UPPER($4)))", ref oRead, ref sErr,
+                iObjectType.ToString(), iObjectId, iAccess, sLoginName ?? string.Empty, ALL, (int)SecurityAccess.FullAccess, ALL.ToString()) != 1 || oRead == null)
             {
                 rsMessage = sErr != null && sErr.Length > 0 ? sErr : "The security rights could not be read.";
                 return false;
             }
 
             List<DataRow> oRows = new List<DataRow>();
-            foreach (DataRow oRow in oDs.Tables[0].Rows)
+            foreach (DataRow oRow in oRead.Rows)
             {
                 int iValue = Convert.ToInt32(oRow["VALUE"]);
                 if (iValue == GRANTED || iValue == DENIED)

@@ -23,18 +23,15 @@ namespace WSecurity
         public int GetAdminAccess(string sLoginName, ref string rsErr)
         {
             rsErr = string.Empty;
-            DataSet oDs = new DataSet();
-            string[] sSQL = new string[1];
-            sSQL[0] = SqlText.Bind(oTools,
-                "*, SELECT COUNT(*) AS ICOUNT FROM USERS_IN_GROUP UG INNER JOIN USER_GROUP_MSTR GM ON GM.GROUP_CODE = UG.GROUP_CODE " +
-                "WHERE UPPER(UG.LOGIN_NAME) = UPPER({0}) AND GM.IS_ADMIN = 1", sLoginName ?? string.Empty);
-            if (oTools.GetData(oTools.Native, sSQL, ref oDs, ref rsErr) != 1 || oDs == null || oDs.Tables.Count == 0 || oDs.Tables[0].Rows.Count == 0)
+            DataTable oRows = null;
+            if (oTools.RunParameterised("SELECT COUNT(*) AS ICOUNT FROM USERS_IN_GROUP UG INNER JOIN USER_GROUP_MSTR GM ON GM.GROUP_CODE = UG.GROUP_CODE " +
+                "WHERE UPPER(UG.LOGIN_NAME) = UPPER($1) AND GM.IS_ADMIN = 1", ref oRows, ref rsErr, sLoginName ?? string.Empty) != 1 || oRows == null || oRows.Rows.Count == 0)
             {
                 if (rsErr == null || rsErr.Length == 0)
                     rsErr = "The user groups could not be read.";
                 return -1;
             }
-            return Convert.ToInt32(oDs.Tables[0].Rows[0]["ICOUNT"]) > 0 ? 1 : 0;
+            return Convert.ToInt32(oRows.Rows[0]["ICOUNT"]) > 0 ? 1 : 0;
         }
     }
 
