@@ -74,7 +74,7 @@ namespace Masters
 
                 if (!bEnableMinor)
                 {
-                    lblMajor.Text = "External Revison Number: *";
+                    lblMajor.Text = "External Revision Number: *";
                 }
 
                 txtMajor.Text = "";

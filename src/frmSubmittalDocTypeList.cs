@@ -631,7 +631,7 @@ namespace Masters
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-			this.ClientSize = new System.Drawing.Size(535, 462);
+			this.ClientSize = new System.Drawing.Size(585, 462);
 			this.Controls.Add(this.panel1);
 			this.Controls.Add(this.TSUsers);
 			this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
