@@ -84,7 +84,6 @@ namespace Masters
         private void ShowEntry(string sCode, NumberGenerator.NumberGen.DBOperation eOper)
         {
             frmTransmittalTypeEntry oEntry = new frmTransmittalTypeEntry(ref oTools, sCode, ref oDs, eOper, eOper == NumberGenerator.NumberGen.DBOperation.Modify);
-            oEntry.StartPosition = FormStartPosition.CenterParent;
             oEntry.ShowDialog(this);
             xtlTransType.RefreshDataSource();
             TreeListNodeFocus(sCode);
