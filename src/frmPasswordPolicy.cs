@@ -85,6 +85,14 @@ namespace Masters
 
         private void btnOk_Click(object sender, EventArgs e)
         {
+            // A number typed into a box reaches its Value only when the box is validated, which
+            // does not happen when another box is clicked; the typed text is taken here.
+            foreach (NumericUpDown oNumber in aNumbers)
+            {
+                decimal dTyped;
+                if (decimal.TryParse(oNumber.Text, out dTyped))
+                    oNumber.Value = Math.Max(oNumber.Minimum, Math.Min(oNumber.Maximum, dTyped));
+            }
             // The required characters must fit in the least length.
             if (aNumbers[1].Value + aNumbers[2].Value + aNumbers[3].Value > aNumbers[0].Value)
             {

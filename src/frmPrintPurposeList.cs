@@ -30,6 +30,7 @@ namespace Masters
 		{
 			InitializeComponent();						
 			oTools = roTools;			
+			oSecurity = new WSecurity.Tools(ref roTools);
 		}
 		#endregion		
 

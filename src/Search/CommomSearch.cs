@@ -58,10 +58,14 @@ namespace Search
             try
             {
                 string sText = tsCombo.Text;
+                int iStart = tsCombo.SelectionStart, iLength = tsCombo.SelectionLength;
                 tsCombo.Items.Clear();
                 foreach (string sEntry in ReadHistory(eModule))
                     tsCombo.Items.Add(sEntry);
                 tsCombo.Text = sText;
+                // Setting the text selects all of it; the caret goes back where it was, so that
+                // lists refilling the history while the user types keep the typed text.
+                tsCombo.Select(iStart, iLength);
             }
             catch (Exception ex)
             {

@@ -16,6 +16,7 @@ namespace Timesheet
         private Shared.Tools oTools;
         private int iOrderId;
         private DataTable oDtUsers;
+        private DataTable oDtApprovers;
         private ToolStrip tsMain;
         private ToolStripButton btnSave;
         private ToolStripButton btnReload;
@@ -40,6 +41,7 @@ namespace Timesheet
             grdApprovers.AllowUserToDeleteRows = false;
             grdApprovers.RowHeadersVisible = false;
             grdApprovers.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+            grdApprovers.CellFormatting += new DataGridViewCellFormattingEventHandler(grdApprovers_CellFormatting);
             Controls.Add(grdApprovers);
             Controls.Add(tsMain);
             ClientSize = new Size(700, 450);
@@ -66,7 +68,7 @@ namespace Timesheet
 
         private void Fill()
         {
-            DataTable oDtApprovers = Run("SELECT '' AS LOGIN_NAME, '' AS USER_NAME UNION ALL "
+            oDtApprovers = Run("SELECT '' AS LOGIN_NAME, '' AS USER_NAME UNION ALL "
                 + "SELECT LOGIN_NAME, USER_NAME || ' (' || LOGIN_NAME || ')' FROM USER_MSTR WHERE COALESCE(IS_DELETED, 0) = 0 AND COALESCE(USERDISABLED, 0) = 0 ORDER BY 2");
             oDtUsers = Run("SELECT U.LOGIN_NAME, U.USER_NAME, COALESCE(A.APPROVER, '') AS APPROVER FROM USER_MSTR U "
                 + "LEFT JOIN TSHT_APPROVER_SETTINGS A ON A.LOGIN_NAME = U.LOGIN_NAME AND A.ORDER_ID = $1 "
@@ -90,13 +92,45 @@ namespace Timesheet
             oApprover.DisplayMember = "USER_NAME";
             grdApprovers.Columns.AddRange(new DataGridViewColumn[] { oUser, oLogin, oApprover });
             oDtUsers.AcceptChanges();
+            oDtUsers.ColumnChanging += new DataColumnChangeEventHandler(oDtUsers_ColumnChanging);
             grdApprovers.DataSource = oDtUsers;
+        }
+
+        /// <summary>
+        /// The approver combo puts the text of the chosen entry ("Name (login)") into the cell;
+        /// the approver is kept as that entry's login.
+        /// </summary>
+        private void oDtUsers_ColumnChanging(object sender, DataColumnChangeEventArgs e)
+        {
+            if (e.Column.ColumnName != "APPROVER") return;
+            foreach (DataRow oDr in oDtApprovers.Rows)
+                if (Convert.ToString(oDr["USER_NAME"]) == Convert.ToString(e.ProposedValue))
+                {
+                    e.ProposedValue = oDr["LOGIN_NAME"];
+                    return;
+                }
+        }
+
+        /// <summary>The approver cell shows the entry ("Name (login)") of the login it holds.</summary>
+        private void grdApprovers_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            if (grdApprovers.Columns[e.ColumnIndex].Name != "APPROVER" || oDtApprovers == null) return;
+            foreach (DataRow oDr in oDtApprovers.Rows)
+                if (Convert.ToString(oDr["LOGIN_NAME"]) == Convert.ToString(e.Value))
+                {
+                    e.Value = oDr["USER_NAME"];
+                    e.FormattingApplied = true;
+                    return;
+                }
         }
 
         private void btnSave_Click(object sender, EventArgs e)
         {
             grdApprovers.EndEdit();
             if (oDtUsers == null) return;
+            // The row being edited takes the edit only when its row edit ends (otherwise when
+            // another row is clicked), so that the change is among the changes saved.
+            grdApprovers.BindingContext[oDtUsers].EndCurrentEdit();
             foreach (DataRow oDr in oDtUsers.Rows)
             {
                 if (string.Equals(Convert.ToString(oDr["APPROVER"]), Convert.ToString(oDr["LOGIN_NAME"]), StringComparison.OrdinalIgnoreCase))

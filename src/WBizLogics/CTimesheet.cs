@@ -19,23 +19,23 @@ namespace WBizLogics
             oTools = roTools;
         }
 
-        /// <summary>All activities (ACTIVITY_ID, CODE, DESCR, RELATED_ITEM_REQURIED, SELECTS 0) into table 0 of oDs, by code.</summary>
+        /// <summary>All activities (ACTIVITY_ID, CODE, DESCR, RELATED_ITEM_REQURIED, SELECTS 0) into table 0 of oDs, by code, keyed by ACTIVITY_ID.</summary>
         public CEnum.ReturnCodes GetList(ref DataSet oDs, ref string sErr)
         {
-            return Result(CAccessGateway.Select(oTools, ref oDs, ref sErr, LIST_SQL + " ORDER BY ACTIVITY_CODE"));
+            return Keyed(CAccessGateway.Select(oTools, ref oDs, ref sErr, LIST_SQL + " ORDER BY ACTIVITY_CODE"), oDs);
         }
 
         /// <summary>
         /// Activities whose code (iSearchBy 1), or description (otherwise; with -1 code or
-        /// description), starts with sText, without regard to case; they replace oDs.
+        /// description), starts with sText, without regard to case; they replace oDs, keyed by ACTIVITY_ID.
         /// </summary>
         public CEnum.ReturnCodes SearchActivity(int iSearchBy, string sText, ref DataSet oDs, ref string sErr)
         {
             string sWhere = iSearchBy == 1 ? "UPPER(ACTIVITY_CODE) LIKE $1"
                 : iSearchBy == -1 ? "(UPPER(ACTIVITY_CODE) LIKE $1 OR UPPER(ACTIVITY_DESC) LIKE $1)"
                 : "UPPER(ACTIVITY_DESC) LIKE $1";
-            return Result(CAccessGateway.Query(oTools, ref oDs, ref sErr, LIST_SQL + " WHERE " + sWhere + " ORDER BY ACTIVITY_CODE",
-                (sText ?? string.Empty).Trim().ToUpper() + "%"));
+            return Keyed(CAccessGateway.Query(oTools, ref oDs, ref sErr, LIST_SQL + " WHERE " + sWhere + " ORDER BY ACTIVITY_CODE",
+                (sText ?? string.Empty).Trim().ToUpper() + "%"), oDs);
         }
 
         /// <summary>Whether timesheet entries (TSHT_TIMESHEET_DETAILS) were booked on the activity.</summary>
@@ -160,6 +160,17 @@ namespace WBizLogics
                 oRow["RELATED_ITEM_REQURIED"] = iRelatedItemRequired;
             if (oRow.Table.Columns.Contains("SELECTS") && oRow["SELECTS"] == DBNull.Value)
                 oRow["SELECTS"] = 0;
+        }
+
+        /// <summary>
+        /// The list finds an activity's row by ACTIVITY_ID (Rows.Find) and merges the ticks of
+        /// the shown rows onto a search result by it.
+        /// </summary>
+        private static CEnum.ReturnCodes Keyed(int iRet, DataSet oDs)
+        {
+            if (iRet == 1)
+                oDs.Tables[0].PrimaryKey = new[] { oDs.Tables[0].Columns["ACTIVITY_ID"] };
+            return Result(iRet);
         }
 
         private static CEnum.ReturnCodes Result(int iRet)

@@ -133,13 +133,16 @@ namespace WMstLogics
             return CEnum.ReturnCodes.PASSED;
         }
 
-        /// <summary>All conversion types (CON_ID, CON_TYPE, CON_UOM, CON_FORMULA, SHAPE_ID, SHAPE_CODE, INPUT_UOM: the shape's unit) into table 0 of oDs.</summary>
+        /// <summary>All conversion types (CON_ID, CON_TYPE, CON_UOM, CON_FORMULA, SHAPE_ID, SHAPE_CODE, INPUT_UOM: the shape's unit) into table 0 of oDs, keyed by CON_ID.</summary>
         public CEnum.ReturnCodes GetConversionTypes(ref DataSet oDs, ref string sErr)
         {
-            return CAccessGateway.Select(oTools, ref oDs, ref sErr, "SELECT C.CON_ID, C.CON_TYPE, C.CON_UOM, C.CON_FORMULA, C.SHAPE_ID, S.SHAPE_CODE, U.UOM AS INPUT_UOM"
+            if (CAccessGateway.Select(oTools, ref oDs, ref sErr, "SELECT C.CON_ID, C.CON_TYPE, C.CON_UOM, C.CON_FORMULA, C.SHAPE_ID, S.SHAPE_CODE, U.UOM AS INPUT_UOM"
                 + " FROM CONVERSION_TYPE_MSTR C LEFT OUTER JOIN SHAPE_MASTER S ON S.SHAPE_ID = C.SHAPE_ID"
-                + " LEFT OUTER JOIN UOM_MSTR U ON U.UOM_CODE = S.UOM_CODE ORDER BY C.CON_TYPE") == 1
-                ? CEnum.ReturnCodes.WMSG_SUCCESS_DB_MSTR : CEnum.ReturnCodes.WMSG_FAILURE;
+                + " LEFT OUTER JOIN UOM_MSTR U ON U.UOM_CODE = S.UOM_CODE ORDER BY C.CON_TYPE") != 1)
+                return CEnum.ReturnCodes.WMSG_FAILURE;
+            // The list finds the row of a conversion type by its id (Rows.Find) and merges edits by it.
+            oDs.Tables[0].PrimaryKey = new[] { oDs.Tables[0].Columns["CON_ID"] };
+            return CEnum.ReturnCodes.WMSG_SUCCESS_DB_MSTR;
         }
 
         /// <summary>

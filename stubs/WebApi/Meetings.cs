@@ -57,8 +57,9 @@ namespace WebApiStub
         }
 
         /// <summary>
-        /// Master/RemoveMeetingType: a type or subtype that meetings use, or a type that still has
-        /// subtypes, is refused; its mail template links go with it.
+        /// Master/RemoveMeetingType: a type or subtype that meetings use (for a type: or one of its
+        /// subtypes) is refused; a type goes with its subtypes, as the program's prompt says, and
+        /// their mail template links go with them.
         /// </summary>
         static void RemoveMeetingType(Call c)
         {
@@ -69,12 +70,11 @@ namespace WebApiStub
                     int iId = Int(m, "MEETING_TYPE_ID");
                     if (c.Count("SELECT COUNT(*) FROM MEETING_TYPE_MASTER WHERE MEETING_TYPE_ID = @id", ("id", iId)) == 0)
                         throw new Refusal("The meeting type does not exist.");
-                    if (c.Count("SELECT COUNT(*) FROM MEETING_HEADER WHERE MEETING_TYPE_ID = @id", ("id", iId)) > 0)
+                    const string sTypeAndSubtypes = "(MEETING_TYPE_ID = @id OR MEETING_TYPE_ID IN (SELECT MEETING_TYPE_ID FROM MEETING_TYPE_MASTER WHERE MEETING_TYPE_PARENT_ID = @id))";
+                    if (c.Count("SELECT COUNT(*) FROM MEETING_HEADER WHERE " + sTypeAndSubtypes, ("id", iId)) > 0)
                         throw new Refusal("The meeting type is used in meetings.");
-                    if (c.Count("SELECT COUNT(*) FROM MEETING_TYPE_MASTER WHERE MEETING_TYPE_PARENT_ID = @id", ("id", iId)) > 0)
-                        throw new Refusal("The meeting type has subtypes. Remove them first.");
-                    c.Execute("DELETE FROM MEETING_TYPE_MAIL_TEMPLATE WHERE MEETING_TYPE_ID = @id", ("id", iId));
-                    c.Execute("DELETE FROM MEETING_TYPE_MASTER WHERE MEETING_TYPE_ID = @id", ("id", iId));
+                    c.Execute("DELETE FROM MEETING_TYPE_MAIL_TEMPLATE WHERE " + sTypeAndSubtypes, ("id", iId));
+                    c.Execute("DELETE FROM MEETING_TYPE_MASTER WHERE MEETING_TYPE_ID = @id OR MEETING_TYPE_PARENT_ID = @id", ("id", iId));
                     return iId;
                 });
             }

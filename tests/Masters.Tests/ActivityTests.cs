@@ -105,6 +105,28 @@ namespace Masters.Tests
         }
 
         [Fact]
+        public void SearchListsRowsThatEditFinds()
+        {
+            Ui.Reset();
+            Ui.Exec(Setup + "; INSERT INTO TSHT_ACTIVITY_MASTER (ACTIVITY_ID, ACTIVITY_CODE, ACTIVITY_DESC, RELATED_ITEM_REQURIED) VALUES (801, 'DRW', 'Drafting', 0), (802, 'CHK', 'Checking', 0)");
+            Ui.Run(() =>
+            {
+                var f = Ui.Open<frmActivityList>();
+                var tree = Ui.Field<TreeList>(f, "xtlAct");
+                Assert.Equal(new[] { "DRW" }, SimpleMastersTests.Search(f, tree, "CODE", "d", "tsbSearchIn", 0, "btnSearch", "tsbCmbLookFor"));
+                Tick(tree);
+                Ui.When<frmActivityListEntry>(e =>
+                {
+                    Assert.Equal("DRW", Ui.Field<TextBox>(e, "txtActivityCode").Text);
+                    e.Close();
+                });
+                Ui.Click(f, "btnProperties");
+                Assert.Empty(Ui.Messages);
+                f.Close();
+            });
+        }
+
+        [Fact]
         public void EmptyCodeOrNameWarned()
         {
             Ui.Reset();

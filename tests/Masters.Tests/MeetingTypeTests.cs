@@ -78,6 +78,14 @@ namespace Masters.Tests
                 Assert.Equal(1, iErrRows);
                 Assert.Contains("Some of the items are not removed. Do you want to see the details?", Ui.Messages);
                 Assert.Equal(new[] { "Design reviews", "Piping" }, Ui.Query("SELECT MEETING_TYPE_NAME FROM MEETING_TYPE_MASTER ORDER BY 1").Rows.Cast<System.Data.DataRow>().Select(r => (string)r[0]).ToArray());
+
+                // A type goes with its subtypes, as the prompt says.
+                Ui.Exec("DELETE FROM MEETING_HEADER");
+                tree.Selection.Clear();
+                tree.FocusedNode = Find(tree, "Design reviews");
+                tree.FocusedNode.Selected = true;
+                Ui.Click(f, "btnDelete");
+                Assert.Equal(0, Ui.Query("SELECT * FROM MEETING_TYPE_MASTER").Rows.Count);
                 f.Close();
             });
         }

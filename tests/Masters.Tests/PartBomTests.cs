@@ -408,7 +408,19 @@ namespace Masters.Tests
                 var tree = Ui.Field<TreeList>(f, "xtlConversionType");
                 tree.FocusedNode = tree.Nodes[0];
                 tree.Nodes[0].Selected = true;
+                // Edit and delete find the row of the list by its id.
+                Ui.When<frmConversionTypeEntry>(e =>
+                {
+                    Assert.Equal("Area", Ui.Field<TextBox>(e, "txtType").Text);
+                    Ui.Field<TextBox>(e, "txtUOM").Text = "sqm";
+                    Ui.Click(e, "btnOK");
+                });
+                Ui.Click(f, "btnEdit");
+                Assert.Equal("sqm", Scalar("SELECT CON_UOM FROM CONVERSION_TYPE_MSTR"));
+                Assert.Equal(1, tree.Nodes.Count);
                 Ui.Click(f, "btnDelete");
+                Assert.Equal(0, tree.Nodes.Count);
+                Assert.DoesNotContain(Ui.Messages, m => m.Contains("primary key"));
                 f.Close();
             });
             Assert.Equal("0", Scalar("SELECT COUNT(*) FROM CONVERSION_TYPE_MSTR"));

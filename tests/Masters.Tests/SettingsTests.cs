@@ -52,7 +52,8 @@ namespace Masters.Tests
                     n[0].Value = 2; n[1].Value = 3;
                     Ui.Click(p, "btnOk");
                     Assert.Single(Ui.Messages);
-                    n[0].Value = 8; n[4].Value = 90;
+                    // Numbers typed into the boxes are taken.
+                    n[0].Text = "8"; n[4].Text = "90";
                     Ui.Click(p, "btnOk");
                 });
                 Handler(g, "lnkPasswordConfigure_LinkClicked");

@@ -153,6 +153,28 @@ namespace Masters.Tests
         }
 
         [Fact]
+        public void PrintPurposesLeftToAdministrators()
+        {
+            Ui.Reset();
+            string sGroups = "UPDATE USER_GROUP_MSTR SET IS_ADMIN = {0} WHERE GROUP_CODE IN (SELECT GROUP_CODE FROM USERS_IN_GROUP WHERE LOGIN_NAME = '" + Ui.Tools.LoginName + "')";
+            Ui.Exec(string.Format(sGroups, 0));
+            try
+            {
+                Ui.Run(() =>
+                {
+                    var f = Ui.Open<frmPrintPurposeList>();
+                    Assert.False(Ui.Field<ToolStripButton>(f, "btnAdd").Enabled);
+                    Assert.False(Ui.Field<ToolStripButton>(f, "btnRemove").Enabled);
+                    f.Close();
+                });
+            }
+            finally
+            {
+                Ui.Exec(string.Format(sGroups, 1));
+            }
+        }
+
+        [Fact]
         public void Systems()
         {
             Crud<frmSystemMasterList, frmSystemMasterEntry>("xtlPGM", "tbtnNew", "tbtnEdit", "tbtnRemove", Filler("txtDesc", "btnOk", "txtCode"),
@@ -163,6 +185,12 @@ namespace Masters.Tests
                     Assert.Equal(new[] { "Cooling water system" }, Search(f, tree, "GROUP_DESC", "coo", "tsCmbSearch", 0, "tbtnSearch", "tsCmbLookFor"));
                     Assert.Empty(Search(f, tree, "GROUP_DESC", "water", "tsCmbSearch", 1, "tbtnSearch", "tsCmbLookFor"));
                     Assert.Equal(new[] { "Cooling water system" }, Search(f, tree, "GROUP_DESC", "cooling w", "tsCmbSearch", 1, "tbtnSearch", "tsCmbLookFor"));
+                    // Each key searches and refills the search history; the typed text stays.
+                    var look = Ui.Field<ToolStripComboBox>(f, "tsCmbLookFor");
+                    look.Text = "";
+                    foreach (char c in "coo")
+                        look.ComboBox.SelectedText = c.ToString();
+                    Assert.Equal("coo", look.Text);
                 });
         }
 

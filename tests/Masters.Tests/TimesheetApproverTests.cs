@@ -5,9 +5,17 @@ using Xunit;
 
 namespace Masters.Tests
 {
-    /// <summary>Timesheet approvers: an approver set for a user and saved; approving one's own timesheets refused.</summary>
+    /// <summary>Timesheet approvers: an approver chosen in the grid's combo and saved as a login; approving one's own timesheets refused.</summary>
     public class TimesheetApproverTests
     {
+        /// <summary>Chooses the approver of the user in the combo of the grid and leaves the cell in edit.</summary>
+        static void Choose(DataGridView grid, string sLogin, string sApprover)
+        {
+            grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[1].Value == sLogin).Cells["APPROVER"];
+            grid.BeginEdit(true);
+            ((ComboBox)grid.EditingControl).SelectedValue = sApprover;
+        }
+
         [Fact]
         public void ApproverSavedAndSelfApprovalRefused()
         {
@@ -17,17 +25,17 @@ namespace Masters.Tests
             Ui.Run(() =>
             {
                 var f = Ui.Open<Timesheet.frmApproverSetting>();
-                var users = Ui.Field<DataTable>(f, "oDtUsers");
-                var tara = users.Select("LOGIN_NAME = 'tsu1'")[0];
-                tara["APPROVER"] = "tsu1";
+                var grid = Ui.Field<DataGridView>(f, "grdApprovers");
+                // The first row, current since loading: Save takes the edit still in its cell.
+                Choose(grid, "admin", "tsu2");
+                Ui.Click(f, "btnSave");
+                Assert.Equal("tsu2", Ui.Query("SELECT APPROVER FROM TSHT_APPROVER_SETTINGS WHERE ORDER_ID = 0 AND LOGIN_NAME = 'admin'").Rows[0][0]);
+                Choose(grid, "tsu1", "tsu1");
                 Ui.Click(f, "btnSave");
                 Assert.Equal("Tara Sun cannot approve his or her own timesheets.", Ui.Messages.Last());
-                Assert.Equal(0, Ui.Query("SELECT * FROM TSHT_APPROVER_SETTINGS").Rows.Count);
-                tara["APPROVER"] = "tsu2";
-                Ui.Click(f, "btnSave");
-                Assert.Equal("tsu2", Ui.Query("SELECT APPROVER FROM TSHT_APPROVER_SETTINGS WHERE ORDER_ID = 0 AND LOGIN_NAME = 'tsu1'").Rows[0][0]);
+                Assert.Equal(1, Ui.Query("SELECT * FROM TSHT_APPROVER_SETTINGS").Rows.Count);
                 Ui.Click(f, "btnReload");
-                Assert.Equal("tsu2", Ui.Field<DataTable>(f, "oDtUsers").Select("LOGIN_NAME = 'tsu1'")[0]["APPROVER"]);
+                Assert.Equal("tsu2", Ui.Field<DataTable>(f, "oDtUsers").Select("LOGIN_NAME = 'admin'")[0]["APPROVER"]);
                 f.Close();
             });
         }

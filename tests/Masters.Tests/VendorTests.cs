@@ -86,12 +86,14 @@ namespace Masters.Tests
                         Ui.Click(p, "btnOK");
                     });
                     Ui.Click(a, "btnAdd");
+                    Assert.Equal("Customers added successfully.", Ui.Messages.Last());
                     Assert.Equal(1, Ui.Query("SELECT * FROM VENDOR_CUST_MST WHERE VENDOR_CODE = 'V001' AND CUSTOMER_CODE = 'C001'").Rows.Count);
                     var t = Ui.Field<TreeList>(a, "xtlVPC");
                     Assert.Equal(1, t.Nodes.Count);
                     t.FocusedNode = t.Nodes[0];
                     Ui.Answers.Enqueue("Yes");
                     Ui.Click(a, "btnRemove");
+                    Assert.Equal("Customers removed successfully.", Ui.Messages.Last());
                     Assert.Equal(0, Ui.Query("SELECT * FROM VENDOR_CUST_MST").Rows.Count);
                     a.Close();
                 });
