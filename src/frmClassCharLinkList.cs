@@ -1,6 +1,9 @@
 namespace Masters
 {
-    /// <summary>Which characteristics each class has (CUSTOM_CLASS_CHAR_MSTR); a link may be marked obsolete.</summary>
+    /// <summary>
+    /// Which characteristics each class has (CUSTOM_CLASS_CHAR_MSTR); a link may be marked obsolete. The field names
+    /// follow the links (frmCustomCharMaster.FieldLinks).
+    /// </summary>
     public class frmClassCharLinkList : frmPlainMasterList
     {
         public frmClassCharLinkList(ref Shared.Tools roTools)
@@ -9,6 +12,7 @@ namespace Masters
                 new PlainField("CHAR_ID", "Characteristic", PlainField.Kinds.List, true, true, "SELECT CHAR_ID, CHAR_NAME FROM CUSTOM_CHAR_MSTR ORDER BY CHAR_NAME"),
                 new PlainField("IS_OBSOLETE", "Obsolete", PlainField.Kinds.Check))
         {
+            oAfterChange.AddRange(frmCustomCharMaster.FieldLinks);
         }
     }
 }

@@ -339,6 +339,7 @@ namespace Masters
 			{
 				sSql[0] = "*,SELECT * FROM CUSTOM_CLASS_MSTR ORDER BY CLASS_NAME";
 				iRetVal = oTools.GetData(oTools.Native, sSql, ref oDsClass, ref sErrMsg);
+				oDsClass.Tables[0].PrimaryKey = new DataColumn[] { oDsClass.Tables[0].Columns["CLASS_ID"] };
 
 				if(oDsClass.Tables[0].Rows.Count.Equals(0))
 				{
@@ -355,7 +356,6 @@ namespace Masters
 
 				xtlClassType.KeyFieldName = "CLASS_Id";
 				xtlClassType.DataSource = oDsClass.Tables[0].DefaultView;
-				oDsClass.Tables[0].PrimaryKey = new DataColumn[] { oDsClass.Tables[0].Columns["CLASS_ID"] };
 
 				if(xtlClassType.Nodes.Count > 0)
 				{

@@ -135,7 +135,7 @@ namespace Masters
             return null;
         }
 
-        /// <summary>The rows of the table (the search text limits the first text column), with the list texts.</summary>
+        /// <summary>The rows of the table (the search text limits the first text column, or else the first list column), with the list texts.</summary>
         public virtual void FillList()
         {
             string sErr = string.Empty;
@@ -171,11 +171,17 @@ namespace Masters
                 foreach (DataRow r in oTable.Rows)
                     r["TEXT_" + f.Column] = r[f.Column] != DBNull.Value && Convert.ToInt32(r[f.Column]) == 1 ? "Yes" : "No";
             }
+            // Without a text column the search text limits the shown text of the first list column.
+            PlainField oSearchList = oFields.FirstOrDefault(f => f.Kind == PlainField.Kinds.List);
+            if (oSearchField == null && oSearchList != null && tsSearch.Text.Trim().Length > 0)
+                foreach (DataRow r in oTable.Select())
+                    if (!Convert.ToString(r["TEXT_" + oSearchList.Column]).StartsWith(tsSearch.Text.Trim(), StringComparison.OrdinalIgnoreCase))
+                        r.Delete();
             oTable.AcceptChanges();
             xtlList.DataSource = oTable;
         }
 
-        /// <summary>The items of a list field, read once per opening of the list.</summary>
+        /// <summary>The items of a list field, read once per filling of the list and per opening of the entry form.</summary>
         public List<KeyValuePair<object, string>> ListItems(PlainField f)
         {
             List<KeyValuePair<object, string>> oItems;
@@ -212,6 +218,7 @@ namespace Masters
 
         void AddRow()
         {
+            oLists.Clear();
             frmPlainMasterEntry f = new frmPlainMasterEntry(this, oFields, null);
             f.Text = Text + " - New";
             f.StartPosition = FormStartPosition.CenterScreen;
@@ -227,6 +234,7 @@ namespace Masters
                 MessageBox.Show("Please select a row.", oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
+            oLists.Clear();
             frmPlainMasterEntry f = new frmPlainMasterEntry(this, oFields, r);
             f.Text = Text + " - Edit";
             f.StartPosition = FormStartPosition.CenterScreen;

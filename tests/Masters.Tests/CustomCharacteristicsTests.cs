@@ -89,6 +89,23 @@ namespace Masters.Tests
                 f.Close();
             });
         }
+        [Fact]
+        public void ClassListStartingEmptyTakesEachNewClassOnce()
+        {
+            Ui.Reset();
+            Ui.Exec("DELETE FROM CUSTOM_CLASS_MSTR");
+            Ui.Run(() =>
+            {
+                var f = Ui.Open<frmCustomClassMaster>();
+                Ui.When<frmCustomClassMasterEntry>(e => Name(e, "Pump"));
+                Ui.Click(f, "btnNewCLass");
+                Ui.When<frmCustomClassMasterEntry>(e => Name(e, "Valve"));
+                Ui.Click(f, "btnNewCLass");
+                Assert.Equal(2, Ui.Field<TreeList>(f, "xtlClassType").Nodes.Count);
+                f.Close();
+            });
+        }
+
             [Fact]
         public void CharacteristicWithListOfValues()
         {
@@ -112,7 +129,7 @@ namespace Masters.Tests
                 Assert.Equal(new object[] { 1, 1, 20, 1 }, r.ItemArray);
                 Ui.When<frmPlainMasterEntry>(e =>
                 {
-                    Enter(e, "txtCHAR_NAME", "colour", "txtFIELD_NAME", "C2", "cmbDATA_TYPE", "Text");
+                    Enter(e, "txtCHAR_NAME", "colour", "txtFIELD_NAME", "C2", "cmbDATA_TYPE", "Text", "txtFIELD_SIZE", "20");
                     Assert.Equal("Characteristic, Field Name already exists.", Ui.Messages.Last());
                     e.Close();
                 });
@@ -146,6 +163,72 @@ namespace Masters.Tests
         }
 
         [Fact]
+        public void CharacteristicSizesAndFieldName()
+        {
+            Ui.Reset();
+            Ui.Exec("DELETE FROM CUSTOM_CHAR_MSTR");
+            Ui.Run(() =>
+            {
+                var f = Ui.Open<frmCustomCharMaster>();
+                Ui.When<frmPlainMasterEntry>(e =>
+                {
+                    Enter(e, "txtCHAR_NAME", "Flow", "txtFIELD_NAME", "flow rate", "cmbDATA_TYPE", "Decimal");
+                    Assert.Equal("Field Name must start with a letter and hold only letters, digits and _.", Ui.Messages.Last());
+                    Enter(e, "txtFIELD_NAME", "FLOW");
+                    Assert.Equal("Please enter Size.", Ui.Messages.Last());
+                    Enter(e, "txtFIELD_SIZE", "6", "txtDECIMAL_SIZE", "6");
+                    Assert.Equal("Please enter a Decimal Size from 1 to one less than Size.", Ui.Messages.Last());
+                    Enter(e, "txtDECIMAL_SIZE", "2");
+                });
+                Ui.Click(f, "btnAdd");
+                Ui.When<frmPlainMasterEntry>(e => Enter(e, "txtCHAR_NAME", "Colour", "txtFIELD_NAME", "COLOUR", "cmbDATA_TYPE", "Text", "txtFIELD_SIZE", "20", "txtDECIMAL_SIZE", "3"));
+                Ui.Click(f, "btnAdd");
+                Assert.Equal(new object[] { 6, 2, 1 }, Ui.Query("SELECT FIELD_SIZE, DECIMAL_SIZE, TABLE_ID FROM CUSTOM_CHAR_MSTR WHERE FIELD_NAME = 'FLOW'").Rows[0].ItemArray);
+                Assert.Equal(new object[] { 20, 0, 1 }, Ui.Query("SELECT FIELD_SIZE, DECIMAL_SIZE, TABLE_ID FROM CUSTOM_CHAR_MSTR WHERE FIELD_NAME = 'COLOUR'").Rows[0].ItemArray);
+                f.Close();
+            });
+        }
+
+        [Fact]
+        public void FieldNamesReachTheUsersListAndTheReportMapping()
+        {
+            Ui.Reset();
+            Ui.Exec("DELETE FROM CUSTOM_CLASS_MSTR; DELETE FROM CUSTOM_CHAR_MSTR; DELETE FROM CUSTOM_CLASS_CHAR_MSTR; DELETE FROM CUSTOM_OBJ_TYPE_CLASS_LINK; DELETE FROM CUSTOM_OBJECT_TYPE_CHAR_LINK; " +
+                "DELETE FROM DOC_ORG_MSTR WHERE CODE = 'HQ'; INSERT INTO DOC_ORG_MSTR (ID, CODE, DESCR) VALUES (9, 'HQ', 'Head Office'); INSERT INTO CUSTOM_CLASS_MSTR (CLASS_ID, CLASS_NAME) VALUES (1, 'Pump')");
+            Ui.Run(() =>
+            {
+                var c = Ui.Open<frmCustomCharMaster>();
+                Ui.When<frmPlainMasterEntry>(e => Enter(e, "txtCHAR_NAME", "Colour", "txtFIELD_NAME", "COLOUR", "cmbDATA_TYPE", "Text", "txtFIELD_SIZE", "20"));
+                Ui.Click(c, "btnAdd");
+                var l = Ui.Open<frmClassCharLinkList>();
+                Ui.When<frmPlainMasterEntry>(e => Enter(e, "cmbCLASS_ID", "Pump", "cmbCHAR_ID", "Colour"));
+                Ui.Click(l, "btnAdd");
+                var o = Ui.Open<frmObjectGenelogy>();
+                Ui.When<frmPlainMasterEntry>(e => Enter(e, "cmbOBJ_TYPE", "User", "cmbOBJ_TYPE_ID", "Head Office", "cmbCLASS_ID", "Pump"));
+                Ui.Click(o, "btnAdd");
+                Ui.When<frmPlainMasterEntry>(e => Enter(e, "cmbOBJ_TYPE", "Document", "cmbOBJ_TYPE_ID", "Head Office", "cmbCLASS_ID", "Pump"));
+                Ui.Click(o, "btnAdd");
+                Assert.Equal(2, Ui.Query("SELECT * FROM CUSTOM_OBJ_TYPE_CLASS_LINK WHERE FIELD_OBJECT_TYPE = OBJ_TYPE").Rows.Count);
+                Assert.Equal(2, Ui.Query("SELECT * FROM CUSTOM_OBJECT_TYPE_CHAR_LINK WHERE FIELD_NAME = 'COLOUR'").Rows.Count);
+
+                var u = Ui.Open<frmUsersList>();
+                Ui.Field<ToolStripMenuItem>(u, "tsmAdvancedView").PerformClick();
+                Assert.Contains(Ui.Field<DevExpress.XtraGrid.Views.Grid.GridView>(u, "gvUserMaster").Columns.Cast<DevExpress.XtraGrid.Columns.GridColumn>(), x => x.Caption == "Colour" && x.FieldName == "COLOUR");
+                u.Close();
+                var m = Ui.Open<frmCustomReportTemplateMapping>();
+                Assert.Single(Ui.Field<System.Data.DataSet>(m, "oDsHeaderItems").Tables[0].Select("FIELD_NAME = 'COLOUR' AND PARENT_ID = 2"));
+                m.Close();
+
+                // Unlinked from the class, the characteristic leaves its readers.
+                Focus(Ui.Field<TreeList>(l, "xtlList"), "CHAR_ID", 1);
+                Ui.Click(l, "btnRemove");
+                Assert.Equal(0, Ui.Query("SELECT * FROM CUSTOM_OBJECT_TYPE_CHAR_LINK").Rows.Count);
+                Ui.Exec("DELETE FROM CUSTOM_OBJ_TYPE_CLASS_LINK");
+                c.Close(); l.Close(); o.Close();
+            });
+        }
+
+        [Fact]
         public void ClassCharacteristicLinks()
         {
             Ui.Reset();
@@ -163,6 +246,7 @@ namespace Masters.Tests
                 Assert.Equal(1, Ui.Query("SELECT * FROM CUSTOM_CLASS_CHAR_MSTR WHERE CLASS_ID = 1 AND CHAR_ID = 5").Rows.Count);
                 Assert.Equal("Pump", tree.Nodes[0]["TEXT_CLASS_ID"]);
 
+
                 Focus(tree, "CHAR_ID", 5);
                 Ui.When<frmPlainMasterEntry>(e => Enter(e, "chkIS_OBSOLETE", true));
                 Ui.Click(f, "btnEdit");
@@ -170,6 +254,17 @@ namespace Masters.Tests
                 Focus(tree, "CHAR_ID", 5);
                 Ui.Click(f, "btnRemove");
                 Assert.Equal(0, Ui.Query("SELECT * FROM CUSTOM_CLASS_CHAR_MSTR").Rows.Count);
+
+                // Lists are read when the entry opens: a characteristic removed meanwhile is not offered.
+                Ui.Exec("DELETE FROM CUSTOM_CHAR_MSTR");
+                Ui.When<frmPlainMasterEntry>(e => { Assert.Empty(((ComboBox)e.Controls.Find("cmbCHAR_ID", true)[0]).Items); e.Close(); });
+                Ui.Click(f, "btnAdd");
+
+                // "Look for" limits the shown class names.
+                Ui.Exec("INSERT INTO CUSTOM_CLASS_MSTR (CLASS_ID, CLASS_NAME) VALUES (2, 'Valve'); INSERT INTO CUSTOM_CLASS_CHAR_MSTR (CLASS_ID, CHAR_ID) VALUES (1, 5), (2, 5)");
+                Ui.Field<ToolStripComboBox>(f, "tsSearch").Text = "va";
+                Ui.Click(f, "btnSearch");
+                Assert.Equal("Valve", tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Single()["TEXT_CLASS_ID"]);
                 f.Close();
             });
         }
