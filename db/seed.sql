@@ -76,9 +76,9 @@ INSERT INTO ATTRIBUTE_MASTER (ATTRIBUTE_ID, ATTRIBUTE_NAME, ATTRIBUTE_LABEL, DAT
 -- and the workflow stage every trigger rule starts with (103 for documents, 200 for tasks).
 INSERT INTO OBJECT_PROPERTIES (PROPERTY_ID, OBJECT_TYPE, DISPLAY_FIELD_NAME, FIELD_NAME, DATA_TYPE, FIELD_TYPE, LOV_TYPE, PROPERTY_TYPE, IS_CUSTOM,
     EDITOR_TYPE, APPLICABLE_FOR_ASSIGN, APPLICABLE_FOR_ACTIVATION) VALUES
-    (1, 0, 'DOCUMENT NO', 'DOC_NO', 0, 0, 0, 0, 0, 0, 1, 1),
-    (2, 0, 'TITLE', 'TITLE', 0, 0, 0, 0, 0, 0, 1, 1),
-    (3, 1, 'TASK NAME', 'TASK_NAME', 0, 0, 0, 0, 0, 0, 1, 1),
+    (1, 0, 'DOCUMENT NO', 'DOC_NO', 1, 0, 0, 0, 0, 0, 1, 1),
+    (2, 0, 'TITLE', 'TITLE', 1, 0, 0, 0, 0, 0, 1, 1),
+    (3, 1, 'TASK NAME', 'TASK_NAME', 1, 0, 0, 0, 0, 0, 1, 1),
     (103, 0, 'STAGE NAME', 'STAGE_NAME', 1, 4, -1, 1, 0, 0, 0, 0),
     (200, 1, 'STAGE NAME', 'STAGE_NAME', 1, 4, -1, 1, 0, 0, 0, 0);
 -- The standard calendar: new calendars are created from an existing one.

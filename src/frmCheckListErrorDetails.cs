@@ -61,7 +61,11 @@ namespace Masters
         private void frmCheckListErrorDetails_Load(object sender, EventArgs e)
         {
             if (oDsErrors != null && oDsErrors.Tables.Count > 0)
+            {
                 grdErrors.DataSource = oDsErrors.Tables[0];
+                // Mono does not size the columns of a grid bound after it was laid out: the reasons are shown whole.
+                grdErrors.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
+            }
         }
     }
 }

@@ -64,18 +64,19 @@ namespace WBizLogics
         }
 
         /// <summary>
-        /// The checkpoints picker's data: table MASTER_CHECKPOINTS (all checkpoints: CHK_PNT_ID, DESCR, WEIGHTAGE,
-        /// RECURRING_TYPE, RECURRING_TYPE_DESCR) and table CHECKLIST_CHECKPOINTS (those of checklist iChecklistID,
-        /// the same fields and ROW_STATUS "O", keyed by CHK_PNT_ID).
+        /// The checkpoints picker's data: table MASTER_CHECKPOINTS (the checkpoints of the List of Checkpoints,
+        /// CHECK_POINT_MASTER: CHK_PNT_ID, DESCR, WEIGHTAGE none, RECURRING_TYPE 1 "Non Recurring" until chosen) and
+        /// table CHECKLIST_CHECKPOINTS (those of checklist iChecklistID with their WEIGHTAGE, RECURRING_TYPE,
+        /// RECURRING_TYPE_DESCR and ROW_STATUS "O", keyed by CHK_PNT_ID).
         /// </summary>
         public CEnum.ReturnCodes GetChecklistCheckpoints(int iChecklistID, ref DataSet oDs, ref Shared.Tools oTools, ref string sErr)
         {
-            const string sFields = "I.CHK_PNT_ID, I.DESCR, I.WEIGHTAGE, I.RECURRING_TYPE,"
-                + " CASE I.RECURRING_TYPE WHEN 0 THEN 'Recurring' ELSE 'Non Recurring' END AS RECURRING_TYPE_DESCR";
+            const string sPoint = "P.CHECK_POINT_ID AS CHK_PNT_ID, P.CHECK_POINT_DESCRIPTION AS DESCR, ";
             if (CAccessGateway.Select(oTools, ref oDs, ref sErr,
-                "SELECT " + sFields + " FROM CHKL_ITEMS_MASTER I ORDER BY I.DESCR",
-                "SELECT " + sFields.Replace("I.WEIGHTAGE, I.RECURRING_TYPE,", "D.WEIGHTAGE, D.RECURRING_TYPE,").Replace("CASE I.", "CASE D.")
-                + ", 'O' AS ROW_STATUS FROM CHKL_MST_DTL D JOIN CHKL_ITEMS_MASTER I ON I.CHK_PNT_ID = D.CHK_PNT_ID"
+                "SELECT " + sPoint + "CAST(NULL AS NUMERIC) AS WEIGHTAGE, 1 AS RECURRING_TYPE, 'Non Recurring' AS RECURRING_TYPE_DESCR"
+                + " FROM CHECK_POINT_MASTER P ORDER BY P.CHECK_POINT_DESCRIPTION",
+                "SELECT " + sPoint + "D.WEIGHTAGE, D.RECURRING_TYPE, CASE D.RECURRING_TYPE WHEN 0 THEN 'Recurring' ELSE 'Non Recurring' END AS RECURRING_TYPE_DESCR"
+                + ", 'O' AS ROW_STATUS FROM CHKL_MST_DTL D JOIN CHECK_POINT_MASTER P ON P.CHECK_POINT_ID = D.CHK_PNT_ID"
                 + " WHERE D.CHKL_ID = " + iChecklistID.ToString() + " ORDER BY D.SLNO") != 1)
                 return CEnum.ReturnCodes.FAILED;
             oDs.Tables[0].TableName = "MASTER_CHECKPOINTS";
@@ -402,7 +403,8 @@ namespace WBizLogics
         /// ITEM_TYPE "Checklist"/"Checkpoint"/other = group, ITEM_DESCRIPTION, REFERENCE, HEADER,
         /// FOOTER, CHECKLIST_TYPE (a name of RecurringTypes or its number), SLNO, PARENT_SLNO,
         /// CHECK_POINT_ID for checkpoints). Rows are saved
-        /// parents first; a row that fails gets its reason in its Error column.
+        /// parents first; a row that fails gets its reason in its Error column, and the failed
+        /// rows are put in table 1 for the caller's error list.
         /// </summary>
         public void BulkImportCheckList(ref DataSet oDs, Shared.Tools oTools, ref string sErr)
         {
@@ -465,6 +467,11 @@ namespace WBizLogics
                 if (!sType.Equals("Checkpoint", StringComparison.OrdinalIgnoreCase))
                     oNodeBySlNo[oTools.ConvertToInt(Col(oRow, "SLNO"))] = iID;
             }
+            DataTable oFailed = oTable.Clone();
+            oFailed.TableName = "FAILED_ROWS";
+            foreach (DataRow oRow in oTable.Select("Error <> ''"))
+                oFailed.ImportRow(oRow);
+            oDs.Tables.Add(oFailed);
         }
 
         /// <summary>

@@ -39,7 +39,7 @@ namespace Masters.Tests
         }
         static void OneChecklist()
         {
-            Ui.Exec("DELETE FROM CHKL_MST_HDR; DELETE FROM CHKL_MST_DTL; DELETE FROM CHKL_ITEMS_MASTER; DELETE FROM CHKL_GENEALOGY_LINK");
+            Ui.Exec("DELETE FROM CHKL_MST_HDR; DELETE FROM CHKL_MST_DTL; DELETE FROM CHECK_POINT_MASTER; DELETE FROM CHKL_GENEALOGY_LINK");
             Ui.Exec("INSERT INTO CHKL_MST_HDR (CHKL_ID, DESCR, LEVEL, SLNO) VALUES (9600, 'CL1', 0, 1)");
         }
 
@@ -48,7 +48,8 @@ namespace Masters.Tests
         {
             Ui.Reset();
             OneChecklist();
-            Ui.Exec("INSERT INTO CHKL_ITEMS_MASTER (CHK_PNT_ID, DESCR, WEIGHTAGE, RECURRING_TYPE) VALUES (9601, 'Scale shown', 2, 0), (9602, 'Title block filled', 1, 1)");
+            // The checkpoints of the List of Checkpoints.
+            Ui.Exec("INSERT INTO CHECK_POINT_MASTER (CHECK_POINT_ID, CHECK_POINT_DESCRIPTION) VALUES (9601, 'Scale shown'), (9602, 'Title block filled')");
             Ui.Exec("INSERT INTO CHKL_MST_DTL (CHKL_ITEM_ID, CHKL_ID, CHK_PNT_ID, WEIGHTAGE, RECURRING_TYPE, SLNO) VALUES (9603, 9600, 9602, 1, 1, 1)");
             Ui.Run(() =>
             {
@@ -64,7 +65,7 @@ namespace Masters.Tests
                 Ui.Click(f, "btnOK");
                 Assert.False(f.Visible);
             });
-            Assert.Single(Ui.Query("SELECT * FROM CHKL_MST_DTL WHERE CHKL_ID = 9600 AND CHK_PNT_ID = 9601 AND WEIGHTAGE = 2 AND RECURRING_TYPE = 0").Rows);
+            Assert.Single(Ui.Query("SELECT * FROM CHKL_MST_DTL WHERE CHKL_ID = 9600 AND CHK_PNT_ID = 9601 AND RECURRING_TYPE = 1").Rows);
             Assert.Equal(2, Ui.Query("SELECT * FROM CHKL_MST_DTL WHERE CHKL_ID = 9600").Rows.Count);
         }
 

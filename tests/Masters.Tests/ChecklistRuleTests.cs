@@ -1,5 +1,6 @@
 using System.Data;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
@@ -15,6 +16,26 @@ namespace Masters.Tests
         {
             Ui.Exec("DELETE FROM CHKL_MST_HDR; DELETE FROM CHKL_MST_DTL; DELETE FROM CHECKLIST_RULE_HEADER; DELETE FROM CHECKLIST_RULE_DETAILS; DELETE FROM CHECKLIST_RULE_FILTER");
             Ui.Exec("INSERT INTO CHKL_MST_HDR (CHKL_ID, DESCR, LEVEL, SLNO, RECURRING_TYPE) VALUES (9200, 'CL1', 0, 1, 1)");
+            // A workflow team with its stages, for the stage criterion.
+            Ui.Exec("DELETE FROM WF_TEAM_MST WHERE WF_TEAM_ID = 9210; DELETE FROM WF_TEAM_STAGE_DET WHERE WF_TEAM_ID = 9210;"
+                + " INSERT INTO WF_TEAM_MST (WF_TEAM_ID, WF_ID, WF_TEAM_NAME, STATUS) VALUES (9210, 9210, 'Drawing team', 1);"
+                + " INSERT INTO WF_TEAM_STAGE_DET (WF_TEAM_ID, STAGE_ID, STAGE_NAME) VALUES (9210, 9211, 'Review'), (9210, 9212, 'Approval')");
+        }
+
+        /// <summary>Clicks the Value cell of trigger criterion iRow (the detail view of the trigger rules) and returns the editor it opens.</summary>
+        static Control ClickValue(frmChecklistRuleandTriggerMaster m, int iRow)
+        {
+            // The rule opened (its "+"), as after the grid is read again.
+            FocusRule(m);
+            Ui.Field<GridView>(m, "gvTriggerRules").SetMasterRowExpanded(0, true);
+            var criteria = Ui.Field<GridView>(m, "gvTriggerCriteria");
+            var host = Ui.Field<GridControl>(m, "grdTriggerRule").Controls.OfType<Panel>().Single(p => p.Visible).Controls.OfType<DataGridView>().Single();
+            var cell = host.GetCellDisplayRectangle(host.Columns[criteria.Columns["PROPERTY_VALUE"].Name].Index, iRow, false);
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(host, new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.X + 5, cell.Y + 5, 0) });
+            host.Refresh();
+            Application.DoEvents();
+            return criteria.ActiveEditor;
         }
 
         /// <summary>Opens the rules of checklist CL1 from the checklist tree and hands the form to the action.</summary>
@@ -78,19 +99,28 @@ namespace Masters.Tests
                 AddCriterion(m);
                 var oDs = Ui.Field<DataSet>(m, "oDsTriggerRules");
                 Assert.Equal(2, oDs.Tables[1].Rows.Count);
-                // The stage as its picker sets it: the name shown, the name again in PROPERTY_VALUE_INT
-                // (what is sent for a stage) and the stage id as key.
-                oDs.Tables[1].Rows[0]["PROPERTY_VALUE"] = "Review";
-                oDs.Tables[1].Rows[0]["PROPERTY_VALUE_INT"] = "Review";
-                oDs.Tables[1].Rows[0]["PROPERTY_KEY_VALUE"] = "1";
-                oDs.Tables[1].Rows[1]["PROPERTY_VALUE"] = "DOC-001";
+                // The stage's Value cell opens the button that picks the stage.
+                Ui.When<frmSelectWFStages>(p =>
+                {
+                    var stages = Ui.Field<GridView>(p, "gridView1");
+                    stages.FocusedRowHandle = Enumerable.Range(0, stages.DataRowCount).First(i => stages.GetDataRow(i)["STAGE_NAME"].ToString() == "Review");
+                    Ui.Click(p, "btnOk");
+                });
+                ClickValue(m, 0).Controls.OfType<Button>().First().PerformClick();
+                Assert.Equal("Review", oDs.Tables[1].Rows[0]["PROPERTY_VALUE"]);
+                // The document number is text.
+                var oText = ClickValue(m, 1);
+                Assert.IsType<DevExpress.XtraEditors.TextEdit>(oText);
+                oText.Text = "DOC-001";
+                Ui.Field<GridView>(m, "gvTriggerCriteria").PostEditor();
                 Ui.Click(m, "btnOk");
                 Assert.Contains("Rule criteria saved successfully.", Ui.Messages);
                 Assert.Single(Ui.Query("SELECT * FROM CHECKLIST_RULE_DETAILS WHERE PROPERTY_ID = 1 AND PROPERTY_VALUE = 'DOC-001' AND SL_NO = 2").Rows);
-                Assert.Single(Ui.Query("SELECT * FROM CHECKLIST_RULE_DETAILS WHERE PROPERTY_ID = 103 AND PROPERTY_VALUE = 'Review' AND PROPERTY_KEY_VALUE = '1' AND SL_NO = 1").Rows);
+                Assert.Single(Ui.Query("SELECT * FROM CHECKLIST_RULE_DETAILS WHERE PROPERTY_ID = 103 AND PROPERTY_VALUE = 'Review' AND PROPERTY_KEY_VALUE = '9211' AND SL_NO = 1").Rows);
             }));
             Ui.Run(() => WithRules(m =>
             {
+                Assert.Equal(new[] { "Review", "DOC-001" }, Ui.Field<DataSet>(m, "oDsTriggerRules").Tables[1].Select("", "SL_NO").Select(r => r["PROPERTY_VALUE"].ToString()));
                 FocusRule(m);
                 Ui.When<frmCheckListRuleCreation>(r =>
                 {

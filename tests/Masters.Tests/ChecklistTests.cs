@@ -1,4 +1,5 @@
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraTreeList;
@@ -97,6 +98,53 @@ namespace Masters.Tests
                 Assert.Equal(1, Ui.Query("SELECT * FROM CHKL_MST_DTL WHERE CHKL_ID = " + iGroup).Rows.Count);
                 f.Close();
             });
+        }
+
+        [Fact]
+        public void ImportTwiceListsTheRowsNotImported()
+        {
+            Ui.Reset();
+            Ui.StartWebApi();
+            Clean();
+            string sFile = Path.Combine(Path.GetTempPath(), "j31-checklists.xlsx");
+            using (var wb = new ClosedXML.Excel.XLWorkbook())
+            {
+                var ws = wb.AddWorksheet("Checklists");
+                string[][] rows = { new[] { "Item Type*", "Item Description*", "Level Code*", "Checklist Type*", "Header", "Footer", "Reference" },
+                    new[] { "Checklist", "CL1", "1", "NonRecurring", "", "", "" }, new[] { "Checkpoint", "Scale shown", "1.1", "", "", "", "QA-2" } };
+                for (int r = 0; r < rows.Length; r++)
+                    for (int c = 0; c < rows[r].Length; c++)
+                        ws.Cell(r + 1, c + 1).Value = rows[r][c];
+                wb.SaveAs(sFile);
+            }
+            DataTable oErrors = null;
+            Ui.Run(() =>
+            {
+                var f = Ui.Open<frmChecklistMasterList>();
+                for (int i = 0; i < 2; i++)
+                {
+                    Ui.When<frmCheckPointImportfromExcel>(d =>
+                    {
+                        Ui.Field<TextBox>(d, "txtFile").Text = sFile;
+                        Ui.Click(d, "btnOK");
+                    });
+                    // The second import: "Yes" to the details, then the error list.
+                    if (i == 1)
+                        Ui.When<frmCheckListErrorDetails>(e =>
+                        {
+                            oErrors = ((DataTable)Ui.Field<DataGridView>(e, "grdErrors").DataSource).Copy();
+                            e.Close();
+                        });
+                    Ui.Click(f, "tsmImportfromExcel");
+                }
+                f.Close();
+            });
+            Assert.Equal(1, Ui.Query("SELECT * FROM CHKL_MST_HDR WHERE DESCR = 'CL1'").Rows.Count);
+            Assert.Equal(1, Ui.Query("SELECT * FROM CHKL_MST_DTL").Rows.Count);
+            Assert.Equal("Your import operation was successful.", Ui.Messages[0]);
+            Assert.Contains("failed for some items", Ui.Messages[1]);
+            Assert.Contains("Duplicate value", (string)oErrors.Select("[Item Description] = 'CL1'")[0]["Reason"]);
+            Assert.Equal("Parent does not exist", oErrors.Select("[Item Description] = 'Scale shown'")[0]["Reason"]);
         }
 
         [Fact]

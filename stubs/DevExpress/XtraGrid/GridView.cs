@@ -95,6 +95,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         private GridColumn editingColumn;
         private object editorStartValue;
         private RepositoryItem defaultItem;
+        // The copies of the columns that CustomRowCellEdit names when the view is a detail view.
+        private readonly Dictionary<GridColumn, GridColumn> detailColumns = new Dictionary<GridColumn, GridColumn>();
         private Form customizationForm;
 
         public GridView()
@@ -678,11 +680,26 @@ namespace DevExpress.XtraGrid.Views.Grid
             RepositoryItem item = column.ColumnEdit;
             if (CustomRowCellEdit != null && rowHandle != GridControl.InvalidRowHandle && !IsGroupRow(rowHandle))
             {
-                CustomRowCellEditEventArgs args = new CustomRowCellEditEventArgs(rowHandle, column, item);
+                CustomRowCellEditEventArgs args = new CustomRowCellEditEventArgs(rowHandle, DetailColumn(column), item);
                 CustomRowCellEdit(this, args);
                 item = args.RepositoryItem;
             }
             return item;
+        }
+
+        /// <summary>
+        /// The column CustomRowCellEdit names. A detail view shows its rows through copies of the level template's
+        /// columns, so there handlers that compare e.Column with the template's columns (to swap an editor) match none
+        /// of them; the copy has the column's name, field and caption.
+        /// </summary>
+        private GridColumn DetailColumn(GridColumn column)
+        {
+            if (GridControl == null || GridControl.MainView == this)
+                return column;
+            GridColumn copy;
+            if (!detailColumns.TryGetValue(column, out copy))
+                detailColumns[column] = copy = new GridColumn { Name = column.Name, FieldName = column.FieldName, Caption = column.Caption };
+            return copy;
         }
 
         // ---- rows ----
@@ -1430,9 +1447,15 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         // ---- editing ----
 
+        /// <summary>The editor open in the grid: one cell of a grid is edited at a time, in this view or in the
+        /// grid's other view (the detail view of the main view, or the main view of a detail view).</summary>
         public override Control ActiveEditor
         {
-            get { return activeEditor; }
+            get
+            {
+                GridView focused = GridControl == null ? null : GridControl.FocusedView as GridView;
+                return activeEditor ?? (focused != null && focused != this ? focused.activeEditor : null);
+            }
         }
 
         internal GridColumn EditingColumn
