@@ -557,7 +557,7 @@ namespace Masters
                         }
 
                         // Remove Blank Rows BaseD On Login Column
-                        oDsExcel.Tables[0].DefaultView.RowFilter = "[Login Name] <> ''";
+                        oDsExcel.Tables[0].DefaultView.RowFilter = "[Login Name:*] <> ''";
                         oDtColMap = oDsExcel.Tables[0].DefaultView.ToTable();
 
                         // Clear followed by Merge replaces the rows with the filtered copy while

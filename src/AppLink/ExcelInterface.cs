@@ -152,10 +152,10 @@ namespace AppLink
         /// <summary>
         /// The bulk user template: sheet "Users" with the captions of sColumnNames (mandatory ones end
         /// in ":*"); the custom properties of table CH get headers that are safe as column names,
-        /// listed with their own names in the two columns FormattedCustomChar*. Groups (IP), origin
-        /// names (IO), calendars (IM) and servers (IL) are drop-downs. iTemplateType 0 is for new
-        /// users; any other value adds the existing logins (LOGIN) under a "Login Id" column.
-        /// sFilePath returns the file written.
+        /// listed with their own names in the two columns FormattedCustomChar* (only when there are
+        /// such properties). Groups (IP), origin names (IO), calendars (IM) and servers (IL) are
+        /// drop-downs. iTemplateType 0 is for new users; any other value adds the existing logins
+        /// (LOGIN) under a "Login Id" column. sFilePath returns the file written.
         /// </summary>
         public int GenerateExcelTemplateforBulkUserSSG(DataSet oDsMasters, DataSet oDsCustomProperty, string sColumnNames, string sMandatoryFields,
             int iTemplateType, ref string sFilePath, ref string sMsg)
@@ -181,8 +181,13 @@ namespace AppLink
                 if (iTemplateType != 0)
                     oHeaders.Insert(0, "Login Id");
                 int iOriginal = oHeaders.Count + 1;
-                oHeaders.Add(FormattedCustomCharOriginalColumnName);
-                oHeaders.Add(FormattedCustomCharsFormattedColumnName);
+                // The import reads these two columns only to name the custom property columns back;
+                // without custom properties they are left out.
+                if (oFormatted.Count > 0)
+                {
+                    oHeaders.Add(FormattedCustomCharOriginalColumnName);
+                    oHeaders.Add(FormattedCustomCharsFormattedColumnName);
+                }
                 using (XLWorkbook oBook = new XLWorkbook())
                 {
                     IXLWorksheet oSheet = ExcelFiles.AddSheet(oBook, "Users", oHeaders, null);

@@ -243,7 +243,8 @@ namespace Utilities
         /// <summary>
         /// Saves the users of the bulk import: each row of table 0 (columns named after the
         /// USER_MSTR fields, as mapped by the import) becomes a USER_MSTR row with a new LOGIN_ID
-        /// (SYS_COUNTERS.NEXT_LOGIN_ID) and a primary-group row in USERS_IN_GROUP (GROUP_ID).
+        /// (SYS_COUNTERS.NEXT_LOGIN_ID), its USER_ID from the table's identity as the entry form's
+        /// users get theirs, and a primary-group row in USERS_IN_GROUP (GROUP_ID).
         /// Rows without a password get sDefaultPassword. All rows are saved in one call; on
         /// failure sMessage holds the reason (it stays empty on success).
         /// </summary>
@@ -273,7 +274,6 @@ namespace Utilities
 
                     Dictionary<string, object> oCols = new Dictionary<string, object>();
                     oCols["LOGIN_ID"] = iLoginID;
-                    oCols["USER_ID"] = iLoginID;
                     oCols["LOGIN_NAME"] = sLogin;
                     oCols["PASSWORD"] = sPassword;
                     // The import keeps the origin kind letter (C/V/I/O) in ORIGIN_ID and the origin's
@@ -311,8 +311,8 @@ namespace Utilities
                         + string.Join(",", oCols.Keys.Select((k, i) => "$" + (i + 1) + (k == "CREATED_ON" || k == "PWD_LAST_EDITED_ON" ? "::timestamp" : ""))) + ")",
                         oCols.Values.ToArray()));
                     if (Value(oRow, "GROUP_ID").Length > 0)
-                        oSql.Add(CAccessGateway.Sql("INSERT INTO USERS_IN_GROUP(GROUP_CODE,LOGIN_NAME,IS_PRIMARY,USER_ID) VALUES ($1, $2, 1, $3)",
-                            oTools.ConvertToInt(Value(oRow, "GROUP_ID")), sLogin, iLoginID));
+                        oSql.Add(CAccessGateway.Sql("INSERT INTO USERS_IN_GROUP(GROUP_CODE,LOGIN_NAME,IS_PRIMARY,USER_ID) SELECT $1, $2, 1, USER_ID FROM USER_MSTR WHERE LOGIN_NAME = $2",
+                            oTools.ConvertToInt(Value(oRow, "GROUP_ID")), sLogin));
                 }
                 if (oSql.Count > 0 && CAccessGateway.Execute(oTools, ref sMessage, oSql.ToArray()) != 1 && sMessage.Length == 0)
                     sMessage = "The users could not be saved.";

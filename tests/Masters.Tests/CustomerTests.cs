@@ -84,15 +84,19 @@ namespace Masters.Tests
                 tree.FocusedNode = tree.Nodes[0];
                 Ui.When<frmCustomerContact>(c =>
                 {
+                    var t = Ui.Field<TreeList>(c, "xtlCCM");
                     Contact.Add("acme.joe", "Joe");
                     Ui.Click(c, "btnAdd");
-                    Assert.Equal(1, Ui.Field<TreeList>(c, "xtlCCM").Nodes.Count);
+                    Assert.Equal(1, t.Nodes.Count);
+                    Assert.Equal("C001", Ui.Query("SELECT DISPLN_CODE FROM USER_MSTR WHERE LOGIN_NAME = 'acme.joe' AND ORIGIN_CODE = 'C'").Rows[0][0]);
+                    t.FocusedNode = t.Nodes[0];
+                    Ui.Click(c, "btnDelete");
+                    Assert.Equal(0, t.Nodes.Count);
                     c.Close();
                 });
                 Ui.Click(f, "btnContacts");
-                Assert.Equal("C001", Ui.Query("SELECT DISPLN_CODE FROM USER_MSTR WHERE LOGIN_NAME = 'acme.joe' AND ORIGIN_CODE = 'C'").Rows[0][0]);
+                Assert.True(0 == Ui.Query("SELECT * FROM USER_MSTR WHERE LOGIN_NAME = 'acme.joe'").Rows.Count, string.Join(" | ", Ui.Messages));
 
-                Ui.Exec("DELETE FROM USER_MSTR WHERE LOGIN_NAME = 'acme.joe'");
                 tree.FocusedNode = tree.Nodes[0];
                 Ui.Answers.Enqueue("Yes");
                 Ui.Click(f, "btnRemove");

@@ -189,10 +189,12 @@ namespace Masters.Tests
                 f.Close();
             });
         }
-            [Fact]
-        public void ExcelTemplateWritten()
+        /// <summary>
+        /// Generates the users template, writes aRows under its headers and imports it; the headers and the rows
+        /// the import refused (the error list's table; null when none was shown).
+        /// </summary>
+        static System.Collections.Generic.List<string> TemplateImported(out System.Data.DataTable oErrors, params string[][] aRows)
         {
-            Clean();
             string sFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "j8UsersTemplate.xlsx");
             if (System.IO.File.Exists(sFile))
                 System.IO.File.Delete(sFile);
@@ -209,8 +211,72 @@ namespace Masters.Tests
                 f.Close();
             });
             Assert.True(System.IO.File.Exists(sFile), string.Join(" | ", Ui.Messages));
+            System.Collections.Generic.List<string> oHeaders;
             using (var oBook = new ClosedXML.Excel.XLWorkbook(sFile))
-                Assert.Equal("Login Name:*", oBook.Worksheets.First().Cell(1, 1).GetString());
+            {
+                var oSheet = oBook.Worksheets.First();
+                oHeaders = oSheet.Row(1).CellsUsed().Select(c => c.GetString()).ToList();
+                for (int r = 0; r < aRows.Length; r++)
+                    for (int c = 0; c < aRows[r].Length; c++)
+                        oSheet.Cell(r + 2, c + 1).Value = aRows[r][c];
+                oBook.Save();
+            }
+            System.Data.DataTable oRefused = null;
+            Ui.Run(() =>
+            {
+                var f = Ui.Open<frmUsersList>();
+                Ui.WhenFileDialog(sFile);
+                Ui.When<Utilities.frmMessageDetails>(m => { oRefused = m.oDsDetails.Tables[0]; Press(m, "btnOk"); });
+                Ui.Click(f, "tsmExcel");
+                f.Close();
+            });
+            oErrors = oRefused;
+            return oHeaders;
+        }
+
+        static readonly string[] aGoodRow = { "imp.good", "Good Import", "Engineer", "Internal", "DSN", "Designers" };
+
+        [Fact]
+        public void ExcelTemplateWrittenAndImported()
+        {
+            Clean();
+            // The login id counter points at jroe's user id: the import must give its user an id of its own.
+            Ui.Exec("UPDATE SYS_COUNTERS SET NEXT_LOGIN_ID = (SELECT USER_ID FROM USER_MSTR WHERE LOGIN_NAME = 'jroe')");
+            var oHeaders = TemplateImported(out var oErrors, aGoodRow, new[] { "bad@login", "Bad Row", "Engineer", "Internal", "DSN", "Designers" });
+            Assert.Equal("Login Name:*", oHeaders[0]);
+            // Without custom properties the template has no columns for them.
+            Assert.DoesNotContain(oHeaders, h => h.StartsWith("Custom Property"));
+            Assert.True(oErrors != null, string.Join(" | ", Ui.Messages));
+            Assert.Contains(oErrors.Rows.Cast<System.Data.DataRow>(), r => r.ItemArray.Contains("bad@login"));
+            Assert.Equal(0, Ui.Query("SELECT * FROM USER_MSTR WHERE LOGIN_NAME = 'bad@login'").Rows.Count);
+            var u = Ui.Query("SELECT USER_ID FROM USER_MSTR WHERE LOGIN_NAME = 'imp.good'");
+            Assert.True(1 == u.Rows.Count, string.Join(" | ", Ui.Messages));
+            Assert.Equal(1, Ui.Query("SELECT * FROM USER_MSTR WHERE USER_ID = " + u.Rows[0][0]).Rows.Count);
+            Assert.Equal(u.Rows[0][0], Ui.Query("SELECT USER_ID FROM USERS_IN_GROUP WHERE LOGIN_NAME = 'imp.good'").Rows[0][0]);
+        }
+
+        /// <summary>With a custom property of users the template lists it in the two columns the import renames it by.</summary>
+        [Fact]
+        public void ExcelTemplateWithCustomPropertyImported()
+        {
+            Clean();
+            try
+            {
+                Ui.Exec("INSERT INTO CUSTOM_CLASS_MSTR (CLASS_ID, CLASS_NAME) VALUES (901, 'User details'); " +
+                    "INSERT INTO CUSTOM_CHAR_MSTR (CHAR_ID, CHAR_NAME, DATA_TYPE, FIELD_NAME, FIELD_SIZE, LOV_TYPE) VALUES (901, 'Badge No.', 1, 'CHAR_1', 20, 0); " +
+                    "INSERT INTO CUSTOM_CLASS_CHAR_MSTR (CHAR_ID, CLASS_ID, IS_MANDATORY) VALUES (901, 901, 1); " +
+                    "INSERT INTO CUSTOM_OBJECT_TYPE_CHAR_LINK (CHAR_ID, FIELD_NAME, OBJECT_TYPE) VALUES (901, 'CHAR_1', 20); " +
+                    "INSERT INTO CUSTOM_OBJ_TYPE_CLASS_LINK (CLASS_ID, OBJ_TYPE, OBJ_TYPE_ID) VALUES (901, 20, 3)");
+                var oHeaders = TemplateImported(out _, aGoodRow);
+                Assert.Contains("Badge No_", oHeaders);
+                Assert.Contains("Custom Property", oHeaders);
+                Assert.True(1 == Ui.Query("SELECT * FROM USER_MSTR WHERE LOGIN_NAME = 'imp.good'").Rows.Count, string.Join(" | ", Ui.Messages));
+            }
+            finally
+            {
+                Ui.Exec("DELETE FROM CUSTOM_OBJ_TYPE_CLASS_LINK WHERE CLASS_ID = 901; DELETE FROM CUSTOM_OBJECT_TYPE_CHAR_LINK WHERE CHAR_ID = 901; " +
+                    "DELETE FROM CUSTOM_CLASS_CHAR_MSTR WHERE CHAR_ID = 901; DELETE FROM CUSTOM_CHAR_MSTR WHERE CHAR_ID = 901; DELETE FROM CUSTOM_CLASS_MSTR WHERE CLASS_ID = 901");
+            }
         }
     }
 }

@@ -100,15 +100,19 @@ namespace Masters.Tests
                 tree.FocusedNode = tree.Nodes[0];
                 Ui.When<frmVendorContact>(c =>
                 {
+                    var t = Ui.Field<TreeList>(c, "xtlVC");
                     Contact.Add("pw.raj", "Raj");
                     Ui.Click(c, "btnAdd");
-                    Assert.Equal(1, Ui.Field<TreeList>(c, "xtlVC").Nodes.Count);
+                    Assert.Equal(1, t.Nodes.Count);
+                    Assert.Equal(1, Ui.Query("SELECT * FROM USER_MSTR WHERE DISPLN_CODE = 'V001' AND ORIGIN_CODE = 'V'").Rows.Count);
+                    t.FocusedNode = t.Nodes[0];
+                    Ui.Click(c, "btnDelete");
+                    Assert.Equal(0, t.Nodes.Count);
                     c.Close();
                 });
                 Ui.Click(f, "btnContacts");
-                Assert.Equal(1, Ui.Query("SELECT * FROM USER_MSTR WHERE DISPLN_CODE = 'V001' AND ORIGIN_CODE = 'V'").Rows.Count);
+                Assert.True(0 == Ui.Query("SELECT * FROM USER_MSTR WHERE LOGIN_NAME = 'pw.raj'").Rows.Count, string.Join(" | ", Ui.Messages));
 
-                Ui.Exec("DELETE FROM USERS_IN_GROUP WHERE LOGIN_NAME = 'pw.raj'; DELETE FROM USER_MSTR WHERE LOGIN_NAME = 'pw.raj'");
                 tree.FocusedNode = tree.Nodes[0];
                 Ui.Answers.Enqueue("Yes");
                 Ui.Click(f, "btnRemove");
