@@ -29,7 +29,8 @@ namespace Masters
 
         /// <summary>
         /// Creates the form of that class name through the constructor the program's own callers use:
-        /// Shared.Tools for the Tools parameter, "Explorer" for a view name, empty data sets and tables, defaults for the rest.
+        /// Shared.Tools for the Tools parameter, "Explorer" for the view name (sView, sExplorer), empty strings, data sets
+        /// and tables for the other strings and data, defaults for the rest.
         /// </summary>
         public static Form OpenForm(string sFormName, Shared.Tools oTools)
         {
@@ -63,7 +64,7 @@ namespace Masters
             {
                 Type t = p.ParameterType.IsByRef ? p.ParameterType.GetElementType() : p.ParameterType;
                 if (t == typeof(Shared.Tools)) return oTools;
-                if (t == typeof(string)) return "Explorer";
+                if (t == typeof(string)) return p.Name == "sView" || p.Name == "sExplorer" ? "Explorer" : string.Empty;
                 if (t == typeof(System.Data.DataSet)) return new System.Data.DataSet();
                 if (t == typeof(System.Data.DataTable)) return new System.Data.DataTable();
                 return t.IsValueType ? Activator.CreateInstance(t) : null;

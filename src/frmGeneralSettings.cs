@@ -1798,6 +1798,7 @@ namespace Masters
         private System.Windows.Forms.CheckBox chkAutoGenerateEnquiryWBS;
         private System.Windows.Forms.GroupBox grpWrenchPlugin;
         private System.Windows.Forms.Button btnInstall;
+        private System.Windows.Forms.Button btnAuthentication;
         private System.Windows.Forms.Label lblWrenchPlugin;
         private System.Windows.Forms.GroupBox grpWatchFolder;
         private System.Windows.Forms.Button btnWatchFolder;
@@ -1897,6 +1898,7 @@ namespace Masters
             this.lblWatchFolder = new System.Windows.Forms.Label();
             this.grpWrenchPlugin = new System.Windows.Forms.GroupBox();
             this.btnInstall = new System.Windows.Forms.Button();
+            this.btnAuthentication = new System.Windows.Forms.Button();
             this.lblWrenchPlugin = new System.Windows.Forms.Label();
             this.chkAutoGenerateEnquiryWBS = new System.Windows.Forms.CheckBox();
             this.grpGenealogyView = new System.Windows.Forms.GroupBox();
@@ -2126,6 +2128,7 @@ namespace Masters
             this.groupBox1.Controls.Add(this.lblExplorerviewlist);
             this.groupBox1.Controls.Add(this.cboAuthentications);
             this.groupBox1.Controls.Add(this.cboProjectSecurity);
+            this.groupBox1.Controls.Add(this.btnAuthentication);
             resources.ApplyResources(this.groupBox1, "groupBox1");
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.TabStop = false;
@@ -2332,6 +2335,13 @@ namespace Masters
             this.btnInstall.Name = "btnInstall";
             this.btnInstall.UseVisualStyleBackColor = true;
             this.btnInstall.Click += new System.EventHandler(this.btnInstall_Click);
+            // 
+            // btnAuthentication
+            // 
+            resources.ApplyResources(this.btnAuthentication, "btnAuthentication");
+            this.btnAuthentication.Name = "btnAuthentication";
+            this.btnAuthentication.UseVisualStyleBackColor = true;
+            this.btnAuthentication.Click += new System.EventHandler(this.btnAuthentication_Click);
             // 
             // lblWrenchPlugin
             // 

@@ -20,7 +20,7 @@ namespace Masters
         private ToolStripButton tsbEdit;
         private ToolStripButton tsbRemove;
         private ToolStripLabel tslSearch;
-        private ToolStripTextBox tsSearch;
+        private ToolStripComboBox tsSearch;
         private ToolStripButton tsbSearch;
         private ToolStripButton tsbClear;
         private DataGridView dgvPlants;
@@ -45,7 +45,7 @@ namespace Masters
             this.tsbEdit = new ToolStripButton("Edit");
             this.tsbRemove = new ToolStripButton("Remove");
             this.tslSearch = new ToolStripLabel("Search");
-            this.tsSearch = new ToolStripTextBox();
+            this.tsSearch = new ToolStripComboBox();
             this.tsbSearch = new ToolStripButton("Go");
             this.tsbClear = new ToolStripButton("Clear");
             this.dgvPlants = new DataGridView();

@@ -59,7 +59,7 @@ namespace Masters
             this.pnlButtons.Dock = DockStyle.Bottom;
             this.pnlButtons.Height = 40;
             this.pnlButtons.Controls.AddRange(new Control[] { btnOk, btnCancel });
-            this.ClientSize = new System.Drawing.Size(924, 700);
+            this.ClientSize = new System.Drawing.Size(924, 900);
             this.Controls.Add(this.tabSettings);
             this.Controls.Add(this.pnlButtons);
             this.Name = "frmSettings";
@@ -72,6 +72,8 @@ namespace Masters
         {
             oForm.TopLevel = false;
             oForm.FormBorderStyle = FormBorderStyle.None;
+            // The page's own start position (centred on the screen) would move it inside the tab.
+            oForm.StartPosition = FormStartPosition.Manual;
             oForm.Location = new System.Drawing.Point(0, 0);
             oPage.Controls.Add(oForm);
             oForm.Show();

@@ -287,6 +287,10 @@ namespace Masters
             // TSUsers
             // 
             this.TSUsers.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tlSearch,
+            this.tsSearch,
+            this.toolStripLabel1,
+            this.tsSearchcryteria,
             this.tsmUserViews,
             this.btnNew,
             this.btnEdit,

@@ -36,6 +36,9 @@ namespace Search
             btnCancel = new Button();
             Panel pnlTop = new Panel();
             Panel pnlBottom = new Panel();
+            // The panels get the window's width before their anchored children, so that docking does not move them.
+            ClientSize = new Size(400, 420);
+            pnlTop.Width = pnlBottom.Width = ClientSize.Width;
 
             lblFind.Text = "Look for";
             lblFind.AutoSize = true;
@@ -78,7 +81,6 @@ namespace Search
             Controls.Add(pnlBottom);
             AcceptButton = btnOK;
             CancelButton = btnCancel;
-            ClientSize = new Size(400, 420);
             MinimizeBox = false;
             MaximizeBox = false;
             ShowInTaskbar = false;

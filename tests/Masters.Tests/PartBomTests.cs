@@ -248,8 +248,7 @@ namespace Masters.Tests
                 Ui.Click(f, "btnSave");
                 Assert.Equal("North works", Scalar("SELECT PLANT_NAME FROM PLANT_MASTER"));
 
-                Ui.Field<ToolStripTextBox>(f, "tsSearch").Text = "south";
-                Ui.Click(f, "tsbSearch");
+                Search(f, "south", "tsbSearch");
                 Assert.Equal(0, grid.Rows.Count);
                 Ui.Click(f, "tsbClear");
                 Assert.Equal(1, grid.Rows.Count);

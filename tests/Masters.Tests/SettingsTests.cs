@@ -46,6 +46,12 @@ namespace Masters.Tests
                 Ui.When<frmProjBehavior>(p => { Ui.Field<RadioButton>(p, "rdoBtnDeny").Checked = true; Ui.Click(p, "btnOk"); });
                 Ui.Click(g, "button1");
                 Assert.Equal("Deny", Ui.Field<TextBox>(g, "txtProjSecBehavior").Text);
+                Ui.When<frmConfigureAuthentication>(a => { Ui.Field<RadioButton>(a, "rdoBtnOnlyWindows").Checked = true; Ui.Click(a, "btnOk"); });
+                Ui.Click(g, "btnAuthentication");
+                Assert.Equal((int)WSecurity.eAuthenticationType.OnlyWindows, Ui.Field<int>(g, "iAuthenticationValue"));
+                // The page sits at the tab's corner and fits it.
+                Assert.Equal(0, g.Left);
+                Assert.True(g.Right <= g.Parent.ClientSize.Width && g.Bottom <= g.Parent.ClientSize.Height);
                 Ui.When<frmPasswordPolicy>(p =>
                 {
                     var n = Ui.Field<NumericUpDown[]>(p, "aNumbers");
@@ -197,10 +203,9 @@ namespace Masters.Tests
             Ui.Exec("DELETE FROM MAIL_OUTBOX");
             Ui.Run(() =>
             {
-                var oTools = Ui.Tools;
-                var f = new frmCommonMailConfig(ref oTools, "", "");
-                f.Show();
-                Application.DoEvents();
+                // Started on its own, as the program starts a form by name: no view name in its mail address.
+                var f = Ui.Open<frmCommonMailConfig>();
+                Assert.Equal("", Ui.Field<TextBox>(f, "txtEmailId").Text);
                 Ui.Click(f, "btnOk");
                 Ui.Click(f, "btnTestMail");
                 Assert.Equal(2, Ui.Messages.Count);

@@ -53,6 +53,7 @@ namespace Masters.Tests
             {
                 Ui.When<Utilities.frmGroupList>(g =>
                 {
+                    Assert.True(Ui.Field<Button>(g, "btnCancel").Right <= g.ClientSize.Width, "the picker's buttons lie inside it");
                     var grid = Ui.Field<DataGridView>(g, "grdRows");
                     foreach (DataGridViewRow r in grid.Rows)
                         r.Cells["__SELECTED"].Value = r.Cells.Cast<DataGridViewCell>().Any(c => aGroups.Contains(c.FormattedValue as string));
@@ -100,6 +101,20 @@ namespace Masters.Tests
                 });
                 Ui.Click(f, "btnEdit");
                 Assert.Equal("Lead Engineer", Ui.Query("SELECT DESIGNATION FROM USER_MSTR WHERE LOGIN_NAME = 'jdoe'").Rows[0][0]);
+
+                // The settings tab of a user added here (no cost, no signature yet) loads and saves.
+                Select(gv, "jdoe");
+                Ui.When<Utilities.frmBasicDetails>(e =>
+                {
+                    e.tcUserdetails.SelectedIndex = 1;
+                    Application.DoEvents();
+                    F<DateTimePicker>(e, "dtpValidFrom").Checked = false;
+                    F<DateTimePicker>(e, "dtpvalidTo").Checked = false;
+                    F<TextBox>(e, "txtEmailId").Text = "jdoe@example.com";
+                    Press(e, "button5");
+                });
+                Ui.Click(f, "btnEdit");
+                Assert.Equal("jdoe@example.com", Ui.Query("SELECT EXT_MAIL_ID FROM USER_MSTR WHERE LOGIN_NAME = 'jdoe'").Rows[0][0]);
 
                 Select(gv, "jdoe");
                 Ui.Click(f, "btnDisableUser");
@@ -150,6 +165,25 @@ namespace Masters.Tests
                 f.Close();
             });
         }
+        [Fact]
+        public void SearchByUserNameFindsTheUser()
+        {
+            Clean();
+            Ui.Exec("INSERT INTO USER_MSTR (LOGIN_NAME, USER_NAME, ORIGIN_CODE, DISPLN_CODE, ORIGIN_ID) VALUES ('mtwain', 'Mark Twain', 'I', 'DSN', 901)");
+            Ui.Run(() =>
+            {
+                var f = Ui.Open<frmUsersList>();
+                var tsSearch = Ui.Field<ToolStripComboBox>(f, "tsSearch");
+                Assert.Same(Ui.Field<ToolStrip>(f, "TSUsers"), tsSearch.Owner);
+                Assert.StartsWith("User Name", Ui.Field<ToolStripComboBox>(f, "tsSearchcryteria").Text);
+                tsSearch.Text = "Jane";
+                Ui.Click(f, "btnSearch");
+                var rows = ((System.Data.DataView)Ui.Field<DevExpress.XtraGrid.GridControl>(f, "gcUserMaster").DataSource).Table.Rows;
+                Assert.Equal("jroe", Assert.Single(rows.Cast<System.Data.DataRow>())["LOGIN_NAME"]);
+                f.Close();
+            });
+        }
+
             [Fact]
         public void ResetPasswordAndAssignCalendar()
         {
