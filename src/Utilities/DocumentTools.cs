@@ -274,6 +274,8 @@ namespace Utilities
 
                     Dictionary<string, object> oCols = new Dictionary<string, object>();
                     oCols["LOGIN_ID"] = iLoginID;
+                    if (oTable.Columns.Contains("LOGIN_ID"))
+                        oRow["LOGIN_ID"] = iLoginID;
                     oCols["LOGIN_NAME"] = sLogin;
                     oCols["PASSWORD"] = sPassword;
                     // The import keeps the origin kind letter (C/V/I/O) in ORIGIN_ID and the origin's

@@ -7,7 +7,8 @@ namespace WebApiStub
 {
     static partial class Api
     {
-        /// <summary>Master/UpdateUser: sets each user's internal cost per hour (userCostDetails, OPERATION_ID 0).</summary>
+        /// <summary>Master/UpdateUser: sets each user's internal cost per hour (userCostDetails, OPERATION_ID 0). Its callers
+        /// (the users' Excel import and update) send the user's LOGIN_ID as USER_ID.</summary>
         static void UpdateUser(Call c)
         {
             foreach (JObject u in (c.Request["oUser"] as JArray ?? new JArray()).Children<JObject>().ToList())
@@ -15,14 +16,15 @@ namespace WebApiStub
                 int iUser = Int(u["userInfo"] as JObject, "USER_ID");
                 c.Record(Int(u, "PROCESS_ID"), null, () =>
                 {
-                    ExistingUser(c, iUser);
+                    if (c.Count("SELECT COUNT(*) FROM USER_MSTR WHERE LOGIN_ID = @user AND COALESCE(IS_DELETED, 0) = 0", ("user", iUser)) == 0)
+                        throw new Refusal("The user " + iUser + " does not exist.");
                     foreach (JObject d in (u["userCostDetails"] as JArray ?? new JArray()).Children<JObject>())
                     {
                         if (Int(d, "OPERATION_ID") != 0)
                             throw new Refusal("Unknown cost operation " + Int(d, "OPERATION_ID") + ".");
                         if (Value(d, "COST_INTERNAL") is string || (decimal)d["COST_INTERNAL"] < 0)
                             throw new Refusal("The cost per hour must be a number of 0 or more.");
-                        c.Execute("UPDATE USER_MSTR SET COST_PER_HR = @cost, LAST_EDITED_BY = @login, LAST_EDITED_ON = LOCALTIMESTAMP(0) WHERE USER_ID = @user",
+                        c.Execute("UPDATE USER_MSTR SET COST_PER_HR = @cost, LAST_EDITED_BY = @login, LAST_EDITED_ON = LOCALTIMESTAMP(0) WHERE LOGIN_ID = @user",
                             ("cost", (decimal)d["COST_INTERNAL"]), ("login", c.LoginName), ("user", iUser));
                     }
                     return iUser;

@@ -227,7 +227,7 @@ namespace Masters.Tests
         /// Generates the users template, writes aRows under its headers and imports it; the headers and the rows
         /// the import refused (the error list's table; null when none was shown).
         /// </summary>
-        static System.Collections.Generic.List<string> TemplateImported(out System.Data.DataTable oErrors, params string[][] aRows)
+        static System.Collections.Generic.List<string> TemplateImported(bool bAllColumns, out System.Data.DataTable oErrors, params string[][] aRows)
         {
             string sFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "j8UsersTemplate.xlsx");
             if (System.IO.File.Exists(sFile))
@@ -238,6 +238,7 @@ namespace Masters.Tests
                 Ui.When<WorkBreakdown.frmGenerateTemplate>(g =>
                 {
                     ((TextBox)g.Controls.Find("txtPath", true)[0]).Text = sFile;
+                    ((RadioButton)g.Controls.Find("optAll", true)[0]).Checked = bAllColumns;
                     Press(g, "btnOk");
                 });
                 Ui.When<Utilities.frmCopyComplete>(c => c.Close());
@@ -253,6 +254,9 @@ namespace Masters.Tests
                 for (int r = 0; r < aRows.Length; r++)
                     for (int c = 0; c < aRows[r].Length; c++)
                         oSheet.Cell(r + 2, c + 1).Value = aRows[r][c];
+                // The first row's internal cost goes to the web API under the new user's LOGIN_ID.
+                if (oHeaders.Contains("Internal Cost/Hour"))
+                    oSheet.Cell(2, oHeaders.IndexOf("Internal Cost/Hour") + 1).Value = "12.5";
                 oBook.Save();
             }
             System.Data.DataTable oRefused = null;
@@ -276,7 +280,7 @@ namespace Masters.Tests
             Clean();
             // The login id counter points at jroe's user id: the import must give its user an id of its own.
             Ui.Exec("UPDATE SYS_COUNTERS SET NEXT_LOGIN_ID = (SELECT USER_ID FROM USER_MSTR WHERE LOGIN_NAME = 'jroe')");
-            var oHeaders = TemplateImported(out var oErrors, aGoodRow, new[] { "bad@login", "Bad Row", "Engineer", "Internal", "DSN", "Designers" });
+            var oHeaders = TemplateImported(true, out var oErrors, aGoodRow, new[] { "bad@login", "Bad Row", "Engineer", "Internal", "DSN", "Designers" });
             Assert.Equal("Login Name:*", oHeaders[0]);
             // Without custom properties the template has no columns for them.
             Assert.DoesNotContain(oHeaders, h => h.StartsWith("Custom Property"));
@@ -287,6 +291,8 @@ namespace Masters.Tests
             Assert.True(1 == u.Rows.Count, string.Join(" | ", Ui.Messages));
             Assert.Equal(1, Ui.Query("SELECT * FROM USER_MSTR WHERE USER_ID = " + u.Rows[0][0]).Rows.Count);
             Assert.Equal(u.Rows[0][0], Ui.Query("SELECT USER_ID FROM USERS_IN_GROUP WHERE LOGIN_NAME = 'imp.good'").Rows[0][0]);
+            Assert.DoesNotContain(Ui.Messages, m => m.Contains("does not exist"));
+            Assert.Equal(12.5m, System.Convert.ToDecimal(Ui.Query("SELECT COST_PER_HR FROM USER_MSTR WHERE LOGIN_NAME = 'imp.good'").Rows[0][0]));
         }
 
         /// <summary>With a custom property of users the template lists it in the two columns the import renames it by.</summary>
@@ -301,7 +307,7 @@ namespace Masters.Tests
                     "INSERT INTO CUSTOM_CLASS_CHAR_MSTR (CHAR_ID, CLASS_ID, IS_MANDATORY) VALUES (901, 901, 1); " +
                     "INSERT INTO CUSTOM_OBJECT_TYPE_CHAR_LINK (CHAR_ID, FIELD_NAME, OBJECT_TYPE) VALUES (901, 'CHAR_1', 20); " +
                     "INSERT INTO CUSTOM_OBJ_TYPE_CLASS_LINK (CLASS_ID, OBJ_TYPE, OBJ_TYPE_ID) VALUES (901, 20, 3)");
-                var oHeaders = TemplateImported(out _, aGoodRow);
+                var oHeaders = TemplateImported(false, out _, aGoodRow);
                 Assert.Contains("Badge No_", oHeaders);
                 Assert.Contains("Custom Property", oHeaders);
                 Assert.True(1 == Ui.Query("SELECT * FROM USER_MSTR WHERE LOGIN_NAME = 'imp.good'").Rows.Count, string.Join(" | ", Ui.Messages));
