@@ -91,7 +91,10 @@ INSERT INTO MAIL_TEMPLATE_OPERATIONS (OPERATION_ID, MAIL_OPERATION_ID, CATEGORY,
 UPDATE SYS_COUNTERS SET NEXT_ACTIVITY_ID = 1;
 -- Ids of the files kept in the file store (templates).
 UPDATE SYS_COUNTERS SET NEXT_FILE_ID = 1;
--- Fields a custom report template can take from the program's own objects, grouped by object (PARENT_ID).
+-- Fields a custom report template can take from the program's own objects, grouped by object (PARENT_ID). The mapping
+-- form puts task fields under 1, document fields under 2, project fields under 3, user fields under 7 and workflow
+-- stages under 10.
 INSERT INTO REPORT_MAPPING_FIELDS (ID, FIELD_NAME, FIELD_DESC, TEMPLATE_ID, PARENT_ID) VALUES
-    (1, 'DOCUMENT', 'Document', 0, 0), (2, 'DOC_NO', 'Document number', 0, 1), (3, 'DOC_TITLE', 'Document title', 0, 1),
-    (4, 'PROJECT', 'Project', 0, 0), (5, 'ORDER_NO', 'Project number', 0, 4), (6, 'ORDER_DESCRIPTION', 'Project description', 0, 4);
+    (1, 'TASK', 'Task', 0, 0), (2, 'DOCUMENT', 'Document', 0, 0), (3, 'PROJECT', 'Project', 0, 0), (7, 'USER', 'User', 0, 0),
+    (10, 'STAGE', 'Workflow stages', 0, 0), (11, 'DOC_NO', 'Document number', 0, 2), (12, 'DOC_TITLE', 'Document title', 0, 2),
+    (13, 'ORDER_NO', 'Project number', 0, 3), (14, 'ORDER_DESCRIPTION', 'Project description', 0, 3);
