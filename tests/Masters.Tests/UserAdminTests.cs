@@ -184,6 +184,29 @@ namespace Masters.Tests
             });
         }
 
+        [Fact]
+        public void AdvancedSearchByAnOriginOfTheList()
+        {
+            Clean();
+            Ui.Exec("INSERT INTO USER_MSTR (LOGIN_NAME, USER_NAME, ORIGIN_CODE) VALUES ('vsmith', 'Vic Smith', 'V')");
+            Ui.Run(() =>
+            {
+                var f = Ui.Open<frmUsersList>();
+                Ui.Click(f, "tsmAdvancedDown");
+                // The origin's editor offers the origins the search compares, plus a blank for any origin.
+                var items = Ui.Field<DevExpress.XtraEditors.Repository.RepositoryItemComboBox>(f, "repComboOrigin").Items;
+                Assert.Equal(new object[] { "", "Internal", "Customer", "Vendor", "Other Unit" }, items.Cast<object>().ToArray());
+                Ui.Field<System.Data.DataTable>(f, "oDtSearchUserDetails").Select("FIELD_NAME = 'ORIGIN_CODE'")[0]["VALUE"] = items[1];
+                // Enter in the criteria grid searches.
+                f.GetType().GetMethod("gvUserSearchDet_KeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(f, new object[] { null, new KeyEventArgs(Keys.Return) });
+                var rows = ((System.Data.DataView)Ui.Field<DevExpress.XtraGrid.GridControl>(f, "gcUserMaster").DataSource).Table.Rows;
+                Assert.Contains("jroe", rows.Cast<System.Data.DataRow>().Select(r => r["LOGIN_NAME"].ToString()));
+                Assert.DoesNotContain("vsmith", rows.Cast<System.Data.DataRow>().Select(r => r["LOGIN_NAME"].ToString()));
+                f.Close();
+            });
+        }
+
             [Fact]
         public void ResetPasswordAndAssignCalendar()
         {
