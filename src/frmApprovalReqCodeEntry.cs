@@ -42,6 +42,7 @@ namespace Masters
         private void btnCancel_Click(object sender, EventArgs e)
         {
             bSuccess = false;
+            this.DialogResult = DialogResult.Cancel;
             this.Hide();
         }
 
@@ -90,6 +91,7 @@ namespace Masters
             oDrARC["APR_REQ_CODE"] = sCode;
             oDrARC["APR_REQ_DESC"] = sDesc;
             bSuccess = true;
+            this.DialogResult = DialogResult.OK;
             this.Hide();
         }
     }

@@ -36,6 +36,7 @@ namespace Masters
         {
             bSuccess = false;
             ClearTextBoxes();
+            this.DialogResult = DialogResult.Cancel;
             this.Hide();
         }
 
@@ -116,6 +117,7 @@ namespace Masters
                         return;
                     }
                     ClearTextBoxes();
+                    this.DialogResult = DialogResult.OK;
                     this.Hide();
                 }
                 #endregion
@@ -150,6 +152,7 @@ namespace Masters
                             }
                         }
                         ClearTextBoxes();
+                        this.DialogResult = DialogResult.OK;
                         this.Hide();
                     }
                 #endregion

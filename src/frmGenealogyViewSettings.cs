@@ -519,7 +519,7 @@ namespace Masters
             MessageBox.Show(WMsg.MsgManager.GetMessage("M_1788"), oTools.
                 ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
 
-            this.Dispose();
+            this.Close();
         }
 
         private void btnApply_Click(object sender, EventArgs e)
@@ -533,7 +533,7 @@ namespace Masters
         {
             // Cancel closes the dialog without saving. Anything already saved with Apply stays in
             // the database.
-            this.Dispose(); 
+            this.Close(); 
         }
 
         private void Localise()

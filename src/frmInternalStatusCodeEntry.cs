@@ -35,6 +35,7 @@ namespace Masters
         {
             bSuccess = false;
             ClearTextBoxes();
+            this.DialogResult = DialogResult.Cancel;
             this.Hide();
         }
 
@@ -107,6 +108,7 @@ namespace Masters
                         goto Escape;
                     }
                     this.ClearTextBoxes();
+                    this.DialogResult = DialogResult.OK;
                     this.Hide();
                 Escape: ;
                 }
@@ -136,6 +138,7 @@ namespace Masters
                     }
                     #endregion
                     this.ClearTextBoxes();
+                    this.DialogResult = DialogResult.OK;
                     this.Hide();
                 }
             }

@@ -62,6 +62,8 @@ namespace Masters
 			oTools = roTools;
 			sOtherUnitCode = vsOtherUnitCode;
 			sOtherUnitName = vsOtherUnitName;
+			txtCode.Text = sOtherUnitCode;
+			txtName.Text = sOtherUnitName;
 		}
 
 		protected override void Dispose( bool disposing )
@@ -383,8 +385,8 @@ namespace Masters
 			}
 			else
 			{
-				// The header boxes are refilled on every activation. Add and Update read txtName
-				// from here as the remarks text.
+				// The header boxes, first filled in the constructor (Activated is not raised without a
+				// window manager), are refilled on every activation. Add and Update read txtName as the remarks text.
 				txtCode.Text = sOtherUnitCode;
                 txtName.Text = sOtherUnitName;
 			}
@@ -392,10 +394,10 @@ namespace Masters
 		
 		private void btnExit_Click(object sender, System.EventArgs e)
 		{
-			// The data set is dropped and the list unbound before the form is disposed.
+			// The data set is dropped and the list unbound before the form is closed.
 			oDsOUC = null;
             xtlOUMC.DataSource = null;
-			this.Dispose();
+			this.Close();
 		}
 
 		private void xtlOUMC_Click(object sender, System.EventArgs e)

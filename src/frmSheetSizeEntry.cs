@@ -58,6 +58,7 @@ namespace Masters
         {
                 bSuccess = false;
                 ClearTextBoxes();
+                this.DialogResult = DialogResult.Cancel;
                 this.Hide();
             }
 		private void btnOK_Click(object sender, System.EventArgs e)
@@ -95,6 +96,7 @@ namespace Masters
 					return;
 				}
 				ClearTextBoxes();
+				this.DialogResult = DialogResult.OK;
 				this.Hide();
 			}
 			else if(sAction == "EDIT")
@@ -132,6 +134,7 @@ namespace Masters
 					}
 				}
 				ClearTextBoxes();
+				this.DialogResult = DialogResult.OK;
 				this.Hide();
 			}
 		}

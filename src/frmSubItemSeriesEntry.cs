@@ -127,6 +127,7 @@ namespace Masters
                             // Set before the form is hidden or closed, so FormClosing leaves the
                             // saved row in the caller's DataSet.
                             bIsChanged = true;
+                            this.DialogResult = DialogResult.OK;
                             this.Hide();
                         }
                     }

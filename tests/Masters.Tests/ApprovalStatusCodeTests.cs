@@ -30,11 +30,13 @@ namespace Masters.Tests
                 Ui.Click(f, "btnAdd");
                 Assert.Equal("Approved", Ui.Query("SELECT DESCRIPTION FROM APPROV_STAT_MSTR WHERE APP_STAT_CODE = 'A1'").Rows[0][0]);
                 Assert.Equal(1, tree.Nodes.Count);
+                Assert.True(f.Enabled, "the list stays disabled after the entry dialog");
 
                 tree.FocusedNode = tree.Nodes[0];
                 Ui.When<frmApprovalStatusCodeEntry>(e => Fill(e, null, "Approved as noted"));
                 Ui.Click(f, "btnEdit");
                 Assert.Equal("Approved as noted", Ui.Query("SELECT DESCRIPTION FROM APPROV_STAT_MSTR WHERE APP_STAT_CODE = 'A1'").Rows[0][0]);
+                Assert.True(f.Enabled, "the list stays disabled after the entry dialog");
 
                 Ui.Field<ToolStripComboBox>(f, "tsSearch").Text = "ZZ";
                 Ui.Click(f, "btnSearch");

@@ -11,6 +11,9 @@ namespace Masters.Tests
         /// <summary>Fails (and so closes the form) when an entry form stayed open after its last button.</summary>
         static void Closed(Form e) => Assert.False(e.Visible, "still open: " + string.Join("|", Ui.Messages));
 
+        /// <summary>Fails when an entry dialog ended without a result, which leaves its caller disabled under Mono.</summary>
+        static void Enabled(Form f) => Assert.True(f.Enabled, "the list stays disabled after the entry dialog");
+
         static int Count(string sSql) => System.Convert.ToInt32(Ui.Query(sSql).Rows[0][0]);
 
         static void FillArc(frmApprovalReqCodeEntry e, string sCode, string sDesc)
@@ -45,12 +48,14 @@ namespace Masters.Tests
                 Ui.When<frmApprovalReqCodeEntry>(e => FillArc(e, "R2", "Info only"));
                 Ui.Click(f, "btnAdd");
                 Assert.Equal(2, tree.Nodes.Count);
+                Enabled(f);
 
                 tree.FocusedNode = tree.Nodes[0];
                 tree.FocusedNode = tree.Nodes[0];
                 Ui.When<frmApprovalReqCodeEntry>(e => FillArc(e, null, "For review"));
                 Ui.Click(f, "btnEdit");
                 Assert.Equal("For review", Ui.Query("SELECT APR_REQ_DESC FROM DOC_APR_REQ_CODES_MSTR WHERE APR_REQ_CODE = 'R1'").Rows[0][0]);
+                Enabled(f);
 
                 Ui.Field<ToolStripComboBox>(f, "tsSearchcryteria").SelectedIndex = 1;
                 Ui.Field<ToolStripComboBox>(f, "tsSearch").Text = "Info";
@@ -100,11 +105,13 @@ namespace Masters.Tests
                 Assert.Equal("In review", r[0]);
                 Assert.True(System.Convert.ToInt32(r[1]) > 0);
                 Assert.Equal(1, tree.Nodes.Count);
+                Enabled(f);
 
                 tree.FocusedNode = tree.Nodes[0];
                 Ui.When<frmInternalStatusCodeEntry>(e => { Ui.Field<TextBox>(e, "txtDesc").Text = "Under review"; Ui.Click(e, "btnOK"); Closed(e); });
                 Ui.Click(f, "btnEdit");
                 Assert.Equal("Under review", Ui.Query("SELECT INTR_STAT_DESC FROM INT_STAT_MSTR WHERE INTR_STAT_CODE = 'I1'").Rows[0][0]);
+                Enabled(f);
 
                 Ui.Exec("INSERT INTO TRANS_DOC_DET (INT_APPR_STATUS_CODE) VALUES ('I1')");
                 Ui.Messages.Clear();
@@ -140,10 +147,12 @@ namespace Masters.Tests
                 Assert.Single(Ui.Messages);
                 Assert.Equal(1, Count("SELECT COUNT(*) FROM DOC_SIZE_MSTR WHERE SHT_DESC = 'A3'"));
                 Assert.Equal(1, tree.Nodes.Count);
+                Enabled(f);
                 tree.FocusedNode = tree.Nodes[0];
                 Ui.When<frmSheetSizeEntry>(e => { Ui.Field<TextBox>(e, "txtDesc").Text = "A3 landscape"; Ui.Click(e, "btnOK"); Closed(e); });
                 Ui.Click(f, "btnEdit");
                 Assert.Equal(1, Count("SELECT COUNT(*) FROM DOC_SIZE_MSTR WHERE SHT_DESC = 'A3 landscape'"));
+                Enabled(f);
                 tree.FocusedNode = tree.Nodes[0];
                 Ui.Click(f, "btnDelete");
                 Assert.Equal(0, Count("SELECT COUNT(*) FROM DOC_SIZE_MSTR"));

@@ -79,16 +79,14 @@ namespace Masters.Tests
                 tree.FocusedNode = tree.Nodes[0];
                 Ui.When<frmOtherUnitContact>(c =>
                 {
-                    // The header (code, name) is filled when the form is activated; without a window manager
-                    // nothing activates it: raise what a window manager would.
-                    typeof(Form).GetMethod("OnActivated", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(c, new object[] { System.EventArgs.Empty });
                     Contact.Add("ou.ann", "Ann");
                     Ui.Click(c, "btnAdd");
                     Assert.True(1 == Ui.Field<TreeList>(c, "xtlOUMC").Nodes.Count, string.Join(" | ", Ui.Messages));
-                    c.Close();
+                    Ui.Click(c, "btnExit");
                 });
                 Ui.Click(f, "toolStripMenuItem1");
                 Assert.True(1 == Ui.Query("SELECT * FROM USER_MSTR WHERE DISPLN_CODE = 'OU1' AND ORIGIN_CODE = 'O'").Rows.Count, string.Join(" | ", Ui.Messages));
+                Assert.True(f.Enabled, "the list stays disabled after the contacts window");
 
                 Ui.Exec("DELETE FROM USER_MSTR WHERE LOGIN_NAME = 'ou.ann'");
                 tree.FocusedNode = tree.Nodes[0];

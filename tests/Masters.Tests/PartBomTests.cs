@@ -189,6 +189,7 @@ namespace Masters.Tests
                 Ui.Click(s, "btnAdd");
                 Assert.Equal("S1", Scalar("SELECT EXTERNAL_SERIES_ID FROM SUB_ITEM_SERIES_MASTER WHERE SUB_ITEM_VAL = 1"));
                 Assert.Equal(1, tree.Nodes.Count);
+                Assert.True(s.Enabled, "the series list stays disabled after the entry dialog");
 
                 Ui.Messages.Clear();
                 Ui.When<frmSubItemSeriesEntry>(e =>
