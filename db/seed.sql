@@ -95,3 +95,30 @@ UPDATE SYS_COUNTERS SET NEXT_FILE_ID = 1;
 INSERT INTO REPORT_MAPPING_FIELDS (ID, FIELD_NAME, FIELD_DESC, TEMPLATE_ID, PARENT_ID) VALUES
     (1, 'DOCUMENT', 'Document', 0, 0), (2, 'DOC_NO', 'Document number', 0, 1), (3, 'DOC_TITLE', 'Document title', 0, 1),
     (4, 'PROJECT', 'Project', 0, 0), (5, 'ORDER_NO', 'Project number', 0, 4), (6, 'ORDER_DESCRIPTION', 'Project description', 0, 4);
+
+-- Rows standing for the data of the product's other modules (document levels, reports, vendor registers,
+-- workflows), kept there and only picked from by these masters.
+-- Genealogy levels of documents (OBJECT 0) and drawings (OBJECT 4) under a root node of each object (level -1),
+-- with their strings in the default view (codes, parent to child).
+INSERT INTO GENEALOGY (GENO_KEY, PARENT_GENO_KEY, OBJECT, LEVEL_NUMBER, LEVEL_CODE, LEVEL_DESCRIPTION, LVL_CODE_DISP_STRING,
+    GENEALOGY_STRING, GEN_STR_DISP_STYLE_CODE, GEN_STR_DISP_STYLE_DESCR, IS_HIDDEN_IN_TREE) VALUES
+    (1, NULL, 0, -1, 'DOC', 'Documents', 'DOC', 'DOC', 'DOC', 'Documents', 0),
+    (2, 1, 0, 0, 'P1', 'Plant 1', 'P1', 'P1', 'P1', 'Plant 1', 0),
+    (3, 2, 0, 1, 'A1', 'Area 1', 'A1', 'P1\A1', 'P1\A1', 'Plant 1\Area 1', 0),
+    (4, 2, 0, 1, 'A2', 'Area 2', 'A2', 'P1\A2', 'P1\A2', 'Plant 1\Area 2', 0),
+    (5, NULL, 4, -1, 'DRG', 'Drawings', 'DRG', 'DRG', 'DRG', 'Drawings', 0),
+    (6, 5, 4, 0, 'GA', 'General arrangement', 'GA', 'GA', 'GA', 'General arrangement', 0),
+    (7, 5, 4, 0, 'PID', 'Piping and instrumentation', 'PID', 'PID', 'PID', 'Piping and instrumentation', 0);
+-- A stored-procedure report with the fields it returns, and a view with its fields, for report templates.
+INSERT INTO SPR_SP_DETAILS (SP_ID, SP_NAME) VALUES (1, 'SP_DOC_REGISTER');
+INSERT INTO SPR_REPORT_FIELDS (FIELD_ID, FIELD_NAME, FIELD_DESC, SP_ID) VALUES
+    (1, 'PROJECT_NO', 'Project number', 1), (2, 'DOC_NO', 'Document number', 1), (3, 'TITLE', 'Title', 1);
+INSERT INTO REPORT_TABLE_VIEW_FIELDS (FIELD_ID, FIELD_NAME, FIELD_DESC, TABLE_VIEW) VALUES
+    (1, 'DOC_NO', 'Document number', 'V_DOCS'), (2, 'TITLE', 'Title', 'V_DOCS');
+-- Specialisations and locations a vendor is linked to.
+INSERT INTO SPECIALISATION_MASTER (SPECIALISATION_ID, SPECIALISATION_NAME) VALUES (1, 'Civil'), (2, 'Piping');
+INSERT INTO LOCATION_MASTER (LOCATION_ID, LOCATION_NAME) VALUES (1, 'Chennai'), (2, 'Mumbai');
+-- One active workflow team (team 1 is left out by the stage picker) of workflow 1, with its two stages.
+INSERT INTO WF_TEAM_MST (WF_TEAM_ID, WF_ID, WF_TEAM_NAME, STATUS) VALUES (2, 1, 'Document review team', 1);
+INSERT INTO WF_STAGE_DET (WF_ID, STAGE_ID, STAGE_NAME) VALUES (1, 1, 'Review'), (1, 2, 'Approval');
+INSERT INTO WF_TEAM_STAGE_DET (WF_TEAM_ID, STAGE_ID, STAGE_NAME) VALUES (2, 1, 'Review'), (2, 2, 'Approval');

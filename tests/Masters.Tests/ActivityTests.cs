@@ -10,17 +10,15 @@ namespace Masters.Tests
     {
         const string Setup = "DELETE FROM TSHT_ACTIVITY_MASTER; DELETE FROM TSHT_ACTIVITY_DISCIPLINE; DELETE FROM TSHT_ACTIVITY_ORDER_TYPE; DELETE FROM TSHT_ACTIVITY_WORKFLOW; "
             + "DELETE FROM DISCIPLINE_MSTR WHERE DISPLN_CODE = 'MEC'; INSERT INTO DISCIPLINE_MSTR (DISPLN_CODE, DISPLN_NAME) VALUES ('MEC', 'Mechanical'); "
-            + "DELETE FROM ORDER_TYPE_MSTR WHERE ORDER_TYPE_ID = 901; INSERT INTO ORDER_TYPE_MSTR (ORDER_TYPE_ID, ORDER_TYPE_DESC) VALUES (901, 'EPC'); "
-            + "DELETE FROM WF_TEAM_MST WHERE WF_TEAM_ID = 902; INSERT INTO WF_TEAM_MST (WF_TEAM_ID, WF_ID, WF_TEAM_NAME, STATUS) VALUES (902, 902, 'Design team', 1); "
-            + "DELETE FROM WF_TEAM_STAGE_DET WHERE WF_TEAM_ID = 902; INSERT INTO WF_TEAM_STAGE_DET (WF_TEAM_ID, STAGE_ID, STAGE_NAME) VALUES (902, 1, 'Drafting stage'); "
-            + "DELETE FROM WF_STAGE_DET WHERE WF_ID = 902; INSERT INTO WF_STAGE_DET (WF_ID, STAGE_ID, STAGE_NAME) VALUES (902, 1, 'Drafting stage'); "
-            + "DELETE FROM WF_MODULE_MANGER WHERE WF_TEAM_ID = 902; INSERT INTO WF_MODULE_MANGER (WF_TEAM_ID, MODULE_ID) VALUES (902, 1)";
+            + "DELETE FROM ORDER_TYPE_MSTR WHERE ORDER_TYPE_ID = 901; INSERT INTO ORDER_TYPE_MSTR (ORDER_TYPE_ID, ORDER_TYPE_DESC) VALUES (901, 'EPC')";
 
+        /// <summary>Picks the first stage the picker offers: the seeded team's "Review" (db/seed.sql).</summary>
         static void PickStage(Form e)
         {
             Ui.When<frmSelectWFStages>(s =>
             {
                 var view = Ui.Field<DevExpress.XtraGrid.Views.Grid.GridView>(s, "gridView1");
+                Assert.True(view.DataRowCount > 0, "the stage picker offers no stage");
                 view.FocusedRowHandle = 0;
                 Ui.Click(s, "btnOk");
             });
@@ -69,7 +67,7 @@ namespace Masters.Tests
                 var id = Ui.Query("SELECT ACTIVITY_ID FROM TSHT_ACTIVITY_MASTER WHERE ACTIVITY_CODE = 'ACT1' AND ACTIVITY_DESC = 'Drafting'").Rows[0][0];
                 Assert.Equal("MEC", Ui.Query("SELECT DISCPLINE_CODE FROM TSHT_ACTIVITY_DISCIPLINE WHERE ACTIVITY_ID = " + id).Rows[0][0]);
                 Assert.Equal(901, Ui.Query("SELECT ORDER_TYPE_ID FROM TSHT_ACTIVITY_ORDER_TYPE WHERE ACTIVITY_ID = " + id).Rows[0][0]);
-                Assert.Equal(1, Ui.Query("SELECT * FROM TSHT_ACTIVITY_WORKFLOW WHERE WF_TEAM_ID = 902 AND STAGE_ID = 1 AND ACTIVITY_ID = " + id).Rows.Count);
+                Assert.Equal(1, Ui.Query("SELECT * FROM TSHT_ACTIVITY_WORKFLOW WHERE WF_TEAM_ID = 2 AND STAGE_ID = 1 AND ACTIVITY_ID = " + id).Rows.Count);
                 Assert.Equal(1, tree.Nodes.Count);
 
                 Tick(tree);

@@ -136,8 +136,8 @@ namespace Masters.Tests
         public void CrCategories()
         {
             Ui.Reset();
-            Ui.Exec("DELETE FROM CR_CATEGORY_MSTR; DELETE FROM WF_TEAM_MST; DELETE FROM WF_MODULE_MANGER;"
-                + " INSERT INTO WF_TEAM_MST (WF_TEAM_ID, WF_TEAM_NAME, WF_ID, STATUS) VALUES (7, 'Change board', 1, 1)");
+            // The workflow team picked is the seeded one (db/seed.sql).
+            Ui.Exec("DELETE FROM CR_CATEGORY_MSTR");
             Ui.Run(() =>
             {
                 var f = Ui.Open<frmCRCategoryMaster>();
@@ -149,11 +149,11 @@ namespace Masters.Tests
                     Ui.Field<TextBox>(e, "txtDescription").Text = "Minor";
                     PickInDialog("Workflow Teams", 0);
                     Ui.Click(e, "btnSelectWFT");
-                    Assert.Equal("Change board", Ui.Field<TextBox>(e, "txtWFTeam").Text);
+                    Assert.Equal("Document review team", Ui.Field<TextBox>(e, "txtWFTeam").Text);
                     Ui.Click(e, "btnOk");
                 });
                 Ui.Click(f, "tbtnNew");
-                Assert.Equal(7, Convert.ToInt32(Scalar("SELECT WF_TEAM_ID FROM CR_CATEGORY_MSTR WHERE CATEGORY_DESCR = 'Minor'")));
+                Assert.Equal(2, Convert.ToInt32(Scalar("SELECT WF_TEAM_ID FROM CR_CATEGORY_MSTR WHERE CATEGORY_DESCR = 'Minor'")));
                 Assert.Equal(1, tree.Nodes.Count);
 
                 Ui.Messages.Clear();

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraTreeList;
 using Xunit;
@@ -37,6 +38,23 @@ namespace Masters.Tests
                 Assert.Single(Ui.Query("SELECT * FROM CHKL_HDR_MSTR WHERE DESCR = 'Change checks' AND OBJ_TYPE = 3 AND OBJ_SUBTYPE = 'CR'").Rows);
                 var tree = Ui.Field<TreeList>(f, "xtlCLHM");
                 Assert.NotNull(tree.FindNodeByFieldValue("DESCR", "Change checks"));
+
+                // A document header takes its object type from the document genealogy: the seeded levels.
+                Ui.When<frmCheckListHdrEntry>(e =>
+                {
+                    Ui.Field<TextBox>(e, "txtItemDescr").Text = "Document checks";
+                    Ui.Field<ComboBox>(e, "cmbObject").SelectedIndex = 0;
+                    Ui.When<Search.frmSearchList>(p =>
+                    {
+                        var g = Ui.Field<DataGridView>(p, "grdRows");
+                        g.CurrentCell = g.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["LEVEL_DESCRIPTION"].Value == "Area 1").Cells["LEVEL_DESCRIPTION"];
+                        Ui.Click(p, "btnOK");
+                    });
+                    Ui.Click(e, "btnSearch");
+                    Ui.Click(e, "btnOK");
+                });
+                Ui.Click(f, "btnAdd");
+                Assert.Single(Ui.Query("SELECT * FROM CHKL_HDR_MSTR WHERE DESCR = 'Document checks' AND OBJ_TYPE = 1 AND GENO_KEY = 3").Rows);
 
                 Ui.Exec("INSERT INTO CHKL_HDR_MSTR (CHK_ID, OBJ_TYPE, DESCR, OBJ_SUBTYPE) VALUES (9500, 4, 'Notice checks', 'CN')");
                 Ui.Click(f, "tsRefresh");

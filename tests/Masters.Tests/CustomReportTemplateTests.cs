@@ -15,8 +15,8 @@ namespace Masters.Tests
         public void AddMapDelete()
         {
             Ui.Reset();
-            Ui.Exec("DELETE FROM REPORT_TEMPLATE_MASTER; DELETE FROM REPORT_TEMPLATE_MAPPING; DELETE FROM REPORT_TABLE_VIEW_FIELDS; "
-                + "INSERT INTO REPORT_TABLE_VIEW_FIELDS (FIELD_ID, FIELD_NAME, FIELD_DESC, TABLE_VIEW) VALUES (1, 'DOC_NO', 'Document number', 'V_DOCS'), (2, 'TITLE', 'Title', 'V_DOCS')");
+            // The view V_DOCS and its fields are the seeded ones (db/seed.sql).
+            Ui.Exec("DELETE FROM REPORT_TEMPLATE_MASTER; DELETE FROM REPORT_TEMPLATE_MAPPING");
             string sFile = Path.Combine(Path.GetTempPath(), "j6-custom-" + Guid.NewGuid().ToString("N") + ".xlsx");
             using (var wb = new ClosedXML.Excel.XLWorkbook())
             {

@@ -47,7 +47,7 @@ namespace Masters.Tests
         public void TaskGenealogyLevels()
         {
             Ui.Reset();
-            Ui.Exec("DELETE FROM GENEALOGY; DELETE FROM DP_LEVEL_TASK; UPDATE CONFIG_GENO SET CACHE_DIRTY = 0");
+            Ui.Exec("DELETE FROM GENEALOGY WHERE OBJECT = 10; DELETE FROM DP_LEVEL_TASK; UPDATE CONFIG_GENO SET CACHE_DIRTY = 0");
             Ui.Run(() =>
             {
                 var f = Ui.Open<frmTaskGenealogy>();
@@ -68,7 +68,7 @@ namespace Masters.Tests
                 Assert.Equal("This level has sub-levels and cannot be removed.", Ui.Messages.Last());
                 Focus(tree, "LEVEL_CODE", "U1");
                 Ui.Click(f, "btnRemove");
-                Assert.Equal(1, Ui.Query("SELECT * FROM GENEALOGY").Rows.Count);
+                Assert.Equal(1, Ui.Query("SELECT * FROM GENEALOGY WHERE OBJECT = 10").Rows.Count);
                 f.Close();
             });
         }

@@ -22,9 +22,8 @@ namespace Masters.Tests
             return sPath;
         }
 
-        const string Setup = "DELETE FROM SPR_RPT_TEMPLATE_HDR; DELETE FROM SPR_RPT_TEMPLATE_DTLS; DELETE FROM SPR_CONFIG_REPORT; DELETE FROM SPR_SP_DETAILS; DELETE FROM SPR_REPORT_FIELDS; "
-            + "INSERT INTO SPR_SP_DETAILS (SP_ID, SP_NAME) VALUES (1, 'SP_DOC_REGISTER'); "
-            + "INSERT INTO SPR_REPORT_FIELDS (FIELD_ID, FIELD_NAME, FIELD_DESC, SP_ID) VALUES (1, 'PROJECT_NO', 'Project number', 1), (2, 'DOC_NO', 'Document number', 1)";
+        // The stored-procedure report and its fields are the seeded ones (db/seed.sql).
+        const string Setup = "DELETE FROM SPR_RPT_TEMPLATE_HDR; DELETE FROM SPR_RPT_TEMPLATE_DTLS; DELETE FROM SPR_CONFIG_REPORT";
 
         static void MoveIn(Form m, string sField, string sButton, string sTree, string sCell)
         {

@@ -13,18 +13,17 @@ namespace Masters.Tests
             Ui.Reset();
             Ui.StartWebApi();
             Ui.Exec("DELETE FROM USER_MSTR WHERE ORIGIN_CODE = 'V'; DELETE FROM VENDOR_CUST_MST; DELETE FROM ORIGIN_SPECIALISATION_LINK; DELETE FROM ORIGIN_LOCATION_LINK; " +
-                "DELETE FROM MAIL_CONFIG_DTLS; DELETE FROM VENDOR_HDR_MST; DELETE FROM CUSTOMER_MSTR; DELETE FROM ORIGIN WHERE ORIGIN IN (0, 1); " +
-                "DELETE FROM SPECIALISATION_MASTER WHERE SPECIALISATION_ID = 901; DELETE FROM LOCATION_MASTER WHERE LOCATION_ID = 901; " +
-                "INSERT INTO SPECIALISATION_MASTER (SPECIALISATION_ID, SPECIALISATION_NAME) VALUES (901, 'Piping'); " +
-                "INSERT INTO LOCATION_MASTER (LOCATION_ID, LOCATION_NAME) VALUES (901, 'Chennai')");
+                "DELETE FROM MAIL_CONFIG_DTLS; DELETE FROM VENDOR_HDR_MST; DELETE FROM CUSTOMER_MSTR; DELETE FROM ORIGIN WHERE ORIGIN IN (0, 1)");
         }
 
-        /// <summary>Ticks every row of the specialisation or location picker and confirms.</summary>
-        static void PickAll(frmSpecialisationLocation p)
+        /// <summary>Ticks the seeded row of that name in the specialisation or location picker and confirms.</summary>
+        static System.Action<frmSpecialisationLocation> Pick(string sName) => p =>
         {
-            Ui.Field<CheckBox>(p, "chkAll").CheckState = CheckState.Checked;
+            var r = p.oDsData.Tables[0].Rows.Cast<System.Data.DataRow>().First(x => (string)x["PROPERTY_NAME"] == sName);
+            r["IS_CHECKED"] = 1;
+            r["ROW_STATUS"] = "A";
             Ui.Click(p, "btnOkClose");
-        }
+        };
 
         static bool KeyRefused(Form f, string sBox, char c)
         {
@@ -53,9 +52,9 @@ namespace Masters.Tests
                     Ui.Field<TextBox>(e, "txtCode").Text = "V001";
                     Ui.Field<TextBox>(e, "txtName").Text = "Pipe Works";
                     Ui.Field<TextBox>(e, "txtPhone").Text = "4455";
-                    Ui.When<frmSpecialisationLocation>(PickAll);
+                    Ui.When<frmSpecialisationLocation>(Pick("Piping"));
                     Ui.Click(e, "btnBrowseSpecialisation");
-                    Ui.When<frmSpecialisationLocation>(PickAll);
+                    Ui.When<frmSpecialisationLocation>(Pick("Chennai"));
                     Ui.Click(e, "btnBrowseLocation");
                     Assert.Equal("Piping", Ui.Field<TextBox>(e, "txtSpecialisation").Text);
                     Ui.Click(e, "btnOK");
@@ -63,8 +62,8 @@ namespace Masters.Tests
                 Ui.Click(f, "btnAdd");
                 Assert.Equal("Pipe Works", Ui.Query("SELECT VENDOR_NAME FROM VENDOR_HDR_MST WHERE VENDOR_CODE = 'V001'").Rows[0][0]);
                 var id = Ui.Query("SELECT ORIGIN_ID FROM VENDOR_HDR_MST WHERE VENDOR_CODE = 'V001'").Rows[0][0];
-                Assert.Equal(1, Ui.Query("SELECT * FROM ORIGIN_SPECIALISATION_LINK WHERE SPECIALISATION_ID = 901 AND ORIGIN_ID = " + id).Rows.Count);
-                Assert.Equal(1, Ui.Query("SELECT * FROM ORIGIN_LOCATION_LINK WHERE LOCATION_ID = 901 AND ORIGIN_ID = " + id).Rows.Count);
+                Assert.Equal(1, Ui.Query("SELECT * FROM ORIGIN_SPECIALISATION_LINK WHERE SPECIALISATION_ID = 2 AND ORIGIN_ID = " + id).Rows.Count);
+                Assert.Equal(1, Ui.Query("SELECT * FROM ORIGIN_LOCATION_LINK WHERE LOCATION_ID = 1 AND ORIGIN_ID = " + id).Rows.Count);
                 Assert.Equal(1, tree.Nodes.Count);
 
                 tree.FocusedNode = tree.Nodes[0];
