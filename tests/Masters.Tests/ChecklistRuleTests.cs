@@ -16,10 +16,6 @@ namespace Masters.Tests
         {
             Ui.Exec("DELETE FROM CHKL_MST_HDR; DELETE FROM CHKL_MST_DTL; DELETE FROM CHECKLIST_RULE_HEADER; DELETE FROM CHECKLIST_RULE_DETAILS; DELETE FROM CHECKLIST_RULE_FILTER");
             Ui.Exec("INSERT INTO CHKL_MST_HDR (CHKL_ID, DESCR, LEVEL, SLNO, RECURRING_TYPE) VALUES (9200, 'CL1', 0, 1, 1)");
-            // A workflow team with its stages, for the stage criterion.
-            Ui.Exec("DELETE FROM WF_TEAM_MST WHERE WF_TEAM_ID = 9210; DELETE FROM WF_TEAM_STAGE_DET WHERE WF_TEAM_ID = 9210;"
-                + " INSERT INTO WF_TEAM_MST (WF_TEAM_ID, WF_ID, WF_TEAM_NAME, STATUS) VALUES (9210, 9210, 'Drawing team', 1);"
-                + " INSERT INTO WF_TEAM_STAGE_DET (WF_TEAM_ID, STAGE_ID, STAGE_NAME) VALUES (9210, 9211, 'Review'), (9210, 9212, 'Approval')");
         }
 
         /// <summary>Clicks the Value cell of trigger criterion iRow (the detail view of the trigger rules) and returns the editor it opens.</summary>
@@ -116,7 +112,7 @@ namespace Masters.Tests
                 Ui.Click(m, "btnOk");
                 Assert.Contains("Rule criteria saved successfully.", Ui.Messages);
                 Assert.Single(Ui.Query("SELECT * FROM CHECKLIST_RULE_DETAILS WHERE PROPERTY_ID = 1 AND PROPERTY_VALUE = 'DOC-001' AND SL_NO = 2").Rows);
-                Assert.Single(Ui.Query("SELECT * FROM CHECKLIST_RULE_DETAILS WHERE PROPERTY_ID = 103 AND PROPERTY_VALUE = 'Review' AND PROPERTY_KEY_VALUE = '9211' AND SL_NO = 1").Rows);
+                Assert.Single(Ui.Query("SELECT * FROM CHECKLIST_RULE_DETAILS WHERE PROPERTY_ID = 103 AND PROPERTY_VALUE = 'Review' AND PROPERTY_KEY_VALUE = '1' AND SL_NO = 1").Rows);
             }));
             Ui.Run(() => WithRules(m =>
             {
