@@ -16,8 +16,7 @@ namespace WebApiStub
                 int iUser = Int(u["userInfo"] as JObject, "USER_ID");
                 c.Record(Int(u, "PROCESS_ID"), null, () =>
                 {
-                    if (c.Count("SELECT COUNT(*) FROM USER_MSTR WHERE LOGIN_ID = @user AND COALESCE(IS_DELETED, 0) = 0", ("user", iUser)) == 0)
-                        throw new Refusal("The user " + iUser + " does not exist.");
+                    ExistingUser(c, iUser, "LOGIN_ID");
                     foreach (JObject d in (u["userCostDetails"] as JArray ?? new JArray()).Children<JObject>())
                     {
                         if (Int(d, "OPERATION_ID") != 0)
@@ -72,9 +71,10 @@ namespace WebApiStub
             }
         }
 
-        static void ExistingUser(Call c, int iUser)
+        /// <summary>Refuses a user that is not there (or deleted), found by USER_ID or by the column named.</summary>
+        static void ExistingUser(Call c, int iUser, string sIdColumn = "USER_ID")
         {
-            if (c.Count("SELECT COUNT(*) FROM USER_MSTR WHERE USER_ID = @user AND COALESCE(IS_DELETED, 0) = 0", ("user", iUser)) == 0)
+            if (c.Count("SELECT COUNT(*) FROM USER_MSTR WHERE " + sIdColumn + " = @user AND COALESCE(IS_DELETED, 0) = 0", ("user", iUser)) == 0)
                 throw new Refusal("The user " + iUser + " does not exist.");
         }
     }
