@@ -937,7 +937,7 @@ namespace Masters
                 sTemplateName = xtlTemplate.Selection[0]["TEMPLATE_NAME"].ToString();
                 oFrm.TemplateID = iTemplateID;
                 oFrm.TemplateName = sTemplateName;
-                oFrm.ShowDialog();
+                oFrm.ShowDialog(this);
 
                 
             }

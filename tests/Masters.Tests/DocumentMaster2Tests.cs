@@ -214,7 +214,10 @@ namespace Masters.Tests
                 {
                     Assert.Equal("DOC", d.TemplateFileType);
                     Assert.True(System.IO.File.Exists(d.TempleFileTempLocation));
-                    d.Close();
+                    Assert.Same(f, d.Owner);
+                    foreach (string s in new[] { "lvDetails", "btnOpen", "btnClose" })
+                        Assert.True(d.ClientRectangle.Contains(Ui.Field<Control>(d, s).Bounds), s);
+                    Ui.Click(d, "btnClose");
                 });
                 Ui.Click(f, "btnDetails");
 
