@@ -796,6 +796,17 @@ namespace Masters
                 loRow[MasterClass.MasterFields.PreviewID] = 28;
                 loTable.Rows.Add(loRow);
                 loTable.AcceptChanges();
+
+                loRow = null;
+                loRow = loTable.NewRow();
+                loRow[MasterClass.MasterFields.Section] = MasterClass.Sections.CertificationStructure;
+                loRow[MasterClass.MasterFields.ID] = 80;
+                loRow[MasterClass.MasterFields.Name] = "Item Class Master";
+                loRow[MasterClass.MasterFields.Description] = "Item Class Master";
+                loRow[MasterClass.MasterFields.ImageID] = "3";
+                loRow[MasterClass.MasterFields.PreviewID] = 80;
+                loTable.Rows.Add(loRow);
+                loTable.AcceptChanges();
             }
             //End of CRMS.
 

@@ -1210,7 +1210,7 @@ namespace Masters
                         break;
                     }
                     #endregion
-				// These three build a new form on every selection; see the helpers below.
+				// These four build a new form on every selection; see the helpers below.
 				case Shared.Enumerators.MastersDetails.CERTMASTER:
 					ShowCertificateMaster();
 					break;
@@ -1219,6 +1219,9 @@ namespace Masters
 					break;
 				case Shared.Enumerators.MastersDetails.CLASSCHARLINK:
 					ItemClassCharLink();
+					break;
+				case Shared.Enumerators.MastersDetails.ITEMCLASSMASTER:
+					ItemClassMaster();
 					break;
 				case Shared.Enumerators.MastersDetails.CALENDAR:
 					#region Calendar Master

@@ -49,6 +49,7 @@ namespace Shared
             CHARMASTER = 27, Cutting = 27,
             CLASSCHARLINK = 28, Assembling = 28,
             CERTMASTER = 29, Painting = 29,
+            ITEMCLASSMASTER = 80,
 
             // Custom characteristics
             CHARACTECRITICSMASTER = 30, Characteristics = 30,

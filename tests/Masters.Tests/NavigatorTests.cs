@@ -35,7 +35,7 @@ namespace Masters.Tests
                 var view = Ui.Field<GridView>(f, "gridView1");
                 var rows = ((DataTable)Ui.Field<DevExpress.XtraGrid.GridControl>(f, "gridControl1").DataSource).Rows.Cast<DataRow>();
                 // The seed turns the part, BOM, records and ideation integrations on: their sections are listed too.
-                Assert.Equal(63, rows.Count());
+                Assert.Equal(64, rows.Count());
                 foreach (string s in new[] { "Resources", "Document", "Part", "Product Structure", "CRMS", "Ideation" })
                     Assert.Contains(rows, r => (string)r["Section"] == s);
                 Assert.Equal(new[] { "Name" }, view.Columns.Where(c => c.Visible).Select(c => c.FieldName));
@@ -49,6 +49,8 @@ namespace Masters.Tests
 
                 Select(f, "BOM Group Master");
                 Assert.IsType<frmBOMGroupMasterList>(Front(f));
+                Select(f, "Item Class Master");
+                Assert.IsType<CertificationBreakdownStructure.frmItemClassMaster>(Front(f));
 
                 // A section row brings its picture forward.
                 view.FocusedRowHandle = -1;
