@@ -1321,6 +1321,20 @@ namespace Masters
                     oDsGenealogy.AcceptChanges();
 
                     iMaxGenoKey++;
+                    oRow = oDsGenealogy.Tables[0].NewRow();
+                    oRow["GENO_KEY"] = iMaxGenoKey;
+                    oRow["PARENT_GENO_KEY"] = iPgenoKey;
+                    oRow["OBJECT"] = Shared.Enumerators.Objects.Masters;
+                    oRow["LEVEL_NUMBER"] = 1;
+                    oRow["LEVEL_CODE"] = "Item Class Master";
+                    oRow["LEVEL_DESCRIPTION"] = "Item Class Master";
+                    oRow["MASTER_KEY"] = Shared.Enumerators.MastersDetails.ITEMCLASSMASTER;
+                    oRow["PARENT_MASTER_KEY"] = iParent;
+                    oRow["IMAGE_INDEX"] = Convert.ToInt32(Shared.Enumerators.IconIndexes.CRMS);
+                    oDsGenealogy.Tables[0].Rows.Add(oRow);
+                    oDsGenealogy.AcceptChanges();
+
+                    iMaxGenoKey++;
                     #endregion
                 }
 
