@@ -87,6 +87,14 @@ namespace Masters
 
         private void btnOK_Click(object sender, EventArgs e)
         {
+            // A number typed into a box does not always reach its Value by the time OK is clicked
+            // (after the box was validated once, a one-digit entry is lost); the typed text is taken here.
+            foreach (NumericUpDown oNumber in new NumericUpDown[] { nudDay, nudWeek })
+            {
+                decimal dTyped;
+                if (decimal.TryParse(oNumber.Text, out dTyped))
+                    oNumber.Value = Math.Max(oNumber.Minimum, Math.Min(oNumber.Maximum, dTyped));
+            }
             if (nudDay.Value > 0 && nudWeek.Value > 0 && nudDay.Value > nudWeek.Value)
             {
                 MessageBox.Show("The hours a day cannot be more than the hours a week.", oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

@@ -678,14 +678,14 @@ namespace Masters
 			int iRet=-1;
 			try
 			{
-				txtName.Text=xtlCCM.Selection[0]["CONTACT_NAME"].ToString();
+				txtName.Text=xtlCCM.Selection[0]["USER_NAME"].ToString();
 				txtDesignation.Text=xtlCCM.Selection[0]["DESIGNATION"].ToString();
 				txtPhone.Text=xtlCCM.Selection[0]["PHONE"].ToString();
 				txtMobile.Text=xtlCCM.Selection[0]["MOBILE"].ToString();
-				txtEmail.Text=xtlCCM.Selection[0]["EMAIL"].ToString();
-				txtAddress1.Text=xtlCCM.Selection[0]["ADDR1"].ToString();
-				txtAddress2.Text=xtlCCM.Selection[0]["ADDR2"].ToString();
-				txtAddress3.Text=xtlCCM.Selection[0]["ADDR3"].ToString();
+				txtEmail.Text=xtlCCM.Selection[0]["EXT_MAIL_ID"].ToString();
+				txtAddress1.Text=xtlCCM.Selection[0]["ADD1"].ToString();
+				txtAddress2.Text=xtlCCM.Selection[0]["ADD2"].ToString();
+				txtAddress3.Text=xtlCCM.Selection[0]["ADD3"].ToString();
 				txtCity.Text=xtlCCM.Selection[0]["CITY"].ToString();
 				txtFax.Text=xtlCCM.Selection[0]["FAX"].ToString();
 			}

@@ -1092,10 +1092,11 @@ namespace Masters
                             oDrCust["CITY"] = txtCity.Text.Trim();
                             oDrCust["LOGO_BINARY"] = strBinData;
                             oDrCust["LOGO_NAME"] = txtLogo.Text.ToString().Trim();
-                            // TryParse leaves 0 when the text is empty, non-numeric or out of
-                            // range.
+                            // The row keeps the size sent to the service: 48 for an empty box
+                            // (any other text that was sent parses here).
                             long lMaxFileSize = 0;
-                            Int64.TryParse(txtMaxAllowedfilesize.Text.Trim().ToString(), out lMaxFileSize);
+                            if (!Int64.TryParse(txtMaxAllowedfilesize.Text.Trim().ToString(), out lMaxFileSize))
+                                lMaxFileSize = 48;
                             oDrCust["MAXIMUM_ALLOWED_FILE_SIZE"] = lMaxFileSize;
 
                             // AcceptChanges leaves the row Unchanged because the database write
@@ -1311,7 +1312,8 @@ namespace Masters
                     oDrCust["CITY"] = txtCity.Text.Trim();
                     oDrCust["FAX"] = txtFax.Text.Trim();
                     long lMaxFileSize = 0;
-                    Int64.TryParse(txtMaxAllowedfilesize.Text.Trim().ToString(), out lMaxFileSize);
+                    if (!Int64.TryParse(txtMaxAllowedfilesize.Text.Trim().ToString(), out lMaxFileSize))
+                        lMaxFileSize = 48;
                     oDrCust["MAXIMUM_ALLOWED_FILE_SIZE"] = lMaxFileSize;
                     // A null Tag means no logo was ever loaded or chosen, so LOGO_BINARY keeps its
                     // value. After Remove the Tag is "", which clears it.

@@ -408,6 +408,7 @@ namespace Masters
                 {
                     txtCode.Text = xtlDiscipline.Selection[0].GetValue("DISPLN_CODE").ToString();
                     txtName.Text = xtlDiscipline.Selection[0].GetValue("DISPLN_NAME").ToString();
+                    chkDepartment.Checked = xtlDiscipline.Selection[0].GetValue("USED_IN_DOCCAT").ToString() == "1";
 
                 }
 			}

@@ -853,9 +853,11 @@ namespace Masters
 				case Shared.Enumerators.MastersDetails.ACTIONLIST:
 					#region ACTIONLIST
 				{
-					// A fresh empty DataSet is made on every selection, but it only reaches the
-					// form when the form is built. A reused form keeps the one it was given.
+					// A fresh DataSet is made on every selection, with the ACTION_POINT_DESC table
+					// the form adds its picks to, but it only reaches the form when the form is
+					// built. A reused form keeps the one it was given.
 					DataSet oActionDs = new DataSet();
+					oActionDs.Tables.Add().Columns.Add("ACTION_POINT_DESC");
 					if(ofActionPoint == null) ofActionPoint = new frmActionPointList("Explorer",ref oTools,ref oActionDs);
 					if(ofActionPoint.IsDisposed)ofActionPoint = new frmActionPointList("Explorer",ref oTools,ref oActionDs);
 					ofActionPoint.TopLevel = false;

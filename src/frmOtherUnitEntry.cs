@@ -417,10 +417,11 @@ namespace Masters
                 oDrOU["PHONE"] = txtPhone.Text.Trim();
                 oDrOU["FAX"] = txtFax.Text.Trim();
                 oDrOU["EMAIL"] = txtEmail.Text.Trim();
-                // TryParse leaves 0 when the box is empty or unparsable, so the cached value can
-                // differ from the 48 sent to the service.
+                // The cached value is the one sent to the service: 48 for an empty box (any other
+                // text that was sent parses here).
                 var Result = 0L;
-                long.TryParse(txtMaxAllowedfilesize.Text.Trim().ToString(), out Result);
+                if (!long.TryParse(txtMaxAllowedfilesize.Text.Trim().ToString(), out Result))
+                    Result = 48;
                 oDrOU["MAXIMUM_ALLOWED_FILE_SIZE"] = Result;
                 // A null Tag means no logo was ever loaded or chosen, so the cached image is left
                 // unchanged. After Remove, Tag is "" and the cached image is cleared.
@@ -644,7 +645,8 @@ namespace Masters
                         oDrOU["LOGO_BINARY"] = base64String;
                         oDrOU["LOGO_NAME"] = txtLogo.Text.ToString().Trim();
                         var Result = 0L;
-                        long.TryParse(txtMaxAllowedfilesize.Text.Trim().ToString(), out Result);
+                        if (!long.TryParse(txtMaxAllowedfilesize.Text.Trim().ToString(), out Result))
+                            Result = 48;
                         oDrOU["MAXIMUM_ALLOWED_FILE_SIZE"] = Result;
                         oDsOtherUnit.Tables[0].Rows.Add(oDrOU);
                         // AcceptChanges marks the row Unchanged, so the caller's dataset does not

@@ -42,6 +42,7 @@ namespace Timesheet
             grdApprovers.RowHeadersVisible = false;
             grdApprovers.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             grdApprovers.CellFormatting += new DataGridViewCellFormattingEventHandler(grdApprovers_CellFormatting);
+            grdApprovers.EditingControlShowing += new DataGridViewEditingControlShowingEventHandler(grdApprovers_EditingControlShowing);
             Controls.Add(grdApprovers);
             Controls.Add(tsMain);
             ClientSize = new Size(700, 450);
@@ -122,6 +123,17 @@ namespace Timesheet
                     e.FormattingApplied = true;
                     return;
                 }
+        }
+
+        /// <summary>
+        /// The approver drop-down is one combo shared by the rows; it opens on the approver of the
+        /// cell being edited, so that leaving it without a pick writes that approver back unchanged.
+        /// </summary>
+        private void grdApprovers_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
+        {
+            ComboBox oCombo = e.Control as ComboBox;
+            if (oCombo != null)
+                oCombo.SelectedValue = Convert.ToString(grdApprovers.CurrentCell.Value);
         }
 
         private void btnSave_Click(object sender, EventArgs e)

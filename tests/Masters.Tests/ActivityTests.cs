@@ -82,16 +82,19 @@ namespace Masters.Tests
                 Tick(tree);
                 Ui.When<frmActivityTimeLogLimit>(d =>
                 {
-                    Ui.Field<NumericUpDown>(d, "nudDay").Value = 10;
-                    Ui.Field<NumericUpDown>(d, "nudWeek").Value = 8;
+                    Ui.Field<NumericUpDown>(d, "nudDay").Text = "10";
+                    Ui.Field<NumericUpDown>(d, "nudWeek").Text = "8";
                     Ui.Click(d, "btnOK");
                     Assert.Equal("The hours a day cannot be more than the hours a week.", Ui.Messages.Last());
-                    Ui.Field<NumericUpDown>(d, "nudWeek").Value = 40;
+                    // Numbers typed after the refusal are taken as typed.
+                    Ui.Field<NumericUpDown>(d, "nudDay").Text = "6";
+                    Ui.Field<NumericUpDown>(d, "nudWeek").Text = "40";
                     Ui.Click(d, "btnOK");
+                    if (d.Visible) d.Close();
                 });
                 Ui.Click(f, "tsbTimeLogLimits");
                 var r = Ui.Query("SELECT MAX_HOURS_PER_DAY, MAX_HOURS_PER_WEEK FROM TSHT_ACTIVITY_MASTER WHERE ACTIVITY_ID = " + id).Rows[0];
-                Assert.Equal(10m, r[0]);
+                Assert.Equal(6m, r[0]);
                 Assert.Equal(40m, r[1]);
 
                 Tick(tree);

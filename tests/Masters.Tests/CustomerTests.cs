@@ -76,10 +76,14 @@ namespace Masters.Tests
                 Assert.Equal("Acme", Ui.Query("SELECT NAME FROM CUSTOMER_MSTR WHERE CUSTOMER_CODE = 'C001'").Rows[0][0]);
                 Assert.Equal(1, tree.Nodes.Count);
 
+                // The size left empty was stored as 48: the entry shows it, and its OK keeps it.
                 tree.FocusedNode = tree.Nodes[0];
-                Ui.When<frmCustomerEntry>(e => Fill(e, null, "Acme Ltd", "999"));
+                string sMax = null;
+                Ui.When<frmCustomerEntry>(e => { sMax = Ui.Field<TextBox>(e, "txtMaxAllowedfilesize").Text; Fill(e, null, "Acme Ltd", "999"); });
                 Ui.Click(f, "btnProperties");
                 Assert.Equal("Acme Ltd", Ui.Query("SELECT NAME FROM CUSTOMER_MSTR WHERE CUSTOMER_CODE = 'C001'").Rows[0][0]);
+                Assert.Equal("48", sMax);
+                Assert.Equal(48L, System.Convert.ToInt64(Ui.Query("SELECT MAXIMUM_ALLOWED_FILE_SIZE FROM ORIGIN WHERE ORIGIN_CODE = 'C001'").Rows[0][0]));
 
                 tree.FocusedNode = tree.Nodes[0];
                 Ui.When<frmCustomerContact>(c =>
@@ -96,6 +100,20 @@ namespace Masters.Tests
                 });
                 Ui.Click(f, "btnContacts");
                 Assert.True(0 == Ui.Query("SELECT * FROM USER_MSTR WHERE LOGIN_NAME = 'acme.joe'").Rows.Count, string.Join(" | ", Ui.Messages));
+
+                // A selected contact's details are shown.
+                Ui.Exec("INSERT INTO USER_MSTR (LOGIN_NAME, USER_NAME, DESIGNATION, PHONE, EXT_MAIL_ID, DISPLN_CODE, ORIGIN_CODE) VALUES ('acme.ann', 'Ann', 'Buyer', '555-0101', 'ann@acme.example', 'C001', 'C')");
+                tree.FocusedNode = tree.Nodes[0];
+                string sShown = null;
+                Ui.When<frmCustomerContact>(c =>
+                {
+                    Ui.Field<TreeList>(c, "xtlCCM").Nodes[0].Selected = true;
+                    sShown = string.Join(",", new[] { "txtName", "txtDesignation", "txtPhone", "txtEmail" }.Select(s => Ui.Field<TextBox>(c, s).Text));
+                    c.Close();
+                });
+                Ui.Click(f, "btnContacts");
+                Assert.Equal("Ann,Buyer,555-0101,ann@acme.example", sShown);
+                Ui.Exec("DELETE FROM USER_MSTR WHERE LOGIN_NAME = 'acme.ann'");
 
                 tree.FocusedNode = tree.Nodes[0];
                 Ui.Answers.Enqueue("Yes");

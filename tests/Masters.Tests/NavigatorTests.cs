@@ -59,6 +59,34 @@ namespace Masters.Tests
             });
         }
 
+        /// <summary>The action point list in the navigator hands its picks to the navigator's table: no false warning.</summary>
+        [Fact]
+        public void ActionPointsWithoutFalseWarning()
+        {
+            Ui.Reset();
+            Ui.StartWebApi();
+            Ui.Exec("DELETE FROM MOM_DETAILS; DELETE FROM ACTION_POINT_MASTER");
+            Ui.Run(() =>
+            {
+                var f = Ui.Open<frmMasters>();
+                Select(f, "Action Point Master");
+                var l = (frmActionPointList)Front(f);
+                var tree = Ui.Field<DevExpress.XtraTreeList.TreeList>(l, "xtlActionPoint");
+                foreach (string s in new[] { "Check drawings", "Issue minutes" })
+                {
+                    Ui.When<frmActionPointEntry>(e => { Ui.Field<TextBox>(e, "txtDes").Text = s; Ui.Click(e, "btnOk"); });
+                    Ui.Click(l, "btnAdd");
+                }
+                tree.FocusedNode = tree.Nodes[0];
+                tree.Nodes[0].Selected = true;
+                Ui.Click(l, "btnSearch");
+                Ui.Click(l, "tsbClear");
+                Assert.Equal(2, tree.Nodes.Count);
+                Assert.DoesNotContain("Please select a record from the list.", Ui.Messages);
+                f.Close();
+            });
+        }
+
         [Fact]
         public void UserWithoutViewRightKeepsThePicture()
         {

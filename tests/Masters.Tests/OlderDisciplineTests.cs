@@ -35,10 +35,12 @@ namespace Masters.Tests
                 Assert.Equal(1, Count("SELECT COUNT(*) FROM DISCIPLINE_MSTR WHERE DISPLN_CODE = 'CIV' AND DISPLN_NAME = 'Civil' AND USED_IN_DOCCAT = 1"));
                 Assert.Equal(1, tree.Nodes.Count);
 
+                // Selecting the discipline sets the Department box from it; the update keeps it.
+                Ui.Field<CheckBox>(f, "chkDepartment").Checked = false;
                 Focus(tree, 0);
                 Ui.Field<TextBox>(f, "txtName").Text = "Civil works";
                 Ui.Click(f, "btnUpdate");
-                Assert.Equal(1, Count("SELECT COUNT(*) FROM DISCIPLINE_MSTR WHERE DISPLN_NAME = 'Civil works'"));
+                Assert.Equal(1, Count("SELECT COUNT(*) FROM DISCIPLINE_MSTR WHERE DISPLN_NAME = 'Civil works' AND USED_IN_DOCCAT = 1"));
 
                 // A discipline a user belongs to stays.
                 Ui.Exec("INSERT INTO USER_MSTR (LOGIN_NAME, ORIGIN_CODE, DISPLN_CODE) VALUES ('disc.user', 'I', 'CIV')");

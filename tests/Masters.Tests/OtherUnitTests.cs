@@ -40,8 +40,10 @@ namespace Masters.Tests
                 // Edit: the name, and the origin's mail server settings through the entry form's link; the
                 // settings are saved with the other unit.
                 tree.FocusedNode = tree.Nodes[0];
+                string sMax = null;
                 Ui.When<frmOtherUnitEntry>(e =>
                 {
+                    sMax = Ui.Field<TextBox>(e, "txtMaxAllowedfilesize").Text;
                     Ui.When<frmMailConfigurationDetails>(m =>
                     {
                         Ui.Field<TextBox>(m, "txtSMTP_Server").Text = "smtp.example.org";
@@ -75,6 +77,8 @@ namespace Masters.Tests
                 Assert.Equal("smtp.example.org", row[0]);
                 Assert.NotEqual("secret", row[1]);
                 Assert.Equal("Site office 2", Ui.Query("SELECT OTHER_UNIT_NAME FROM OTHUNIT_HDR_MSTR WHERE OTHER_UNIT_CODE = 'OU1'").Rows[0][0]);
+                // The size left empty was stored as 48: the entry showed it.
+                Assert.Equal("48", sMax);
 
                 tree.FocusedNode = tree.Nodes[0];
                 Ui.When<frmOtherUnitContact>(c =>

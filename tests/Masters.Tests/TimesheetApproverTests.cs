@@ -8,12 +8,18 @@ namespace Masters.Tests
     /// <summary>Timesheet approvers: an approver chosen in the grid's combo and saved as a login; approving one's own timesheets refused.</summary>
     public class TimesheetApproverTests
     {
-        /// <summary>Chooses the approver of the user in the combo of the grid and leaves the cell in edit.</summary>
-        static void Choose(DataGridView grid, string sLogin, string sApprover)
+        /// <summary>Opens the approver combo of the user's row in the grid.</summary>
+        static ComboBox Open(DataGridView grid, string sLogin)
         {
             grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[1].Value == sLogin).Cells["APPROVER"];
             grid.BeginEdit(true);
-            ((ComboBox)grid.EditingControl).SelectedValue = sApprover;
+            return (ComboBox)grid.EditingControl;
+        }
+
+        /// <summary>Chooses the approver of the user in the combo of the grid and leaves the cell in edit.</summary>
+        static void Choose(DataGridView grid, string sLogin, string sApprover)
+        {
+            Open(grid, sLogin).SelectedValue = sApprover;
         }
 
         [Fact]
@@ -30,6 +36,11 @@ namespace Masters.Tests
                 Choose(grid, "admin", "tsu2");
                 Ui.Click(f, "btnSave");
                 Assert.Equal("tsu2", Ui.Query("SELECT APPROVER FROM TSHT_APPROVER_SETTINGS WHERE ORDER_ID = 0 AND LOGIN_NAME = 'admin'").Rows[0][0]);
+                // Each combo opens on its own row's approver; left without a pick, Save keeps them.
+                Assert.Equal("", Open(grid, "tsu1").SelectedValue);
+                Assert.Equal("tsu2", Open(grid, "admin").SelectedValue);
+                Ui.Click(f, "btnSave");
+                Assert.Equal("admin tsu2", string.Join(" ", Ui.Query("SELECT LOGIN_NAME, APPROVER FROM TSHT_APPROVER_SETTINGS").Rows[0].ItemArray));
                 Choose(grid, "tsu1", "tsu1");
                 Ui.Click(f, "btnSave");
                 Assert.Equal("Tara Sun cannot approve his or her own timesheets.", Ui.Messages.Last());
