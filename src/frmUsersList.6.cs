@@ -44,7 +44,7 @@ namespace Masters
                     "USER_MSTR.VALID_FROM, USER_MSTR.VALID_TO, USER_MSTR.USERDISABLED, USER_MSTR.DENY_EXT_MAIL, USER_MSTR.POP_MSG, USER_MSTR.MESSAGE_TO_POP, " +
                     "USER_MSTR.COST_PER_HR, USER_MSTR.SRV_ID, USER_MSTR.STAFF_CODE, USER_MSTR.DISPLN_CODE, USER_MSTR.ADD1, USER_MSTR.ADD2, USER_MSTR.ADD3, " +
                     "USER_MSTR.ADD4, USER_MSTR.CITY, USER_MSTR.PIN, USER_MSTR.PHONE, USER_MSTR.MOBILE,USER_MSTR.INITIAL,USER_MSTR.FAX, " +
-                    "USER_MSTR.DESIGNATION, USER_MSTR.ORIGIN_CODE, USER_MSTR.DEFAULT_CHECK_OUT_PATH, USER_MSTR.LAST_EDITED_BY, USER_MSTR.LAST_EDITED_ON, USER_MSTR.IS_VIP_USER, " +
+                    "USER_MSTR.DESIGNATION, USER_MSTR.ORIGIN_CODE, USER_MSTR.DEFAULT_CHECK_OUT_PATH, USER_MSTR.LAST_EDITED_BY, USER_MSTR.LAST_EDITED_ON, USER_MSTR.IS_VIP_USER, USER_MSTR.USER_ID, " +
                  "'' AS GROUP_DESC,DOC_ORG_MSTR.DESCR FROM USER_MSTR " +
                   "LEFT JOIN DOC_ORG_MSTR ON DOC_ORG_MSTR.CODE=USER_MSTR.ORIGIN_CODE  " +
                   "LEFT JOIN SERVER_MST SM ON SM.SERVER_ID=USER_MSTR.DEFAULT_SERVER_ID " +
@@ -55,13 +55,13 @@ namespace Masters
                             " UNION select DISPLN_CODE DISCIPLINE_CODE,DISPLN_NAME discipline , 'I' ORIGIN_CODE from DISCIPLINE_MSTR" +
                        " ) dis ON dis.DISCIPLINE_CODE=USER_MSTR.DISPLN_CODE" +
                   "  AND  dis.ORIGIN_CODE= USER_MSTR.ORIGIN_CODE " +
-                  "WHERE USER_MSTR.LOGIN_NAME <> '@&$$&' ";
+                  "WHERE USER_MSTR.LOGIN_NAME <> '@&$$&' AND USER_MSTR.USERDISABLED = 0 AND USER_MSTR.user_id<>1 ";
 
 
                 // The count query uses the same login exclusion and server join as the row query.
                 // The generic branch adds the same LIKE filter to both, so the count matches the
                 // rows listed.
-                sqry[1] = "*,SELECT count(*) FROM USER_MSTR LEFT JOIN SERVER_MST SM ON SM.SERVER_ID=USER_MSTR.DEFAULT_SERVER_ID WHERE USER_MSTR.LOGIN_NAME <> '@&$$&' ";
+                sqry[1] = "*,SELECT count(*) FROM USER_MSTR LEFT JOIN SERVER_MST SM ON SM.SERVER_ID=USER_MSTR.DEFAULT_SERVER_ID WHERE USER_MSTR.LOGIN_NAME <> '@&$$&' AND USER_MSTR.USERDISABLED = 0 AND USER_MSTR.user_id<>1 ";
 
                 if (!(tsSearch.Text.Equals("")))
                 {
