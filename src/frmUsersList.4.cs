@@ -518,7 +518,7 @@ namespace Masters
                     
                     // Group descriptions are not columns of the cached user table. The matching
                     // login names are therefore fetched and turned into an IN filter, for example
-                    // " LOGIN_NAME IN (N'ABC',N'XYZ')".
+                    // " LOGIN_NAME IN ('ABC','XYZ')".
                     if (columnname == "GROUP_DESC")
                     {
                         sSql[0] = "*,SELECT DISTINCT LOGIN_NAME FROM USERS_IN_GROUP INNER JOIN USER_GROUP_MSTR ON USERS_IN_GROUP.GROUP_CODE = USER_GROUP_MSTR.GROUP_CODE WHERE GROUP_DESC LIKE N'" + oTools.CompileSQL(tsSearch.Text.Trim()) + "%'";
@@ -541,7 +541,7 @@ namespace Masters
                                     strFilter = " LOGIN_NAME IN (";
                                     foreach (DataRow dr in oDataset.Tables[0].Rows)
                                     {
-                                        strFilter = strFilter + "N'" + oTools.CompileSQL(dr["LOGIN_NAME"].ToString()) + "',";
+                                        strFilter = strFilter + "'" + oTools.CompileSQL(dr["LOGIN_NAME"].ToString()) + "',";
                                     }
                                     // Removes the trailing comma left by the loop before the
                                     // closing parenthesis is added.
