@@ -169,17 +169,44 @@ namespace Masters.Tests
         public void SearchByUserNameFindsTheUser()
         {
             Clean();
-            Ui.Exec("INSERT INTO USER_MSTR (LOGIN_NAME, USER_NAME, ORIGIN_CODE, DISPLN_CODE, ORIGIN_ID) VALUES ('mtwain', 'Mark Twain', 'I', 'DSN', 901)");
+            Ui.Exec("INSERT INTO USER_MSTR (LOGIN_NAME, USER_NAME, ORIGIN_CODE, DISPLN_CODE, ORIGIN_ID) VALUES ('mtwain', 'Mark Twain', 'I', 'DSN', 901); " +
+                "INSERT INTO USER_MSTR (LOGIN_NAME, USER_NAME, ORIGIN_CODE, USERDISABLED, IS_DELETED) VALUES ('jgone', 'Jane Gone', 'I', 1, 1); " +
+                "INSERT INTO USERS_IN_GROUP (GROUP_CODE, IS_PRIMARY, LOGIN_NAME) VALUES (501, 1, 'jroe'), (502, 1, 'mtwain')");
             Ui.Run(() =>
             {
                 var f = Ui.Open<frmUsersList>();
                 var tsSearch = Ui.Field<ToolStripComboBox>(f, "tsSearch");
+                var tsSearchcryteria = Ui.Field<ToolStripComboBox>(f, "tsSearchcryteria");
                 Assert.Same(Ui.Field<ToolStrip>(f, "TSUsers"), tsSearch.Owner);
-                Assert.StartsWith("User Name", Ui.Field<ToolStripComboBox>(f, "tsSearchcryteria").Text);
+                Assert.StartsWith("User Name", tsSearchcryteria.Text);
                 tsSearch.Text = "Jane";
                 Ui.Click(f, "btnSearch");
-                var rows = ((System.Data.DataView)Ui.Field<DevExpress.XtraGrid.GridControl>(f, "gcUserMaster").DataSource).Table.Rows;
-                Assert.Equal("jroe", Assert.Single(rows.Cast<System.Data.DataRow>())["LOGIN_NAME"]);
+                var gc = Ui.Field<DevExpress.XtraGrid.GridControl>(f, "gcUserMaster");
+                // The list lies inside its panel, so its scroll bars can be reached.
+                Assert.True(gc.Right <= gc.Parent.ClientSize.Width && gc.Bottom <= gc.Parent.ClientSize.Height, gc.Bounds + " in " + gc.Parent.ClientSize);
+                // The deleted Jane is not listed.
+                Assert.Equal("jroe", Assert.Single(((System.Data.DataView)gc.DataSource).Table.Rows.Cast<System.Data.DataRow>())["LOGIN_NAME"]);
+
+                // Edit and Disable User work on the searched list.
+                var gv = Ui.Field<GridView>(f, "gvUserMaster");
+                Select(gv, "jroe");
+                Ui.When<Utilities.frmBasicDetails>(e =>
+                {
+                    F<TextBox>(e, "txtDesg").Text = "Checker";
+                    Press(e, "btnOk");
+                });
+                Ui.Click(f, "btnEdit");
+                Assert.True("Checker".Equals(Ui.Query("SELECT DESIGNATION FROM USER_MSTR WHERE LOGIN_NAME = 'jroe'").Rows[0][0]), string.Join(" | ", Ui.Messages));
+                Select(gv, "jroe");
+                Ui.Click(f, "btnDisableUser");
+                Assert.True(1 == System.Convert.ToInt32(Ui.Query("SELECT USERDISABLED FROM USER_MSTR WHERE LOGIN_NAME = 'jroe'").Rows[0][0]), string.Join(" | ", Ui.Messages));
+
+                // Typing in the User Groups search filters the list.
+                tsSearchcryteria.SelectedItem = tsSearchcryteria.Items.Cast<string>().First(s => s.StartsWith("User Groups"));
+                Ui.Messages.Clear();
+                tsSearch.Text = "Che";
+                Assert.Empty(Ui.Messages);
+                Assert.Equal(new[] { "mtwain" }, ((System.Data.DataView)gc.DataSource).Cast<System.Data.DataRowView>().Select(r => r["LOGIN_NAME"].ToString()));
                 f.Close();
             });
         }
