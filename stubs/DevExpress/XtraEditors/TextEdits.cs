@@ -221,10 +221,22 @@ namespace DevExpress.XtraEditors
         {
         }
 
-        /// <summary>Shows a drop-down window under the editor; closed runs when it closes.</summary>
-        protected ToolStripDropDown ShowPopup(Control content, Action closed)
+        /// <summary>
+        /// A drop-down its content closes as the Escape key closes it: that also ends the drop-down's hold on the
+        /// keyboard, which a plain Close keeps on Mono, so the next click or key would reach the disposed drop-down.
+        /// </summary>
+        protected class PopupDropDown : ToolStripDropDown
         {
-            ToolStripDropDown dropDown = new ToolStripDropDown();
+            public void Dismiss()
+            {
+                ProcessDialogKey(Keys.Escape);
+            }
+        }
+
+        /// <summary>Shows a drop-down window under the editor; closed runs when it closes.</summary>
+        protected PopupDropDown ShowPopup(Control content, Action closed)
+        {
+            PopupDropDown dropDown = new PopupDropDown();
             dropDown.Padding = Padding.Empty;
             ToolStripControlHost host = new ToolStripControlHost(content);
             host.Margin = Padding.Empty;
@@ -379,18 +391,18 @@ namespace DevExpress.XtraEditors
             DateTime current = DateTime.Today;
             if (EditValue is DateTime)
                 current = (DateTime)EditValue;
-            else if (EditValue != null && !(EditValue is DBNull))
-                Properties.TryParseDate(EditValue.ToString(), out current);
+            else if (EditValue != null && !(EditValue is DBNull) && !Properties.TryParseDate(EditValue.ToString(), out current))
+                current = DateTime.Today;
             MonthCalendar calendar = new MonthCalendar();
             calendar.MaxSelectionCount = 1;
             calendar.SetDate(current.Date);
             bool picked = false;
-            ToolStripDropDown popup = null;
+            PopupDropDown popup = null;
             calendar.DateSelected += (sender, e) =>
             {
                 picked = true;
                 if (popup != null)
-                    popup.Close();
+                    popup.Dismiss();
             };
             popup = ShowPopup(calendar, () =>
             {
