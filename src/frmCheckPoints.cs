@@ -7,8 +7,8 @@ using System.Windows.Forms;
 namespace Masters
 {
     /// <summary>
-    /// The checkpoints of an older checklist header (CHKL_HDR_MSTR): every checkpoint of
-    /// CHKL_ITEMS_MASTER, those linked to the header (CHKL_DTL_MSTR) ticked. OK saves the ticks.
+    /// The checkpoints of an older checklist header (CHKL_HDR_MSTR): every checkpoint of the List of Checkpoints
+    /// (CHECK_POINT_MASTER), those linked to the header (CHKL_DTL_MSTR) ticked. OK saves the ticks.
     /// </summary>
     public class frmCheckPoints : Form
     {
@@ -65,8 +65,8 @@ namespace Masters
                 this.Text = "Checkpoints - " + sChecklist;
                 DataSet oDs = new DataSet();
                 string sErr = string.Empty;
-                string[] sSQL = { "*,SELECT I.CHK_PNT_ID, I.DESCR, CASE WHEN EXISTS (SELECT 1 FROM CHKL_DTL_MSTR D WHERE D.CHK_ID = " + iChkID.ToString()
-                    + " AND D.CHK_DET_ID = I.CHK_PNT_ID) THEN 1 ELSE 0 END AS LINKED FROM CHKL_ITEMS_MASTER I ORDER BY I.DESCR" };
+                string[] sSQL = { "*,SELECT I.CHECK_POINT_ID AS CHK_PNT_ID, I.CHECK_POINT_DESCRIPTION AS DESCR, CASE WHEN EXISTS (SELECT 1 FROM CHKL_DTL_MSTR D WHERE D.CHK_ID = " + iChkID.ToString()
+                    + " AND D.CHK_DET_ID = I.CHECK_POINT_ID) THEN 1 ELSE 0 END AS LINKED FROM CHECK_POINT_MASTER I ORDER BY I.CHECK_POINT_DESCRIPTION" };
                 if (oTools.GetData(oTools.Native, sSQL, ref oDs, ref sErr) != 1)
                     throw new Exception(sErr);
                 dtPoints = oDs.Tables[0];
