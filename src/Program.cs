@@ -39,14 +39,16 @@ namespace Masters
                 && (t.Name == sFormName || t.FullName == sFormName)).OrderBy(t => t.Namespace == "Masters" ? 0 : 1).FirstOrDefault();
             if (oType == null)
                 throw new ArgumentException("No form named " + sFormName);
-            if (oType == typeof(frmChecksinChecklist) || oType == typeof(frmChecklistLinking))
+            if (oType == typeof(frmChecksinChecklist) || oType == typeof(frmChecklistLinking) || oType == typeof(frmChklFilter))
             {
-                // These pickers are opened with the data of a checklist their caller read: here the first checklist's.
+                // These pickers are opened with a checklist (and its data) their caller read: here the first checklist.
                 System.Data.DataSet oDs = new System.Data.DataSet();
                 string sErr = string.Empty;
                 if (oTools.GetData(oTools.Native, new[] { "*,SELECT COALESCE(MIN(CHKL_ID), 0) FROM CHKL_MST_HDR WHERE PARENT_GROUP_ID IS NULL" }, ref oDs, ref sErr) != 1)
                     throw new ApplicationException(sErr);
                 int iChecklistID = Convert.ToInt32(oDs.Tables[0].Rows[0][0]);
+                if (oType == typeof(frmChklFilter))
+                    return new frmChklFilter(ref oTools, iChecklistID, -1);
                 WBizLogics.CChecklist oChecklist = new WBizLogics.CChecklist();
                 WBizLogics.CEnum.ReturnCodes eRead = oType == typeof(frmChecklistLinking)
                     ? oChecklist.GetLinks(iChecklistID, ref oDs, ref oTools, ref sErr)
