@@ -101,18 +101,24 @@ INSERT INTO REPORT_MAPPING_FIELDS (ID, FIELD_NAME, FIELD_DESC, TEMPLATE_ID, PARE
 
 -- Rows standing for the data of the product's other modules (document levels, reports, vendor registers,
 -- workflows), kept there and only picked from by these masters.
--- Genealogy levels of documents (OBJECT 0) and drawings (OBJECT 4) under a root node of each object (level -1),
+-- Genealogy levels of documents (OBJECT 0) and drawings (OBJECT 4) under a root node of each object (level -1, parent 0:
+-- no parent, as the trees and the checklist rules' leaf test take it), and top task levels (OBJECT 10, parent 0),
 -- with their strings (the genealogy string's levels joined by '>', as the checklist headers split it) and the
 -- default view (codes, parent to child).
 INSERT INTO GENEALOGY (GENO_KEY, PARENT_GENO_KEY, OBJECT, LEVEL_NUMBER, LEVEL_CODE, LEVEL_DESCRIPTION, LVL_CODE_DISP_STRING,
     GENEALOGY_STRING, GEN_STR_DISP_STYLE_CODE, GEN_STR_DISP_STYLE_DESCR, IS_HIDDEN_IN_TREE) VALUES
-    (1, NULL, 0, -1, 'DOC', 'Documents', 'DOC', 'DOC', 'DOC', 'Documents', 0),
+    (1, 0, 0, -1, 'DOC', 'Documents', 'DOC', 'DOC', 'DOC', 'Documents', 0),
     (2, 1, 0, 0, 'P1', 'Plant 1', 'P1', 'P1', 'P1', 'Plant 1', 0),
     (3, 2, 0, 1, 'A1', 'Area 1', 'A1', 'P1>A1', 'P1\A1', 'Plant 1\Area 1', 0),
     (4, 2, 0, 1, 'A2', 'Area 2', 'A2', 'P1>A2', 'P1\A2', 'Plant 1\Area 2', 0),
-    (5, NULL, 4, -1, 'DRG', 'Drawings', 'DRG', 'DRG', 'DRG', 'Drawings', 0),
+    (5, 0, 4, -1, 'DRG', 'Drawings', 'DRG', 'DRG', 'DRG', 'Drawings', 0),
     (6, 5, 4, 0, 'GA', 'General arrangement', 'GA', 'GA', 'GA', 'General arrangement', 0),
-    (7, 5, 4, 0, 'PID', 'Piping and instrumentation', 'PID', 'PID', 'PID', 'Piping and instrumentation', 0);
+    (7, 5, 4, 0, 'PID', 'Piping and instrumentation', 'PID', 'PID', 'PID', 'Piping and instrumentation', 0),
+    (8, 0, 10, 0, 'ENG', 'Engineering', 'ENG', 'ENG', 'ENG', 'Engineering', 0),
+    (9, 0, 10, 0, 'PRC', 'Procurement', 'PRC', 'PRC', 'PRC', 'Procurement', 0);
+-- The leaf levels documents and tasks are filed under.
+INSERT INTO DP_LEVEL_DOC (GENO_KEY, DIST_LIST_ID) VALUES (3, 0), (4, 0);
+INSERT INTO DP_LEVEL_TASK (GENO_KEY) VALUES (8), (9);
 -- A stored-procedure report with the fields it returns, and a view with its fields, for report templates.
 INSERT INTO SPR_SP_DETAILS (SP_ID, SP_NAME) VALUES (1, 'SP_DOC_REGISTER');
 INSERT INTO SPR_REPORT_FIELDS (FIELD_ID, FIELD_NAME, FIELD_DESC, SP_ID) VALUES

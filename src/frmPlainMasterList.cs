@@ -24,6 +24,8 @@ namespace Masters
         public string ListSource;
         /// <summary>The values of the list SQL's parameters $1, $2, ...</summary>
         public object[] ListValues = new object[0];
+        /// <summary>For a List: the list field whose chosen value is the list SQL's $1 instead (the list follows that field).</summary>
+        public string DependsOn;
         public int MaxLength = 100;
 
         public PlainField(string sColumn, string sCaption, Kinds eKind = Kinds.Text, bool bRequired = false, bool bUnique = false, string sListSource = null)
@@ -157,10 +159,10 @@ namespace Masters
             oTable = oRows;
             foreach (PlainField f in oFields.Where(f => f.Kind == PlainField.Kinds.List))
             {
-                List<KeyValuePair<object, string>> oItems = ListItems(f);
                 oTable.Columns.Add("TEXT_" + f.Column, typeof(string));
                 foreach (DataRow r in oTable.Rows)
                 {
+                    List<KeyValuePair<object, string>> oItems = ListItems(f, f.DependsOn == null ? null : r[f.DependsOn]);
                     KeyValuePair<object, string> oItem = oItems.FirstOrDefault(x => Convert.ToString(x.Key) == Convert.ToString(r[f.Column]));
                     r["TEXT_" + f.Column] = oItem.Value ?? Convert.ToString(r[f.Column]);
                 }
@@ -181,18 +183,21 @@ namespace Masters
             xtlList.DataSource = oTable;
         }
 
-        /// <summary>The items of a list field, read once per filling of the list and per opening of the entry form.</summary>
-        public List<KeyValuePair<object, string>> ListItems(PlainField f)
+        /// <summary>The items of a list field (of a dependent one, for the value oDepends of the field it follows), read once per filling of the list and per opening of the entry form.</summary>
+        public List<KeyValuePair<object, string>> ListItems(PlainField f, object oDepends = null)
         {
             List<KeyValuePair<object, string>> oItems;
-            if (oLists.TryGetValue(f.Column, out oItems))
+            string sList = f.DependsOn == null ? f.Column : f.Column + "=" + Convert.ToString(oDepends);
+            if (oLists.TryGetValue(sList, out oItems))
                 return oItems;
             oItems = new List<KeyValuePair<object, string>>();
+            if (f.DependsOn != null && (oDepends == null || oDepends == DBNull.Value))
+                return oItems;
             if (f.ListSource.TrimStart().StartsWith("SELECT", StringComparison.OrdinalIgnoreCase))
             {
                 DataTable oRows = null;
                 string sErr = string.Empty;
-                if (oTools.RunParameterised(f.ListSource, ref oRows, ref sErr, f.ListValues) == 1)
+                if (oTools.RunParameterised(f.ListSource, ref oRows, ref sErr, f.DependsOn == null ? f.ListValues : new[] { oDepends }) == 1)
                     foreach (DataRow r in oRows.Rows)
                         oItems.Add(new KeyValuePair<object, string>(r[0], Convert.ToString(r[1])));
             }
@@ -204,7 +209,7 @@ namespace Masters
                     oItems.Add(new KeyValuePair<object, string>(Convert.ToInt32(s[0]), s[1]));
                 }
             }
-            oLists[f.Column] = oItems;
+            oLists[sList] = oItems;
             return oItems;
         }
 
@@ -395,11 +400,10 @@ namespace Masters
                         break;
                     case PlainField.Kinds.List:
                         ComboBox cmb = new ComboBox { Name = "cmb" + f.Column, DropDownStyle = ComboBoxStyle.DropDownList, DisplayMember = "Value", ValueMember = "Key" };
-                        List<KeyValuePair<object, string>> oItems = oList.ListItems(f);
-                        foreach (KeyValuePair<object, string> i in oItems)
-                            cmb.Items.Add(i);
                         cmb.Format += (s, e) => e.Value = ((KeyValuePair<object, string>)e.ListItem).Value;
-                        cmb.SelectedIndex = oItems.FindIndex(i => Convert.ToString(i.Key) == Convert.ToString(oValue));
+                        FillItems(cmb, f, oValue);
+                        if (f.DependsOn != null)
+                            ((ComboBox)oEditors[f.DependsOn]).SelectedIndexChanged += (s, e) => FillItems(cmb, f, null);
                         c = cmb;
                         break;
                     default:
@@ -422,6 +426,17 @@ namespace Masters
             MaximizeBox = false;
             MinimizeBox = false;
             ClientSize = new Size(425, y + 48);
+        }
+
+        /// <summary>The items of a list field (of a dependent one, for the value chosen in the field it follows), with oValue chosen.</summary>
+        void FillItems(ComboBox cmb, PlainField f, object oValue)
+        {
+            ComboBox cmbFrom = f.DependsOn == null ? null : (ComboBox)oEditors[f.DependsOn];
+            List<KeyValuePair<object, string>> oItems = oList.ListItems(f, cmbFrom == null || cmbFrom.SelectedIndex < 0 ? null : ((KeyValuePair<object, string>)cmbFrom.SelectedItem).Key);
+            cmb.Items.Clear();
+            foreach (KeyValuePair<object, string> i in oItems)
+                cmb.Items.Add(i);
+            cmb.SelectedIndex = oItems.FindIndex(i => Convert.ToString(i.Key) == Convert.ToString(oValue));
         }
 
         void btnOK_Click(object sender, EventArgs e)

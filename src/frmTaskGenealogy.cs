@@ -6,8 +6,9 @@ namespace Masters
 {
     /// <summary>
     /// Task genealogy: the tree of levels tasks are filed under (GENEALOGY rows of object TASK). Each level has a code,
-    /// a description and a parent; its level number and path strings follow from the parent. A level with sub-levels
-    /// or tasks is not removed. Changes mark the genealogy cache stale (CONFIG_GENO.CACHE_DIRTY).
+    /// a description and a parent (0: none, as the genealogy trees take it); its level number and path strings follow
+    /// from the parent. A level with sub-levels or tasks is not removed. Changes mark the genealogy cache stale
+    /// (CONFIG_GENO.CACHE_DIRTY).
     /// </summary>
     public class frmTaskGenealogy : frmPlainMasterList
     {
@@ -16,7 +17,7 @@ namespace Masters
                 new PlainField("LEVEL_CODE", "Level Code", PlainField.Kinds.Text, true),
                 new PlainField("LEVEL_DESCRIPTION", "Description", PlainField.Kinds.Text, true),
                 new PlainField("PARENT_GENO_KEY", "Parent Level", PlainField.Kinds.List, false, false,
-                    "SELECT GENO_KEY, GEN_STR_DISP_STYLE_CODE FROM GENEALOGY WHERE OBJECT = $1 ORDER BY GEN_STR_DISP_STYLE_CODE") { ListValues = new object[] { (int)Shared.enumObject.TASK } })
+                    "SELECT 0, '' UNION ALL SELECT GENO_KEY, GEN_STR_DISP_STYLE_CODE FROM GENEALOGY WHERE OBJECT = $1 ORDER BY 2") { ListValues = new object[] { (int)Shared.enumObject.TASK } })
         {
             oFixed["OBJECT"] = (int)Shared.enumObject.TASK;
             oInUse.Add(new KeyValuePair<string, string>("SELECT COUNT(*) FROM GENEALOGY WHERE PARENT_GENO_KEY = $1", "This level has sub-levels and cannot be removed."));
@@ -29,7 +30,7 @@ namespace Masters
             string sCode = oValues["LEVEL_CODE"].ToString();
             string sDesc = oValues["LEVEL_DESCRIPTION"].ToString();
             int iLevel = 0;
-            object oParent = oValues["PARENT_GENO_KEY"];
+            object oParent = oValues["PARENT_GENO_KEY"] = oValues["PARENT_GENO_KEY"] ?? 0;
             if (oParent != null)
             {
                 if (oOld != null && Convert.ToInt32(oParent) == Convert.ToInt32(oOld["GENO_KEY"]))

@@ -12,6 +12,19 @@ namespace WebApiStub
     static partial class Api
     {
         /// <summary>
+        /// The properties a rule can test: those of OBJECT_PROPERTIES, and the custom characteristics (PROPERTY_TYPE 2,
+        /// IS_CUSTOM 1, property id -(CHAR_ID * 10 + object type)) of the classes linked to documents (0) or tasks (1) at a
+        /// leaf level they are filed under (DP_LEVEL_DOC, DP_LEVEL_TASK), as the rule form reads them (FillCustomProp).
+        /// </summary>
+        const string sProperties = "(SELECT PROPERTY_ID, OBJECT_TYPE, DISPLAY_FIELD_NAME, FIELD_NAME, DATA_TYPE, FIELD_TYPE, LOV_TYPE, PROPERTY_TYPE, IS_CUSTOM,"
+            + " EDITOR_TYPE, TABLE_ALIAS, APPLICABLE_FOR_ASSIGN, APPLICABLE_FOR_ACTIVATION FROM OBJECT_PROPERTIES"
+            + " UNION SELECT -(M.CHAR_ID * 10 + L.OBJ_TYPE), L.OBJ_TYPE, M.CHAR_NAME, T.FIELD_NAME, M.DATA_TYPE, 0, M.LOV_TYPE, 2, 1, 0, NULL, 1, 1"
+            + " FROM CUSTOM_CHAR_MSTR M JOIN CUSTOM_CLASS_CHAR_MSTR C ON C.CHAR_ID = M.CHAR_ID JOIN CUSTOM_OBJ_TYPE_CLASS_LINK L ON L.CLASS_ID = C.CLASS_ID"
+            + " JOIN CUSTOM_OBJECT_TYPE_CHAR_LINK T ON T.CHAR_ID = M.CHAR_ID AND T.OBJECT_TYPE = L.FIELD_OBJECT_TYPE"
+            + " WHERE L.OBJ_TYPE_ID IN (SELECT GENO_KEY FROM DP_LEVEL_DOC WHERE L.OBJ_TYPE = 0 UNION SELECT GENO_KEY FROM DP_LEVEL_TASK WHERE L.OBJ_TYPE = 1)"
+            + " AND NOT EXISTS (SELECT 1 FROM GENEALOGY G WHERE G.PARENT_GENO_KEY = L.OBJ_TYPE_ID))";
+
+        /// <summary>
         /// CheckList/GetCheckListCriteria: the properties a checklist rule can test (of one object
         /// type when the OBJECT_TYPE filter is given), and the list values of those that have them.
         /// </summary>
@@ -23,7 +36,7 @@ namespace WebApiStub
             c.List("CHECKLIST_CRITERIA", c.Rows("SELECT P.PROPERTY_ID, P.OBJECT_TYPE, P.DISPLAY_FIELD_NAME AS DESCRIPTION, P.FIELD_NAME, P.DATA_TYPE,"
                 + " P.FIELD_TYPE, P.LOV_TYPE, P.PROPERTY_TYPE, P.IS_CUSTOM, P.EDITOR_TYPE, P.TABLE_ALIAS,"
                 + " COALESCE(P.APPLICABLE_FOR_ASSIGN, 0) AS APPLICABLE_FOR_ASSIGN, COALESCE(P.APPLICABLE_FOR_ACTIVATION, 0) AS APPLICABLE_FOR_ACTIVATION"
-                + " FROM OBJECT_PROPERTIES P WHERE 1 = 1" + sWhere + " ORDER BY P.OBJECT_TYPE, P.DISPLAY_FIELD_NAME", aParameters.ToArray()));
+                + " FROM " + sProperties + " P WHERE 1 = 1" + sWhere + " ORDER BY P.OBJECT_TYPE, P.DISPLAY_FIELD_NAME", aParameters.ToArray()));
             c.List("CHECKLIST_CRITERIA_LOV", c.Rows("SELECT L.PROPERTY_ID, L.LOV_VALUE, L.LOV_INT_VALUE FROM OBJECT_PROPERTY_LOV L"
                 + " JOIN OBJECT_PROPERTIES P ON P.PROPERTY_ID = L.PROPERTY_ID WHERE 1 = 1" + sWhere + " ORDER BY L.PROPERTY_ID, L.LOV_VALUE", aParameters.ToArray()));
         }
@@ -48,7 +61,7 @@ namespace WebApiStub
                 + " D.PROPERTY_TYPE, D.SL_NO, P.DISPLAY_FIELD_NAME AS DESCRIPTION, P.FIELD_TYPE, P.DATA_TYPE, P.FIELD_NAME, H.RULE_TYPE, P.LOV_TYPE,"
                 + " D.OBJECT_TYPE, NULL::text AS ROW_STATUS"
                 + " FROM CHECKLIST_RULE_DETAILS D JOIN CHECKLIST_RULE_HEADER H ON H.RULE_ID = D.RULE_ID"
-                + " LEFT JOIN OBJECT_PROPERTIES P ON P.PROPERTY_ID = D.PROPERTY_ID"
+                + " LEFT JOIN " + sProperties + " P ON P.PROPERTY_ID = D.PROPERTY_ID"
                 + " LEFT JOIN OBJECT_PROPERTY_LOV L ON P.FIELD_TYPE = 3 AND L.PROPERTY_ID = D.PROPERTY_ID AND L.LOV_INT_VALUE::text = D.PROPERTY_VALUE"
                 + " LEFT JOIN WF_STAGE_DET S ON P.FIELD_NAME = 'STAGE_NAME' AND S.STAGE_ID::text = D.PROPERTY_VALUE"
                 + " WHERE H.CHECKLIST_ID = @checklist AND H.RULE_TYPE = ANY(@types) ORDER BY D.RULE_ID, D.SL_NO", aParameters));
@@ -169,7 +182,7 @@ namespace WebApiStub
                 }
                 if (iOperation != 8 && iOperation != 11)
                     throw new Refusal("Unknown criterion operation " + iOperation + ".");
-                if (c.Count("SELECT COUNT(*) FROM OBJECT_PROPERTIES WHERE PROPERTY_ID = @property", ("property", Int(d, "PROPERTY_ID"))) == 0)
+                if (c.Count("SELECT COUNT(*) FROM " + sProperties + " P WHERE PROPERTY_ID = @property", ("property", Int(d, "PROPERTY_ID"))) == 0)
                     throw new Refusal("The property of a criterion does not exist.");
                 if (Int(d, "OPERATOR") < 1 || Int(d, "OPERATOR") > 16)
                     throw new Refusal("Unknown criterion operator " + Int(d, "OPERATOR") + ".");

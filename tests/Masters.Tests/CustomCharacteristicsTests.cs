@@ -193,6 +193,7 @@ namespace Masters.Tests
         public void FieldNamesReachTheUsersListAndTheReportMapping()
         {
             Ui.Reset();
+            Ui.StartWebApi();
             Ui.Exec("DELETE FROM CUSTOM_CLASS_MSTR; DELETE FROM CUSTOM_CHAR_MSTR; DELETE FROM CUSTOM_CLASS_CHAR_MSTR; DELETE FROM CUSTOM_OBJ_TYPE_CLASS_LINK; DELETE FROM CUSTOM_OBJECT_TYPE_CHAR_LINK; " +
                 "DELETE FROM DOC_ORG_MSTR WHERE CODE = 'HQ'; INSERT INTO DOC_ORG_MSTR (ID, CODE, DESCR) VALUES (9, 'HQ', 'Head Office'); INSERT INTO CUSTOM_CLASS_MSTR (CLASS_ID, CLASS_NAME) VALUES (1, 'Pump')");
             Ui.Run(() =>
@@ -206,7 +207,8 @@ namespace Masters.Tests
                 var o = Ui.Open<frmObjectGenelogy>();
                 Ui.When<frmPlainMasterEntry>(e => Enter(e, "cmbOBJ_TYPE", "User", "cmbOBJ_TYPE_ID", "Head Office", "cmbCLASS_ID", "Pump"));
                 Ui.Click(o, "btnAdd");
-                Ui.When<frmPlainMasterEntry>(e => Enter(e, "cmbOBJ_TYPE", "Document", "cmbOBJ_TYPE_ID", "Head Office", "cmbCLASS_ID", "Pump"));
+                // Documents are linked at a seeded leaf level, as the checklist rules read the links.
+                Ui.When<frmPlainMasterEntry>(e => Enter(e, "cmbOBJ_TYPE", "Document", "cmbOBJ_TYPE_ID", "P1>A1", "cmbCLASS_ID", "Pump"));
                 Ui.Click(o, "btnAdd");
                 Assert.Equal(2, Ui.Query("SELECT * FROM CUSTOM_OBJ_TYPE_CLASS_LINK WHERE FIELD_OBJECT_TYPE = OBJ_TYPE").Rows.Count);
                 Assert.Equal(2, Ui.Query("SELECT * FROM CUSTOM_OBJECT_TYPE_CHAR_LINK WHERE FIELD_NAME = 'COLOUR'").Rows.Count);
@@ -218,6 +220,12 @@ namespace Masters.Tests
                 var m = Ui.Open<frmCustomReportTemplateMapping>();
                 Assert.Single(Ui.Field<System.Data.DataSet>(m, "oDsHeaderItems").Tables[0].Select("FIELD_NAME = 'COLOUR' AND PARENT_ID = 2"));
                 m.Close();
+                var oTools = Ui.Tools;
+                var r = new frmCheckListAddPropertiesforRules(0, ref oTools, 1);
+                r.Show();
+                Application.DoEvents();
+                Assert.Single(Ui.Field<System.Data.DataSet>(r, "oDsProperty").Tables[0].Select("FIELD_NAME = 'COLOUR' AND PROPERTY_TYPE = 2"));
+                r.Close();
 
                 // Unlinked from the class, the characteristic leaves its readers.
                 Focus(Ui.Field<TreeList>(l, "xtlList"), "CHAR_ID", 1);
@@ -282,7 +290,7 @@ namespace Masters.Tests
                 Ui.When<frmPlainMasterEntry>(e =>
                 {
                     Enter(e, "cmbOBJ_TYPE", "User", "cmbCLASS_ID", "Pump");
-                    Assert.Equal("Please enter Organisation.", Ui.Messages.Last());
+                    Assert.Equal("Please enter Organisation / Level.", Ui.Messages.Last());
                     Enter(e, "cmbOBJ_TYPE_ID", "Head Office");
                 });
                 Ui.Click(f, "btnAdd");
