@@ -12,7 +12,8 @@ namespace Masters.Tests
         public void AddHeaderWarnsOnMissingValuesAndRefusesExistingDescription()
         {
             Ui.Reset();
-            Ui.Exec("DELETE FROM CHKL_HDR_MSTR; DELETE FROM CHKL_DTL_MSTR");
+            Ui.Exec("DELETE FROM CHKL_HDR_MSTR; DELETE FROM CHKL_DTL_MSTR; DELETE FROM CHECK_POINT_MASTER WHERE CHECK_POINT_ID = 9501");
+            Ui.Exec("INSERT INTO CHECK_POINT_MASTER (CHECK_POINT_ID, CHECK_POINT_DESCRIPTION) VALUES (9501, 'Scale shown')");
             Ui.Run(() =>
             {
                 var f = Ui.Open<frmCheckListHdrNew>();
@@ -55,6 +56,20 @@ namespace Masters.Tests
                 });
                 Ui.Click(f, "btnAdd");
                 Assert.Single(Ui.Query("SELECT * FROM CHKL_HDR_MSTR WHERE DESCR = 'Document checks' AND OBJ_TYPE = 1 AND GENO_KEY = 3").Rows);
+
+                // Its Check Points offer the List of Checkpoints; a ticked one is linked to the header.
+                var d = tree.FindNodeByFieldValue("DESCR", "Document checks");
+                tree.Selection.Clear();
+                d.Selected = true;
+                tree.FocusedNode = d;
+                Ui.When<frmCheckPoints>(c =>
+                {
+                    var l = Ui.Field<CheckedListBox>(c, "clbPoints");
+                    l.SetItemChecked(l.Items.IndexOf("Scale shown"), true);
+                    Ui.Click(c, "btnOK");
+                });
+                Ui.Click(f, "tsCheckPoints");
+                Assert.Single(Ui.Query("SELECT * FROM CHKL_DTL_MSTR D JOIN CHKL_HDR_MSTR H ON H.CHK_ID = D.CHK_ID WHERE H.DESCR = 'Document checks' AND D.CHK_DET_ID = 9501").Rows);
 
                 Ui.Exec("INSERT INTO CHKL_HDR_MSTR (CHK_ID, OBJ_TYPE, DESCR, OBJ_SUBTYPE) VALUES (9500, 4, 'Notice checks', 'CN')");
                 Ui.Click(f, "tsRefresh");

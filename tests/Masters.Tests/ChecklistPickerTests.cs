@@ -35,6 +35,12 @@ namespace Masters.Tests
                 Assert.True(f.bClickOk);
                 Assert.Equal("Drawing checks", f.oDsSel.Tables[2].Rows.Cast<DataRow>().Single()["ITEM_DESCRIPTION"]);
                 f.Close();
+                // Started by name, it lists the first checklist.
+                var g = (frmChklFilter)Program.OpenForm("frmChklFilter", oTools);
+                g.Show();
+                System.Windows.Forms.Application.DoEvents();
+                Assert.Equal(3, Ui.Field<DataSet>(g, "odsChklList").Tables[0].Rows.Count);
+                g.Close();
             });
         }
         static void OneChecklist()
