@@ -196,6 +196,8 @@ namespace Masters.Tests
             Ui.StartWebApi();
             Ui.Exec("DELETE FROM CUSTOM_CLASS_MSTR; DELETE FROM CUSTOM_CHAR_MSTR; DELETE FROM CUSTOM_CLASS_CHAR_MSTR; DELETE FROM CUSTOM_OBJ_TYPE_CLASS_LINK; DELETE FROM CUSTOM_OBJECT_TYPE_CHAR_LINK; " +
                 "DELETE FROM DOC_ORG_MSTR WHERE CODE = 'HQ'; INSERT INTO DOC_ORG_MSTR (ID, CODE, DESCR) VALUES (9, 'HQ', 'Head Office'); INSERT INTO CUSTOM_CLASS_MSTR (CLASS_ID, CLASS_NAME) VALUES (1, 'Pump')");
+            Ui.Exec("DELETE FROM GENEALOGY WHERE GENO_KEY = 9701; DELETE FROM DP_LEVEL_DOC WHERE GENO_KEY = 9701; INSERT INTO DP_LEVEL_DOC (GENO_KEY) VALUES (9701); " +
+                "INSERT INTO GENEALOGY (GENO_KEY, PARENT_GENO_KEY, OBJECT, LEVEL_NUMBER, LEVEL_CODE, GENEALOGY_STRING) VALUES (9701, 0, 0, 0, 'L9', 'L9')");
             Ui.Run(() =>
             {
                 var c = Ui.Open<frmCustomCharMaster>();
@@ -207,8 +209,8 @@ namespace Masters.Tests
                 var o = Ui.Open<frmObjectGenelogy>();
                 Ui.When<frmPlainMasterEntry>(e => Enter(e, "cmbOBJ_TYPE", "User", "cmbOBJ_TYPE_ID", "Head Office", "cmbCLASS_ID", "Pump"));
                 Ui.Click(o, "btnAdd");
-                // Documents are linked at a seeded leaf level, as the checklist rules read the links.
-                Ui.When<frmPlainMasterEntry>(e => Enter(e, "cmbOBJ_TYPE", "Document", "cmbOBJ_TYPE_ID", "P1>A1", "cmbCLASS_ID", "Pump"));
+                // Documents are linked at a leaf level they are filed under, as the checklist rules read the links.
+                Ui.When<frmPlainMasterEntry>(e => Enter(e, "cmbOBJ_TYPE", "Document", "cmbOBJ_TYPE_ID", "L9", "cmbCLASS_ID", "Pump"));
                 Ui.Click(o, "btnAdd");
                 Assert.Equal(2, Ui.Query("SELECT * FROM CUSTOM_OBJ_TYPE_CLASS_LINK WHERE FIELD_OBJECT_TYPE = OBJ_TYPE").Rows.Count);
                 Assert.Equal(2, Ui.Query("SELECT * FROM CUSTOM_OBJECT_TYPE_CHAR_LINK WHERE FIELD_NAME = 'COLOUR'").Rows.Count);
@@ -231,7 +233,7 @@ namespace Masters.Tests
                 Focus(Ui.Field<TreeList>(l, "xtlList"), "CHAR_ID", 1);
                 Ui.Click(l, "btnRemove");
                 Assert.Equal(0, Ui.Query("SELECT * FROM CUSTOM_OBJECT_TYPE_CHAR_LINK").Rows.Count);
-                Ui.Exec("DELETE FROM CUSTOM_OBJ_TYPE_CLASS_LINK");
+                Ui.Exec("DELETE FROM CUSTOM_OBJ_TYPE_CLASS_LINK; DELETE FROM GENEALOGY WHERE GENO_KEY = 9701; DELETE FROM DP_LEVEL_DOC WHERE GENO_KEY = 9701");
                 c.Close(); l.Close(); o.Close();
             });
         }
