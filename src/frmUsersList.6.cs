@@ -116,7 +116,7 @@ namespace Masters
                                 // statement grows with the number of members in the group.
                                 if (sUserNames.Length > 0)
                                 {
-                                    sqry[0] = sqry[0] + " AND " + sUserNames + " ORDER BY USER_MSTR.USER_NAME ";
+                                    sqry[0] = sqry[0] + " AND (" + sUserNames + ") ORDER BY USER_MSTR.USER_NAME ";
                                 }
                                 else
                                 {

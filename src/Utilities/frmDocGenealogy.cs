@@ -6,9 +6,10 @@ using System.Windows.Forms;
 namespace Utilities
 {
     /// <summary>
-    /// Ticks document genealogies (GENEALOGY: GENO_KEY, GENEALOGY_STRING). sGeno comes in and goes
-    /// out as the comma-separated GENO_KEYs of the ticked genealogies; after Cancel it keeps the
-    /// keys given. iObject names the object type the genealogy is chosen for (0 = documents).
+    /// Ticks document genealogies (GENEALOGY: GENO_KEY, GENEALOGY_STRING): the levels of the object type
+    /// iObject names (GENEALOGY.OBJECT, 0 = documents) that have a DP_LEVEL_DOC row, which a list is
+    /// saved to. sGeno comes in and goes out as the comma-separated GENO_KEYs of the ticked
+    /// genealogies; after Cancel it keeps the keys given.
     /// </summary>
     public class frmDocGenealogy : Search.frmSearchList
     {
@@ -29,8 +30,9 @@ namespace Utilities
         private void frmDocGenealogy_Load(object sender, EventArgs e)
         {
             string sErr = string.Empty;
-            DataSet oDs = new DataSet();
-            if (oTools.GetData(oTools.Native, new string[] { "*, SELECT GENO_KEY, GENEALOGY_STRING FROM GENEALOGY ORDER BY GENEALOGY_STRING" }, ref oDs, ref sErr) != 1)
+            DataTable oDt = null;
+            if (oTools.RunParameterised("SELECT GENO_KEY, GENEALOGY_STRING FROM GENEALOGY WHERE OBJECT = $1 AND GENO_KEY IN (SELECT GENO_KEY FROM DP_LEVEL_DOC)"
+                + " ORDER BY GENEALOGY_STRING", ref oDt, ref sErr, iObject) != 1)
             {
                 MessageBox.Show(sErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 Close();
@@ -39,7 +41,7 @@ namespace Utilities
             List<string> oChosen = new List<string>();
             foreach (string sKey in sGeno.Split(','))
                 if (sKey.Trim().Length > 0) oChosen.Add(sKey.Trim());
-            SetRows("Document Genealogy", oDs.Tables[0], new string[] { "GENEALOGY_STRING" }, new string[] { "Genealogy" }, true, "GENO_KEY", oChosen);
+            SetRows("Document Genealogy", oDt, new string[] { "GENEALOGY_STRING" }, new string[] { "Genealogy" }, true, "GENO_KEY", oChosen);
         }
 
         private void frmDocGenealogy_FormClosing(object sender, FormClosingEventArgs e)

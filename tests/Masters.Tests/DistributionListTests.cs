@@ -10,7 +10,7 @@ namespace Masters.Tests
     {
         const string Setup = "DELETE FROM DISTRIBUTION_LIST_MSTR; DELETE FROM DISTRIBUTION_LIST_USERS; DELETE FROM DISTRIBUTION_LIST_GROUP; "
             + "DELETE FROM USERS_IN_GROUP WHERE LOGIN_NAME IN ('dlu1', 'dlu2'); DELETE FROM USER_MSTR WHERE LOGIN_NAME IN ('dlu1', 'dlu2'); "
-            + "DELETE FROM USER_GROUP_MSTR WHERE GROUP_CODE = 901; "
+            + "DELETE FROM USER_GROUP_MSTR WHERE GROUP_CODE = 901; DELETE FROM DP_LEVEL_DOC WHERE GENO_KEY IN (3, 4); INSERT INTO DP_LEVEL_DOC (GENO_KEY) VALUES (3), (4); "
             + "INSERT INTO USER_MSTR (LOGIN_ID, LOGIN_NAME, USER_NAME, USERDISABLED, IS_DELETED) VALUES (901, 'dlu1', 'Dora Lee', 0, 0), (902, 'dlu2', 'Dan Lund', 0, 0); "
             + "INSERT INTO USER_GROUP_MSTR (GROUP_CODE, GROUP_DESC, IS_VEND) VALUES (901, 'Reviewers', 0); "
             + "INSERT INTO USERS_IN_GROUP (GROUP_CODE, LOGIN_NAME) VALUES (901, 'dlu1'), (901, 'dlu2')";
@@ -42,6 +42,15 @@ namespace Masters.Tests
                     Ui.Click(e, "btnUser");
                     Ui.When<Utilities.frmGroupList>(g => Tick(g, "Reviewers"));
                     Ui.Click(e, "btnUserGroup");
+                    // The genealogy picker offers the document levels a list is saved to (DP_LEVEL_DOC) only.
+                    Ui.When<Utilities.frmDocGenealogy>(g =>
+                    {
+                        var rows = Ui.Field<DataGridView>(g, "grdRows").Rows.Cast<DataGridViewRow>().ToList();
+                        Assert.Equal("3,4", string.Join(",", rows.Select(r => ((System.Data.DataRowView)r.DataBoundItem)["GENO_KEY"])));
+                        Tick(g, rows.Select(r => (string)r.Cells["GENEALOGY_STRING"].FormattedValue).ToArray());
+                    });
+                    Ui.Field<TabControl>(e, "tabControl1").SelectedIndex = 1;
+                    Ui.Click(e, "btnGenoAdd");
                     Ui.Click(e, "btnOk");
                     // Each group needs its user type (To, Cc, ...), chosen in the group grid.
                     Assert.Equal("Please select the user type for every user and group.", Ui.Messages.Last());
@@ -53,6 +62,7 @@ namespace Masters.Tests
                 var id = Ui.Query("SELECT DIST_LIST_ID FROM DISTRIBUTION_LIST_MSTR WHERE DIST_LIST_CODE = 'DL1'").Rows[0][0];
                 Assert.Equal(2, Ui.Query("SELECT * FROM DISTRIBUTION_LIST_USERS WHERE DIST_LIST_ID = " + id).Rows.Count);
                 Assert.Equal(901, Ui.Query("SELECT GROUP_CODE FROM DISTRIBUTION_LIST_GROUP WHERE DIST_LIST_ID = " + id).Rows[0][0]);
+                Assert.Equal(2, Ui.Query("SELECT * FROM DP_LEVEL_DOC WHERE DIST_LIST_ID = " + id).Rows.Count);
 
                 // A project took the list for its transmittal type TT1; the change is applied to it.
                 Ui.Exec("DELETE FROM ORDER_MASTER WHERE ORDER_ID = 901; DELETE FROM DISTRIBUTION_LIST_ORDER_GROUP; "

@@ -170,8 +170,8 @@ namespace Masters.Tests
         {
             Clean();
             Ui.Exec("INSERT INTO USER_MSTR (LOGIN_NAME, USER_NAME, ORIGIN_CODE, DISPLN_CODE, ORIGIN_ID) VALUES ('mtwain', 'Mark Twain', 'I', 'DSN', 901); " +
-                "INSERT INTO USER_MSTR (LOGIN_NAME, USER_NAME, ORIGIN_CODE, USERDISABLED, IS_DELETED) VALUES ('jgone', 'Jane Gone', 'I', 1, 1); " +
-                "INSERT INTO USERS_IN_GROUP (GROUP_CODE, IS_PRIMARY, LOGIN_NAME) VALUES (501, 1, 'jroe'), (502, 1, 'mtwain')");
+                "INSERT INTO USER_MSTR (LOGIN_NAME, USER_NAME, ORIGIN_CODE, USERDISABLED, IS_DELETED) VALUES ('ngone', 'Jane Gone', 'I', 1, 1); " +
+                "INSERT INTO USERS_IN_GROUP (GROUP_CODE, IS_PRIMARY, LOGIN_NAME) VALUES (501, 1, 'jroe'), (502, 1, 'mtwain'), (502, 0, 'ngone')");
             Ui.Run(() =>
             {
                 var f = Ui.Open<frmUsersList>();
@@ -207,6 +207,9 @@ namespace Masters.Tests
                 tsSearch.Text = "Che";
                 Assert.Empty(Ui.Messages);
                 Assert.Equal(new[] { "mtwain" }, ((System.Data.DataView)gc.DataSource).Cast<System.Data.DataRowView>().Select(r => r["LOGIN_NAME"].ToString()));
+                // The Search button lists the group's active members only, without the deleted one.
+                Ui.Click(f, "btnSearch");
+                Assert.Equal(new[] { "mtwain" }, ((System.Data.DataView)gc.DataSource).Table.Rows.Cast<System.Data.DataRow>().Select(r => r["LOGIN_NAME"].ToString()));
                 f.Close();
             });
         }

@@ -242,6 +242,10 @@ namespace DevExpress.XtraEditors
             host.Margin = Padding.Empty;
             host.Padding = Padding.Empty;
             host.AutoSize = false;
+            // The content takes the drop-down's font before it is measured (a calendar sizes itself by its font), and
+            // lies at the host's top left.
+            content.Font = dropDown.Font;
+            host.ControlAlign = ContentAlignment.TopLeft;
             host.Size = content.Size;
             dropDown.Items.Add(host);
             dropDown.Closed += (sender, e) =>

@@ -288,6 +288,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         private void Editor_Leave(object sender, EventArgs e)
         {
             ((Control)sender).Leave -= Editor_Leave;
+            // The value reaches the cell at once, before the click that took the focus is handled; the editor
+            // closes afterwards.
+            view.PostEditor();
             if (IsHandleCreated && !IsDisposed)
                 BeginInvoke(new MethodInvoker(view.OnEditorLeft));
         }
