@@ -1523,8 +1523,9 @@ CREATE FUNCTION fnGetuserID(p_login_name citext) RETURNS integer LANGUAGE sql ST
 
 -- FETCH_CLASS_CHAR classId, #charId#charId#: the dependency rows of a class for one set of dependent
 -- characteristics (frmDependencies.cs), one row per POSITION with one column per characteristic of the
--- class, named by its FIELD_NAME and holding its VALUE. The columns vary with the class, so the rows
--- come back through a cursor, which the SQL Server stand-in reads.
+-- class, named by its FIELD_NAME and holding its VALUE, in the order of the form's class-characteristics
+-- query (the form reads them by index), then POSITION and DEP_CHAR_IDS. The columns vary with the class,
+-- so the rows come back through a cursor, which the SQL Server stand-in reads.
 CREATE FUNCTION FETCH_CLASS_CHAR(p_class_id integer, p_dep_char_ids text) RETURNS refcursor LANGUAGE plpgsql AS $$
 DECLARE
     cols text := '';
@@ -1535,9 +1536,9 @@ BEGIN
               INNER JOIN CUSTOM_OBJECT_TYPE_CHAR_LINK COT ON CM.CHAR_ID = COT.CHAR_ID
               INNER JOIN CUSTOM_CLASS_CHAR_MSTR CCM ON CM.CHAR_ID = CCM.CHAR_ID AND CCM.CLASS_ID = p_class_id AND CCM.IS_OBSOLETE <> 1
     LOOP
-        cols := cols || format(', max(CASE WHEN CHAR_ID = %s THEN VALUE END) AS %I', ch.CHAR_ID, ch.FIELD_NAME::text);
+        cols := cols || format('max(CASE WHEN CHAR_ID = %s THEN VALUE END) AS %I, ', ch.CHAR_ID, ch.FIELD_NAME::text);
     END LOOP;
-    OPEN cur FOR EXECUTE format('SELECT POSITION%s FROM CLASS_CHAR_DEPENDENCIES WHERE CLASS_ID = %s AND DEP_CHAR_IDS = %L GROUP BY POSITION ORDER BY POSITION',
+    OPEN cur FOR EXECUTE format('SELECT %sPOSITION, DEP_CHAR_IDS FROM CLASS_CHAR_DEPENDENCIES WHERE CLASS_ID = %s AND DEP_CHAR_IDS = %L GROUP BY POSITION, DEP_CHAR_IDS ORDER BY POSITION',
         cols, p_class_id, p_dep_char_ids);
     RETURN cur;
 END
