@@ -252,6 +252,8 @@ namespace DevExpress.XtraEditors
             {
                 if (closed != null)
                     closed();
+                // The content took the focus when the drop-down opened; the editor takes it back for its keys.
+                Focus();
                 BeginInvokeDispose(dropDown);
             };
             dropDown.Show(this, new Point(0, Height));
