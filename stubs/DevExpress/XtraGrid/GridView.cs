@@ -310,12 +310,17 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             int prev = focusedRowHandle;
             object focusedKey = RowKey(focusedRowHandle);
+            object editingKey = RowKey(editingRowHandle);
             List<object> selectedKeys = new List<object>();
             foreach (int handle in selectedRows)
                 selectedKeys.Add(RowKey(handle));
             if (newRow != null && list != null && !list.Contains(newRow))
                 newRow = null;
             BuildRows();
+            // An editor whose row is gone or moved closes without taking its value: it must not write into the row now
+            // at its place (as when the data source changes under the editor).
+            if (editingRowHandle >= 0 && HandleOfKey(editingKey) != editingRowHandle)
+                HideEditor();
             int focused = HandleOfKey(focusedKey);
             if (focused == GridControl.InvalidRowHandle && prev != NewItemRowHandle && prev != AutoFilterRowHandle)
             {
@@ -1635,6 +1640,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>Writes the editor's value into the cell after ValidatingEditor; false when refused.</summary>
         private bool PostEditorCore()
         {
+            EnsureData();
             if (activeEditor == null)
                 return true;
             object value = activeEditorItem.GetEditorValue(activeEditor);
