@@ -574,6 +574,7 @@ namespace Masters
             this.gvTriggerCriteria.FocusedRowChanged += new DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventHandler(this.gvTriggCriteria_FocusedRowChanged);
             this.gvTriggerCriteria.FocusedColumnChanged += new DevExpress.XtraGrid.Views.Base.FocusedColumnChangedEventHandler(this.gvTriggCriteria_FocusedColumnChanged);
             this.gvTriggerCriteria.ValidateRow += new DevExpress.XtraGrid.Views.Base.ValidateRowEventHandler(this.gvTriggerCriteria_ValidateRow);
+            this.gvTriggerCriteria.CellValueChanged += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(this.gvCritriea_CellValueChanged);
             // 
             // gridColumn3
             // 

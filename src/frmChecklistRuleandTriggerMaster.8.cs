@@ -700,9 +700,15 @@ namespace Masters
             }
         }
 
+        /// <summary>
+        /// A cell edited in a criteria grid (assign or trigger: Operator, Append Condition, brackets
+        /// or Value) marks a loaded criterion ("O") as updated ("U") so the save includes it.
+        /// </summary>
         private void gvCritriea_CellValueChanged(object sender, DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs e)
         {
-
+            DataRow dr = (sender as ColumnView).GetDataRow(e.RowHandle);
+            if (dr != null && dr["ROW_STATUS"].ToString() == "O")
+                dr["ROW_STATUS"] = "U";
         }
 
         /// <summary>

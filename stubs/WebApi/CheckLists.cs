@@ -45,7 +45,7 @@ namespace WebApiStub
         /// CheckList/GetChecklistRules: the rules of checklist CHECKLIST_ID of the rule types its
         /// FILTER_CONDITION_HEADER names ("AND RULE_TYPE = n" or "AND RULE_TYPE IN(n,m)"), with
         /// their criteria and item filters: CHECKLIST_RULE_HEADER, CHECKLIST_RULE_DETAILS (the stored
-        /// PROPERTY_VALUE, and DESCRIPTION_DISPLAY, the text shown for it) and CHECKLIST_RULE_FILTER.
+        /// PROPERTY_VALUE, DESCRIPTION_DISPLAY, the text shown for it, and ROW_STATUS 'O', a loaded criterion) and CHECKLIST_RULE_FILTER.
         /// </summary>
         static void GetChecklistRules(Call c)
         {
@@ -59,7 +59,7 @@ namespace WebApiStub
             c.List("CHECKLIST_RULE_DETAILS", c.Rows("SELECT D.RULE_DETAIL_ID, D.CHECKLIST_ID, D.RULE_ID, D.CONDITION1, D.CONDITION2, D.PROPERTY_ID, D.OPERATOR,"
                 + " D.PROPERTY_VALUE, COALESCE(L.LOV_VALUE, S.STAGE_NAME, D.PROPERTY_VALUE) AS DESCRIPTION_DISPLAY, D.PROPERTY_KEY_VALUE, D.CONDITION3,"
                 + " D.PROPERTY_TYPE, D.SL_NO, P.DISPLAY_FIELD_NAME AS DESCRIPTION, P.FIELD_TYPE, P.DATA_TYPE, P.FIELD_NAME, H.RULE_TYPE, P.LOV_TYPE,"
-                + " D.OBJECT_TYPE, NULL::text AS ROW_STATUS"
+                + " D.OBJECT_TYPE, 'O'::text AS ROW_STATUS"
                 + " FROM CHECKLIST_RULE_DETAILS D JOIN CHECKLIST_RULE_HEADER H ON H.RULE_ID = D.RULE_ID"
                 + " LEFT JOIN " + sProperties + " P ON P.PROPERTY_ID = D.PROPERTY_ID"
                 + " LEFT JOIN OBJECT_PROPERTY_LOV L ON P.FIELD_TYPE = 3 AND L.PROPERTY_ID = D.PROPERTY_ID AND L.LOV_INT_VALUE::text = D.PROPERTY_VALUE"

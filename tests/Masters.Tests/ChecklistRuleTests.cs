@@ -18,15 +18,15 @@ namespace Masters.Tests
             Ui.Exec("INSERT INTO CHKL_MST_HDR (CHKL_ID, DESCR, LEVEL, SLNO, RECURRING_TYPE) VALUES (9200, 'CL1', 0, 1, 1)");
         }
 
-        /// <summary>Clicks the Value cell of trigger criterion iRow (the detail view of the trigger rules) and returns the editor it opens.</summary>
-        static Control ClickValue(frmChecklistRuleandTriggerMaster m, int iRow)
+        /// <summary>Clicks the Value (or sField) cell of trigger criterion iRow (the detail view of the trigger rules) and returns the editor it opens.</summary>
+        static Control ClickValue(frmChecklistRuleandTriggerMaster m, int iRow, string sField = "PROPERTY_VALUE")
         {
             // The rule opened (its "+"), as after the grid is read again.
             FocusRule(m);
             Ui.Field<GridView>(m, "gvTriggerRules").SetMasterRowExpanded(0, true);
             var criteria = Ui.Field<GridView>(m, "gvTriggerCriteria");
             var host = Ui.Field<GridControl>(m, "grdTriggerRule").Controls.OfType<Panel>().Single(p => p.Visible).Controls.OfType<DataGridView>().Single();
-            var cell = host.GetCellDisplayRectangle(host.Columns[criteria.Columns["PROPERTY_VALUE"].Name].Index, iRow, false);
+            var cell = host.GetCellDisplayRectangle(host.Columns[criteria.Columns[sField].Name].Index, iRow, false);
             typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(host, new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.X + 5, cell.Y + 5, 0) });
             host.Refresh();
@@ -114,9 +114,24 @@ namespace Masters.Tests
                 Assert.Single(Ui.Query("SELECT * FROM CHECKLIST_RULE_DETAILS WHERE PROPERTY_ID = 1 AND PROPERTY_VALUE = 'DOC-001' AND SL_NO = 2").Rows);
                 Assert.Single(Ui.Query("SELECT * FROM CHECKLIST_RULE_DETAILS WHERE PROPERTY_ID = 103 AND PROPERTY_VALUE = 'Review' AND PROPERTY_KEY_VALUE = '1' AND SL_NO = 1").Rows);
             }));
+            // An edit of a saved criterion alone is saved: the Value, then the Operator.
             Ui.Run(() => WithRules(m =>
             {
-                Assert.Equal(new[] { "Review", "DOC-001" }, Ui.Field<DataSet>(m, "oDsTriggerRules").Tables[1].Select("", "SL_NO").Select(r => r["PROPERTY_VALUE"].ToString()));
+                ClickValue(m, 1).Text = "DOC-002";
+                Ui.Field<GridView>(m, "gvTriggerCriteria").PostEditor();
+                Ui.Click(m, "btnOk");
+            }));
+            Assert.Single(Ui.Query("SELECT * FROM CHECKLIST_RULE_DETAILS WHERE PROPERTY_VALUE = 'DOC-002' AND OPERATOR = 1").Rows);
+            Ui.Run(() => WithRules(m =>
+            {
+                ((DevExpress.XtraEditors.ImageComboBoxEdit)ClickValue(m, 1, "OPERATOR")).EditValue = 3;
+                Ui.Field<GridView>(m, "gvTriggerCriteria").PostEditor();
+                Ui.Click(m, "btnOk");
+            }));
+            Assert.Single(Ui.Query("SELECT * FROM CHECKLIST_RULE_DETAILS WHERE PROPERTY_VALUE = 'DOC-002' AND OPERATOR = 3").Rows);
+            Ui.Run(() => WithRules(m =>
+            {
+                Assert.Equal(new[] { "Review", "DOC-002" }, Ui.Field<DataSet>(m, "oDsTriggerRules").Tables[1].Select("", "SL_NO").Select(r => r["PROPERTY_VALUE"].ToString()));
                 FocusRule(m);
                 Ui.When<frmCheckListRuleCreation>(r =>
                 {
