@@ -389,33 +389,14 @@ namespace Masters.Tests
                 var ds = Ui.Field<System.Data.DataSet>(f, "dsClassCharacteristicsValue");
                 Assert.Equal("C", ds.Tables[0].Rows[0]["PTYPE"]);
                 Assert.Equal("100", ds.Tables[0].Rows[0]["FLOW"]);
-                f.Close();
-            });
-        }
-
-        [Fact]
-        public void OlderDependenciesFormSavesCombination()
-        {
-            Ui.Reset();
-            Ui.Exec("DELETE FROM CUSTOM_CLASS_MSTR; DELETE FROM CUSTOM_CHAR_MSTR; DELETE FROM CUSTOM_CLASS_CHAR_MSTR; DELETE FROM CUSTOM_OBJECT_TYPE_CHAR_LINK; " +
-                "DELETE FROM CLASS_CHAR_DEPENDENCIES; DELETE FROM CUSTOM_LOV_MSTR");
-            Ui.Exec("INSERT INTO CUSTOM_CLASS_MSTR (CLASS_ID, CLASS_NAME) VALUES (1, 'Pump'); " +
-                "INSERT INTO CUSTOM_CHAR_MSTR (CHAR_ID, CHAR_NAME, DATA_TYPE, LOV_TYPE, FIELD_SIZE) VALUES (1, 'Type', 1, 0, 20), (2, 'Flow', 1, 0, 20); " +
-                "INSERT INTO CUSTOM_OBJECT_TYPE_CHAR_LINK (CHAR_ID, FIELD_NAME, OBJECT_TYPE) VALUES (2, 'FLOW', 20), (1, 'PTYPE', 20); " +
-                "INSERT INTO CUSTOM_CLASS_CHAR_MSTR (CLASS_ID, CHAR_ID, IS_OBSOLETE) VALUES (1, 1, 0), (1, 2, 0)");
-            Ui.Run(() =>
-            {
-                var f = Ui.Open<frmDependencies>();
-                Ui.Field<ComboBox>(f, "cbClasses").SelectedValue = 1;
-                Ui.Field<DevExpress.XtraEditors.CheckedComboBoxEdit>(f, "ccbeDependents").EditValue = "1";
-                var gv = Ui.Field<DevExpress.XtraGrid.Views.BandedGrid.BandedGridView>(f, "gvDependencies");
                 // A combination typed into the new item row (GridControl.NewItemRowHandle), saved on leaving it.
+                var gv = Ui.Field<DevExpress.XtraGrid.Views.BandedGrid.BandedGridView>(f, "gvDependencies");
                 const int iNewRow = int.MinValue + 1;
                 gv.FocusedRowHandle = iNewRow;
-                gv.SetRowCellValue(iNewRow, gv.Columns["PTYPE"], "C");
-                gv.SetRowCellValue(iNewRow, gv.Columns["FLOW"], "100");
+                gv.SetRowCellValue(iNewRow, gv.Columns["PTYPE"], "D");
+                gv.SetRowCellValue(iNewRow, gv.Columns["FLOW"], "200");
                 gv.FocusedRowHandle = int.MinValue + 2; // the auto filter row
-                Assert.Equal(new object[] { "C", "100" }, Ui.Query("SELECT VALUE FROM CLASS_CHAR_DEPENDENCIES WHERE CLASS_ID = 1 AND DEP_CHAR_IDS = '#1#' AND POSITION = 1 ORDER BY CHAR_ID")
+                Assert.Equal(new object[] { "D", "200" }, Ui.Query("SELECT VALUE FROM CLASS_CHAR_DEPENDENCIES WHERE CLASS_ID = 1 AND DEP_CHAR_IDS = '#1#2#' AND POSITION = 2 ORDER BY CHAR_ID")
                     .Rows.Cast<System.Data.DataRow>().Select(r => r[0]));
                 f.Close();
             });
