@@ -31,22 +31,19 @@ namespace Masters
             string sDesc = oValues["LEVEL_DESCRIPTION"].ToString();
             int iLevel = 0;
             object oParent = oValues["PARENT_GENO_KEY"] = oValues["PARENT_GENO_KEY"] ?? 0;
-            if (oParent != null)
+            if (oOld != null && Convert.ToInt32(oParent) == Convert.ToInt32(oOld["GENO_KEY"]))
+                return "A level cannot be its own parent.";
+            DataTable oRows = null;
+            string sErr = string.Empty;
+            if (oTools.RunParameterised("SELECT LEVEL_NUMBER, GEN_STR_DISP_STYLE_CODE, GEN_STR_DISP_STYLE_DESCR FROM GENEALOGY WHERE GENO_KEY = $1",
+                ref oRows, ref sErr, Convert.ToInt32(oParent)) != 1)
+                return sErr;
+            if (oRows.Rows.Count == 1)
             {
-                if (oOld != null && Convert.ToInt32(oParent) == Convert.ToInt32(oOld["GENO_KEY"]))
-                    return "A level cannot be its own parent.";
-                DataTable oRows = null;
-                string sErr = string.Empty;
-                if (oTools.RunParameterised("SELECT LEVEL_NUMBER, GEN_STR_DISP_STYLE_CODE, GEN_STR_DISP_STYLE_DESCR FROM GENEALOGY WHERE GENO_KEY = $1",
-                    ref oRows, ref sErr, Convert.ToInt32(oParent)) != 1)
-                    return sErr;
-                if (oRows.Rows.Count == 1)
-                {
-                    DataRow p = oRows.Rows[0];
-                    iLevel = Convert.ToInt32(p["LEVEL_NUMBER"]) + 1;
-                    sCode = p["GEN_STR_DISP_STYLE_CODE"] + "/" + sCode;
-                    sDesc = p["GEN_STR_DISP_STYLE_DESCR"] + "/" + sDesc;
-                }
+                DataRow p = oRows.Rows[0];
+                iLevel = Convert.ToInt32(p["LEVEL_NUMBER"]) + 1;
+                sCode = p["GEN_STR_DISP_STYLE_CODE"] + "/" + sCode;
+                sDesc = p["GEN_STR_DISP_STYLE_DESCR"] + "/" + sDesc;
             }
             // The same code may occur once under one parent.
             DataTable oSame = null;
