@@ -148,7 +148,7 @@ namespace Masters
             DataTable oDt = Run("SELECT CALENDAR_NAME, HOURS_DAY, HOURS_WEEK, HOURS_MONTH FROM CALENDAR_MASTER WHERE CALENDAR_ID = $1", iCalendarId);
             if (oDt == null || oDt.Rows.Count == 0)
             {
-                MessageBox.Show(WMsg.MsgManager.GetMessage("M_2038"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(WMsg.MsgManager.GetMessage("M_2039"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 BeginInvoke((Action)Close);
                 return;
             }
@@ -239,7 +239,7 @@ namespace Masters
         {
             if (grdHolidays.CurrentRow == null)
             {
-                MessageBox.Show(WMsg.MsgManager.GetMessage("M_2038"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(WMsg.MsgManager.GetMessage("M_2039"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
             DateTime dtDay = Convert.ToDateTime(((DataRowView)grdHolidays.CurrentRow.DataBoundItem)["DATE"]);

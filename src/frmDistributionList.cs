@@ -74,7 +74,7 @@ namespace Masters
         {
             if (xtlDistList.FocusedNode == null)
             {
-                MessageBox.Show(WMsg.MsgManager.GetMessage("M_2038"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(WMsg.MsgManager.GetMessage("M_2039"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return null;
             }
             return ((DataRowView)xtlDistList.GetDataRecordByNode(xtlDistList.FocusedNode)).Row;

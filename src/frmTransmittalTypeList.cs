@@ -75,7 +75,7 @@ namespace Masters
         {
             if (xtlTransType.FocusedNode == null)
             {
-                MessageBox.Show(WMsg.MsgManager.GetMessage("M_2038"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(WMsg.MsgManager.GetMessage("M_2039"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return null;
             }
             return Convert.ToString(xtlTransType.FocusedNode.GetValue("TRANS_CODE"));

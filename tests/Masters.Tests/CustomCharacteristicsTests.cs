@@ -398,6 +398,18 @@ namespace Masters.Tests
                 gv.FocusedRowHandle = int.MinValue + 2; // the auto filter row
                 Assert.Equal(new object[] { "D", "200" }, Ui.Query("SELECT VALUE FROM CLASS_CHAR_DEPENDENCIES WHERE CLASS_ID = 1 AND DEP_CHAR_IDS = '#1#2#' AND POSITION = 2 ORDER BY CHAR_ID")
                     .Rows.Cast<System.Data.DataRow>().Select(r => r[0]));
+                Assert.Contains("Dependency added successfully.", Ui.Messages);
+                // The same combination again is refused and kept focused; Escape drops it and the form goes on.
+                gv.FocusedRowHandle = iNewRow;
+                gv.SetRowCellValue(iNewRow, gv.Columns["PTYPE"], "D");
+                gv.SetRowCellValue(iNewRow, gv.Columns["FLOW"], "200");
+                gv.FocusedRowHandle = int.MinValue + 2;
+                Assert.Equal(iNewRow, gv.FocusedRowHandle);
+                var oGrid = Ui.Field<DevExpress.XtraGrid.GridControl>(f, "gcDependencies").Controls.OfType<DataGridView>().Single();
+                typeof(Control).GetMethod("ProcessDialogKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(oGrid, new object[] { Keys.Escape });
+                gv.FocusedRowHandle = int.MinValue + 2;
+                Assert.Equal(int.MinValue + 2, gv.FocusedRowHandle);
+                Assert.Equal(4, System.Convert.ToInt32(Ui.Query("SELECT COUNT(*) FROM CLASS_CHAR_DEPENDENCIES").Rows[0][0]));
                 f.Close();
             });
         }

@@ -87,6 +87,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         private object newRow;
         // The focused row was changed since it got focus; it is validated when it loses focus.
         private bool rowModified;
+        // The focused row's values before its first change (Escape puts them back).
+        private object[] rowBackup;
         private bool validatingRow;
         // The open cell editor.
         private Control activeEditor;
@@ -807,6 +809,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             object item = GetRowItem(rowHandle);
             if (item == null || IsGroupRow(rowHandle))
                 return;
+            if (rowHandle == focusedRowHandle && !rowModified)
+                rowBackup = item is DataRowView ? ((DataRowView)item).Row.ItemArray : null;
             SetItemValue(item, column, value);
             if (rowHandle == focusedRowHandle)
                 rowModified = true;
@@ -1769,6 +1773,28 @@ namespace DevExpress.XtraGrid.Views.Grid
                 list.Remove(row);
         }
 
+        /// <summary>Drops a new row or puts back an edited row's values (Escape with no editor open); false when the row is unchanged.</summary>
+        internal bool CancelRowEdit()
+        {
+            if (!rowModified)
+                return false;
+            if (focusedRowHandle == NewItemRowHandle)
+                CancelNewRow();
+            else if (rowBackup != null && GetRowItem(focusedRowHandle) is DataRowView)
+            {
+                DataRow row = ((DataRowView)GetRowItem(focusedRowHandle)).Row;
+                for (int i = 0; i < rowBackup.Length; i++)
+                    if (!Equals(row[i], rowBackup[i]))
+                        row[i] = rowBackup[i];
+            }
+            rowModified = false;
+            dataDirty = true;
+            EnsureData();
+            if (host != null)
+                host.Invalidate();
+            return true;
+        }
+
         /// <summary>
         /// Validates the focused row when it was changed (ValidateRow), and adds a row typed into the new item row
         /// to the data. An invalid row raises InvalidRowException; the focus then stays (unless the row is dropped).
@@ -1801,25 +1827,20 @@ namespace DevExpress.XtraGrid.Views.Grid
                 switch (invalid.ExceptionMode)
                 {
                     case ExceptionMode.NoAction:
+                        // The focus stays on the row (a message box of the handler took it away).
+                        if (host != null)
+                            host.Focus();
                         return false;
                     case ExceptionMode.ThrowException:
                         throw new InvalidOperationException(invalid.ErrorText);
                     case ExceptionMode.Ignore:
-                        if (handle == NewItemRowHandle)
-                            CancelNewRow();
-                        rowModified = false;
-                        dataDirty = true;
-                        EnsureData();
+                        CancelRowEdit();
                         return true;
                     default:
                         if (MessageBox.Show(invalid.ErrorText + Environment.NewLine + Environment.NewLine + "Do you want to correct the value?",
                             Name, MessageBoxButtons.YesNo, MessageBoxIcon.Error) == DialogResult.Yes)
                             return false;
-                        if (handle == NewItemRowHandle)
-                            CancelNewRow();
-                        rowModified = false;
-                        dataDirty = true;
-                        EnsureData();
+                        CancelRowEdit();
                         return true;
                 }
             }

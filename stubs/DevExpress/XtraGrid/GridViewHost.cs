@@ -903,7 +903,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         protected override bool ProcessDialogKey(Keys keyData)
         {
-            // Enter, Escape and Tab are grid keys (they end the edit or open the editor, move to the next cell)
+            // Enter, Escape and Tab are grid keys (they end the edit or open the editor, cancel the row's changes, move to the next cell)
             // and do not reach the form's accept and cancel buttons; Tab leaves the grid unless UseTabKey.
             Keys key = keyData & Keys.KeyCode;
             bool plain = (keyData & (Keys.Control | Keys.Alt)) == 0;
@@ -932,6 +932,8 @@ namespace DevExpress.XtraGrid.Views.Grid
                 OnKeyDown(new KeyEventArgs(keyData));
                 return true;
             }
+            if (key == Keys.Escape && plain && view.CancelRowEdit())
+                return true;
             if (key == Keys.Tab && !view.OptionsNavigation.UseTabKey)
                 return FindForm() != null && FindForm().SelectNextControl(this, (keyData & Keys.Shift) == 0, true, true, true);
             return base.ProcessDialogKey(keyData);
