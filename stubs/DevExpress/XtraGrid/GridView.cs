@@ -1778,14 +1778,14 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             if (!rowModified)
                 return false;
+            DataRowView rowView = GetRowItem(focusedRowHandle) as DataRowView;
             if (focusedRowHandle == NewItemRowHandle)
                 CancelNewRow();
-            else if (rowBackup != null && GetRowItem(focusedRowHandle) is DataRowView)
+            else if (rowBackup != null && rowView != null)
             {
-                DataRow row = ((DataRowView)GetRowItem(focusedRowHandle)).Row;
                 for (int i = 0; i < rowBackup.Length; i++)
-                    if (!Equals(row[i], rowBackup[i]))
-                        row[i] = rowBackup[i];
+                    if (!Equals(rowView.Row[i], rowBackup[i]))
+                        rowView.Row[i] = rowBackup[i];
             }
             rowModified = false;
             dataDirty = true;
