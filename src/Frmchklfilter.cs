@@ -150,10 +150,9 @@ namespace Masters
                         odtSelectedCHK.AcceptChanges();
                     }
                 }
-                // Walks only the children of the first root node and their descendants, so the
-                // first root and any further roots are never copied. With no rows loaded, Nodes[0]
-                // throws, the error is logged and the dialog stays open.
-                getDataTable(ref odtSelectedCHK, tl_ChklList.Nodes[0]);
+                // Walks every root node and all their descendants. With no rows loaded, nothing is
+                // copied.
+                getDataTable(ref odtSelectedCHK, null);
 
                 bClickOk = true;
                 bCancel = false;
@@ -171,12 +170,11 @@ namespace Masters
             DataRow oSelectedDataRow = null;
             try
             {
-                foreach (TreeListNode oNode in TreeNode.Nodes)
+                foreach (TreeListNode oNode in (TreeNode == null ? tl_ChklList.Nodes : TreeNode.Nodes))
                 {
                     // Reads the node's own Checked state, which EffectParentNode and
-                    // EffectChildNode keep. This is not the ICHK column that the rule-wise block
-                    // reads.
-                    if (oNode.Checked)
+                    // EffectChildNode keep, or the ICHK column that the rule-wise block reads.
+                    if (oNode.Checked || oTools.ConvertToInt(Convert.ToString(oNode.GetValue(tcIsSelected))) == 1)
                     {
                         oSelectedDataRow = (tl_ChklList.GetDataRecordByNode(oNode) as DataRowView).Row;
                         if (oSelectedDataRow != null)
