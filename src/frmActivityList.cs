@@ -242,6 +242,11 @@ namespace Masters
                                     if (xtlAct.Nodes.Count > 0) xtlAct.FocusedNode = xtlAct.Nodes.FirstNode; // select first node
                                 }
                             }
+                            else
+                            {
+                                MessageBox.Show(sErrorDescription, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                                return;
+                            }
                         }
                         
                        
