@@ -514,7 +514,7 @@ namespace Masters
                 saQuery = null;
                 saDbErr = null;
             }
-            return 1;
+            return -1;
         }
 
         private int SaveAll(ref DataSet oDsFile, ref string rsErr)
