@@ -150,6 +150,7 @@ namespace Masters
                             catch
                             {
                             }
+                            return;
                         }
                         ClearTextBoxes();
                         this.DialogResult = DialogResult.OK;
@@ -459,6 +460,7 @@ namespace Masters
                                     catch
                                     {
                                     }
+                                    return iReturn;
                                 }
 
                                 try
