@@ -154,10 +154,10 @@ namespace Masters
 		{
 		    iRet = this.oTools.GetDate(ref sDateTime,ref  sCurDate);
 		}
-		catch(Exception)
+		catch(Exception ExDate)
 		{
-		    srErrIns =sErr;
-		    return iRet;
+		    srErrIns =ExDate.Message;
+		    return -1;
 		}
 
 			if(Validate() == -1)
@@ -194,6 +194,7 @@ namespace Masters
 			}
 			catch(Exception Ex)
 			{
+				srErrIns=Ex.Message.ToString();
 				iRetValue=-1;
 				try
 				{
@@ -248,10 +249,10 @@ namespace Masters
 		{
 		    iRet = this.oTools.GetDate(ref sDateTime, ref sCurDate);
 		}
-		catch(Exception)
+		catch(Exception ExDate)
 		{
-		    srErrUpdate = sErr;
-		    return iRet;
+		    srErrUpdate = ExDate.Message;
+		    return -1;
 		}			
 
 		if(Validate() == -1)
@@ -290,8 +291,14 @@ namespace Masters
 					return iRetValue;
 				}
 			}
-			catch(Exception)
+			catch(Exception Ex)
 			{
+				srErrUpdate=Ex.Message.ToString();
+				try
+				{
+					this.oTools.ErrorLog(Ex.ToString(),Ex.Message, "UpdateDataBase",this.Name, "Masters");
+				}
+				catch{}
 				iRetValue=-1;	
 				return iRetValue;
 			}
