@@ -400,8 +400,8 @@ namespace Masters
                     sSQLs = new string[oDsBoardUsers.Tables[0].Rows.Count + 1];
                     sUpdateSQLs = new string[oDsBoardUsers.Tables[0].Rows.Count + 1];
                     // The DELETE comes first so that the INSERTs rebuild the board's list from the
-                    // rows now held in the dialog.
-                    sSQLs[iCurrIdx] = "DELETE FROM BOARD_DEFAULT_USERS WHERE BOARD_CODE= N'" + oTools.CompileSQL(sBoardCode) + "'";
+                    // rows now held in the dialog. Stored rows with USER_TYPE 3 are kept.
+                    sSQLs[iCurrIdx] = "DELETE FROM BOARD_DEFAULT_USERS WHERE BOARD_CODE= N'" + oTools.CompileSQL(sBoardCode) + "' AND USER_TYPE<>3";
                     // Rows with USER_TYPE 3 appear in the permanent list but are never written
                     // back here.
                     DataRow[] oDrs = oDsBoardUsers.Tables[0].Select("USER_TYPE<>3");
@@ -428,9 +428,10 @@ namespace Masters
                     {
                         MessageBox.Show(MsgManager.GetMessage("M_4405"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         // Close does not end this method. The update of pending meetings below
-                        // runs whatever the save returned.
+                        // runs only after a successful save.
                         Close();
                     }
+                    else throw new Exception(sErrMsg);
                     #region "APPLY DEFAULT BOARD USERS TO MOMS OF THE BOARD - NOT YET HELD"
                     sSQLs = new string[1];
                     DataSet oDS = new DataSet();
