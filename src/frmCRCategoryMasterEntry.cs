@@ -551,7 +551,8 @@ namespace Masters
 			try
 			{
 				// Approving without submission turns off team selection and clears the
-				// edit-after-submission flag. Unchecking enables both again.
+				// edit-after-submission flag. Unchecking enables team selection again, and the
+				// flag box only for the unguided workflow.
 				if(chkApproveCRwithoutSubmit.CheckState == CheckState.Checked)
                 {
                     btnSelectWFT.Enabled = false;
@@ -562,7 +563,7 @@ namespace Masters
                 else
                 {
                     btnSelectWFT.Enabled = true;
-                    chkAllowactivestageuserCP.Enabled = true;
+                    chkAllowactivestageuserCP.Enabled = (txtWFTeam.Text == "Unguided Workflow");
                 }
 			}
 			catch (Exception er)
