@@ -331,8 +331,8 @@ namespace Masters
 				catch
 				{
 				}
-				// If the exception came before GetData, this returns -1.
-				return iRetCode;
+				// Any exception returns -1, including one raised after a successful fetch.
+				return -1;
 			}
 
 			return 1;
