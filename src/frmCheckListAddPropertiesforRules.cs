@@ -169,8 +169,20 @@ namespace Masters
                 // groups makes the rows visible without a click per group.
                 gvProperty.ExpandAllGroups();
             }
-            catch(Exception)
+            catch(Exception oExec)
             {
+                try
+                {
+                    string sErrDesc = oExec.ToString();
+                    string sMessage = oExec.Message.ToString();
+                    string sMethodName = MethodInfo.GetCurrentMethod().Name, sModule = this.Name, sProject = this.GetType().Namespace;
+
+                    oTools.ErrorLog(sErrDesc, sMessage, sMethodName, sModule, sProject);
+                }
+                catch { }
+
+                if(oExec.Message.ToString().Trim().Length > 0)
+                    MessageBox.Show(oExec.Message, oTools != null ? oTools.ApplicationName : this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
         #endregion
