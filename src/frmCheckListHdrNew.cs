@@ -539,6 +539,11 @@ namespace Masters
 		{
 		}
 
+		private void btnClose_Click(object sender, System.EventArgs e)
+		{
+			this.Close();
+		}
+
 		private void tsbCmbLookFor_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
 			if (e.KeyCode == Keys.Return)
@@ -727,6 +732,7 @@ namespace Masters
 			// 
 			resources.ApplyResources(this.btnClose, "btnClose");
 			this.btnClose.Name = "btnClose";
+			this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
 			// 
 			// tableLayoutPanel1
 			// 
