@@ -585,8 +585,8 @@ namespace Masters
                         MessageBox.Show(WMsg.MsgManager.GetMessage("M_119"), this.oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                         break;
                     case NumberGenerator.NumberGen.DBOperation.MODIFY:
-                        // Any existing row with the same trimmed description blocks the save.
-                        strTable[0] = "*,SELECT COUNT(*)  AS COUNT FROM  CHKL_HDR_MSTR  WHERE  DESCR =  N'" + this.oTools.CompileSQL(this.txtItemDescr.Text.Trim()) + "'";
+                        // Any other existing row with the same trimmed description blocks the save.
+                        strTable[0] = "*,SELECT COUNT(*)  AS COUNT FROM  CHKL_HDR_MSTR  WHERE  DESCR =  N'" + this.oTools.CompileSQL(this.txtItemDescr.Text.Trim()) + "' AND CHK_ID <> " + this.iChk_id.ToString();
                         iRes = this.oTools.GetData(this.oTools.Native, strTable, ref ds, ref sErr);
                         if (iRes == -1)
                             throw new Exception();
