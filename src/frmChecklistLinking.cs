@@ -258,6 +258,7 @@ namespace Masters
                         strGenokeys += oTools.CompileSQL(dr["GENO_KEY"].ToString() + ",");
                     }
                     oDsGenealogy.AcceptChanges();
+                    strGenokeys = strGenokeys.TrimEnd(',');
                     if (strGenokeys != String.Empty) {
                         SelectAllChild(ref strGenokeys, ref oDsGenealogy, ref bSelect, ref sErr);
                     }
