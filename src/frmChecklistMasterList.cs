@@ -222,7 +222,7 @@ namespace Masters
                             if ((int)oChklist.DropChecklist(iChecklistId, 0, true, ref oTools, ref sErr) == -1)
                                 throw new Exception(sErr);
 
-                            xtlCLHM.Nodes.Remove(xtlCLHM.FindNodeByKeyID(iChecklistId));
+                            xtlCLHM.Nodes.Remove(xtlCLHM.FindNodeByKeyID(iChkListItemId));
                             
                             MessageBox.Show(WMsg.MsgManager.GetMessage("M_695"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         }
@@ -236,7 +236,7 @@ namespace Masters
                                 if ((int)oChklist.DropChecklist(iChecklistId, iChkListItemId, false, ref oTools, ref sErr) == -1)
                                     throw new Exception(sErr);
 
-                                xtlCLHM.Nodes.Remove(xtlCLHM.FindNodeByKeyID(iChecklistId));
+                                xtlCLHM.Nodes.Remove(xtlCLHM.FindNodeByKeyID(iChkListItemId));
                                 
                                 MessageBox.Show(WMsg.MsgManager.GetMessage("M_695"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                             }
@@ -248,7 +248,7 @@ namespace Masters
                                 if ((int)oChklist.DropChecklist(iChecklistId, iChkListItemId, false, ref oTools, ref sErr) == -1)
                                     throw new Exception(sErr);
 
-                                xtlCLHM.Nodes.Remove(xtlCLHM.FindNodeByKeyID(iChecklistId));
+                                xtlCLHM.Nodes.Remove(xtlCLHM.FindNodeByKeyID(iChkListItemId));
 
                                 MessageBox.Show(WMsg.MsgManager.GetMessage("M_695"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                             }
@@ -1913,6 +1913,8 @@ namespace Masters
                                     return -1;
                                 }
                             }
+                            if (iRetVal != 1)
+                                return -1;
                         }
                     }
                     else
@@ -1995,6 +1997,8 @@ namespace Masters
                                 return -1;
                             }
                         }
+                        if (iRetVal != 1)
+                            return -1;
                         #endregion
                     }
                 }
