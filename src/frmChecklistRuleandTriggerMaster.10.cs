@@ -411,10 +411,11 @@ namespace Masters
                 {
                     return;
                 }
-                // This message does not stop the removal; execution continues.
+                // This message stops the removal when no criterion has focus.
                 if (iFocusedRow == -1)
                 {
                     MessageBox.Show(oTools.GetMessage(MsgManager.GetMessage("M_2705"), 2300166, true), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return;
                 }
                 // Added for removing rows on the basis of criteria orders Start
                 if (oDsTriggerRules == null || !oDsTriggerRules.Tables.Contains("CHECKLIST_RULE_DETAILS")) return;
@@ -549,6 +550,7 @@ namespace Masters
                 if (iFocusedRow == -1)
                 {
                     MessageBox.Show(oTools.GetMessage(MsgManager.GetMessage("M_2705"), 2300166, true), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return;
                 }
 
                 // Added for removing rows on the basis of criteria orders Start
