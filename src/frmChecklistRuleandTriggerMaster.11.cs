@@ -163,9 +163,9 @@ namespace Masters
                     dtrFocuedRow = (grdTriggerRule.FocusedView as ColumnView).GetDataRow(viewHandle);
                 }
 
-                if (!dtrFocuedRow.Table.Columns.Contains("PROPERTY_ID"))
+                if (dtrFocuedRow != null && !dtrFocuedRow.Table.Columns.Contains("PROPERTY_ID"))
                     return;
-                if (!dtrFocuedRow.Table.Columns.Contains("PROPERTY_ID"))
+                if (dtrFocuedRow != null && !dtrFocuedRow.Table.Columns.Contains("PROPERTY_ID"))
                     return;
 
                 // The table name test keeps rows of other tables from setting the editors.
@@ -582,12 +582,13 @@ namespace Masters
                         if (oDsAssignRules != null && oDsAssignRules.Tables.Contains("CHECKLIST_RULE_DETAILS") && oDsAssignRules.Tables["CHECKLIST_RULE_DETAILS"].Rows.Count > 0)
                         {
                             #region CriteriaExists
+                            _SROW = 0;
                             try
                             {
                                 // The guard checks Tables[0] but the maximum is taken from
                                 // Tables[1]. If Compute returns DBNull for a rule with no
                                 // criteria, Convert.ToInt32 throws, the empty catch keeps _SROW at
-                                // 1, and the pasted rows then start at SL_NO 2.
+                                // 0, and the pasted rows then start at SL_NO 1.
                                 if (oDsAssignRules != null && oDsAssignRules.Tables.Count > 0 && oDsAssignRules.Tables[0].Rows.Count > 0)
                                     _SROW = Convert.ToInt32(oDsAssignRules.Tables[1].Compute("MAX(SL_NO)", "RULE_ID=" + _CTIVAL_ID.ToString()));
                             }
