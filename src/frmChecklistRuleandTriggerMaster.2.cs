@@ -337,7 +337,7 @@ namespace Masters
                         drWfAssignee["WF_STAGE_ID"] = oDs.Tables[0].Rows[0]["STAGE_ID"].ToString();
                         drWfAssignee["WF_TEAM_ID"] = oDs.Tables[0].Rows[0]["WF_TEAM_ID"].ToString();
                         drWfAssignee["WF_STAGE_NAME"] = oDs.Tables[0].Rows[0]["STAGE_NAME"].ToString();
-                        ((System.Windows.Forms.Control)gvTriggerRules.ActiveEditor).Text = drWfAssignee["WF_STAGE_NAME"].ToString();
+                        if ((grdTriggerRule.FocusedView as ColumnView).ActiveEditor != null) ((System.Windows.Forms.Control)(grdTriggerRule.FocusedView as ColumnView).ActiveEditor).Text = drWfAssignee["WF_STAGE_NAME"].ToString();
 
                         // An unchanged row marked "O" becomes "U" so the save step treats it as
                         // updated; other states are left as they are.
@@ -385,7 +385,7 @@ namespace Masters
                 }
 
                 // ProcessDetails is indexed without a null or count check, so a response with no
-                // process details throws here and is swallowed by the catch at the end.
+                // process details throws here and is reported by the catch at the end.
                 if (objReponse.ProcessDetails[0].ProcessStatus == 1)
                 {
                     oDsAssignRules = objWeb.ConvertDataListToDataSet(objReponse.DataList);
@@ -426,7 +426,7 @@ namespace Masters
                                 {
                                     // DATA_TYPE = 3 rows hold dates as text; they are re-rendered
                                     // in the local date format. A value that Convert.ToDateTime
-                                    // cannot parse throws and ends the whole load in the silent
+                                    // cannot parse throws and ends the whole load in the
                                     // catch below.
                                     dr_Date[iCounter]["PROPERTY_VALUE"] = Convert.ToDateTime(dr_Date[iCounter]["PROPERTY_VALUE"].ToString()).ToString(oTools.sLocalDateFormat);
                                 }
@@ -457,9 +457,18 @@ namespace Masters
                 // duplicate RULE_IDs in the response would throw here.
                 oDsAssignRules.Tables[0].PrimaryKey = new DataColumn[] { oDsAssignRules.Tables[0].Columns["RULE_ID"] };
             }
-            catch
+            catch (System.Exception Excep)
             {
+                try
+                {
+                    oTools.ErrorLog(Excep.ToString(), Excep.Message, System.Reflection.MethodBase.GetCurrentMethod().Name, this.Name, this.GetType().Namespace);
+                }
+                catch
+                {
 
+                }
+                if (Excep.Message.ToString().Trim().Length > 0)
+                    System.Windows.Forms.MessageBox.Show(Excep.Message, oTools.ApplicationName, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
             }
         }
 
