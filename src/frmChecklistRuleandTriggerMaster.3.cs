@@ -21,7 +21,7 @@ namespace Masters
         /// <summary>
         /// Loads the checklist's trigger rules (RULE_TYPE 2 and 3) from the web service into
         /// oDsTriggerRules, reshapes the detail table for display and binds the header table to the
-        /// trigger grid grouped by OBJECT_TYPE. Exceptions end up in the empty catch, so a failure
+        /// trigger grid grouped by OBJECT_TYPE. Exceptions are shown in a message box, and a failure
         /// leaves the grid as it was.
         /// </summary>
         private void LoadCheckListTriggerRule()
@@ -198,6 +198,7 @@ namespace Masters
             }
             catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
         #endregion GetRequest
