@@ -278,13 +278,13 @@ namespace Masters
 
                     if (ruleIds != string.Empty)
                     {
-                        // CopyToDataTable gives detached copies of the header rows, so values
-                        // written to drRuleRow land in the copy.
-                        DataTable dtRules = oDsCheckList.Tables["CHECKLIST_RULE_HEADER"].Select("RULE_ID IN(" + ruleIds + ")").CopyToDataTable();
+                        // Select returns the header rows themselves, so values written to
+                        // drRuleRow land in the dataset.
+                        DataRow[] dtRules = oDsCheckList.Tables["CHECKLIST_RULE_HEADER"].Select("RULE_ID IN(" + ruleIds + ")");
 
-                        for (int i = 0; i < dtRules.Rows.Count; i++)
+                        for (int i = 0; i < dtRules.Length; i++)
                         {
-                            drRuleRow = dtRules.Rows[i];
+                            drRuleRow = dtRules[i];
 
                             dRow = oDsCheckList.Tables["CHECKLIST_RULE_DETAILS"].Select("RULE_ID=" + drRuleRow["RULE_ID"].ToString());
 
@@ -358,7 +358,7 @@ namespace Masters
                                         if (dRow[j]["PROPERTY_VALUE"].ToString().Length > 0)
                                         {
                                             sDate = string.Empty;
-                                            sDate = Convert.ToDateTime(dRow[j]["PROPERTY_VALUE"].ToString()).ToString("yyyy/MM/dd hh:mm:ss", CultureInfo.CreateSpecificCulture("en-US"));
+                                            sDate = Convert.ToDateTime(dRow[j]["PROPERTY_VALUE"].ToString()).ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.CreateSpecificCulture("en-US"));
                                             checklistRuleDetails.PROPERTY_VALUE = sDate;
                                         }
                                         else
@@ -453,7 +453,7 @@ namespace Masters
                             {
                                 // This branch handles a rule that has no detail rows left, so the
                                 // entry carries only removals.
-                                oDsCheckList.Tables["CHECKLIST_RULE_HEADER"].Rows[i]["PROCESS_ID"] = iProcessID;
+                                drRuleRow["PROCESS_ID"] = iProcessID;
 
                                 _checklistRuleRequest.PROCESS_ID = iProcessID;
 
@@ -521,6 +521,7 @@ namespace Masters
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
@@ -537,9 +538,9 @@ namespace Masters
                 if (oDsAssignRules != null && oDsAssignRules.Tables.Count >= 2 && oDsAssignRules.Tables[0].Rows.Count > 0 
                     || oDsAssignRules.Tables[1].Rows.Count > 0)
                 {
-                    // A value that is null or blank after LTRIM counts as missing. Whitespace-only
+                    // A value that is null or blank after TRIM counts as missing. Whitespace-only
                     // text is therefore rejected.
-                    if (oDsAssignRules.Tables[0].Select("PROPERTY_VALUE is NULL OR LTRIM(PROPERTY_VALUE)=''").Length > 0)
+                    if (oDsAssignRules.Tables[0].Select("PROPERTY_VALUE is NULL OR TRIM(PROPERTY_VALUE)=''").Length > 0)
                     {                       
                         iRes++;
                     }
@@ -547,7 +548,7 @@ namespace Masters
                 if (oDsTriggerRules != null && oDsTriggerRules.Tables.Count >= 2 && oDsTriggerRules.Tables[0].Rows.Count > 0
                     || oDsTriggerRules.Tables[1].Rows.Count > 0)
                 {
-                    if (oDsTriggerRules.Tables[0].Select("PROPERTY_VALUE is NULL OR LTRIM(PROPERTY_VALUE)=''").Length > 0)
+                    if (oDsTriggerRules.Tables[0].Select("PROPERTY_VALUE is NULL OR TRIM(PROPERTY_VALUE)=''").Length > 0)
                     {
                          iRes++;
                     }
