@@ -493,7 +493,7 @@ namespace Masters
                                     sValues = sValues + "," + oDr2["LOV_DISPLAY"].ToString();
                             }
                             oDr1["PROPERTY_VALUE"] = sValues;
-                            ((Control)gvTriggerCriteria.ActiveEditor).Text = oDr1["PROPERTY_VALUE"].ToString();
+                            ((Control)(grdTriggerRule.FocusedView as ColumnView).ActiveEditor).Text = oDr1["PROPERTY_VALUE"].ToString();
 
                         }
                     }
@@ -548,7 +548,7 @@ namespace Masters
                             if (oDr1 != null)
                             {
                                 oDr1["PROPERTY_VALUE"] = frmsearchLov.sSelectedValue;
-                                ((Control)gvTriggerCriteria.ActiveEditor).Text = oDr1["PROPERTY_VALUE"].ToString();
+                                ((Control)(grdTriggerRule.FocusedView as ColumnView).ActiveEditor).Text = oDr1["PROPERTY_VALUE"].ToString();
                             }
                         }
                     }
