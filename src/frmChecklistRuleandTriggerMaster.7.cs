@@ -279,7 +279,7 @@ namespace Masters
                                     // they are inserted rather than updated.
                                     if (!(oDR["PROPERTY_VALUE_INT"].ToString() == oDS.Tables[0].Rows[0]["STAGE_NAME"].ToString() &&
                                         oDR["PROPERTY_KEY_VALUE"].ToString() == oDS.Tables[0].Rows[0]["STAGE_ID"].ToString())
-                                        && !(oDR["ROW_STATUS"] == "A"))
+                                        && !(oDR["ROW_STATUS"].ToString() == "A"))
                                         oDR["ROW_STATUS"] = "U";
 
                                     // PROPERTY_VALUE_INT and PROPERTY_KEY_VALUE always hold the
@@ -373,9 +373,10 @@ namespace Masters
                                                     oDRow2["PROPERTY_TYPE"] = odtTemp1.Rows[ii]["PROPERTY_TYPE"];
                                                     oDRow2["OPERATOR"] = 1;
                                                     oDRow2["DESCRIPTION"] = odtTemp1.Rows[ii]["DESCRIPTION"].ToString();
-                                                    // Rebuilt rows are marked "U", since they keep their
+                                                    // Rebuilt rows that were still unsaved keep "A"; the
+                                                    // others are marked "U", since they keep their
                                                     // existing RULE_DETAIL_ID.
-                                                    oDRow2["ROW_STATUS"] = "U";
+                                                    oDRow2["ROW_STATUS"] = odtTemp1.Rows[ii]["ROW_STATUS"].ToString() == "A" ? "A" : "U";
                                                     oDRow2["OBJECT_TYPE"] = odtTemp1.Rows[ii]["OBJECT_TYPE"].ToString();
                                                     oDRow2["FIELD_TYPE"] = odtTemp1.Rows[ii]["FIELD_TYPE"];
                                                     oDRow2["LOV_TYPE"] = odtTemp1.Rows[ii]["LOV_TYPE"];
@@ -635,7 +636,7 @@ namespace Masters
                                     }
                                     if (!(oDR["PROPERTY_VALUE_INT"].ToString() == oDS.Tables[0].Rows[0]["STAGE_NAME"].ToString() &&
                                         oDR["PROPERTY_KEY_VALUE"].ToString() == oDS.Tables[0].Rows[0]["STAGE_ID"].ToString())
-                                        && !(oDR["ROW_STATUS"] == "A"))
+                                        && !(oDR["ROW_STATUS"].ToString() == "A"))
                                         oDR["ROW_STATUS"] = "U";
 
                                     oDR["PROPERTY_VALUE_INT"] = oDS.Tables[0].Rows[0]["STAGE_NAME"].ToString();
@@ -703,7 +704,7 @@ namespace Masters
                                                     oDRow2["PROPERTY_TYPE"] = odtTemp1.Rows[ii]["PROPERTY_TYPE"];
                                                     oDRow2["OPERATOR"] = 1;
                                                     oDRow2["DESCRIPTION"] = odtTemp1.Rows[ii]["DESCRIPTION"].ToString();
-                                                    oDRow2["ROW_STATUS"] = "U";
+                                                    oDRow2["ROW_STATUS"] = odtTemp1.Rows[ii]["ROW_STATUS"].ToString() == "A" ? "A" : "U";
                                                     oDRow2["OBJECT_TYPE"] = odtTemp1.Rows[ii]["OBJECT_TYPE"].ToString();
                                                     oDRow2["FIELD_TYPE"] = odtTemp1.Rows[ii]["FIELD_TYPE"];
                                                     oDRow2["LOV_TYPE"] = odtTemp1.Rows[ii]["LOV_TYPE"];
