@@ -31,10 +31,10 @@ namespace Masters
             DataRow oRow = default(DataRow);
             int[] iSelectedRows = new int[100];
             iSelectedRows = ((DevExpress.XtraGrid.Views.Base.ColumnView)this.grdRules.FocusedView).GetSelectedRows();
-            // Outside the criteria view the row comes from the first selected row, which throws if
-            // nothing is selected; the catch is not reached because this runs before the try.
+            // Outside the criteria view the row comes from the first selected row, and is null if
+            // nothing is selected.
             if (grdRules.FocusedView.Name.ToString() != "gvCritriea")
-                oRow = ((DevExpress.XtraGrid.Views.Base.ColumnView)this.grdRules.FocusedView).GetDataRow(iSelectedRows[0]);
+                oRow = iSelectedRows.Length > 0 ? ((DevExpress.XtraGrid.Views.Base.ColumnView)this.grdRules.FocusedView).GetDataRow(iSelectedRows[0]) : null;
             else
                 oRow = ((DevExpress.XtraGrid.Views.Base.ColumnView)this.grdRules.FocusedView).GetDataRow(iFocID);
             // Rows without PROPERTY_ID are not criteria rows, so the editors are left as they are.
@@ -498,8 +498,7 @@ namespace Masters
         private int LinkedTriggerDeleteRule(ref string sErr)
         {
             int iReturn = 1;
-            // One ChecklistRule instance is reused, so if several orphans are found the request
-            // holds the same object more than once and its header reflects the last orphan.
+            // A new ChecklistRule instance is created for each orphan found.
             ChecklistRule checklistRule = new ChecklistRule();
             ChecklistRuleDetails checklistRuleDetails = null;
             cWebAPI objcWebAPI = new cWebAPI(ref oTools);
@@ -522,6 +521,7 @@ namespace Masters
                 if (dataRowRefresh.Length > 0)
                 {
                     string sCon = string.Empty;
+                    ChecklistRuleRequest.checklistRule = new List<ChecklistRule>();
                     for (int j = 0; j < dataRowRefresh.Length; j++)
                     {
                         DataRow[] dataRowAccepted = oDsTriggerRules.Tables[1].Select("RULE_TYPE=3 AND RULE_ID=" + dataRowRefresh[j]["RULE_ID"].ToString());
@@ -535,9 +535,8 @@ namespace Masters
                             sRuleName = dataRowRefresh[j]["RULE_TYPE"].ToString();
 
                             ChecklistRuleRequest.Token = oTools.sToken;
-                            // The rule list is recreated for every orphan, so only the last one
-                            // found is sent.
-                            ChecklistRuleRequest.checklistRule = new List<ChecklistRule>();
+                            // Every orphan found is added to the one rule list that is sent.
+                            checklistRule = new ChecklistRule();
 
                             checklistRule.PROCESS_ID = 1;
                             checklistRule.checklistRuleHeader = new ChecklistRuleHeader();
@@ -570,12 +569,15 @@ namespace Masters
                             // RULE ROW GETS DELETED FROM THE MILESTONE TABLE AND REFRESHING THE DATASOURCE 
                             if (oDsTriggerRules != null && oDsTriggerRules.Tables.Count > 0 && oDsTriggerRules.Tables[0].Rows.Count > 0)
                             {
-                                // Rows.Find needs a primary key on table 0; iRuleID is the last
-                                // orphan processed.
-                                odatarow = oDsTriggerRules.Tables[0].Rows.Find(iRuleID);
-                                if (odatarow != null)
+                                // Rows.Find needs a primary key on table 0; every orphan sent
+                                // is removed.
+                                foreach (ChecklistRule oRemoved in ChecklistRuleRequest.checklistRule)
                                 {
-                                    oDsTriggerRules.Tables[0].Rows.Remove(odatarow);
+                                    odatarow = oDsTriggerRules.Tables[0].Rows.Find(oRemoved.checklistRuleHeader.RULE_ID);
+                                    if (odatarow != null)
+                                    {
+                                        oDsTriggerRules.Tables[0].Rows.Remove(odatarow);
+                                    }
                                 }
 
                                 oDsTriggerRules.AcceptChanges();
