@@ -138,7 +138,14 @@ namespace Masters
             }
             catch (Exception ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message, this.oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                try
+                {
+                    this.oTools.ErrorLog(ex.ToString(), ex.Message, "btnOK_Click", this.Name, "Masters");
+                }
+                catch
+                {
+                }
             }
         }
 
@@ -462,10 +469,10 @@ namespace Masters
                                 // ValueUnchecked = 0 set on rpiChkBox.
                                 if ((EditGlobalDisc.Checked == true) && (((int) EditGlobalDisc.EditValue) == 1))
                                 {
-                                    rSelectedRows = this.oDsChecklistUserGroup.Tables["CHECKLIST_LINKED_USERGROUPS"].Select("CHK=1");
-                                    // When re-checking an own link, the row gets 'O' only if no
-                                    // link row has CHK=1. Otherwise it gets 'A'.
-                                    if (rSelectedRows.Length == 0)
+                                    rSelectedRows = this.oDsChecklistUserGroup.Tables["CHECKLIST_LINKED_USERGROUPS"].Select("CHK=1 AND GROUP_CODE=" + row["GROUP_CODE"]);
+                                    // When re-checking an own link, the row gets 'O' if a link row
+                                    // with CHK=1 exists for this group. Otherwise it gets 'A'.
+                                    if (rSelectedRows.Length != 0)
                                     {
                                         row["CHK"] = 1;
                                         row["ROW_STATUS"] = "O";
