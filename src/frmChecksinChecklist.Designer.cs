@@ -215,7 +215,7 @@ namespace Masters
             // tlcChkId
             // 
             resources.ApplyResources(this.tlcChkId, "tlcChkId");
-            this.tlcChkId.FieldName = "DESCR";
+            this.tlcChkId.FieldName = "CHK_PNT_ID";
             this.tlcChkId.Name = "tlcChkId";
             this.tlcChkId.OptionsColumn.AllowMoveToCustomizationForm = false;
             this.tlcChkId.OptionsColumn.ShowInCustomizationForm = false;
