@@ -35,8 +35,8 @@ namespace Masters
         string sAlpha = string.Empty;
         TimeSpan tDiff;
         /// <summary>
-        /// Time of the last type-ahead search. It starts at DateTime.MinValue, so the first tick
-        /// after the first key press searches at once.
+        /// Time of the last type-ahead key press, so the search waits for a one-second pause in
+        /// typing.
         /// </summary>
         DateTime dt = new DateTime();
         int iCount = 0;
@@ -268,9 +268,10 @@ namespace Masters
         {
             if (this.xtlAvailableChecks.Nodes.Count > 0)
             {
-                // Keys pile up here until the timer sees a second since the last search, so fast
+                // Keys pile up here until the timer sees a second since the last key press, so fast
                 // typing searches for a whole prefix rather than for each letter.
                 sKeyValue = sKeyValue + e.KeyChar.ToString();
+                dt = System.DateTime.Now;
                 timer1.Start();
             }
             else
@@ -348,8 +349,8 @@ namespace Masters
         private void timer1_Tick(object sender, System.EventArgs e)
         {
             // The time of day converted back gives today's date with the current time, so the
-            // difference is the time since the last search, not since the last key press. The
-            // timer keeps its default 100 ms interval. For example, with the last search at
+            // difference is the time since the last key press. The
+            // timer keeps its default 100 ms interval. For example, with the last key press at
             // 10:00:00.2, a tick at 10:00:00.9 does nothing and a tick at 10:00:01.3 searches.
             sTimeNow = System.DateTime.Now.TimeOfDay.ToString();
             dTimeNow = System.Convert.ToDateTime(sTimeNow);
@@ -359,7 +360,7 @@ namespace Masters
                 timer1.Stop();
                 cChar = sKeyValue;
                 TypeSearching(ref xtlAvailableChecks, "DESCR");
-                // The buffer and the reference time are reset only after a search, so keys typed
+                // The buffer is cleared only after a search, so keys typed
                 // before then join the next prefix.
                 sKeyValue = "";
                 dt = System.DateTime.Now;
