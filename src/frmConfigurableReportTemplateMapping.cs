@@ -814,9 +814,12 @@ namespace Masters
             DataRow oTableValidateRow = null;
             try
             {
+                System.Collections.ArrayList oSelNames = new System.Collections.ArrayList();
                 foreach(DevExpress.XtraTreeList.Nodes.TreeListNode oSelItem in xtlSelHeaderItems.Selection)
+                    oSelNames.Add(oSelItem["FIELD_NAME"].ToString());
+                foreach(string sSelName in oSelNames)
                 {
-                    oTableValidateRow = oDsHeaderSelItems.Tables[0].Rows.Find(oSelItem["FIELD_NAME"].ToString());
+                    oTableValidateRow = oDsHeaderSelItems.Tables[0].Rows.Find(sSelName);
                     if(oTableValidateRow != null)
                     {
                         oDsHeaderSelItems.Tables[0].Rows.Remove(oTableValidateRow);
@@ -840,9 +843,12 @@ namespace Masters
             DataRow oTableValidateRow = null;
             try
             {
+                System.Collections.ArrayList oSelNames = new System.Collections.ArrayList();
                 foreach(DevExpress.XtraTreeList.Nodes.TreeListNode oSelItem in xtlSelDetailItems.Selection)
+                    oSelNames.Add(oSelItem["FIELD_NAME"].ToString());
+                foreach(string sSelName in oSelNames)
                 {
-                    oTableValidateRow = oDsDetailSelItems.Tables[0].Rows.Find(oSelItem["FIELD_NAME"].ToString());
+                    oTableValidateRow = oDsDetailSelItems.Tables[0].Rows.Find(sSelName);
                     if(oTableValidateRow != null)
                     {
                         oDsDetailSelItems.Tables[0].Rows.Remove(oTableValidateRow);
@@ -983,7 +989,7 @@ namespace Masters
                     if(sFilePath != string.Empty)
                     {
                         iReturn = oDocTools.Replace_File(iDocID, sFilePath, ref sError);
-                        if(iDocID == -1)
+                        if(iReturn == -1 || iDocID == -1)
                         {
                             MessageBox.Show(MsgManager.GetMessage("M_3745") + "\n" + sError, oTools.ApplicationName, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
                             return;
