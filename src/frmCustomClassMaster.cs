@@ -163,7 +163,7 @@ namespace Masters
 			string[] sCmdSql = new string[1];
 			DataSet oDsTemp = null;
 
-			string sSQl = "*," + "SELECT COUNT(*) AS Class_Count FROM CUSTOM_CLASS_MSTR";
+			string sSQl = "*," + "SELECT COALESCE(MAX(CLASS_ID), 0) AS Class_Count FROM CUSTOM_CLASS_MSTR";
 			sCmdSql[0] = sSQl;
 			iRetVal = oTools.GetData(oTools.Native, sCmdSql, ref oDsTemp, ref rsErr);
 			if(iRetVal != -1) 
