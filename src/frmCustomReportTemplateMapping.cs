@@ -541,7 +541,7 @@ namespace Masters
                     {
                         // Builds a quoted list for the IN filter, e.g. 'A','B' once the last comma
                         // is cut.
-                        sWH = sWH + "'" + dr1["FIELD_NAME"].ToString() + "',";
+                        sWH = sWH + "'" + dr1["FIELD_NAME"].ToString().Replace("'", "''") + "',";
                     }
                     // From here the FIELD_NAME and FIELD_DESC matches against the mapping rows are
                     // case-sensitive.
@@ -559,7 +559,7 @@ namespace Masters
                             {
                                 if (dr2["ID"].ToString().Length > 0)
                                 {
-                                    DataRow[] dr3 = oDsTmplAttachments.Tables[1].Select("FIELD_NAME='" + dr2["FIELD_NAME"].ToString() + "' AND FIELD_DESC='" + dr2["FIELD_DESC"].ToString() + "' ");
+                                    DataRow[] dr3 = oDsTmplAttachments.Tables[1].Select("FIELD_NAME='" + dr2["FIELD_NAME"].ToString().Replace("'", "''") + "' AND FIELD_DESC='" + dr2["FIELD_DESC"].ToString().Replace("'", "''") + "' ");
                                     // A field mapped in both the header and detail sections gives
                                     // two rows. Both take the same source ID, and they land in
                                     // different selected sets.
@@ -1655,7 +1655,7 @@ namespace Masters
                     if (sFilePath != string.Empty)
                     {
                         iretval = oDocTools.Replace_File(iDocId, sFilePath, ref sErr);
-                        if (iDocId == -1)
+                        if (iDocId == -1 || iretval != 1)
                         {
                             MessageBox.Show(WMsg.MsgManager.GetMessage("M_3745") + "\n" + sErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                             return;
@@ -1685,7 +1685,7 @@ namespace Masters
                         iretval = iretval+ 1;
                         // Header rows are saved with DETAIL_SECTION 0 and detail rows below with
                         // 1. DispplayDetails reads them back by these values.
-                        SQLQuery[iretval-1] = "INSERT INTO REPORT_TEMPLATE_MAPPING(TEMPLATE_ID,FIELD_NAME,FIELD_DESC,TARGET_LOCATION,DETAIL_SECTION,SHEET_NAME_XL)  VALUES(" + iTemplateId1.ToString() + ", N'" + oTools.CompileSQL(dr1["FIELD_NAME"].ToString()) + "', N'" + oTools.CompileSQL(dr1["FIELD_DESC"].ToString()) + "', N'" + oTools.CompileSQL(dr1["TARGET_LOCATION"].ToString()) + "',0, N'" + oTools.CompileSQL(dr1["SHEET_NAME_XL"].ToString()) + " ')";
+                        SQLQuery[iretval-1] = "INSERT INTO REPORT_TEMPLATE_MAPPING(TEMPLATE_ID,FIELD_NAME,FIELD_DESC,TARGET_LOCATION,DETAIL_SECTION,SHEET_NAME_XL)  VALUES(" + iTemplateId1.ToString() + ", N'" + oTools.CompileSQL(dr1["FIELD_NAME"].ToString()) + "', N'" + oTools.CompileSQL(dr1["FIELD_DESC"].ToString()) + "', N'" + oTools.CompileSQL(dr1["TARGET_LOCATION"].ToString()) + "',0, N'" + oTools.CompileSQL(dr1["SHEET_NAME_XL"].ToString()) + "')";
                     }
                 }
                 if (oDsDetailSelItems.Tables[0].Rows.Count > 0)
@@ -2005,6 +2005,7 @@ namespace Masters
             oDsDetailItems = new DataSet();
             oDsHeaderSelItems = new DataSet();
             oDsDetailSelItems = new DataSet();
+            FillGrids();
         }
 
         #region Windows Form Designer generated code
