@@ -1093,7 +1093,7 @@ namespace Masters
 
                     //get details of selected client
                     sCustomerCode = xtlCM.Selection[0]["CUSTOMER_CODE"].ToString();
-                    sID = xtlCM.Selection[0]["ORIGIN_ID"].ToString();
+                    sID = Convert.ToString(xtlCM.Selection[0]["ORIGIN_ID"]);
 
                     if (oDsLoad != null && sCustomerCode != "")
                     {
