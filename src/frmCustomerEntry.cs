@@ -945,7 +945,10 @@ namespace Masters
             {
                 if (txtLogo.Text.Trim() != "")
                     if (ImageToBinary(ref BinData, ref strBinData, ref sError) == -1)
+                    {
+                        srErrIns = sError;
                         goto ReturnLine;
+                    }
 
                 #region Web API Call
                 try
@@ -1052,6 +1055,7 @@ namespace Masters
                             srErrIns = sError;
                             throw new Exception(response.ProcessDetails[0].ErrorDetails[0].ErrorMsg);
                         }
+                        throw new Exception("The customer could not be saved.");
                     }
                 }
                 catch (Exception er)
@@ -1177,7 +1181,10 @@ namespace Masters
                 // Only a freshly browsed file is read from disk; an unchanged logo is not re-sent.
                 if (pbLogo1.Tag == (object)"" && txtLogo.Text.ToString().Trim() != "")
                     if (ImageToBinary(ref BinData, ref strBinData, ref sError) == -1)
+                    {
+                        srErrUpdate = sError;
                         goto ReturnLine;
+                    }
 
                 #region WebAPI Call
                 try
@@ -1205,7 +1212,7 @@ namespace Masters
                     originMaster.ORIGIN_CODE = txtCode.Text.Trim();
                     originMaster.ORIGIN_ID = this.iCustomerID;
                     originMaster.ORIGIN_NAME = txtName.Text.Trim();
-                    originMaster.ORIGIN_TYPE = 01;
+                    originMaster.ORIGIN_TYPE = 00;
                     originMaster.PHONE = txtPhone.Text.Trim();
                     RequestObj.originMaster = new List<Nucleus_GateWay.Masters.OriginMaster>()
                     {
@@ -1274,7 +1281,7 @@ namespace Masters
                     }
                     else if ((response != null) && (response.ProcessDetails != null) && (response.ProcessDetails.Count > 0))
                     {
-                        var resProcess = ((Nucleus_GateWay.Utilities.ProcessResponse)Response).ProcessDetails.Where(x => x.ProcessStatus != 1).ToList();
+                        var resProcess = response.ProcessDetails.Where(x => x.ProcessStatus != 1).ToList();
 
                         if (response.ProcessDetails[0].ErrorDetails != null && response.ProcessDetails[0].ErrorDetails.Count > 0 &&
                             !String.IsNullOrWhiteSpace(response.ProcessDetails[0].ErrorDetails[0].ErrorMsg))
@@ -1283,11 +1290,13 @@ namespace Masters
                             srErrUpdate = sError;
                             throw new Exception(response.ProcessDetails[0].ErrorDetails[0].ErrorMsg);
                         }
+                        throw new Exception("The customer could not be saved.");
                     }
                 }
                 catch (Exception err)
                 {
                     iRetVal = -1;
+                    srErrUpdate = err.Message;
                     try { oTools.ErrorLog(err.ToString(), err.Message, "", this.Name, "Masters"); }
                     catch { }
                     goto ReturnLine;
