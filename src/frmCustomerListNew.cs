@@ -459,7 +459,9 @@ namespace Masters
                             // "CM.ORIGIN_CODE" is 1018 characters long; Substring(850) keeps 154
                             // spaces and the column, which trims to "CM.ORIGIN_CODE". This holds
                             // only while every label stays shorter than 850 characters.
-                            sProp = tsbCmbStatus.Text.Substring(850, tsbCmbStatus.Text.Length - 850).Trim();
+                            // An emptied field choice falls back to the first criteria item.
+                            string sField = tsbCmbStatus.Text.Length > 850 ? tsbCmbStatus.Text : tsbCmbStatus.Items[0].ToString();
+                            sProp = sField.Substring(850, sField.Length - 850).Trim();
                             sSrchString = tsbCmbLookFor.Text.ToString().Trim().ToUpper();
 
                             if (!tsbCmbLookFor.Text.ToString().Trim().Equals(""))
@@ -484,11 +486,11 @@ namespace Masters
                     // match. A form with all fields empty lists every customer, ordered by name.
                     if (txtCode.Text.Trim() != "")
                     {
-                        sSQLs[0] += " AND UPPER(CUSTOMER_CODE) LIKE  N'" + oTools.CompileSQL(txtCode.Text.Trim().ToUpper()) + "%' ";
+                        sSQLs[0] += " AND UPPER(CM.ORIGIN_CODE) LIKE  N'" + oTools.CompileSQL(txtCode.Text.Trim().ToUpper()) + "%' ";
                     }
                     if (txtName.Text.Trim() != "")
                     {
-                        sSQLs[0] += "AND UPPER(NAME) LIKE  N'" + oTools.CompileSQL(txtName.Text.Trim().ToUpper()) + "%'  ";
+                        sSQLs[0] += "AND UPPER(CM.ORIGIN_NAME) LIKE  N'" + oTools.CompileSQL(txtName.Text.Trim().ToUpper()) + "%'  ";
                     }
                     if (txtPhone.Text.Trim() != "")
                     {
@@ -663,7 +665,7 @@ namespace Masters
                         goto last;
                     }
                 }
-                else if (response.ProcessDetails[0].ProcessStatus == -1)
+                else
                 {
                     if (response.ProcessDetails[0].ErrorDetails != null && response.ProcessDetails[0].ErrorDetails.Count > 0 && !string.IsNullOrWhiteSpace(response.ProcessDetails[0].ErrorDetails[0].ErrorMsg))
                     {
@@ -671,6 +673,8 @@ namespace Masters
                         srEDelete = sErr;                        
                         throw new Exception(response.ProcessDetails[0].ErrorDetails[0].ErrorMsg);
                     }
+                    iRetval = -1;
+                    goto last;
                 }
 
                 #endregion
@@ -2442,6 +2446,13 @@ namespace Masters
                         if (dt.Rows.Count > 1)
                         {
                             objRow["status"] = "Same Login name is given for multiple record";
+                            continue;
+                        }
+
+                        DataRow[] drCust = oDsCommon.Tables["CUSTOMER_DETAILS"].Select("Code='" + oTools.CompileSQL(objRow["Code"].ToString().Trim()) + "'");
+                        if (drCust.Length > 0 && drCust[0]["status"] != DBNull.Value && drCust[0]["status"].ToString().Trim() != "")
+                        {
+                            objRow["status"] = "Customer data is not valid.";
                             continue;
                         }
                     }
