@@ -427,7 +427,7 @@ namespace Masters
                             {
                                 iChecksForNulls++;
                             }
-                            if (dsClassCharacteristics.Tables[0].Rows[iCouInd]["DATA_TYPE"].ToString() == "3")
+                            if (dsClassCharacteristics.Tables[0].Rows[iCouInd]["DATA_TYPE"].ToString() == "3" && oDataRow[dsClassCharacteristics.Tables[0].Rows[iCouInd]["FIELD_NAME"].ToString()].ToString().Trim() != "")
                             {
                                 sNewRowVal += Convert.ToDateTime(oDataRow[dsClassCharacteristics.Tables[0].Rows[iCouInd]["FIELD_NAME"].ToString()]).ToString("yyyy/MM/dd HH:mm", CultureInfo.CreateSpecificCulture("en-US")) + "#";
                             }
@@ -516,6 +516,8 @@ namespace Masters
             }
             catch (Exception ErrorObj)
             {
+                e.Valid = false;
+                MessageBox.Show(ErrorObj.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 try
                 {
                     oTools.ErrorLog(ErrorObj.ToString(), ErrorObj.Message, "", this.Name, "Masters");
@@ -657,6 +659,12 @@ namespace Masters
                     int iCoudel = 0;
                     foreach (DataRow dr in odrDelRow)
                     {
+                        iCoudel = 0;
+                        for (int iCouPrev = 0; iCouPrev < Array.IndexOf(odrDelRow, dr); iCouPrev++)
+                        {
+                            if (Convert.ToInt32(odrDelRow[iCouPrev]["POSITION"]) < Convert.ToInt32(dr["POSITION"]))
+                                iCoudel--;
+                        }
                         sSQLDelete[0] = sSQLDelete[0] + "DELETE FROM CLASS_CHAR_DEPENDENCIES WHERE " +
                                         " (CLASS_ID=" + Convert.ToInt32(cbClasses.SelectedValue).ToString() +
                                         " AND DEP_CHAR_IDS= N'" + sDependents + "'" +
@@ -667,7 +675,6 @@ namespace Masters
                                         " UPDATE CLASS_CHAR_DEPENDENCIES SET POSITION=POSITION-1 WHERE (CLASS_ID=" + Convert.ToInt32(cbClasses.SelectedValue).ToString() +
                                         " AND DEP_CHAR_IDS= N'" + sDependents + "'" +
                       "AND POSITION>" + Convert.ToInt32(Convert.ToInt32(dr["POSITION"]) + iCoudel).ToString() + ")";
-                        iCoudel--;
                     }
                     if (sSQLDelete[0] != "")
                     {
