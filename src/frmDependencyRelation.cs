@@ -200,7 +200,7 @@ namespace Masters
                     // the same pattern rpiDate uses.
                     foreach (DataRow rw in oDsDependTarget.Tables[0].Select("DATA_TYPE=3"))
                     {
-                        rw["TARGET_VALUE"] = (Convert.ToDateTime(rw["TARGET_VALUE"].ToString())).ToString("dd-MMM-yyyy HH:mm", CultureInfo.CreateSpecificCulture("en-US"));                            
+                        rw["TARGET_VALUE"] = (Convert.ToDateTime(rw["TARGET_VALUE"].ToString(), CultureInfo.CreateSpecificCulture("en-US"))).ToString("dd-MMM-yyyy HH:mm", CultureInfo.CreateSpecificCulture("en-US"));                            
                     }
                     gcDependencyTarget.DataSource = oDsDependTarget.Tables[0].DefaultView;
                 }
@@ -943,10 +943,10 @@ namespace Masters
                             oDsDependSource.Tables[0].DefaultView.Sort = "CHAR_ID desc";
 
                             DataRow[] drSource = oDsDependSource.Tables[0].Select("CHK=1 AND CLASS_ID=" + iDepSourceClassID); ;
-                            // The set of sources counts as changed when the row count differs or
-                            // the first rows carry different CHAR_IDs. Either case sends the
-                            // combination to the database check.
-                            if (oDsCombExists.Tables[0].Rows.Count != drSource.Length || oDsCombExists.Tables[0].Rows[0]["CHAR_ID"].ToString() != drSource[0]["CHAR_ID"].ToString())
+                            // The set of sources counts as changed when the row count differs,
+                            // the first rows carry different CHAR_IDs, or a stored CHAR_ID is no
+                            // longer chosen. Any case sends the combination to the database check.
+                            if (oDsCombExists.Tables[0].Rows.Count != drSource.Length || oDsCombExists.Tables[0].Rows[0]["CHAR_ID"].ToString() != drSource[0]["CHAR_ID"].ToString() || fn_CombCharMissing(drSource))
                             {
                                 strSQLQuery[0] = "*,SELECT DISTINCT 1 as IS_EXISTS FROM CLASS_CHAR_DEPENDENCIES WHERE CLASS_ID= " + iClassID + "  AND DEP_CHAR_IDS= N'" + oTools.CompileSQL(DEPCHARIDS) + "' AND CLASS_CHAR_DISPL_STRING =  N'" + oTools.CompileSQL(DisplayText) + "'";
                                 if (oTools.GetData(oTools.Native, strSQLQuery, ref oDsCheckText, ref strError) < 1)
@@ -1126,6 +1126,22 @@ namespace Masters
                 System.Windows.Forms.MessageBox.Show(ex.Message.ToString(), oTools.ApplicationName, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
             }
             return ResultValue;
+        }
+
+        private bool fn_CombCharMissing(DataRow[] drSource)
+        {
+            foreach (DataRow rwExist in oDsCombExists.Tables[0].Rows)
+            {
+                bool bFound = false;
+                foreach (DataRow rw in drSource)
+                {
+                    if (rw["CHAR_ID"].ToString() == rwExist["CHAR_ID"].ToString())
+                        bFound = true;
+                }
+                if (!bFound)
+                    return true;
+            }
+            return false;
         }
 
         /// <summary>
@@ -1355,9 +1371,8 @@ namespace Masters
         }
 
         /// <summary>
-        /// Applies the same editor rules as gvDependencyTarget_SelectionChanged for each cell. The
-        /// choice is taken from the first selected row, not from e.RowHandle, so every cell drawn
-        /// gets the editor of the selected row's type.
+        /// Applies the same editor rules as gvDependencyTarget_SelectionChanged for each
+        /// TARGET_VALUE cell. The choice is taken from the cell's own row, e.RowHandle.
         /// </summary>
         private void gvDependencyTarget_CustomRowCellEdit(object sender, DevExpress.XtraGrid.Views.Grid.CustomRowCellEditEventArgs e)
         {
@@ -1368,8 +1383,8 @@ namespace Masters
                 if (iRowGrid.Length != 0)
                 {
                     DataRow[] rwOne = new DataRow[iRowGrid.Length];
-                    rwOne[0] = ((GridView)gcDependencyTarget.FocusedView).GetDataRow(iRowGrid[0]);
-                    if (rwOne[0] != null)
+                    rwOne[0] = gvDependencyTarget.GetDataRow(e.RowHandle);
+                    if (rwOne[0] != null && e.Column.FieldName == "TARGET_VALUE")
                     {
                         if (rwOne[0]["LOV_TYPE"].ToString() == "1")
                         {
