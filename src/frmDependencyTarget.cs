@@ -146,9 +146,9 @@ namespace Masters
                 if (intRowCollection.Length != 0)
                 {
                     DataRow[] drRow = new DataRow[intRowCollection.Length];
-                    // Only the first selected row is flipped, even though the view allows
+                    // Only the focused (clicked) row is flipped, even though the view allows
                     // selecting several.
-                    drRow[0] = ((ColumnView)this.grdDependencyTarget.FocusedView).GetDataRow(intRowCollection[0]);
+                    drRow[0] = ((ColumnView)this.grdDependencyTarget.FocusedView).GetDataRow(((ColumnView)this.grdDependencyTarget.FocusedView).FocusedRowHandle);
 
                     // CHK comes back from the query as 0, so its text form is "0" until ticked.
                     if (drRow[0]["CHK"].ToString() == "0")
