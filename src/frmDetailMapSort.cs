@@ -345,11 +345,11 @@ namespace Masters
 
                 if (oDsSelected != null && oDsSelected.Tables.Count > 0 && oDsSelected.Tables[0].Columns.Contains("SLNO") && oDsSelected.Tables[0].Rows.Count>0)
                 {
-                    // SLNO is rewritten as 1..n in the table's row order, not in the current SLNO
-                    // sort order.
+                    // SLNO is rewritten as 1..n in the current SLNO sort order.
+                    DataRow[] _oSortedRows = oDsSelected.Tables[0].Select(string.Empty, "SLNO");
                     for (int i = 0; i < oDsSelected.Tables[0].Rows.Count; i++)
                     {
-                        oDsSelected.Tables[0].Rows[i]["SLNO"] = i+1;
+                        _oSortedRows[i]["SLNO"] = i+1;
                     }
                     oDsSelected.AcceptChanges();
                 }
@@ -420,7 +420,7 @@ namespace Masters
                 }
                 _i = _iRow - 1;
                 // Rows are not reordered. Instead FIELD_NAME, FIELD_DESC, CHAR_ID and PARENT_ID
-                // are swapped with the row above. Other columns stay at their position. An empty
+                // are swapped with the row above, and so is every other column except ID. An empty
                 // or non-numeric CHAR_ID or PARENT_ID becomes 0 after the swap.
                 if (!sFromTransMail)
                 {
@@ -438,6 +438,7 @@ namespace Masters
                     oDsSelected.Tables[0].Rows[_i]["FIELD_DESC"] = _sFldDesc;
                     oDsSelected.Tables[0].Rows[_i]["CHAR_ID"] = _iChardID;
                     oDsSelected.Tables[0].Rows[_i]["PARENT_ID"] = _iParentId;
+                    this.SwapRemainingColumns(_iRow, _i);
                 }
                 else
                 {
@@ -552,6 +553,7 @@ namespace Masters
                     oDsSelected.Tables[0].Rows[_i]["FIELD_DESC"] = _sFldDesc;
                     oDsSelected.Tables[0].Rows[_i]["CHAR_ID"] = _iChardID;
                     oDsSelected.Tables[0].Rows[_i]["PARENT_ID"] = _iParentId;
+                    this.SwapRemainingColumns(_iRow, _i);
 
                 }
                 else
@@ -591,6 +593,21 @@ namespace Masters
                 try
                 { oTools.ErrorLog(_oError.Message.ToString(), _oError.Message.ToString(), "btnMoveDown_Click", this.Name, "Masters"); }
                 catch { }
+            }
+        }
+
+        /// <summary>
+        /// Swaps every column other than FIELD_NAME, FIELD_DESC, CHAR_ID, PARENT_ID and ID between two rows.
+        /// </summary>
+        private void SwapRemainingColumns(int _iFirst, int _iSecond)
+        {
+            foreach (DataColumn _oCol in oDsSelected.Tables[0].Columns)
+            {
+                if (_oCol.ColumnName == "FIELD_NAME" || _oCol.ColumnName == "FIELD_DESC" || _oCol.ColumnName == "CHAR_ID" || _oCol.ColumnName == "PARENT_ID" || _oCol.ColumnName == "ID")
+                    continue;
+                object _oValue = oDsSelected.Tables[0].Rows[_iFirst][_oCol];
+                oDsSelected.Tables[0].Rows[_iFirst][_oCol] = oDsSelected.Tables[0].Rows[_iSecond][_oCol];
+                oDsSelected.Tables[0].Rows[_iSecond][_oCol] = _oValue;
             }
         }
 
