@@ -128,6 +128,7 @@ namespace Masters{
 			bclick=false;
 			try {
 				if(xtlDiscipline.Selection.Count!=0) {
+					SelectedValue();
 					if(!bclick) {
 						// sACode, sADesc and iDept hold the values SelectedValue last read from
 						// the selected row.
