@@ -400,23 +400,31 @@ namespace Masters
 
         private void btnRemove_Click(object sender, EventArgs e)
         {
-            string iSecurity = string.Empty;
-            string sMsg = string.Empty;
-            if (oNewSecurity == null) oNewSecurity = new WSecurity.CSecurity(ref oTools);
-            bRight = false;
-            bRight = oNewSecurity.SM_CheckSecurity((Shared.NucleusEnumerators.Nucleus_Objects)7,
-                50, oTools.LoginName,
-                (WSecurity.CSecurity.SecurityAccess)7, ref sMsg);
-            // Each button passes its own access value. This path has no try/catch, so an exception
-            // from the check leaves the handler.
-            if (!bRight)
+            try
             {
-                if (sMsg.Length > 0) MessageBox.Show(sMsg, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                string iSecurity = string.Empty;
+                string sMsg = string.Empty;
+                if (oNewSecurity == null) oNewSecurity = new WSecurity.CSecurity(ref oTools);
+                bRight = false;
+                bRight = oNewSecurity.SM_CheckSecurity((Shared.NucleusEnumerators.Nucleus_Objects)7,
+                    50, oTools.LoginName,
+                    (WSecurity.CSecurity.SecurityAccess)7, ref sMsg);
+                // Each button passes its own access value. An exception from the check is shown
+                // and logged by the catch below.
+                if (!bRight)
+                {
+                    if (sMsg.Length > 0) MessageBox.Show(sMsg, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                }
+                else
+                {
+                    Masters.frmDisciplineMasterList.Mydelegate del = new Masters.frmDisciplineMasterList.Mydelegate(DeleteData);
+                    del.Invoke();
+                }
             }
-            else
+            catch (Exception ex)
             {
-                Masters.frmDisciplineMasterList.Mydelegate del = new Masters.frmDisciplineMasterList.Mydelegate(DeleteData);
-                del.Invoke();
+                MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                try { oTools.ErrorLog(ex.ToString(), ex.Message, "btnRemove_Click", this.Name, "Masters"); } catch { }
             }
         }
 
