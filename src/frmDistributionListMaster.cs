@@ -2353,7 +2353,7 @@ namespace Masters
             this.btnOk.Name = "btnOk";
             this.btnOk.Size = new System.Drawing.Size(85, 23);
             this.btnOk.TabIndex = 9;
-            this.btnOk.Text = "Apply Changes to all Projects";
+            this.btnOk.Text = "&Save";
             this.btnOk.UseVisualStyleBackColor = true;
             this.btnOk.Click += new System.EventHandler(this.btnOk_Click);
             // 
