@@ -126,7 +126,7 @@ namespace Masters
                             int.TryParse(oDsComplete.Tables[0].Rows[nRowIndex]["DEFAULT_SERVER_ID"].ToString(), out nServerId);
                             saryTemp[0] = "*, SELECT SERVER_DESC FROM SERVER_MST WHERE SERVER_ID = " + nServerId;
                             oTools.GetData(oTools.Native, saryTemp, ref oDsTemp, ref sSql);
-                            if (nVisibleIndex != -1)
+                            if (oDsTemp != null && oDsTemp.Tables.Count > 0 && oDsTemp.Tables[0].Rows.Count > 0)
                             {
                                 if (oDsTemp != null)
                                 {
@@ -134,7 +134,7 @@ namespace Masters
                                     {
                                         if (oDsTemp.Tables[0].Rows.Count > 0)
                                         {
-                                            oDsComplete.Tables[0].Rows[nRowIndex]["DEFAULT_SERVER"] = oDsTemp.Tables[0].Rows[nRowIndex]["SERVER_DESC"].ToString();
+                                            oDsComplete.Tables[0].Rows[nRowIndex]["DEFAULT_SERVER"] = oDsTemp.Tables[0].Rows[0]["SERVER_DESC"].ToString();
                                         }
                                     }
                                 }
@@ -171,7 +171,7 @@ namespace Masters
                             int.TryParse(oDsComplete.Tables[0].Rows[nRowIndex]["CALENDAR_ID"].ToString(), out nCalendarId);
                             saryTemp[0] = "*, SELECT CALENDAR_NAME FROM CALENDAR_MASTER WHERE CALENDAR_ID = " + nCalendarId;
                             oTools.GetData(oTools.Native, saryTemp, ref oDsTemp, ref sSql);
-                            if (nVisibleIndex != -1)
+                            if (oDsTemp != null && oDsTemp.Tables.Count > 0 && oDsTemp.Tables[0].Rows.Count > 0)
                             {
                                 if (oDsTemp != null)
                                 {
@@ -179,7 +179,7 @@ namespace Masters
                                     {
                                         if (oDsTemp.Tables[0].Rows.Count > 0)
                                         {
-                                            oDsComplete.Tables[0].Rows[nRowIndex]["CALENDAR_NAME"] = oDsTemp.Tables[0].Rows[nRowIndex]["CALENDAR_NAME"].ToString();
+                                            oDsComplete.Tables[0].Rows[nRowIndex]["CALENDAR_NAME"] = oDsTemp.Tables[0].Rows[0]["CALENDAR_NAME"].ToString();
                                         }
                                     }
                                 }
