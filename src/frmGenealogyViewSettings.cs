@@ -28,6 +28,11 @@ namespace Masters
         int iProjectView = 2;
 
         /// <summary>
+        /// Set when the last save did not complete, so OK keeps the dialog open.
+        /// </summary>
+        bool bSaveFailed = false;
+
+        /// <summary>
         /// This is the orientation loaded at start: 0 is parent to child and 1 is child to parent.
         /// It stays -1 until a value is read.
         /// </summary>
@@ -131,15 +136,14 @@ namespace Masters
 
                 if (TempDs != null && TempDs.Tables.Count > 0 && TempDs.Tables[0].Rows.Count > 0)
                 {
-                    iDocView = Convert.ToInt32(TempDs.Tables[0].Rows[0]["VIEW_TYPE"].ToString());
-                    // Rows are taken by position, not by the OBJECT column. The first row sets
-                    // documents, the second tasks, the third parts and the fourth projects. With
-                    // one to three rows, Rows[n] throws, and the catch below shows the message.
-                    iTaskView = Convert.ToInt32(TempDs.Tables[0].Rows[1]["VIEW_TYPE"].ToString());
-                    iPartView = Convert.ToInt32(TempDs.Tables[0].Rows[2]["VIEW_TYPE"].ToString());
+                    iDocView = Convert.ToInt32(TempDs.Tables[0].Select("OBJECT = " + (int)enumObject.DOCUMENT)[0]["VIEW_TYPE"].ToString());
+                    // Each row is found by the OBJECT column. If an object has no row, the index
+                    // throws, and the catch below shows the message.
+                    iTaskView = Convert.ToInt32(TempDs.Tables[0].Select("OBJECT = " + (int)enumObject.TASK)[0]["VIEW_TYPE"].ToString());
+                    iPartView = Convert.ToInt32(TempDs.Tables[0].Select("OBJECT = " + (int)enumObject.PART)[0]["VIEW_TYPE"].ToString());
                     // TryParse sets iProjectView to 0 when the value is not a number, so projects
                     // then show as codes only. The three lines above throw on a non-numeric value.
-                    Int32.TryParse(TempDs.Tables[0].Rows[3]["VIEW_TYPE"].ToString(), out this.iProjectView);
+                    Int32.TryParse(TempDs.Tables[0].Select("OBJECT = " + (int)enumObject.PROJECT)[0]["VIEW_TYPE"].ToString(), out this.iProjectView);
 
                     // Each stored view must be 0 to 3, because each combo holds four items. Any
                     // other value throws here, which the catch reports.
@@ -199,6 +203,7 @@ namespace Masters
 
             try
             {
+                bSaveFailed = false;
                 if (this.rdoParentToChild.Checked)
                     iPattern = 0;
                 else if (this.rdoChildToParent.Checked)
@@ -493,6 +498,11 @@ namespace Masters
                     sSQLs[0] = " EXEC [UPDATE_ALL_OBJS_GENO_STR]";
 
                     iRetVal = oTools.ExecuteSQL(oTools.Native, sSQLs, ref sRetVals, ref sRetVal);
+                    if (iRetVal != 1)
+                    {
+                        bSaveFailed = true;
+                        MessageBox.Show(sRetVal, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    }
                 }
                 #endregion
 
@@ -502,6 +512,8 @@ namespace Masters
             }
             catch (Exception ex)
             {
+                bSaveFailed = true;
+                MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 try
                 {
                     oTools.ErrorLog(ex.ToString(), ex.Message, "SaveGenealogySettings", this.Name, "Masters");
@@ -515,6 +527,8 @@ namespace Masters
         private void btnOk_Click(object sender, EventArgs e)
         {
             SaveGenealogySettings();
+            if (bSaveFailed)
+                return;
 
             MessageBox.Show(WMsg.MsgManager.GetMessage("M_1788"), oTools.
                 ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
