@@ -105,7 +105,7 @@ namespace Masters
                                        " From SYS_CONFIG SC LEFT OUTER JOIN CALENDAR_MASTER CM ON SC.CALENDAR_ID = CM.CALENDAR_ID";
                 asQueries[1] = "*, Select MOM_NUM_AUTOGEN From CONFIG_MOM";
                 asQueries[2] = "*, Select PROJ_NUM_AUTOGEN, PROJ_REVISE_ON_LINE_ITEM_REVISION,AUTO_GEN_WBS,AUTO_GEN_ENQ_WBS,CALC_PROGRESS_BASED_ON From CONFIG_ORDER";
-                asQueries[3] = "*, Select null TRANS_RPT_REQ From CONFIG_TRANSMITTAL";
+                asQueries[3] = "*, Select TRANS_RPT_REQ From CONFIG_TRANSMITTAL";
                 asQueries[4] = "*, SELECT CB.DEF_GENO_KEY, GL.GENEALOGY_STRING FROM CONFIG_WBS CB LEFT OUTER JOIN GENEALOGY GL ON CB.DEF_GENO_KEY=GL.GENO_KEY";
                 asQueries[5] = "*, Select ID,AUTHEN_DESC From AUTHENTICATION_MODES";
                 asQueries[6] = "*, Select SET_BUD_AS_WEIGHTAGE,PROJECTED_PROGRESS,ALLOW_START_WF_WITHOUT_SCHEDULING,ACT_QTY_CAN_EXCEED_PLANNED_QTY  from CONFIG_WBS";
@@ -146,6 +146,13 @@ namespace Masters
                         }
                     }
 
+                }
+                if (oDsData.Tables[3].Rows.Count > 0)
+                {
+                    if (oDsData.Tables[3].Rows[0]["TRANS_RPT_REQ"].ToString().Equals(""))
+                        chkIsTransRptReq.Checked = false;
+                    else
+                        chkIsTransRptReq.Checked = Convert.ToInt32(oDsData.Tables[3].Rows[0]["TRANS_RPT_REQ"].ToString()) != 0;
                 }
                 if (oDsData.Tables[2].Rows.Count > 0)
                 {
@@ -1130,11 +1137,9 @@ namespace Masters
                 oProcess.StartInfo.FileName = "msiexec";
                 // TARGETDIR points the install at the application folder. REINSTALLMODE=amus is
                 // the Windows Installer setting that reinstalls all files regardless of version
-                // and rewrites machine and user registry entries and shortcuts. /i gets a bare
-                // file name, which msiexec resolves against the working directory inherited from
-                // this process. That directory must be the application folder where the copy was
-                // placed. The install is not awaited.
-                oProcess.StartInfo.Arguments = " TARGETDIR=\"" + oTools.ApplicationPath + "\" /i WrenchPluginSetUp.msi REINSTALLMODE=amus";
+                // and rewrites machine and user registry entries and shortcuts. /i gets the full
+                // path of the copy placed in the application folder. The install is not awaited.
+                oProcess.StartInfo.Arguments = " TARGETDIR=\"" + oTools.ApplicationPath + "\" /i \"" + oTools.ApplicationPath + "\\WrenchPluginSetUp.msi\" REINSTALLMODE=amus";
                 oProcess.Start();
 
 
@@ -1194,7 +1199,7 @@ namespace Masters
                 Process oProcess = new Process();
                 oProcess.EnableRaisingEvents = false;
                 oProcess.StartInfo.FileName = "msiexec";
-                oProcess.StartInfo.Arguments = " TARGETDIR=\"" + oTools.ApplicationPath + "\" /i WrenchFileWatcherSetup.msi";
+                oProcess.StartInfo.Arguments = " TARGETDIR=\"" + oTools.ApplicationPath + "\" /i \"" + oTools.ApplicationPath + "\\WrenchFileWatcherSetup.msi\"";
                 oProcess.Start();
 
 
