@@ -246,7 +246,7 @@ namespace Masters
 
 							// Check the security group permission.  
 							bSecurity = oCSecurity.SM_CheckSecurity (Shared.NucleusEnumerators.Nucleus_Objects.Internal_Status_Codes,
-								39 , oTools.LoginName, WSecurity.CSecurity.SecurityAccess.Read, ref sErrMsg);
+								39 , oTools.LoginName, WSecurity.CSecurity.SecurityAccess.Edit, ref sErrMsg);
 
 							// When the check fails, a message appears only if the checker returned
 							// text; otherwise the click ends silently.
