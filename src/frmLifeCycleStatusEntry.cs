@@ -129,6 +129,7 @@ namespace Masters
             {
                 oTools.Msg("Saving LifeCycleStatus details...");
                 Cursor.Current = Cursors.WaitCursor;
+                iRet = -1;
                 sStatusCode = "";
                 sStatusDesc = "";
 
