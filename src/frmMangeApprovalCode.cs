@@ -122,6 +122,8 @@ namespace Masters
 					{
 						isSelected=0;
 						bFilled=false;
+						btnDelete.Enabled=false;
+						btnUpdate.Enabled=false;
 					}
 
 	
