@@ -221,12 +221,19 @@ namespace Masters
 				string sNucItemId = string.Empty;
 				// A ref argument needs a variable of type object, which is why the form is passed
 				// through oMasters rather than as this. The result is ignored, and the outer catch
-				// swallows any exception, so the form loads whether or not workflow starts.
+				// reports and logs any exception, so the form loads whether or not workflow starts.
 				if(oWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oMasters, ref sNucItemId) != 1)
 				{}
 
 			}
-			catch{}
+			catch(Exception exc)
+			{
+				MessageBox.Show(exc.Message);
+				try
+				{
+					oTools.ErrorLog(exc.ToString(),exc.Message,"frmMasters_Load",this.Name,"Masters");
+				}catch{}
+			}
 			finally
 			{
                 this.gridView1.FocusedRowChanged += gridView1_FocusedRowChanged;
@@ -642,6 +649,7 @@ namespace Masters
 					#region CHARACTERISTICSDEPENDENCY
 				{
 					if (ofrmClassCharDependenciesMasterList == null) ofrmClassCharDependenciesMasterList = new frmClassCharDependenciesMasterList(ref oTools);
+					if (ofrmClassCharDependenciesMasterList.IsDisposed) ofrmClassCharDependenciesMasterList = new frmClassCharDependenciesMasterList(ref oTools);
 					ofrmClassCharDependenciesMasterList.TopLevel = false;
 					ofrmClassCharDependenciesMasterList.FormBorderStyle = FormBorderStyle.None;
 					ofrmClassCharDependenciesMasterList.Parent = panel1;
