@@ -168,6 +168,10 @@ namespace Masters
             try
             {
                 // Unlike the double-click path, no selection count is checked here.
+                if (xtlMtypeTemplates.FocusedNode == null)
+                {
+                    return;
+                }
                 setProperties();
                 this.DialogResult = DialogResult.OK;
                 this.Close();
