@@ -497,6 +497,7 @@ namespace Masters
                         if (processResponse != null && processResponse.ProcessDetails[0].ProcessStatus == (int)ProcessStatusType.IsSuccessful)
                         {
                             MessageBox.Show("Removed successfully.", oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            formObject.OperationMailTemplate.Remove(ofrmObj);
                             if (processResponse.ObjectInfo != null)
                             {
                                 Close();
@@ -523,6 +524,7 @@ namespace Masters
             }
             catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 oTools.ErrorLog(ex.ToString(), ex.Message, "btnRemove_Click", this.Name, "Masters");
             }
         }
