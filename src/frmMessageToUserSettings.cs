@@ -235,8 +235,8 @@ namespace Masters
                         if (dr !=null && dr.Rows.Count > 0)
                         {
                             sSQL = null;
-                            sSQL = new string[oDsCustMsgUsers.Tables[0].Rows.Count];
-                            sNewSQLs = new string[oDsCustMsgUsers.Tables[0].Rows.Count];
+                            sSQL = new string[dr.Rows.Count];
+                            sNewSQLs = new string[dr.Rows.Count];
 
                             int i = 0;
                             // Ids are reserved before any insert is built, so rows get consecutive
