@@ -567,7 +567,7 @@ namespace Masters
 					if (iSuccess > 0)
 					{
                         sQuery = "*,select DISPLN_CODE ,LOGIN_NAME CONTACT_PERSON,USER_NAME,DESIGNATION,add1 ADDR1,add2 ADDR2,add3 ADDR3,CITY,PHONE,MOBILE,FAX, ext_mail_id EMAIL,origin_code from user_mstr " +
-                            " where DISPLN_CODE =  N'" + oTools.CompileSQL(sOtherUnitCode) + "' order by LOGIN_NAME ";
+                            " where DISPLN_CODE =  N'" + oTools.CompileSQL(sOtherUnitCode) + "' AND ORIGIN_CODE ='O' order by LOGIN_NAME ";
 
 
 						iSuccess = FillOUMContactsList(sQuery);	
