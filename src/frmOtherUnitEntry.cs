@@ -384,6 +384,7 @@ namespace Masters
                         srErrUpdate = sErrUpdate;
                         throw new Exception(oResponse.ProcessDetails[0].ErrorDetails[0].ErrorMsg);
                     }
+                    return iExitVal;
                 }
 
 
@@ -604,6 +605,7 @@ namespace Masters
                         srErrIns = sErrIns;
                         throw new Exception(oResponse.ProcessDetails[0].ErrorDetails[0].ErrorMsg);
                     }
+                    return iExitVal;
                 }
 
             }
