@@ -150,7 +150,7 @@ namespace Masters
 
                 ClearAllTextBoxes();
                 tsbCmbLookFor.Text = "";
-                tsbCmbStatus.Text = "";
+                tsbCmbStatus.SelectedIndex = (tsbCmbStatus.Items.Count > 0) ? 0 : -1;
 
                 //Get all data
                 iRowsReturned = FillOtherUnits(ref sErr);
@@ -524,6 +524,13 @@ namespace Masters
             string sTableName = string.Empty;
             string sKeyName = string.Empty;
 
+            liDel = clsPublicTools.Can_DeleteOrginName("O", xtlOUM.Selection[0]["OTHER_UNIT_CODE"].ToString());
+            if (liDel == 0)
+            {
+                MessageBox.Show(oTools.GetMessage(MsgManager.GetMessage("M_3952"), 1100472, false), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                goto Handler_Exit;
+            }
+
             objRequest.originMaster = new List<Nucleus_GateWay.Masters.OriginMaster>();
             objRequest.originMaster.Add(objOrigin);
             objRequest.Token = oTools.sToken;
@@ -537,6 +544,11 @@ namespace Masters
                     objRequest.Token = oTools.sToken;
                     ProcResponse = objcWebAPI.Post<Nucleus_GateWay.Masters.OriginMasterRequest, Nucleus_GateWay.Utilities.ProcessResponse>("Master/ManageOrigin", objRequest);
                 }
+            }
+            if (ProcResponse == null)
+            {
+                MessageBox.Show(oTools.GetMessage(MsgManager.GetMessage("M_2326"), 1100475, true), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                goto Handler_Exit;
             }
             if (ProcResponse.ProcessDetails[0].ProcessStatus == 1)
             {
