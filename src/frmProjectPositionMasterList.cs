@@ -203,7 +203,7 @@ namespace Masters
 
                 // Delete uses its own access right; Add and Edit use Allow and Modify against the
                 // same object.
-                bReturnValue = oCS.SM_CheckSecurity(Nucleus_Objects.ProjectPosition_BMBS, 54, this.oTools.LoginName, CSecurity.SecurityAccess.Delete, ref sMessage);
+                bReturnValue = oCS.SM_CheckSecurity(Nucleus_Objects.ProjectPosition_BMBS, 64, this.oTools.LoginName, CSecurity.SecurityAccess.Delete, ref sMessage);
 
                 if (bReturnValue == false)
                 {
