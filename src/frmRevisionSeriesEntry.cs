@@ -258,6 +258,7 @@ namespace Masters
 				iRetries=oTools.GetNextID("NEXT_ID","MASTER_MST",ref iID,"MASTER_ID","53",ref sMsg);
 				if(iRetries==-1)
 					throw (new System.Exception(sMsg));
+				iRetries=-1;
 				iServerID=oTools.ServerID;
 				sLoginName=oTools.LoginName;
 				sDate=fGetDate();
@@ -295,6 +296,9 @@ namespace Masters
 					drRSEntry["DESCR"] = txtCode.Text.ToString().Trim();
 					KeyValue = txtCode.Text;	
 					drRSEntry["USE_MINOR"] = (chkUseMinorRevisionSeries.Checked ? 1 : 0);
+					drRSEntry["IS_BOM_SERIES"] = iIsBomSeries;
+					drRSEntry["IS_DOC_SERIES"] = iIsDocSeries;
+					drRSEntry["IS_PROJECT_SERIES"] = iIsProjectSeries;
 				}				
 			}
 			catch(Exception ex)
