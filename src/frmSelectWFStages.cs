@@ -204,7 +204,7 @@ namespace Masters
                                     // its name exists as a stage of the same team. Otherwise the
                                     // row keeps -1 and "Any".
                                     if (iDestinationStageId > 0)
-                                        dr = oDsStages.Tables[1].Select("WF_TEAM_ID=" + iWFTeamId.ToString() + " AND STAGE_NAME='" + sDestinationStageName + "'");
+                                        dr = oDsStages.Tables[1].Select("WF_TEAM_ID=" + iWFTeamId.ToString() + " AND STAGE_NAME='" + sDestinationStageName.Replace("'", "''") + "'");
 
                                     if (iDestinationStageId != -1 && sDestinationStageName != null)
                                     {
@@ -237,9 +237,9 @@ namespace Masters
                                 // When a destination name was passed, the match also requires it,
                                 // so focus lands on a row already carrying that destination.
                                 if (sDestinationStageName != "")
-                                    dr = oDsStages.Tables[1].Select("WF_TEAM_ID=" + iWFTeamId.ToString() + " AND STAGE_NAME='" + sStageName + "' AND DESTINATION_STAGE_NAME='" + sDestinationStageName + "'");
+                                    dr = oDsStages.Tables[1].Select("WF_TEAM_ID=" + iWFTeamId.ToString() + " AND STAGE_NAME='" + sStageName.Replace("'", "''") + "' AND DESTINATION_STAGE_NAME='" + sDestinationStageName.Replace("'", "''") + "'");
                                 else
-                                    dr = oDsStages.Tables[1].Select("WF_TEAM_ID=" + iWFTeamId.ToString() + " AND STAGE_NAME='" + sStageName + "'");
+                                    dr = oDsStages.Tables[1].Select("WF_TEAM_ID=" + iWFTeamId.ToString() + " AND STAGE_NAME='" + sStageName.Replace("'", "''") + "'");
                                 if (dr.Length != 0)
                                 {
                                     int iRow = gridView1.LocateByDisplayText(0, gcID, dr[0]["ID"].ToString());
@@ -569,14 +569,14 @@ namespace Masters
                     // The destination id is looked up by team and stage name in odtWfStages, and a
                     // name with no match stores -1. For example, team 4 with a stage of that team
                     // stores its STAGE_ID. Only the first selected row is updated.
-                    DataRow[] drr1 = odtWfStages.Select("WF_TEAM_ID=" + iSelectedRow.ToString()+" and stage_name='" + objDestinationStage.ToString() + "'");
+                    DataRow[] drr1 = odtWfStages.Select("WF_TEAM_ID=" + iSelectedRow.ToString()+" and stage_name='" + objDestinationStage.ToString().Replace("'", "''") + "'");
                     if (drr1.Length != 0)
                       drr[0]["Destination_Stage_id"] = drr1[0]["stage_id"].ToString();
                     else
                       drr[0]["Destination_Stage_id"] = -1;
                     drr[0]["Destination_Stage_Name"] = objDestinationStage.ToString();
                     ((System.Windows.Forms.Control)this.gridView1.ActiveEditor).Text = drr[0]["Destination_Stage_Name"].ToString(); 
-                    this.gcAvailableStages.DataSource = oDsStages.Tables[1].DefaultView;
+                    this.gcAvailableStages.DataSource = drr[0].Table.DefaultView;
 
                 }
             }
@@ -624,7 +624,7 @@ namespace Masters
             try
             {
                 this.rpiCmbDestSage.Items.Clear();
-                this.rpiCmbDestSage.Items.Add((object)new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Any", (object)-1));
+                this.rpiCmbDestSage.Items.Add((object)new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Any", (object)"Any"));
 
                 if (iWfTeamId > 0)
                 {
@@ -637,10 +637,10 @@ namespace Masters
                         {
                             sStageName = dt1.Rows[i]["STAGE_NAME"].ToString();
                             sStageId = dt1.Rows[i]["STAGE_ID"].ToString();
-                            // Every stage entry carries the value -1, just like "Any". The
+                            // Every stage entry carries its stage name as the value. The
                             // destination id is resolved by stage name in
                             // rpiCmbDestSage_SelectedIndexChanged, not taken from the item.
-                            this.rpiCmbDestSage.Items.Add((object)new DevExpress.XtraEditors.Controls.ImageComboBoxItem(sStageName, (object)-1));
+                            this.rpiCmbDestSage.Items.Add((object)new DevExpress.XtraEditors.Controls.ImageComboBoxItem(sStageName, (object)sStageName));
                         }
                     }
                 }
