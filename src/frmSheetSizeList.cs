@@ -86,7 +86,7 @@ namespace Masters
                             string sMsg = string.Empty;
                             if (oCSecurity == null) oCSecurity = new WSecurity.CSecurity(ref oTools);
                             bSecurity = false;
-                            bSecurity = oCSecurity.SM_CheckSecurity(Shared.NucleusEnumerators.Nucleus_Objects.MASTER, 42, oTools.LoginName, WSecurity.CSecurity.SecurityAccess.View, ref sMsg);
+                            bSecurity = oCSecurity.SM_CheckSecurity(Shared.NucleusEnumerators.Nucleus_Objects.MASTER, 42, oTools.LoginName, WSecurity.CSecurity.SecurityAccess.Edit, ref sMsg);
                             if (bSecurity == false && sMsg != string.Empty)
                             {
                                 MessageBox.Show(sMsg, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
