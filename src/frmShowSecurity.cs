@@ -1597,7 +1597,7 @@ namespace Masters
                     oRow["LEVEL_CODE"] = "Ideation";
                     oRow["LEVEL_DESCRIPTION"] = "Ideation";
                     oRow["MASTER_KEY"] = Shared.Enumerators.MastersDetails.BLOG;
-                    oRow["PARENT_MASTER_KEY"] = iParent; 
+                    oRow["PARENT_MASTER_KEY"] = 0; 
                     oRow["IMAGE_INDEX"] = Convert.ToInt32(Shared.Enumerators.IconIndexes.MastersChildNode);
                     oDsGenealogy.Tables[0].Rows.Add(oRow);
                     oDsGenealogy.AcceptChanges();
@@ -1666,7 +1666,7 @@ namespace Masters
                 oRow["LEVEL_CODE"] = "Defects and NCR";
                 oRow["LEVEL_DESCRIPTION"] = "Defects and NCR";
                 oRow["MASTER_KEY"] = Shared.Enumerators.MastersDetails.DefectsAndNCR;
-                oRow["PARENT_MASTER_KEY"] = iParent; 
+                oRow["PARENT_MASTER_KEY"] = 0; 
                 oRow["IMAGE_INDEX"] = Convert.ToInt32(Shared.Enumerators.IconIndexes.iconDefectAndNCR);
                 oDsGenealogy.Tables[0].Rows.Add(oRow);
                 oDsGenealogy.AcceptChanges();
@@ -2472,7 +2472,7 @@ namespace Masters
                 oRow["LEVEL_CODE"] = "Risk";
                 oRow["LEVEL_DESCRIPTION"] = "Risk";
                 oRow["MASTER_KEY"] = Shared.Enumerators.MastersDetails.Risk;
-                oRow["PARENT_MASTER_KEY"] = iParent;
+                oRow["PARENT_MASTER_KEY"] = 0;
                 oRow["IMAGE_INDEX"] = Convert.ToInt32(Shared.Enumerators.IconIndexes.iconRisk);
                 oDsGenealogy.Tables[0].Rows.Add(oRow);
                 oDsGenealogy.AcceptChanges();
@@ -2625,7 +2625,7 @@ namespace Masters
 
                 // The Users group has no children. iPgenoKey is set and then immediately reset to
                 // the root for the Workflow group.
-                iParent = Convert.ToInt32(Shared.Enumerators.MastersDetails.CMS);
+                iParent = 0;
                 iPgenoKey = iMaxGenoKey;
                 iMaxGenoKey++;
 
