@@ -34,7 +34,7 @@ namespace Masters
         /// </summary>
         public int iSourceID = 0;
         /// <summary>
-        /// Search and Clear re-enable Add Vendors only when this equals 1. It starts at -1.
+        /// Search and Clear re-enable Add Vendors whenever the list has rows. It starts at -1.
         /// </summary>
         private int iAdminAcces = -1;
 
@@ -502,7 +502,7 @@ namespace Masters
                     {
                         tsbtnAddVendors.Enabled = false;
                     }
-                    else if (this.iAdminAcces == 1)
+                    else
                     {
                         tsbtnAddVendors.Enabled = true;
                     }
@@ -534,7 +534,7 @@ namespace Masters
                 {
                     tsbtnAddVendors.Enabled = false;
                 }
-                else if (this.iAdminAcces == 1)
+                else
                 {
                     tsbtnAddVendors.Enabled = true;
                 }
