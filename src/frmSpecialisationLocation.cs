@@ -253,7 +253,6 @@ namespace Masters
                 // Any close other than OK, including the title-bar button, clears the selection.
                 if (DialogResult != DialogResult.OK)
                     oDsSelected = null;
-                Close();
             }
             catch (Exception ex)
             {
