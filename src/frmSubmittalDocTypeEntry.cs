@@ -140,6 +140,7 @@ namespace Masters
                         if (iStat < 0) throw new Exception(sErrorMsg);
                         break;
                 }
+                bSuccess = (iStat == 1);
                 if (iStat == 1) txtSubDocType.Text = "";
                 Close();
             }
