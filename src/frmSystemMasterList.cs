@@ -430,7 +430,8 @@ namespace Masters
 					if (xtlPGM.Nodes.Count > 0)
 					{
 						DevExpress.XtraTreeList.Nodes.TreeListNode oNode = xtlPGM.FindNodeByFieldValue("GROUP_CODE",sgroupcode);
-						xtlPGM.FocusedNode.Focused.Equals(false);
+						if (xtlPGM.FocusedNode != null)
+							xtlPGM.FocusedNode.Focused.Equals(false);
 						xtlPGM.Selection.Clear();
 						xtlPGM.FocusedNode =oNode;
 						oNode.Selected =true;
