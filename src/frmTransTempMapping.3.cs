@@ -23,6 +23,7 @@ namespace Masters
             DataRow[] drz = null;
             string sInvalidSheetName = string.Empty;
             bool bIsBlankSheetFound = false;
+            bool bReplaceFile = false;
 
 
 
@@ -125,20 +126,7 @@ namespace Masters
                         oTools.GetFieldValue("SELECT 1 FROM FILE_INDEX WHERE FILE_ID=" + iFileId.ToString(), ref sReplace, ref sErrorMsg);
                         if (oTools.ConvertToInt(sReplace) == 1)
                         {
-                            iRetVal = oDTools.Replace_File(iFileId, sFilePath, ref sErrorMsg);
-                            if (iRetVal == -1)
-                            {
-                                iRetVal = oDTools.Add_File(ref iFileId
-                              , sFilePath
-                              , ref sErrorMsg
-                                    , Shared.NucleusEnumerators.Document.DocumentType.Drawing_Register);
-                                if (iFileId == -1)
-                                {
-                                    MessageBox.Show(MsgManager.GetMessage("M_3745") + "\n" + sErrorMsg, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
-                                    return;
-                                }
-                            }
-
+                            bReplaceFile = true;
                         }
                         else
                         {
@@ -438,6 +426,25 @@ namespace Masters
                     Path.GetExtension(txtFileName.Text.ToString()).ToUpper() == ".XLSX" || Path.GetExtension(txtFileName.Text.ToString()).ToUpper() == ".XLSM"))
                 {
                     throw (new Exception(MsgManager.GetMessage("M_9523")));
+                }
+                if (bReplaceFile)
+                {
+                    iRetVal = oDTools.Replace_File(iFileId, sFilePath, ref sErrorMsg);
+                    if (iRetVal == -1)
+                    {
+                        iRetVal = oDTools.Add_File(ref iFileId
+                      , sFilePath
+                      , ref sErrorMsg
+                            , Shared.NucleusEnumerators.Document.DocumentType.Drawing_Register);
+                        if (iFileId == -1)
+                        {
+                            MessageBox.Show(MsgManager.GetMessage("M_3745") + "\n" + sErrorMsg, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            return;
+                        }
+                        sSQLz[0] = "UPDATE TRANSMITTAL_TEMPLATE SET TEMPLATE_NAME= N'" +
+                                    oTools.CompileSQL(txttemplateName.Text.Trim()) + "',TEMPLATE_FILE_ID= " + iFileId.ToString() + "," +
+                                    " INSERT_NEW_ROW=" + (chkInsertNewRow.Checked ? "1" : "0") + " WHERE TEMPLATE_ID=" + iTempId.ToString();
+                    }
                 }
                 iRetVal = oTools.ExecuteSQL(oTools.Native, sSQLz, ref sRetValz, ref sErrorMsg);
 
