@@ -726,7 +726,7 @@ namespace Masters
                         iRet = -1;
 
                         saSQL[0] = " IF EXISTS(SELECT * FROM TRANS_TEMP_MAPP_ORDER WHERE TEMPLATE_ID = " + iTmplId.ToString() + "AND MODULE_SUB_ID =2) BEGIN "
-                            + " DELETE FROM TRANS_TEMP_MAPP_ORDER WHERE TEMPLATE_ID = " + iTmplId.ToString() + " END ";
+                            + " DELETE FROM TRANS_TEMP_MAPP_ORDER WHERE TEMPLATE_ID = " + iTmplId.ToString() + " AND MODULE_SUB_ID =2 END ";
 
 
                         for (int i = 0; i < oDsSortedAttendeeDtls.Tables[0].Rows.Count; i++)
