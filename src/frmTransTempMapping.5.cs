@@ -38,7 +38,8 @@ namespace Masters
                                 // The key being pressed is not yet in the text, so ">=" blocks the
                                 // character that would exceed the limit; with a limit of 50, the
                                 // 51st character is refused.
-                                if (sTargetLocationText.Length >= iTargetLocColMaximumSize)
+                                if (sTargetLocationText.Length >= iTargetLocColMaximumSize && e.KeyChar != '\b'
+                                    && !(xtlSelHeaderItems.ActiveEditor is DevExpress.XtraEditors.TextEdit && ((DevExpress.XtraEditors.TextEdit)xtlSelHeaderItems.ActiveEditor).SelectionLength > 0))
                                     e.Handled = true;
                             }
                         }
@@ -81,7 +82,8 @@ namespace Masters
                         {
                             if (iTargetLocColMaximumSize != 0)
                             {
-                                if (sTargetLocationText.Length >= iTargetLocColMaximumSize)
+                                if (sTargetLocationText.Length >= iTargetLocColMaximumSize && e.KeyChar != '\b'
+                                    && !(xtlSelDetailItems.ActiveEditor is DevExpress.XtraEditors.TextEdit && ((DevExpress.XtraEditors.TextEdit)xtlSelDetailItems.ActiveEditor).SelectionLength > 0))
                                     e.Handled = true;
                             }
                         }

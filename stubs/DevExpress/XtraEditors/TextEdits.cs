@@ -26,6 +26,12 @@ namespace DevExpress.XtraEditors
             get { return base.Properties as RepositoryItemTextEdit; }
         }
 
+        /// <summary>The length of the selected text.</summary>
+        public int SelectionLength
+        {
+            get { return Inner is TextBox ? ((TextBox)Inner).SelectionLength : 0; }
+        }
+
         /// <summary>False for editors that take typed text only when it is validated (leaving, Enter, a grid reading it).</summary>
         protected virtual bool CommitsWhileTyping
         {

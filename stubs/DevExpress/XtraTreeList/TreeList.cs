@@ -769,6 +769,12 @@ namespace DevExpress.XtraTreeList
             FocusedNode = node;
         }
 
+        /// <summary>The open cell editor; null when no cell is edited.</summary>
+        public Control ActiveEditor
+        {
+            get { return editor; }
+        }
+
         /// <summary>The column of the focused cell: the first shown column until another is focused.</summary>
         public TreeListColumn FocusedColumn
         {
