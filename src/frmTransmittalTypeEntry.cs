@@ -752,6 +752,9 @@ namespace Masters
                     oRow["OVRRIDE_DISTRIBUTION_LIST"] = iOvrDistListMandatory;
                     oRow["AUTOMATIC_LIVE_COMMENTS"] = iAutoLiveCommenting;
                     oRow["IS_TRANS_REPORT_MANDATORY"] = (chkTransCoverSheetMandatory.Checked ? 1 : 0);
+                    oRow["RELEASE_MAIL_MODE"] = iMailMode;
+                    oRow["SEND_MAILS_IN_BCC"] = iBcc;
+                    oRow["ENABLE_OTP_AUTH_IN_TRANSMITTAL_DIST_LINK"] = iEnableOTPTransmittalDistributionLink;
 
                     oRow["DISTRIBUTION_LINK_EXPIRY_DAYS"] = iOTP_VALIDENDMINUTE;
 
@@ -1005,6 +1008,9 @@ namespace Masters
                     oRow["AUTOMATIC_LIVE_COMMENTS"] = iAutoLiveCommenting;
                     oRow["ASSIGN_TRANS_RECIPIENTS_TO_WF_STAGE"] = iWFStageAssigned;
                     oRow["AUTO_EXPIRE_TRANS_DISTRIBUTION_LINK"] = iAtoExpireTransDistributionLink;
+                    oRow["RELEASE_MAIL_MODE"] = iMailMode;
+                    oRow["SEND_MAILS_IN_BCC"] = iBcc;
+                    oRow["ENABLE_OTP_AUTH_IN_TRANSMITTAL_DIST_LINK"] = iEnableOTPTransmittalDistributionLink;
 
                     oDs.AcceptChanges();
                 }
