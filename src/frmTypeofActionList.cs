@@ -324,7 +324,7 @@ namespace Masters
                         {
                             iRetVal = CanDelete(xtlTA.Selection[0]["ACTION_TYPE_ID"].ToString(), ref iCount);
                             // The usage count is consulted only when CanDelete returned a positive
-                            // value. Any count above zero stops the delete.
+                            // value. Any count above zero, or a failed check, stops the delete.
                             if (iRetVal > 0)
                             {
                                 if (iCount > 0)
@@ -332,6 +332,11 @@ namespace Masters
                                     MessageBox.Show(WMsg.MsgManager.GetMessage("M_3761"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                                     return;
                                 }
+                            }
+                            else
+                            {
+                                MessageBox.Show(oTools.GetMessage(WMsg.MsgManager.GetMessage("M_978"), 1200137, true));
+                                return;
                             }
 
 
