@@ -541,6 +541,11 @@ namespace Masters
                                 goto Local_Err;
                             }
                         }
+                        else
+                        {
+                            MessageBox.Show(MsgManager.GetMessage("M_978"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            goto Local_Err;
+                        }
                         iExecute = DeleteRecord(ref srEDelete);
 
                         // The cursor is restored before the result messages are shown.
