@@ -596,7 +596,7 @@ namespace Masters
         }
         /// <summary>
         /// Runs the dependency rules on a copy of the search details, so the grid's own table is
-        /// not passed to the rules.
+        /// not passed to the rules; the resulting values are then copied back into that table.
         /// </summary>
         private void Apply_Dependant_CustomProperty(int ClassId, int CharId)
         {
@@ -618,6 +618,10 @@ namespace Masters
                         System.Windows.Forms.MessageBox.Show(sErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     icol = dsNewCustomProp.Tables[0].Columns.IndexOf("VALUE");
                     dsNewCustomProp.AcceptChanges();
+                    foreach (string sCol in new[] { "CHAR_VALUE", "VALUE" })
+                        if (oDtSearchUserDetails.Columns.Contains(sCol) && dsNewCustomProp.Tables[0].Columns.Contains(sCol))
+                            for (int r = 0; r < oDtSearchUserDetails.Rows.Count && r < dsNewCustomProp.Tables[0].Rows.Count; r++)
+                                oDtSearchUserDetails.Rows[r][sCol] = dsNewCustomProp.Tables[0].Rows[r][sCol];
 
                 }
             }
