@@ -90,14 +90,15 @@ namespace Masters
                         WITH_EEFECT_FROM = System.DateTime.Now
                     });
 
+                    request.oUser.Clear();
                     request.oUser.Add(new Nucleus_GateWay.Masters.User()
                     {
                         PROCESS_ID = iProId,
                         userInfo = new UserInfo { USER_ID = iLoginId },
                         userCostDetails = oCost
                     });
-                    // The request list keeps growing across rows, so each post resends every
-                    // changed user collected so far, not just the current one.
+                    // The request list holds only the current user, so each post sends just
+                    // that one changed user.
                     request.Token = oTools.sToken;
 
                     ProcessResponse response = new ProcessResponse();
