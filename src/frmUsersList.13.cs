@@ -202,9 +202,8 @@ namespace Masters
                             }
                         }
                     }
-                    // dataResponse can still be null at this point, and ProcessDetails is read
-                    // without a check.
-                    if (dataResponse.ProcessDetails[0].ProcessStatus == (int)NucleusEnumerators.ProcessStatus.Succeed)
+                    // A missing reply is taken like a failed one: the rows are still checked.
+                    if (dataResponse != null && dataResponse.ProcessDetails[0].ProcessStatus == (int)NucleusEnumerators.ProcessStatus.Succeed)
                     {
                         DsOriginWise = oAPI.ConvertDataListToDataSet(dataResponse.DataList);
                     }
@@ -374,13 +373,12 @@ namespace Masters
                             if (GetUserStatus(Col7) == MsgManager.GetMessage("M_17665") ||
                                 GetUserStatus(Col7) == MsgManager.GetMessage("M_17666")) {
                                 bDontAsk = true;
-                                bUserNeedsUpdation = false;
                             }
                             // The question about updating existing users is asked at most once per
                             // import. The answer stored in bUserNeedsUpdation then applies to
                             // every later row whose login already exists. Users whose status
-                            // matches M_17665 or M_17666 skip the question, and that also forces
-                            // bUserNeedsUpdation to false for the rows that follow.
+                            // matches M_17665 or M_17666 skip the question and are refused for
+                            // their own row only.
                             if (!bUserNeedsUpdationMsgPresented && !bDontAsk)
                             {
                                 int iAddUserRight = 0;
@@ -408,7 +406,7 @@ namespace Masters
 
                             // Without permission or agreement to update, the existing user's
                             // status text becomes this row's error, so the row is not imported.
-                            if (!bUserNeedsUpdation)
+                            if (!bUserNeedsUpdation || bDontAsk)
                             {
                                 string sMsgForUser = GetUserStatus(Col7);
                                 if (tMessage.Length <= 0) tMessage = sMsgForUser;
@@ -860,7 +858,7 @@ namespace Masters
                             DataRow[] drEmailCheck = null;
                             // The e-mail must be unique within the sheet. A count above 1 means
                             // another row has the same address, because this row matches itself.
-                            drEmailCheck = oDsCommon.Tables[0].Select("EXT_MAIL_ID='" + col10 + "'");
+                            drEmailCheck = oDsCommon.Tables[0].Select((oDsCommon.Tables[0].Columns.Contains("EMAIL_ID") ? "EMAIL_ID" : "EXT_MAIL_ID") + "='" + oTools.CompileSQL(col10) + "'");
                             if (drEmailCheck != null && drEmailCheck.Length > 1)
                             {
                                 if (tMessage.Length <= 0) tMessage = MsgManager.GetMessage("M6_3722");
@@ -1064,7 +1062,8 @@ namespace Masters
                         else
                         {
                             /*Personal Folder Only is not selected: when neither the enterprise vault nor the personal folder is shown, the personal folder is shown*/
-                            if ((oDsCommon.Tables[0].Rows[iRow]["SHOW_WRENCH_ENTERPRISE"].ToString() == "No" ||
+                            if (oDsCommon.Tables[0].Columns.Contains("SHOW_WRENCH_ENTERPRISE") && oDsCommon.Tables[0].Columns.Contains("SHOW_PERSONAL_FOLDER") &&
+                                (oDsCommon.Tables[0].Rows[iRow]["SHOW_WRENCH_ENTERPRISE"].ToString() == "No" ||
                                     oDsCommon.Tables[0].Rows[iRow]["SHOW_WRENCH_ENTERPRISE"].ToString() == "NO")
                                 && (oDsCommon.Tables[0].Rows[iRow]["SHOW_PERSONAL_FOLDER"].ToString() == "No" ||
                                     oDsCommon.Tables[0].Rows[iRow]["SHOW_PERSONAL_FOLDER"].ToString() == "NO"))
@@ -1171,7 +1170,7 @@ namespace Masters
                             // limit below needs. It is closed before Image.FromFile runs. If
                             // opening it throws, the outer catch handles the error and the
                             // remaining rows are not validated.
-                            FileStream fsByte = new FileStream(colSFI, FileMode.Open);
+                            FileStream fsByte = new FileStream(colSFI, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                             long iReqByte = fsByte.Length;
                             fsByte.Close();
                             int imgWidth, imgHeight;
@@ -1219,9 +1218,9 @@ namespace Masters
                     else if (colWUN.Length > 0 && colDMI.Length > 0 && colDS.Length > 0)
                     {
                         // The pair of Windows user and domain/MAC must not already belong to
-                        // another login. These values go into the filter without escaping.
-                        DataRow[] dr = DsWindowsAuth.Tables[0].Select("WINDOWS_USER_NAME ='" + colWUN.Trim() + "'" +
-                                    " AND DOMAIN_MACID = '" + colDMI.Trim() + "' AND LOGIN_NAME <> '" + Col7.Trim() + "'");
+                        // another login. These values are escaped for the filter.
+                        DataRow[] dr = DsWindowsAuth.Tables[0].Select("WINDOWS_USER_NAME ='" + oTools.CompileSQL(colWUN.Trim()) + "'" +
+                                    " AND DOMAIN_MACID = '" + oTools.CompileSQL(colDMI.Trim()) + "' AND LOGIN_NAME <> '" + oTools.CompileSQL(Col7.Trim()) + "'");
                         if (dr.Length != 0)
                         {
                             if (tMessage.Length <= 0) tMessage = "The specified windows authentication details already exist.";
@@ -1342,7 +1341,7 @@ namespace Masters
                                             // Values that do not match are passed as they are for
                                             // the validator to judge.
                                             DataRow[] selectedRows = dsBulkCustomAttributesList.Tables[0].Select("CLASS_ID='" + rows[icount]["CLASS_ID"]?.ToString() + "' AND CHAR_ID='" + rows[icount]["CHAR_ID"]?.ToString()
-                                                + "'AND LOV_DISPLAY='" + sValue + "'");
+                                                + "'AND LOV_DISPLAY='" + oTools.CompileSQL(sValue) + "'");
                                             if (selectedRows.Length != 0)
                                             {
                                                 sValue = selectedRows[0]["LOV_DISPLAY"].ToString();
@@ -1567,11 +1566,9 @@ namespace Masters
                             if (tMessage.Length <= 0) tMessage = "Please enter a valid single mobile number.";
                             else tMessage += ",Please enter a valid single mobile number.";
                         }
-                        // Substring(0, 1) runs on the trimmed value. A mobile made only of spaces
-                        // passes the Length > 0 test above, trims to empty, and throws here. That
-                        // throw ends validation for every remaining row. The "00" check only looks
-                        // at the untrimmed length, so " 0" can also throw at Substring(0, 2).
-                        if (mobile.Trim().Substring(0, 1).Equals("+") || (mobile.Length > 1 && mobile.Trim().Substring(0, 2).Equals("00")))
+                        // The prefix checks run on the trimmed value, and only when it is long
+                        // enough for each check.
+                        if (mobile.Trim().Length > 0 && (mobile.Trim().Substring(0, 1).Equals("+") || (mobile.Trim().Length > 1 && mobile.Trim().Substring(0, 2).Equals("00"))))
                         {
                             if (tMessage.Length <= 0) tMessage = "Please enter country code and mobile number separately.";
                             else tMessage += ",Please enter country code and mobile number separately.";
@@ -1595,11 +1592,8 @@ namespace Masters
                         string count = string.Empty;
                         if (countryCode.Trim().Length > 0 && (countryCode.Trim().Substring(0, 1).Equals("+")))
                         {
-                            // The length comes from the untrimmed countryCode while the substring
-                            // is taken from the trimmed one. With surrounding spaces, such as "
-                            // +91", the count is too long and Substring throws, which stops the
-                            // whole loop.
-                            count = countryCode.Trim().Substring(1, countryCode.Length - 1);
+                            // The digits after the "+" are taken from the trimmed country code.
+                            count = countryCode.Trim().Substring(1, countryCode.Trim().Length - 1);
                         }
                         else
                         {
