@@ -668,7 +668,7 @@ namespace Masters
 							string[] strIsUserExistsSql = new string[1];
 							string strIsUserExitsErrorMsg = string.Empty;
 							DataSet dsIsUserExists = new DataSet();
-							sRequest[0] = string.Format("*, SELECT 1 FROM USER_MSTR WHERE (EXT_MAIL_ID ='{0}' AND USERDISABLED =0) AND (EXT_MAIL_ID = '{0}' AND IS_DELETED =0 AND LOGIN_NAME <>'{1}')",extMailId, oTools.LoginName);
+							strIsUserExistsSql[0] = string.Format("*, SELECT 1 FROM USER_MSTR WHERE (EXT_MAIL_ID ='{0}' AND USERDISABLED =0) AND (EXT_MAIL_ID = '{0}' AND IS_DELETED =0 AND LOGIN_NAME <>'{1}')", oTools.CompileSQL(extMailId), oTools.CompileSQL(userLogin));
 							iRows = oTools.GetData(oTools.Native, strIsUserExistsSql, ref dsIsUserExists, ref strIsUserExitsErrorMsg);
 							if (dsIsUserExists != null && dsIsUserExists.Tables.Count > 0 && dsIsUserExists.Tables[0].Rows.Count > 0)
 							{
@@ -698,7 +698,7 @@ namespace Masters
 						int iPhone = -1;
 						try
 						{
-							iPhone = Convert.ToInt32(phone);
+							if (!Regex.IsMatch(phone.Trim(), @"^\+?[0-9\s\-().]+$")) throw new FormatException();
 
 							arrDrTemp = null;
 
@@ -763,7 +763,7 @@ namespace Masters
 						int iFax = -1;
 						try
 						{
-							iFax = Convert.ToInt32(fax);
+							if (!Regex.IsMatch(fax.Trim(), @"^\+?[0-9\s\-().]+$")) throw new FormatException();
 
 							arrDrTemp = null;
 
@@ -914,7 +914,7 @@ namespace Masters
 							oDtUsers.Rows[k]["SHOW_WRENCH_ENTERPRISE"] = "NO";
 							oDtUsers.Rows[k]["SHOW_WS"] = "NO";
 							oDtUsers.Rows[k]["SHOW_TRANSMITTAL"] = "NO";
-							oDtUsers.Rows[k]["SHOW_DOC_SEARCH "] = "NO";
+							oDtUsers.Rows[k]["SHOW_DOC_SEARCH"] = "NO";
 							oDtUsers.Rows[k]["SHOW_PART_SEARCH"] = "NO";
 							oDtUsers.Rows[k]["SHOW_BOM_SEARCH"] = "NO";
 							oDtUsers.Rows[k]["SHOW_DASH_BOARD"] = "NO";
@@ -1480,6 +1480,7 @@ namespace Masters
 					{
 						//update failed users to sheet
 						oDtUsers.Rows[k]["ERROR"] = strError;
+						strGroupUpdateList[k] = null;
 					}
 					strError = string.Empty;//reset the error message
 				}
