@@ -519,7 +519,7 @@ namespace Masters
 
                     // A single user gets a plain message box; more users get a grid of per-user
                     // status and reason.
-                    if (oDsUserstoDisable.Tables[0].Rows.Count == 1)
+                    if (oDsUserstoDisable.Tables[0].Rows.Count == 1 && (strErr != string.Empty || iDisableSuccess == 1))
                     {
                         if (bCalledforDelete)
                         {                            
