@@ -418,6 +418,8 @@ namespace Masters
                         iRetValExecuteSQL = oTools.ExecuteSQL(oTools.Native, sSql, ref sRetValExecuteSQL, ref sUserDetailsUpdationRetValue);
                         if (iRetValExecuteSQL != 1)
                         {
+                            MessageBox.Show(sUserDetailsUpdationRetValue, oTools.ApplicationName,
+                            MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             return;
                         }
 
