@@ -348,6 +348,14 @@ namespace Masters
             {
                 if (xtlUsers.Selection.Count > 0)
                 {
+                    foreach (TreeListNode oNode in xtlUsers.Selection)
+                    {
+                        string sLoginName = Convert.ToString(oNode.GetValue("LOGIN_NAME"));
+                        if (sLoginName.Trim().Length == 0) continue;
+                        this.iSField = 0;
+                        fRemoveUser(sLoginName);
+                    }
+                    this.iSField = 0;
                     Utilities.DocumentTools oDocumentTools = new Utilities.DocumentTools(ref oTools);
                     if (iSField != 0)
                     {
