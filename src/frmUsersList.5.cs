@@ -65,9 +65,9 @@ namespace Masters
                     + "AND ( ((OSOL.SUB_ORIGIN_ID = AO.ORIGIN_ID) "
                     + "OR (OSOL.SUB_ORIGIN_ID = -1 "
                     + " AND AO.ORIGIN = 3)          )        )       )     )   AND UMO.LOGIN_NAME = '" + oTools.CompileSQL(oTools.LoginName) + "' ) A)"; 
-                }else if (iEnableOriginAdministration == 0 && msSQLViewFieldNames.Length > 0 && oTools.LoginName.ToUpper()=="ADMIN")
+                }else if (iEnableOriginAdministration == 0 && msSQLViewFieldNames.Length > 0)
                 {
-                    // ADMIN with origin administration switched off sees every active account
+                    // With origin administration switched off, every active account is shown
                     // except user_id 1, with no origin filter.
                     sSQLs[0] = "*,SELECT    ltrim(isnull(SERVER_DESC,'')) as SERVER_DESC,DISCIPLINE,USER_MSTR.LOGIN_NAME, USER_MSTR.PASSWORD, USER_MSTR.USER_NAME, USER_MSTR.NATIONALITY,  ltrim(isnull(USER_MSTR.EXT_MAIL_ID,'')) EXT_MAIL_ID, USER_MSTR.SIGN_FILE_ID, USER_MSTR.VALID_FROM,"
                 + "USER_MSTR.VALID_TO,CASE USER_MSTR.USERDISABLED WHEN 1 THEN 'Yes' ELSE 'No' END AS USERDISABLED,  "
