@@ -333,7 +333,7 @@ namespace Masters
                             sSQL = sSQL + " select OTHER_UNIT_CODE DISCIPLINE_CODE,OTHER_UNIT_NAME discipline , 'O' ORIGIN_CODE from OTHUNIT_HDR_MSTR";
                             sSQL = sSQL + " UNION select DISPLN_CODE DISCIPLINE_CODE,DISPLN_NAME discipline ,'I' ORIGIN_CODE from DISCIPLINE_MSTR ";
 
-                            sSQL = sSQL + " ) dis ON dis.DISCIPLINE_CODE=USER_MSTR.DISPLN_CODE AND dis.ORIGIN_CODE= USER_MSTR.ORIGIN_CODE " + msSQLViewJoins + " WHERE (UO.ORIGIN_ID = AO.ORIGIN_ID OR (UO.ORIGIN = AO.ORIGIN AND UO.ORIGIN=3) OR EXISTS( SELECT 1 FROM ORIGIN_SUB_ORIGIN_LINK OSOL LEFT JOIN ORIGIN O ON O.ORIGIN_ID = OSOL.SUB_ORIGIN_ID WHERE (OSOL.ORIGIN_ID  = UO.ORIGIN_ID OR (OSOL.ORIGIN_ID  = -1 AND UO.ORIGIN = 3)) AND ( ((OSOL.SUB_ORIGIN_ID = AO.ORIGIN_ID) OR (OSOL.SUB_ORIGIN_ID = -1  AND AO.ORIGIN = 3)          )        )       )     )   AND UMO.LOGIN_NAME = '" + this.oTools.CompileSQL(oTools.LoginName) + "' ) A)";
+                            sSQL = sSQL + " ) dis ON dis.DISCIPLINE_CODE=USER_MSTR.DISPLN_CODE AND dis.ORIGIN_CODE= USER_MSTR.ORIGIN_CODE " + msSQLViewJoins + " WHERE USER_MSTR.ORIGIN_ID IN (SELECT ORIGIN_ID FROM (SELECT AO.ORIGIN_ID FROM USER_MSTR UMO INNER JOIN ORIGIN UO ON UMO.ORIGIN_ID = UO.ORIGIN_ID CROSS JOIN ORIGIN AO WHERE (UO.ORIGIN_ID = AO.ORIGIN_ID OR (UO.ORIGIN = AO.ORIGIN AND UO.ORIGIN=3) OR EXISTS( SELECT 1 FROM ORIGIN_SUB_ORIGIN_LINK OSOL LEFT JOIN ORIGIN O ON O.ORIGIN_ID = OSOL.SUB_ORIGIN_ID WHERE (OSOL.ORIGIN_ID  = UO.ORIGIN_ID OR (OSOL.ORIGIN_ID  = -1 AND UO.ORIGIN = 3)) AND ( ((OSOL.SUB_ORIGIN_ID = AO.ORIGIN_ID) OR (OSOL.SUB_ORIGIN_ID = -1  AND AO.ORIGIN = 3)          )        )       )     )   AND UMO.LOGIN_NAME = '" + this.oTools.CompileSQL(oTools.LoginName) + "' ) A)";
                         }
                         else
                         {
@@ -359,7 +359,7 @@ namespace Masters
                             sSQL = sSQL + " UNION select DISPLN_CODE DISCIPLINE_CODE,DISPLN_NAME discipline ,'I' ORIGIN_CODE from DISCIPLINE_MSTR ";
 
                             sSQL = sSQL + " ) dis ON dis.DISCIPLINE_CODE=USER_MSTR.DISPLN_CODE AND dis.ORIGIN_CODE= USER_MSTR.ORIGIN_CODE ";
-                            sSQL = sSQL + " FROM USER_MSTR UMO INNER JOIN ORIGIN UO ON UMO.ORIGIN_ID = UO.ORIGIN_ID CROSS JOIN ORIGIN AO WHERE (UO.ORIGIN_ID = AO.ORIGIN_ID OR (UO.ORIGIN = AO.ORIGIN AND UO.ORIGIN=3) OR EXISTS( SELECT 1 FROM ORIGIN_SUB_ORIGIN_LINK OSOL LEFT JOIN ORIGIN O ON O.ORIGIN_ID = OSOL.SUB_ORIGIN_ID WHERE (OSOL.ORIGIN_ID  = UO.ORIGIN_ID OR (OSOL.ORIGIN_ID  = -1 AND UO.ORIGIN = 3)) AND ( ((OSOL.SUB_ORIGIN_ID = AO.ORIGIN_ID) OR (OSOL.SUB_ORIGIN_ID = -1  AND AO.ORIGIN = 3)          )        )       )     )   AND UMO.LOGIN_NAME = '" + this.oTools.CompileSQL(oTools.LoginName) + "' ) A)" + sCustomInnerJoins;
+                            sSQL = sSQL + sCustomInnerJoins + " WHERE USER_MSTR.ORIGIN_ID IN (SELECT ORIGIN_ID FROM (SELECT AO.ORIGIN_ID FROM USER_MSTR UMO INNER JOIN ORIGIN UO ON UMO.ORIGIN_ID = UO.ORIGIN_ID CROSS JOIN ORIGIN AO WHERE (UO.ORIGIN_ID = AO.ORIGIN_ID OR (UO.ORIGIN = AO.ORIGIN AND UO.ORIGIN=3) OR EXISTS( SELECT 1 FROM ORIGIN_SUB_ORIGIN_LINK OSOL LEFT JOIN ORIGIN O ON O.ORIGIN_ID = OSOL.SUB_ORIGIN_ID WHERE (OSOL.ORIGIN_ID  = UO.ORIGIN_ID OR (OSOL.ORIGIN_ID  = -1 AND UO.ORIGIN = 3)) AND ( ((OSOL.SUB_ORIGIN_ID = AO.ORIGIN_ID) OR (OSOL.SUB_ORIGIN_ID = -1  AND AO.ORIGIN = 3)          )        )       )     )   AND UMO.LOGIN_NAME = '" + this.oTools.CompileSQL(oTools.LoginName) + "' ) A)";
                         }
                     }
                     else
@@ -398,10 +398,11 @@ namespace Masters
                     }
                 }
 
-                // A WHERE is added only when some criterion, built-in or custom, was given.
+                // A WHERE (or an AND after the origin query's own WHERE) is added only when some
+                // criterion, built-in or custom, was given.
                 if (iIsAnyExtendedPropertiesUsed == 1)
                 {
-                    sSQL = sSQL + " WHERE ";
+                    sSQL = sSQL + ((iEnableOriginAdministration > 0 && oTools.LoginName.ToUpper() != "ADMIN") ? " AND " : " WHERE ");
                 }
 
                 // Every criterion ends in " AND " so criteria can be appended in any order. The
