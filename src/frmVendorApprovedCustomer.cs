@@ -145,6 +145,7 @@ namespace Masters
             Int32 i;
             string sMessage = sEmptyString;
             string[] saSQL;
+            object[] oaCodes;
             string[] s_Return = null;
             Cursor.Current = Cursors.WaitCursor;
 
@@ -159,12 +160,14 @@ namespace Masters
             //prepare array of queries
             //
             saSQL = new string[xtlVPC.Selection.Count];
+            oaCodes = new object[xtlVPC.Selection.Count];
 
             for (i = 0; i < xtlVPC.Selection.Count; i++)
             {
                 // One DELETE per selected node, keyed on both the vendor code and the customer
                 // code. All statements go to a single ExecuteSQL call.
                 saSQL[i] = "DELETE FROM VENDOR_CUST_MST WHERE (VENDOR_CODE= N'" + oTools.CompileSQL(sVendor_Code) + "' AND CUSTOMER_CODE= N'" + oTools.CompileSQL(xtlVPC.Selection[i].GetValue("CODE").ToString()) + "')";
+                oaCodes[i] = xtlVPC.Selection[i].GetValue("CODE");
             }
 
             //run the query  
@@ -186,11 +189,11 @@ namespace Masters
                 lNo = 1;
 
                 //Save to Local Datatable
-                for (i = 0; i < xtlVPC.Selection.Count; i++)
+                for (i = 0; i < oaCodes.Length; i++)
                 {
                     try
                     {
-                        DataRow oDr = oDsCustomerContacts.Tables[0].Rows.Find(xtlVPC.Selection[i].GetValue("CODE"));
+                        DataRow oDr = oDsCustomerContacts.Tables[0].Rows.Find(oaCodes[i]);
                         // A code that is not in the local table makes Find return null, so Delete
                         // throws and the catch sets -1. The database rows are already gone at this
                         // point.
