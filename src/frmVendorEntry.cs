@@ -868,6 +868,9 @@ namespace Masters
                 }
                 // This exposes the saved code to the caller after the dialog closes.
                 keyFieldValue = txtCode.Text;
+                // The id of the saved origin comes back in the reply, so the new row can be cached below.
+                if (ApiResponse.ObjectInfo != null && ApiResponse.ObjectInfo.Count > 0)
+                    iNewVendorId = ApiResponse.ObjectInfo[0].ObjectId;
             }
             catch (Exception exc)
             {
