@@ -1532,12 +1532,12 @@ namespace Masters
                         }
                         else
                         {
-                            DataRow[] oRows = oDsCommon.Tables["CUSTOMER_DETAILS"].Select("Code='" + oTools.CompileSQL(oDr1["Code"].ToString().Trim()) + "'");
+                            DataRow[] oRows = oDsCommon.Tables["VENDOR_DETAILS"].Select("[Vendor Code]='" + oTools.CompileSQL(oDr1["Code"].ToString().Trim()) + "'");
                             if (oRows.Length == 0)
                                 oDr1["Error/Warning Messages"] = "Code mismatching.";
                             else
                             {
-                                if (!(oRows[0]["Error/Warning Messages"] == DBNull.Value) && oRows[0]["status"].ToString() != "")
+                                if (!(oRows[0]["Error/Warning Messages"] == DBNull.Value) && oRows[0]["Error/Warning Messages"].ToString() != "")
                                 {
                                     oDr1["Error/Warning Messages"] = "Customer data is not valid.";
                                 }
