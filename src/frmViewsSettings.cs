@@ -407,8 +407,10 @@ namespace Masters
 					foreach(DataRow drViewDoc in oDsView.Tables[14].Rows)
 					{						
 						if(oDsView.Tables[7].Rows[0]["EVW_DOC"].ToString()!= string.Empty && Convert.ToInt32(oDsView.Tables[7].Rows[0]["EVW_DOC"]) == Convert.ToInt32(drViewDoc["FILE_ID"]))
+						{
 							cboExpViewDoc.Text = drViewDoc["VIEW_NAME"].ToString();						
-						Int32.TryParse(drViewDoc["FILE_ID"].ToString(), out iOldViewForExplorer);
+							Int32.TryParse(drViewDoc["FILE_ID"].ToString(), out iOldViewForExplorer);
+						}
 					}
                 }
 				oDsView.Tables[15].Rows.Add(new object[] {"Default View",-1});
