@@ -268,7 +268,7 @@ namespace Masters
                   "LAST_EDITED_BY= N'" + this.oTools.CompileSQL(oTools.LoginName) + "'," +
                   "LAST_EDITED_ON= N'" + sDateTime + "' " +
                   "WHERE BOARD_CODE= N'" + this.oTools.CompileSQL(sBoardCode) + "'";
-                sQryArray[1] = "DELETE FROM BOARD_DEFAULT_USERS WHERE BOARD_CODE= N'" + this.oTools.CompileSQL(txtCode.Text.ToString()) + "' ";
+                sQryArray[1] = "DELETE FROM BOARD_DEFAULT_USERS WHERE BOARD_CODE= N'" + this.oTools.CompileSQL(txtCode.Text.ToString()) + "' AND USER_TYPE<>3";
 
                 int iNo = -1;
                 iRet = oTools.GetNextID("NEXT_BOARD_DEF_UR_ID", "SYS_COUNTERS", ref iNo, ref sErr);
