@@ -94,6 +94,21 @@ namespace Masters.Tests
                 Assert.DoesNotContain("bd.inv", Members());
                 Assert.Contains("bd.mem:0", Members());
 
+                // A stored member of type 3 survives a save of the members and an edit of the board.
+                Ui.Exec("INSERT INTO BOARD_DEFAULT_USERS (BOARD_DEF_UR_ID, BOARD_CODE, LOGIN_NAME, USER_TYPE) VALUES (9105, 'B1', 'bd.inv', 3)");
+                tree.FocusedNode = tree.Nodes[0];
+                Ui.When<frmBoardUsers>(u =>
+                {
+                    Ui.Click(u, "btnUpdate");
+                    if (u.Visible) u.Close();
+                });
+                Ui.Click(f, "tsbResourceList");
+                Assert.Contains("bd.inv:3", Members());
+                tree.FocusedNode = tree.Nodes[0];
+                Ui.When<frmBoardMasterEntry>(e => Ui.Click(e, "btnOK"));
+                Ui.Click(f, "btnProperties");
+                Assert.Contains("bd.inv:3", Members());
+
                 tree.FocusedNode = tree.Nodes[0];
                 Ui.Answers.Enqueue("Yes");
                 Ui.Click(f, "btnRemove");

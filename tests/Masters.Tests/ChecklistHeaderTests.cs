@@ -86,6 +86,12 @@ namespace Masters.Tests
                 });
                 Ui.Click(f, "btnProperties");
                 Assert.Single(Ui.Query("SELECT * FROM CHKL_HDR_MSTR WHERE CHK_ID = 9500 AND DESCR = 'Notice checks'").Rows);
+                // Saved again with its own description unchanged, it is not refused as a duplicate.
+                Ui.Messages.Clear();
+                Ui.When<frmCheckListHdrEntry>(e => Ui.Click(e, "btnOK"));
+                Ui.Click(f, "btnProperties");
+                Assert.Contains("Record updated successfully.", Ui.Messages);
+                Assert.DoesNotContain("Description already exists", Ui.Messages);
                 f.Close();
             });
         }

@@ -35,6 +35,21 @@ namespace Masters.Tests
                 Assert.True(f.bClickOk);
                 Assert.Equal("Drawing checks", f.oDsSel.Tables[2].Rows.Cast<DataRow>().Single()["ITEM_DESCRIPTION"]);
                 f.Close();
+                // The stage and team form: the ticked checklist (a root) and its group reach the caller's table.
+                var dt = new DataTable();
+                foreach (var c in new[] { "CHKL_ID", "SL_NO", "CHKL_POINT_ID", "PARENT_GROUP_ID", "MAIN_CHKL_ID", "IS_CHECKED" })
+                    dt.Columns.Add(c, typeof(int));
+                var s = new frmChklFilter(ref oTools, 9400, 5, 7, 8, 9, ref dt);
+                t = s.oDsSel.Tables;
+                t.Add(); t.Add();
+                t.Add().Columns.AddRange(new[] { new DataColumn("CHECKLIST_ID", typeof(int)), new DataColumn("RULE_ID", typeof(int)), new DataColumn("CHECKLIST_ITEM_ID", typeof(int)) });
+                s.Show();
+                System.Windows.Forms.Application.DoEvents();
+                foreach (DataRow r in Ui.Field<DataSet>(s, "odsChklList").Tables[0].Select("CHECKLIST_ITEM_ID IN (9400, 9401)"))
+                    r["ICHK"] = 1;
+                Ui.Click(s, "btnOk");
+                Assert.Equal(new[] { 9400, 9401 }, dt.Rows.Cast<DataRow>().Select(r => (int)r["CHKL_ID"]).OrderBy(i => i).ToArray());
+                s.Close();
                 // Started by name, it lists the first checklist.
                 var g = (frmChklFilter)Program.OpenForm("frmChklFilter", oTools);
                 g.Show();
