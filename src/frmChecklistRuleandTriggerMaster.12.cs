@@ -26,7 +26,7 @@ namespace Masters
                 int rowIdx = 1;
                 int iCopiedRuleObjTypeId = -1;
                 int iSelRuleObjTypeId = -1;
-                bool bAddCondition = true;
+                bool bAddCondition = false;
 
                 // A copy taken from the gvCritriea view is never pasted here.
                 if (sLastCriteriaCopiedView == "gvCritriea")
@@ -74,6 +74,7 @@ namespace Masters
 
                         if (oDsTriggerRules != null && oDsTriggerRules.Tables.Contains("CHECKLIST_RULE_DETAILS") && oDsTriggerRules.Tables["CHECKLIST_RULE_DETAILS"].Rows.Count > 0)
                         {
+                            rowIdx = 0;
                             try
                             {
                                 // Numbering continues from the rule's highest SL_NO. If the
