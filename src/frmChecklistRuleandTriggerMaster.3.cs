@@ -324,7 +324,7 @@ namespace Masters
                                     oDataRow["PROPERTY_KEY_VALUE"] = odsSearch.Tables[0].Rows[0]["ORDER_ID"].ToString();
                                     // A row already marked "A" stays "A" so it is still inserted
                                     // as new. Any other row becomes "U".
-                                    if (oDataRow["ROW_STATUS"] != "A") oDataRow["ROW_STATUS"] = "U";
+                                    if (oDataRow["ROW_STATUS"].ToString() != "A") oDataRow["ROW_STATUS"] = "U";
                                     // The open editor's text is set as well, because otherwise the
                                     // editor would keep showing the old value over the updated
                                     // row.
@@ -343,7 +343,7 @@ namespace Masters
                                 {
                                     oDataRow["PROPERTY_VALUE"] = odtGenealogy.Rows[0]["GEN_STR_DISP_STYLE_CODE"].ToString();
                                     oDataRow["PROPERTY_KEY_VALUE"] = odtGenealogy.Rows[0]["GENO_KEY"].ToString();
-                                    if (oDataRow["ROW_STATUS"] != "A") oDataRow["ROW_STATUS"] = "U";
+                                    if (oDataRow["ROW_STATUS"].ToString() != "A") oDataRow["ROW_STATUS"] = "U";
                                     gvCritriea.ActiveEditor.Text = oDataRow["PROPERTY_VALUE"].ToString();
                                 }
                             }
@@ -382,7 +382,7 @@ namespace Masters
                                     }
                                     oDataRow["PROPERTY_VALUE"] = sOriginCode;
                                     oDataRow["PROPERTY_KEY_VALUE"] = iOriginID;
-                                    if (oDataRow["ROW_STATUS"] != "A") oDataRow["ROW_STATUS"] = "U";
+                                    if (oDataRow["ROW_STATUS"].ToString() != "A") oDataRow["ROW_STATUS"] = "U";
                                     gvCritriea.ActiveEditor.Text = oDataRow["PROPERTY_VALUE"].ToString();
                                 }
                             }
@@ -419,7 +419,7 @@ namespace Masters
                                     }
                                     oDataRow["PROPERTY_VALUE"] = sOriginCode;
                                     oDataRow["PROPERTY_KEY_VALUE"] = iOriginID;
-                                    if (oDataRow["ROW_STATUS"] != "A") oDataRow["ROW_STATUS"] = "U";
+                                    if (oDataRow["ROW_STATUS"].ToString() != "A") oDataRow["ROW_STATUS"] = "U";
                                     gvCritriea.ActiveEditor.Text = oDataRow["PROPERTY_VALUE"].ToString();
                                 }
                             }
@@ -439,7 +439,7 @@ namespace Masters
                                 {
                                     oDataRow["PROPERTY_VALUE"] = ocoDs.Tables[0].Rows[0]["INTR_STAT_CODE"].ToString();
 
-                                    if (oDataRow["ROW_STATUS"] != "A") oDataRow["ROW_STATUS"] = "U";
+                                    if (oDataRow["ROW_STATUS"].ToString() != "A") oDataRow["ROW_STATUS"] = "U";
 
                                     gvCritriea.ActiveEditor.Text = oDataRow["PROPERTY_VALUE"].ToString();
                                 }
@@ -455,7 +455,7 @@ namespace Masters
                                 {
                                     oDataRow["PROPERTY_VALUE"] = odsSearch.Tables[0].Rows[0]["WF_TEAM_NAME"].ToString();
                                     oDataRow["PROPERTY_KEY_VALUE"] = odsSearch.Tables[0].Rows[0]["WF_TEAM_ID"].ToString();
-                                    if (oDataRow["ROW_STATUS"] != "A") oDataRow["ROW_STATUS"] = "U";
+                                    if (oDataRow["ROW_STATUS"].ToString() != "A") oDataRow["ROW_STATUS"] = "U";
                                     gvCritriea.ActiveEditor.Text = oDataRow["PROPERTY_VALUE"].ToString();
                                 }
                             }
@@ -468,7 +468,7 @@ namespace Masters
                                 {
                                     oDataRow["PROPERTY_VALUE"] = odsSearch.Tables[0].Rows[0]["STATUS_CODE"].ToString();
                                     oDataRow["PROPERTY_KEY_VALUE"] = odsSearch.Tables[0].Rows[0]["STATUS_ID"].ToString();
-                                    if (oDataRow["ROW_STATUS"] != "A") oDataRow["ROW_STATUS"] = "U";
+                                    if (oDataRow["ROW_STATUS"].ToString() != "A") oDataRow["ROW_STATUS"] = "U";
                                     gvCritriea.ActiveEditor.Text = oDataRow["PROPERTY_VALUE"].ToString();
                                 }
                             }
@@ -484,7 +484,7 @@ namespace Masters
                                     // ORD_AREA_ID.
                                     oDataRow["PROPERTY_VALUE"] = odsSearch.Tables[0].Rows[0]["AREA_CODE"].ToString() + "(" + odsSearch.Tables[0].Rows[0]["AREA_DESCRIPTION"].ToString() + ")";
                                     oDataRow["PROPERTY_KEY_VALUE"] = odsSearch.Tables[0].Rows[0]["ORD_AREA_ID"].ToString();
-                                    if (oDataRow["ROW_STATUS"] != "A") oDataRow["ROW_STATUS"] = "U";
+                                    if (oDataRow["ROW_STATUS"].ToString() != "A") oDataRow["ROW_STATUS"] = "U";
                                     gvCritriea.ActiveEditor.Text = oDataRow["PROPERTY_VALUE"].ToString();
                                 }
                             }
@@ -518,7 +518,7 @@ namespace Masters
                                     // with a trailing space, for example "G1 (Bolts )".
                                     oDataRow["PROPERTY_VALUE"] = odsSearch.Tables[0].Rows[0]["GROUP_CODE"].ToString() + " (" + odsSearch.Tables[0].Rows[0]["GROUP_DESC"].ToString() + " )";
                                     oDataRow["PROPERTY_KEY_VALUE"] = odsSearch.Tables[0].Rows[0]["GROUP_ID"].ToString();
-                                    if (oDataRow["ROW_STATUS"] != "A") oDataRow["ROW_STATUS"] = "U";
+                                    if (oDataRow["ROW_STATUS"].ToString() != "A") oDataRow["ROW_STATUS"] = "U";
                                     gvCritriea.ActiveEditor.Text = oDataRow["PROPERTY_VALUE"].ToString();
                                 }
                             }
@@ -535,7 +535,7 @@ namespace Masters
                                 {
                                     oDataRow["PROPERTY_VALUE"] = odtGenealogy.Rows[0]["GEN_STR_DISP_STYLE_CODE"].ToString();
                                     oDataRow["PROPERTY_KEY_VALUE"] = odtGenealogy.Rows[0]["GENO_KEY"].ToString();
-                                    if (oDataRow["ROW_STATUS"] != "A") oDataRow["ROW_STATUS"] = "U";
+                                    if (oDataRow["ROW_STATUS"].ToString() != "A") oDataRow["ROW_STATUS"] = "U";
                                     gvCritriea.ActiveEditor.Text = oDataRow["PROPERTY_VALUE"].ToString();
                                 }
                             }
@@ -568,7 +568,7 @@ namespace Masters
                                 // branch stores them untrimmed.
                                 oDataRow["PROPERTY_VALUE"] = odsSearch.Tables[0].Rows[0]["ORDER_NO"].ToString().Trim();
                                 oDataRow["PROPERTY_KEY_VALUE"] = odsSearch.Tables[0].Rows[0]["ORDER_ID"].ToString().Trim();
-                                if (oDataRow["ROW_STATUS"] != "A") oDataRow["ROW_STATUS"] = "U";
+                                if (oDataRow["ROW_STATUS"].ToString() != "A") oDataRow["ROW_STATUS"] = "U";
                                 gvCritriea.ActiveEditor.Text = oDataRow["PROPERTY_VALUE"].ToString();
                             }
                             else if (sFieldName == "ORGIN_NAME_CODE")
@@ -601,7 +601,7 @@ namespace Masters
                                     }
                                     oDataRow["PROPERTY_VALUE"] = sOriginCode;
                                     oDataRow["PROPERTY_KEY_VALUE"] = iOriginID;
-                                    if (oDataRow["ROW_STATUS"] != "A") oDataRow["ROW_STATUS"] = "U";
+                                    if (oDataRow["ROW_STATUS"].ToString() != "A") oDataRow["ROW_STATUS"] = "U";
                                     gvCritriea.ActiveEditor.Text = oDataRow["PROPERTY_VALUE"].ToString();
                                 }
 
@@ -620,7 +620,7 @@ namespace Masters
                                 {
                                     oDataRow["PROPERTY_VALUE"] = ocoDs.Tables[0].Rows[0]["INTR_STAT_CODE"].ToString();
 
-                                    if (oDataRow["ROW_STATUS"] != "A") oDataRow["ROW_STATUS"] = "U";
+                                    if (oDataRow["ROW_STATUS"].ToString() != "A") oDataRow["ROW_STATUS"] = "U";
 
                                     gvCritriea.ActiveEditor.Text = oDataRow["PROPERTY_VALUE"].ToString();
                                 }
@@ -656,7 +656,7 @@ namespace Masters
                                     }
                                     oDataRow["PROPERTY_VALUE"] = sOriginCode;
                                     oDataRow["PROPERTY_KEY_VALUE"] = iOriginID;
-                                    if (oDataRow["ROW_STATUS"] != "A") oDataRow["ROW_STATUS"] = "U";
+                                    if (oDataRow["ROW_STATUS"].ToString() != "A") oDataRow["ROW_STATUS"] = "U";
                                     gvCritriea.ActiveEditor.Text = oDataRow["PROPERTY_VALUE"].ToString();
                                 }
                             }
@@ -670,7 +670,7 @@ namespace Masters
                                 {
                                     oDataRow["PROPERTY_VALUE"] = odsSearch.Tables[0].Rows[0]["WF_TEAM_NAME"].ToString();
                                     oDataRow["PROPERTY_KEY_VALUE"] = odsSearch.Tables[0].Rows[0]["WF_TEAM_ID"].ToString();
-                                    if (oDataRow["ROW_STATUS"] != "A") oDataRow["ROW_STATUS"] = "U";
+                                    if (oDataRow["ROW_STATUS"].ToString() != "A") oDataRow["ROW_STATUS"] = "U";
                                     gvCritriea.ActiveEditor.Text = oDataRow["PROPERTY_VALUE"].ToString();
                                 }
                             }
@@ -682,7 +682,7 @@ namespace Masters
                                 {
                                     oDataRow["PROPERTY_VALUE"] = odsSearch.Tables[0].Rows[0]["AREA_CODE"].ToString() + "(" + odsSearch.Tables[0].Rows[0]["AREA_DESCRIPTION"].ToString() + ")";
                                     oDataRow["PROPERTY_KEY_VALUE"] = odsSearch.Tables[0].Rows[0]["ORD_AREA_ID"].ToString();
-                                    if (oDataRow["ROW_STATUS"] != "A") oDataRow["ROW_STATUS"] = "U";
+                                    if (oDataRow["ROW_STATUS"].ToString() != "A") oDataRow["ROW_STATUS"] = "U";
                                     gvCritriea.ActiveEditor.Text = oDataRow["PROPERTY_VALUE"].ToString();
                                 }
                             }
@@ -713,7 +713,7 @@ namespace Masters
                                 {
                                     oDataRow["PROPERTY_VALUE"] = odsSearch.Tables[0].Rows[0]["GROUP_CODE"].ToString() + " (" + odsSearch.Tables[0].Rows[0]["GROUP_DESC"].ToString() + " )";
                                     oDataRow["PROPERTY_KEY_VALUE"] = odsSearch.Tables[0].Rows[0]["GROUP_ID"].ToString();
-                                    if (oDataRow["ROW_STATUS"] != "A") oDataRow["ROW_STATUS"] = "U";
+                                    if (oDataRow["ROW_STATUS"].ToString() != "A") oDataRow["ROW_STATUS"] = "U";
                                     gvCritriea.ActiveEditor.Text = oDataRow["PROPERTY_VALUE"].ToString();
                                 }
                             }
