@@ -149,6 +149,60 @@ namespace Masters.Tests
         }
 
         [Fact]
+        public void DateCriterionKeepsAfternoonTimeAndErrorNamesRule()
+        {
+            Ui.Reset();
+            Ui.StartWebApi();
+            Clean();
+            Ui.Exec("DELETE FROM OBJECT_PROPERTIES WHERE PROPERTY_ID = 4; INSERT INTO OBJECT_PROPERTIES (PROPERTY_ID, OBJECT_TYPE, DISPLAY_FIELD_NAME, FIELD_NAME, DATA_TYPE, FIELD_TYPE,"
+                + " LOV_TYPE, PROPERTY_TYPE, APPLICABLE_FOR_ASSIGN, APPLICABLE_FOR_ACTIVATION) VALUES (4, 0, 'ZZ DUE DATE', 'DUE_DATE', 3, 2, 0, 1, 1, 1)");
+            try
+            {
+                Ui.Run(() => WithRules(m =>
+                {
+                    NewRule(m, "On issue");
+                    FocusRule(m);
+                    Ui.When<frmCheckListAddPropertiesforRules>(p =>
+                    {
+                        var view = (GridView)Ui.Field<GridControl>(p, "grdProperty").DefaultView;
+                        view.FocusedRowHandle = Enumerable.Range(0, view.DataRowCount).First(i => view.GetDataRow(i)["PROPERTY_ID"].ToString() == "4");
+                        view.ClearSelection();
+                        view.SelectRow(view.FocusedRowHandle);
+                        Ui.Click(p, "btnSelect");
+                    });
+                    Ui.Click(m, "btnTriggerAddCriteria");
+                    foreach (DataRow r in Ui.Field<DataSet>(m, "oDsTriggerRules").Tables[1].Rows)
+                        r["PROPERTY_VALUE"] = r["PROPERTY_ID"].ToString() == "4" ? "2024-05-01 14:30:00" : "X";
+                    Ui.Click(m, "btnOk");
+                }));
+                // The afternoon time goes to the server as 14:30, not 02:30.
+                Assert.Equal("2024/05/01 14:30:00", Ui.Query("SELECT PROPERTY_VALUE FROM CHECKLIST_RULE_DETAILS WHERE PROPERTY_ID = 4").Rows[0][0]);
+
+                // A criterion gone from the server: the error list names the rule.
+                DataTable oErrors = null;
+                Ui.Run(() => WithRules(m =>
+                {
+                    Ui.Exec("DELETE FROM CHECKLIST_RULE_DETAILS WHERE PROPERTY_ID = 4");
+                    var oDs = Ui.Field<DataSet>(m, "oDsTriggerRules");
+                    oDs.Tables[1].Select("PROPERTY_ID = 103")[0]["PROPERTY_VALUE"] = "X";
+                    oDs.Tables[1].Select("PROPERTY_ID = 4")[0]["ROW_STATUS"] = "U";
+                    Ui.When<Utilities.frmHelpGrid>(h =>
+                    {
+                        oErrors = Ui.Field<DataSet>(h, "oDsDetails").Tables[0].Copy();
+                        h.Close();
+                    });
+                    Ui.Click(m, "btnOk");
+                }));
+                Assert.True(oErrors != null, string.Join("|", Ui.Messages));
+                Assert.Equal("On issue", oErrors.Rows[0]["OBJECT_NAME"]);
+            }
+            finally
+            {
+                Ui.Exec("DELETE FROM OBJECT_PROPERTIES WHERE PROPERTY_ID = 4");
+            }
+        }
+
+        [Fact]
         public void DuplicateSerialNumberAndRuleNameRefused()
         {
             Ui.Reset();
