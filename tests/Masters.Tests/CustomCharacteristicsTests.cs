@@ -413,6 +413,32 @@ namespace Masters.Tests
                 f.Close();
             });
         }
+        [Fact]
+        public void OlderDependenciesFormRemovesRowsSelectedOutOfOrder()
+        {
+            Ui.Reset();
+            Ui.Exec("DELETE FROM CUSTOM_CLASS_MSTR; DELETE FROM CUSTOM_CHAR_MSTR; DELETE FROM CUSTOM_CLASS_CHAR_MSTR; DELETE FROM CUSTOM_OBJECT_TYPE_CHAR_LINK; " +
+                "DELETE FROM CLASS_CHAR_DEPENDENCIES; DELETE FROM CUSTOM_LOV_MSTR");
+            Ui.Exec("INSERT INTO CUSTOM_CLASS_MSTR (CLASS_ID, CLASS_NAME) VALUES (1, 'Pump'); " +
+                "INSERT INTO CUSTOM_CHAR_MSTR (CHAR_ID, CHAR_NAME, DATA_TYPE, LOV_TYPE, FIELD_SIZE) VALUES (1, 'Type', 1, 0, 20); " +
+                "INSERT INTO CUSTOM_OBJECT_TYPE_CHAR_LINK (CHAR_ID, FIELD_NAME, OBJECT_TYPE) VALUES (1, 'PTYPE', 20); " +
+                "INSERT INTO CUSTOM_CLASS_CHAR_MSTR (CLASS_ID, CHAR_ID, IS_OBSOLETE) VALUES (1, 1, 0); " +
+                "INSERT INTO CLASS_CHAR_DEPENDENCIES (ID, CLASS_ID, DEP_CHAR_IDS, CHAR_ID, VALUE, POSITION) VALUES (1, 1, '#1#', 1, 'A', 1), (2, 1, '#1#', 1, 'B', 2), (3, 1, '#1#', 1, 'C', 3)");
+            Ui.Run(() =>
+            {
+                var f = Ui.Open<frmDependencies>();
+                Ui.Field<ComboBox>(f, "cbClasses").SelectedValue = 1;
+                Ui.Field<DevExpress.XtraEditors.CheckedComboBoxEdit>(f, "ccbeDependents").EditValue = "1";
+                var gv = Ui.Field<DevExpress.XtraGrid.Views.BandedGrid.BandedGridView>(f, "gvDependencies");
+                gv.ClearSelection();
+                gv.SelectRow(2);
+                gv.SelectRow(0);
+                Ui.Click(f, "btnRemove");
+                var r = Ui.Query("SELECT VALUE, POSITION FROM CLASS_CHAR_DEPENDENCIES").Rows;
+                Assert.Equal("B:1", string.Join(",", r.Cast<System.Data.DataRow>().Select(x => x[0] + ":" + x[1])));
+                f.Close();
+            });
+        }
             [Fact]
         public void ListOfValuesPicker()
         {

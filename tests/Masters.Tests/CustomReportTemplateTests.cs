@@ -50,6 +50,7 @@ namespace Masters.Tests
                 Assert.Equal("V_DOCS", t["TABLE_VIEW"]);
                 var map = Ui.Query("SELECT FIELD_NAME, TARGET_LOCATION, SHEET_NAME_XL FROM REPORT_TEMPLATE_MAPPING WHERE TEMPLATE_ID = " + t["TEMPLATE_ID"]).Rows[0];
                 Assert.Equal("DOC_NO:B3:Docs", map[0] + ":" + map[1] + ":" + map[2].ToString().Trim());
+                Assert.Equal("Docs", map[2]); // the header sheet name as the workbook has it
 
                 var tree = Ui.Field<TreeList>(f, "xtlCustRepTemp");
                 tree.FocusedNode = tree.Nodes[0];

@@ -146,6 +146,30 @@ namespace Masters.Tests
             });
         }
 
+        [Fact]
+        public void AdvancedAndSimpleSearch()
+        {
+            Ui.Reset();
+            Clean();
+            Ui.Exec("INSERT INTO ORIGIN (ORIGIN_ID, ORIGIN, ORIGIN_CODE, ORIGIN_NAME) VALUES (9001, 0, 'C001', 'Acme'), (9002, 0, 'D002', 'Beta')");
+            Ui.Run(() =>
+            {
+                var f = Ui.Open<frmCustomerListNew>();
+                var tree = Ui.Field<TreeList>(f, "xtlCM");
+                Ui.Click(f, "tsbAdvanced");
+                Ui.Field<TextBox>(f, "txtName").Text = "be";
+                Ui.Click(f, "btnSearch");
+                Assert.Equal("D002", string.Join(",", tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n["CUSTOMER_CODE"])));
+                // Back in simple mode the field choice was emptied: the search goes by the first field, the code.
+                Ui.Click(f, "tsbAdvanced");
+                Ui.Field<ToolStripComboBox>(f, "tsbCmbLookFor").Text = "c0";
+                Ui.Click(f, "btnSearch");
+                Assert.Equal("C001", string.Join(",", tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n["CUSTOMER_CODE"])));
+                Assert.Empty(Ui.Messages);
+                f.Close();
+            });
+        }
+
         static string Mapped() => string.Join(",", Ui.Query("SELECT APP_STAT_CODE FROM CUSTOMER_APPR_MAP WHERE CUSTOMER_CODE = 'C001' ORDER BY APP_STAT_CODE")
             .Rows.Cast<System.Data.DataRow>().Select(r => r[0].ToString()));
 
@@ -215,6 +239,10 @@ namespace Masters.Tests
                 Assert.True(1 == Ui.Query("SELECT * FROM CUSTOMER_MSTR WHERE CUSTOMER_CODE = 'C009' AND NAME = 'Beta'").Rows.Count, string.Join(" | ", Ui.Messages));
 
                 cm.FocusedNode = cm.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().First(n => n["CUSTOMER_CODE"].ToString() == "C009");
+                bool bMapping = false;
+                Ui.When<Search.frmApprovalStatusCodeMapping>(m => { bMapping = true; m.Close(); });
+                Ui.Click(f, "btnAppStatCode");
+                Assert.True(bMapping);
                 Ui.When<frmMangeApprovalCode>(m =>
                 {
                     Ui.Click(m, "btnAdd");
