@@ -88,5 +88,37 @@ namespace Masters.Tests
                 l.Close();
             });
         }
+
+        [Fact]
+        public void DisciplineListUpdateRightAfterAddEditsTheAddedRow()
+        {
+            Ui.Reset();
+            Ui.Exec("DELETE FROM DISCIPLINE_MSTR");
+            Ui.Exec("INSERT INTO DISCIPLINE_MSTR (DISPLN_CODE, DISPLN_NAME, USED_IN_DOCCAT) VALUES ('CIV', 'Civil', 0)");
+            Ui.Run(() =>
+            {
+                var l = Ui.Open<frmDisciplineList>();
+                var tree = Ui.Field<TreeList>(l, "xtlDiscipline");
+                tree.FocusedNode = null;
+                Focus(tree, 0);
+                Ui.When<frmDisciplineMaintenance>(e =>
+                {
+                    Ui.Field<TextBox>(e, "txtCode").Text = "ELE";
+                    Ui.Field<TextBox>(e, "txtName").Text = "Electrical";
+                    Ui.Click(e, "btnOk");
+                });
+                Ui.Click(l, "btnAdd");
+                // Update straight away, without clicking a row: the added row is the selected one.
+                Ui.When<frmDisciplineMaintenance>(e =>
+                {
+                    Assert.Equal("ELE", Ui.Field<TextBox>(e, "txtCode").Text);
+                    Ui.Field<TextBox>(e, "txtName").Text = "Electrical works";
+                    Ui.Click(e, "btnOk");
+                });
+                Ui.Click(l, "btnUpdate");
+                Assert.Equal(1, Count("SELECT COUNT(*) FROM DISCIPLINE_MSTR WHERE DISPLN_CODE = 'ELE' AND DISPLN_NAME = 'Electrical works'"));
+                l.Close();
+            });
+        }
     }
 }

@@ -81,5 +81,33 @@ namespace Masters.Tests
             Assert.Equal("TRANS_REF_NO|B2|Cover|0", string.Join("|", map.Rows[0].ItemArray));
             Assert.Equal("DOC_NO|A10|Cover|1", string.Join("|", map.Rows[1].ItemArray));
         }
+
+        [Fact]
+        public void SortMoveUpTakesTheFieldsSheetAlong()
+        {
+            Ui.Reset();
+            Ui.Run(() =>
+            {
+                var oDsAll = new System.Data.DataSet();
+                var t = oDsAll.Tables.Add();
+                foreach (string c in new[] { "FIELD_NAME", "FIELD_DESC", "CHAR_ID", "SHEET_NAME_XL", "CHAR_OBJ_TYPE", "PARENT_ID", "ID" })
+                    t.Columns.Add(c);
+                t.Rows.Add("DOC_NO", "Document No", "", "Cover", "", "0", "0");
+                t.Rows.Add("DOC_TITLE", "Title", "", "Docs", "", "0", "1");
+                var oDsOriginal = oDsAll.Copy();
+                var oTools = Ui.Tools;
+                var f = new frmDetailMapSort(ref oTools, ref oDsAll, ref oDsOriginal);
+                f.Show();
+                Application.DoEvents();
+                var gv = Ui.Field<DevExpress.XtraGrid.Views.Grid.GridView>(f, "gvSelected");
+                gv.FocusedRowHandle = 1;
+                gv.ClearSelection();
+                gv.SelectRow(1);
+                Ui.Click(f, "btnMoveUp");
+                Ui.Click(f, "btnOk");
+                var r = f.SortedDataset.Tables[0].Rows;
+                Assert.Equal("DOC_TITLE|Docs|DOC_NO|Cover", r[0]["FIELD_NAME"] + "|" + r[0]["SHEET_NAME_XL"] + "|" + r[1]["FIELD_NAME"] + "|" + r[1]["SHEET_NAME_XL"]);
+            });
+        }
     }
 }
