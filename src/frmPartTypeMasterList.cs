@@ -212,7 +212,7 @@ namespace Masters
 					//Check the user has rights to Edit
 					CSecurity oSecurity = new CSecurity(ref oTools);
 					blnCanEdit = oSecurity.SM_CheckSecurity(NucleusEnumerators.Nucleus_Objects.Parts, 
-						57,oTools.LoginName,CSecurity.SecurityAccess.Read,ref sMessage);
+						57,oTools.LoginName,CSecurity.SecurityAccess.Edit,ref sMessage);
 					if(!blnCanEdit)
 					{
 						MessageBox.Show(sMessage,oTools.ApplicationName,MessageBoxButtons.OK,MessageBoxIcon.Warning);
