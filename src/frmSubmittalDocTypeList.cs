@@ -103,7 +103,7 @@ namespace Masters
 				string sFormName=string.Empty;
 				if (oCSecurity==null)oCSecurity = new WSecurity.CSecurity(ref oTools);
 				bSecurity=false;
-				bSecurity=oCSecurity.SM_CheckSecurity(Shared.NucleusEnumerators.Nucleus_Objects.Masters,87,oTools.LoginName ,WSecurity.CSecurity.SecurityAccess.canRead  ,ref sFormName );
+				bSecurity=oCSecurity.SM_CheckSecurity(Shared.NucleusEnumerators.Nucleus_Objects.Masters,87,oTools.LoginName ,WSecurity.CSecurity.SecurityAccess.Edit  ,ref sFormName );
 				if (bSecurity == false && sFormName != string.Empty)
 				{
 					MessageBox.Show (sFormName ,oTools.ApplicationName ,MessageBoxButtons.OK ,MessageBoxIcon.Warning );
