@@ -54,11 +54,16 @@ namespace Masters.Tests
                     PickNext("Revision Series", "Numeric");
                     Ui.Click(e, "btnRevSer");
                     Assert.Equal("Numeric", Ui.Field<TextBox>(e, "txtRevSeries").Text);
+                    // An empty code after a series was picked keeps the entry open.
+                    Ui.Field<TextBox>(e, "txtStatusCode").Text = "";
+                    Ui.Click(e, "btnOk");
+                    Assert.True(e.Visible);
+                    Ui.Field<TextBox>(e, "txtStatusCode").Text = "IFC";
                     Ui.Click(e, "btnOk");
                     Closed(e);
                 });
                 Ui.Click(f, "tbtnNew");
-                Msgs(2);
+                Msgs(3);
                 var r = Ui.Query("SELECT STATUS_DESC, STATUS_TYPE, REV_SERIES_ID FROM LIFECYCLE_STATUS_MASTER WHERE STATUS_CODE = 'IFC'").Rows[0];
                 Assert.Equal("Issued for construction", r[0]);
                 Assert.Equal(1, System.Convert.ToInt32(r[1]));

@@ -128,6 +128,32 @@ namespace Masters.Tests
         }
 
         [Fact]
+        public void InternalStatusCodeEditRefusedWithViewRightOnly()
+        {
+            Ui.Reset();
+            Ui.Exec("DELETE FROM INT_STAT_MSTR; INSERT INTO INT_STAT_MSTR (INTR_STAT_CODE, INTR_STAT_DESC, INTR_STAT_ID) VALUES ('I9', 'Viewed', 9)");
+            Ui.Exec("DELETE FROM USERS_IN_GROUP WHERE LOGIN_NAME = 'viewer'; DELETE FROM USER_GROUP_ACCESS WHERE GROUP_CODE = 908; " +
+                "INSERT INTO USERS_IN_GROUP (GROUP_CODE, LOGIN_NAME, USER_ID, IS_PRIMARY) VALUES (908, 'viewer', 908, 1); " +
+                "INSERT INTO USER_GROUP_ACCESS (OBJECT_TYPE, OBJECT_ID, SECURITY_ID, GROUP_CODE, LOGIN_NAME, VALUE) VALUES ('113', 39, 3, 908, NULL, 1)");
+            Ui.Run(() =>
+            {
+                var oTools = new Shared.Tools(System.Configuration.ConfigurationManager.ConnectionStrings["Masters"].ConnectionString, "viewer");
+                var f = (frmInternalStatusCodeList)Program.OpenForm("Masters.frmInternalStatusCodeList", oTools);
+                f.Show();
+                Application.DoEvents();
+                var tree = Ui.Field<TreeList>(f, "xtlISC");
+                tree.FocusedNode = tree.Nodes[0];
+                bool bOpened = false;
+                Ui.When<frmInternalStatusCodeEntry>(e => { bOpened = true; e.Close(); });
+                Ui.Click(f, "btnEdit");
+                Assert.False(bOpened);
+                Assert.Contains(Ui.Messages, m => m.Contains("modify right"));
+                f.Close();
+            });
+            Ui.Exec("DELETE FROM USERS_IN_GROUP WHERE LOGIN_NAME = 'viewer'; DELETE FROM USER_GROUP_ACCESS WHERE GROUP_CODE = 908; DELETE FROM INT_STAT_MSTR");
+        }
+
+        [Fact]
         public void SheetSizes()
         {
             Ui.Reset();

@@ -140,6 +140,28 @@ namespace Masters.Tests
         }
 
         [Fact]
+        public void GenealogyViewsReadPerObjectAndTransmittalReportKept()
+        {
+            Ui.Reset();
+            Ui.Exec("DELETE FROM GENEALOGY_VIEW_SETTINGS");
+            Ui.Exec("INSERT INTO GENEALOGY_VIEW_SETTINGS (OBJECT, VIEW_TYPE, GEN_STR_DISP_PATTERN) VALUES (1, 0, 0), (2, 1, 0), (10, 3, 0), (0, 2, 0)");
+            Ui.Exec("UPDATE CONFIG_TRANSMITTAL SET TRANS_RPT_REQ = 1");
+            Ui.Run(() =>
+            {
+                var v = Ui.Open<frmGenealogyViewSettings>();
+                Assert.Equal(2, Ui.Field<ComboBox>(v, "cmbDocuments").SelectedIndex);
+                Assert.Equal(3, Ui.Field<ComboBox>(v, "cmbTasks").SelectedIndex);
+                Assert.Equal(0, Ui.Field<ComboBox>(v, "cmbProjects").SelectedIndex);
+                v.Close();
+                var f = Ui.Open<frmSettings>();
+                Assert.True(Ui.Field<CheckBox>(Ui.Field<frmGeneralSettings>(f, "oGeneral"), "chkIsTransRptReq").Checked);
+                Ui.Click(f, "btnOk");
+            });
+            Assert.Equal("1", Scalar("SELECT TRANS_RPT_REQ FROM CONFIG_TRANSMITTAL"));
+            Ui.Exec("DELETE FROM GENEALOGY_VIEW_SETTINGS; UPDATE CONFIG_TRANSMITTAL SET TRANS_RPT_REQ = 0");
+        }
+
+        [Fact]
         public void DefaultTaskViewGivenToTheUsers()
         {
             Ui.Reset();
