@@ -9,7 +9,7 @@ namespace Masters.Tests
     {
         static void Clean()
         {
-            Ui.Exec("DELETE FROM USER_MSTR WHERE ORIGIN_CODE = 'O'; DELETE FROM MAIL_CONFIG_DTLS; DELETE FROM OTHUNIT_HDR_MSTR; DELETE FROM ORIGIN WHERE ORIGIN = 2");
+            Ui.Exec("DELETE FROM USER_MSTR WHERE ORIGIN_CODE = 'O' OR LOGIN_NAME = 'ou.int'; DELETE FROM MAIL_CONFIG_DTLS; DELETE FROM OTHUNIT_HDR_MSTR; DELETE FROM ORIGIN WHERE ORIGIN = 2");
         }
 
         static void Fill(frmOtherUnitEntry e, string sCode, string sName)
@@ -81,18 +81,27 @@ namespace Masters.Tests
                 Assert.Equal("48", sMax);
 
                 tree.FocusedNode = tree.Nodes[0];
+                // An internal user of a discipline with the unit's code is no contact of the unit.
+                Ui.Exec("INSERT INTO USER_MSTR (LOGIN_NAME, USER_NAME, ORIGIN_CODE, DISPLN_CODE) VALUES ('ou.int', 'Internal', 'I', 'OU1')");
                 Ui.When<frmOtherUnitContact>(c =>
                 {
+                    var contacts = Ui.Field<TreeList>(c, "xtlOUMC");
                     Contact.Add("ou.ann", "Ann");
                     Ui.Click(c, "btnAdd");
-                    Assert.True(1 == Ui.Field<TreeList>(c, "xtlOUMC").Nodes.Count, string.Join(" | ", Ui.Messages));
+                    Assert.True(1 == contacts.Nodes.Count, string.Join(" | ", Ui.Messages));
+                    // A removed contact: the reloaded list still holds only the unit's contacts.
+                    Contact.Add("ou.bob", "Bob");
+                    Ui.Click(c, "btnAdd");
+                    contacts.FocusedNode = contacts.FindNodeByFieldValue("CONTACT_PERSON", "ou.bob");
+                    Ui.Click(c, "btnDelete");
+                    Assert.True(1 == contacts.Nodes.Count && "ou.ann" == contacts.Nodes[0]["CONTACT_PERSON"].ToString(), string.Join(" | ", Ui.Messages));
                     Ui.Click(c, "btnExit");
                 });
                 Ui.Click(f, "toolStripMenuItem1");
                 Assert.True(1 == Ui.Query("SELECT * FROM USER_MSTR WHERE DISPLN_CODE = 'OU1' AND ORIGIN_CODE = 'O'").Rows.Count, string.Join(" | ", Ui.Messages));
                 Assert.True(f.Enabled, "the list stays disabled after the contacts window");
 
-                Ui.Exec("DELETE FROM USER_MSTR WHERE LOGIN_NAME = 'ou.ann'");
+                Ui.Exec("DELETE FROM USER_MSTR WHERE LOGIN_NAME IN ('ou.ann', 'ou.int')");
                 tree.FocusedNode = tree.Nodes[0];
                 Ui.Answers.Enqueue("Yes");
                 Ui.Click(f, "btnRemove");

@@ -53,6 +53,9 @@ namespace Masters.Tests
             {
                 var f = Ui.Open<frmShowSecurity>();
                 var tree = Ui.Field<TreeList>(f, "xtlExplorer");
+                // Every master group hangs from the root (parent key 0), so no group report lists another group.
+                Assert.DoesNotContain(All(tree.Nodes), n => System.Convert.ToInt32(n["OBJECT"]) == (int)Shared.Enumerators.Objects.Masters
+                    && System.Convert.ToInt32(n["LEVEL_NUMBER"]) == 0 && System.Convert.ToInt32(n["PARENT_MASTER_KEY"]) != 0);
                 var list = All(tree.Nodes).First(n => System.Convert.ToInt32(n["OBJECT"]) == (int)Shared.Enumerators.Objects.Masters
                     && n["MASTER_KEY"] != System.DBNull.Value && System.Convert.ToInt32(n["MASTER_KEY"]) == 37);
                 tree.FocusedNode = list;
