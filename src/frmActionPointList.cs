@@ -492,10 +492,16 @@ namespace Masters
                             //--- check whether the Action Point in the Mom_details table
                             if (sAction != null)
                             {
-                                // Only a result of 0 stops the delete. CanDelete compares by
-                                // description text, not by ID, because the meeting details are
-                                // checked on ACT_REQ.
+                                // A result of 0 (in use) or -1 (check failed) stops the delete.
+                                // CanDelete compares by description text, not by ID, because the
+                                // meeting details are checked on ACT_REQ.
                                 iRet = CanDelete(sAction);
+                                if (iRet == -1)
+                                {
+                                    MessageBox.Show(oTools.GetMessage(WMsg.MsgManager.GetMessage("M_978"),1200137,true ));
+                                    Cursor.Current = Cursors.Default;
+                                    return;
+                                }
                                 if (iRet == 0)
                                 {
                                     MessageBox.Show(oTools.GetMessage(WMsg.MsgManager.GetMessage("M_3762"),1100350,false) ,
