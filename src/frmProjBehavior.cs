@@ -189,7 +189,6 @@ namespace Masters
 					sSelectedProj=SActualProj;
 					iSelectedProj=iActualProj;
 				}
-				this.Close();
 			}
 			catch(Exception err)
 			{
