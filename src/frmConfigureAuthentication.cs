@@ -191,7 +191,6 @@ namespace Masters
                     sSelected = this.SActual;
                     iSelected = this.iActual;
                 }
-                Close();
             }
             catch (Exception Ex) 
             {
