@@ -195,6 +195,29 @@ namespace Masters.Tests
         }
 
         [Fact]
+        public void SystemAddedAfterCancelledAdd()
+        {
+            Ui.Reset();
+            Ui.Exec("DELETE FROM PART_GROUP_MSTR");
+            Ui.Run(() =>
+            {
+                var f = Ui.Open<frmSystemMasterList>();
+                var tree = Ui.Field<TreeList>(f, "xtlPGM");
+                Ui.When<frmSystemMasterEntry>(e => Filler("txtDesc", "btnOk", "txtCode")(e, "Cooling water"));
+                Ui.Click(f, "tbtnNew");
+                Ui.When<frmSystemMasterEntry>(e => Ui.Click(e, "btnExit"));
+                Ui.Click(f, "tbtnNew");
+                Ui.Messages.Clear();
+                Ui.When<frmSystemMasterEntry>(e => Filler("txtDesc", "btnOk", "txtCode")(e, "Fire water"));
+                Ui.Click(f, "tbtnNew");
+                // Only the save message; the new row is focused.
+                Assert.Single(Ui.Messages);
+                Assert.Equal("FIR", tree.FocusedNode["GROUP_CODE"].ToString());
+                f.Close();
+            });
+        }
+
+        [Fact]
         public void ProjectTypes()
         {
             Crud<frmProjectTypeList, frmProjectTypeEntry>("xtlProjectType", "btnAdd", "btnProperties", "btnRemove", Filler("txtDesc", "btnOK"),

@@ -80,6 +80,30 @@ namespace Masters.Tests
             Assert.Equal(2, map.Rows.Count);
             Assert.Equal("TRANS_REF_NO|B2|Cover|0", string.Join("|", map.Rows[0].ItemArray));
             Assert.Equal("DOC_NO|A10|Cover|1", string.Join("|", map.Rows[1].ItemArray));
+
+            // Editing with a new workbook whose sheet name is refused keeps the stored file.
+            string sBad = Path.Combine(Path.GetTempPath(), "j11_bad.xlsx");
+            using (var oBook = new XLWorkbook())
+            {
+                oBook.AddWorksheet("Q1, Q2");
+                oBook.SaveAs(sBad);
+            }
+            Ui.Run(() =>
+            {
+                var oTools = Ui.Tools;
+                var oDs = new System.Data.DataSet();
+                var f = new frmTransTempMapping(ref oTools, ref oDs, System.Convert.ToInt32(tmpl.Rows[0]["TEMPLATE_ID"]), 13);
+                f.Show();
+                Application.DoEvents();
+                Ui.WhenFileDialog(sBad);
+                Ui.Click(f, "btnSelect");
+                MoveIn(f, "xtlHeaderItems", "btnHeaderIn", "REMARKS");
+                Ui.Messages.Clear();
+                Ui.Click(f, "btnOk");
+                Assert.Single(Ui.Messages);
+                f.Close();
+            });
+            Assert.Equal("j11_cover.xlsx", Ui.Query("SELECT ORIGINAL_F_NAME FROM FILE_INDEX WHERE FILE_ID = " + tmpl.Rows[0]["TEMPLATE_FILE_ID"]).Rows[0][0].ToString());
         }
 
         [Fact]

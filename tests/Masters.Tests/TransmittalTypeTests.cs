@@ -23,6 +23,7 @@ namespace Masters.Tests
                 {
                     Ui.Field<TextBox>(e, "txtCode").Text = "TT1";
                     Ui.Field<TextBox>(e, "txtDes").Text = "For review";
+                    Ui.Field<CheckBox>(e, "chkSendMailsInBcc").Checked = true;
                     Ui.When<frmSelectDistributionList>(s => Ui.Click(s, "btnOK"));
                     Ui.Click(e, "btnSelectTransmittalType");
                     Ui.Click(e, "btnOk");
@@ -38,11 +39,14 @@ namespace Masters.Tests
                 Ui.When<frmTransmittalTypeEntry>(e =>
                 {
                     Assert.Equal("DLT", Ui.Field<TextBox>(e, "txtDistribution").Text);
+                    // The flags set when adding are shown again in the same session.
+                    Assert.True(Ui.Field<CheckBox>(e, "chkSendMailsInBcc").Checked);
                     Ui.Field<TextBox>(e, "txtDes").Text = "For approval";
                     Ui.Click(e, "btnOk");
                 });
                 Ui.Click(f, "btnEdit");
                 Assert.Equal("For approval", Ui.Query("SELECT TRANS_DESC FROM TRANSMITTAL_TYPE_MSTR WHERE TRANS_CODE = 'TT1'").Rows[0][0]);
+                Assert.Equal(1, Ui.Query("SELECT SEND_MAILS_IN_BCC FROM TRANSMITTAL_TYPE_MSTR WHERE TRANS_CODE = 'TT1'").Rows[0][0]);
 
                 // A type in use stays; once unused it goes.
                 Ui.Exec("INSERT INTO TRANSMITTAL_MST (TRANS_TYPE_CODE) VALUES ('TT1')");
