@@ -199,7 +199,7 @@ namespace Masters
                         }
                     }
 
-                    if (wrResponse.ProcessDetails[0].ProcessStatus == 1)
+                    if (wrResponse != null && wrResponse.ProcessDetails[0].ProcessStatus == 1)
                     {
                         ds = webApi.ConvertDataListToDataSet(wrResponse.DataList);
                     }
@@ -1440,7 +1440,7 @@ namespace Masters
 							if (!(strError.Length > 0)) strError = "Please enter a valid single mobile number.";
 							else strError = strError + ",Please enter a valid single mobile number.";
 						}
-						if ((mobile.Length > 0 && mobile.Trim().Substring(0, 1).Equals("+")) || (mobile.Length > 1 && mobile.Trim().Substring(0, 2).Equals("00")))
+						if ((mobile.Trim().Length > 0 && mobile.Trim().Substring(0, 1).Equals("+")) || (mobile.Trim().Length > 1 && mobile.Trim().Substring(0, 2).Equals("00")))
 						{
 							if (!(strError.Length > 0)) strError = "Please enter country code and mobile number separately.";
 							else strError = strError + ",Please enter country code and mobile number separately.";
