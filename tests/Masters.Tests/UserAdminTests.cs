@@ -237,6 +237,48 @@ namespace Masters.Tests
             });
         }
 
+        /// <summary>A login other than admin, with origin administration on and a custom view field, searches by user name.</summary>
+        [Fact]
+        public void AdvancedSearchByAnOriginAdministrator()
+        {
+            Clean();
+            string sLogin = Ui.Tools.LoginName;
+            const string sClean = "UPDATE SYS_CONFIG SET ENABLE_ORIGIN_WISE_USER_ACCOUNT = 0; " +
+                "DELETE FROM CUSTOM_OBJ_TYPE_CLASS_LINK WHERE CLASS_ID = 901; DELETE FROM CUSTOM_OBJECT_TYPE_CHAR_LINK WHERE CHAR_ID = 901; " +
+                "DELETE FROM CUSTOM_CLASS_CHAR_MSTR WHERE CHAR_ID = 901; DELETE FROM CUSTOM_CHAR_MSTR WHERE CHAR_ID = 901; DELETE FROM CUSTOM_CLASS_MSTR WHERE CLASS_ID = 901";
+            try
+            {
+                Ui.Exec(sClean);
+                Ui.Exec("UPDATE SYS_CONFIG SET ENABLE_ORIGIN_WISE_USER_ACCOUNT = 1; " +
+                    "INSERT INTO USER_MSTR (LOGIN_NAME, USER_NAME, ORIGIN_CODE, DISPLN_CODE, ORIGIN_ID) VALUES ('jdoe', 'John Doe', 'I', 'DSN', 901); " +
+                    "INSERT INTO CUSTOM_CLASS_MSTR (CLASS_ID, CLASS_NAME) VALUES (901, 'User details'); " +
+                    "INSERT INTO CUSTOM_CHAR_MSTR (CHAR_ID, CHAR_NAME, DATA_TYPE, FIELD_NAME, FIELD_SIZE, LOV_TYPE, TABLE_ID) VALUES (901, 'Badge No.', 1, 'CHAR_1', 20, 0, 1); " +
+                    "INSERT INTO CUSTOM_CLASS_CHAR_MSTR (CHAR_ID, CLASS_ID, IS_MANDATORY) VALUES (901, 901, 0); " +
+                    "INSERT INTO CUSTOM_OBJECT_TYPE_CHAR_LINK (CHAR_ID, FIELD_NAME, OBJECT_TYPE) VALUES (901, 'CHAR_1', 20); " +
+                    "INSERT INTO CUSTOM_OBJ_TYPE_CLASS_LINK (CLASS_ID, OBJ_TYPE, OBJ_TYPE_ID, FIELD_OBJECT_TYPE) VALUES (901, 20, 3, 20)");
+                // The links and the value column, as the characteristics master makes them.
+                typeof(Shared.Tools).GetMethod("ExecuteParameterised", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(Ui.Tools,
+                    new object[] { "", frmCustomCharMaster.FieldLinks.Select(q => new System.Collections.Generic.KeyValuePair<string, object[]>(q, new object[0])).ToArray() });
+                Ui.Tools.LoginName = "jroe";
+                Ui.Run(() =>
+                {
+                    var f = Ui.Open<frmUsersList>();
+                    Ui.Click(f, "tsmAdvancedDown");
+                    Ui.Field<System.Data.DataTable>(f, "oDtSearchUserDetails").Select("FIELD_NAME = 'USER_NAME'")[0]["VALUE"] = "John";
+                    f.GetType().GetMethod("gvUserSearchDet_KeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(f, new object[] { null, new KeyEventArgs(Keys.Return) });
+                    var rows = ((System.Data.DataView)Ui.Field<DevExpress.XtraGrid.GridControl>(f, "gcUserMaster").DataSource).Table.Rows;
+                    Assert.Equal(new[] { "jdoe" }, rows.Cast<System.Data.DataRow>().Select(r => r["LOGIN_NAME"].ToString()).ToArray());
+                    f.Close();
+                });
+            }
+            finally
+            {
+                Ui.Tools.LoginName = sLogin;
+                Ui.Exec(sClean);
+            }
+        }
+
             [Fact]
         public void ResetPasswordAndAssignCalendar()
         {
