@@ -165,7 +165,7 @@ namespace Masters
 
                 if (selRows.Length != 0)
                 {
-                    DataRow dr = view.GetDataRow(selRows[0]);
+                    DataRow dr = view.GetDataRow(view.FocusedRowHandle);
                     if (Convert.ToInt32(dr["IS_CHECKED"]) != 0)
                     {
                         dr["IS_CHECKED"] = 1;
