@@ -703,6 +703,13 @@ namespace Masters
 							return;
 						}
 					}
+					else
+					{
+						MessageBox.Show( WMsg.MsgManager.GetMessage("M_978") ,oTools.ApplicationName,MessageBoxButtons.OK,MessageBoxIcon.Information);
+						oTools.Msg();
+						System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
+						return;
+					}
 
 					sSQL = " DELETE FROM CUSTOM_OBJ_TYPE_CLASS_LINK where CLASS_ID = " + Convert.ToInt32(xtlClassType.Selection[0]["CLASS_ID"]).ToString();
 					sSQL+="; Delete from CUSTOM_CLASS_MSTR where CLASS_ID = " + Convert.ToInt32(xtlClassType.Selection[0]["CLASS_ID"]).ToString();
