@@ -399,7 +399,7 @@ namespace Masters
             // sends no logo SQL at all.
             if (pbLogo1.Tag == null || pbLogo1.Tag.ToString() == "")
                 if (!(txtLogo.Text.ToString().Trim() == ""))
-                    if (ImageToBinary(ref base64, ref base64String, ref sErr) == -1)
+                    if (ImageToBinary(ref base64, ref base64String, ref srErrUpdate) == -1)
                         return iRetValue;
             try
             {
@@ -751,7 +751,7 @@ namespace Masters
                 return iRetValue;
             //For logo
             if (!(txtLogo.Text.Trim() == string.Empty))
-                if (ImageToBinary(ref base64, ref base64String, ref sErr) == -1)
+                if (ImageToBinary(ref base64, ref base64String, ref srErrIns) == -1)
                     return iRetValue;
             try
             {
