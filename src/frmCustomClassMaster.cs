@@ -163,7 +163,7 @@ namespace Masters
 			string[] sCmdSql = new string[1];
 			DataSet oDsTemp = null;
 
-			string sSQl = "*," + "SELECT COUNT(*) AS Class_Count FROM CUSTOM_CLASS_MSTR";
+			string sSQl = "*," + "SELECT COALESCE(MAX(CLASS_ID), 0) AS Class_Count FROM CUSTOM_CLASS_MSTR";
 			sCmdSql[0] = sSQl;
 			iRetVal = oTools.GetData(oTools.Native, sCmdSql, ref oDsTemp, ref rsErr);
 			if(iRetVal != -1) 
@@ -702,6 +702,13 @@ namespace Masters
 							System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
 							return;
 						}
+					}
+					else
+					{
+						MessageBox.Show( WMsg.MsgManager.GetMessage("M_978") ,oTools.ApplicationName,MessageBoxButtons.OK,MessageBoxIcon.Information);
+						oTools.Msg();
+						System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
+						return;
 					}
 
 					sSQL = " DELETE FROM CUSTOM_OBJ_TYPE_CLASS_LINK where CLASS_ID = " + Convert.ToInt32(xtlClassType.Selection[0]["CLASS_ID"]).ToString();

@@ -165,7 +165,7 @@ namespace Masters
 
                 if (selRows.Length != 0)
                 {
-                    DataRow dr = view.GetDataRow(selRows[0]);
+                    DataRow dr = view.GetDataRow(view.FocusedRowHandle);
                     if (Convert.ToInt32(dr["IS_CHECKED"]) != 0)
                     {
                         dr["IS_CHECKED"] = 1;
@@ -253,7 +253,6 @@ namespace Masters
                 // Any close other than OK, including the title-bar button, clears the selection.
                 if (DialogResult != DialogResult.OK)
                     oDsSelected = null;
-                Close();
             }
             catch (Exception ex)
             {

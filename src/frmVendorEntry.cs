@@ -399,7 +399,7 @@ namespace Masters
             // sends no logo SQL at all.
             if (pbLogo1.Tag == null || pbLogo1.Tag.ToString() == "")
                 if (!(txtLogo.Text.ToString().Trim() == ""))
-                    if (ImageToBinary(ref base64, ref base64String, ref sErr) == -1)
+                    if (ImageToBinary(ref base64, ref base64String, ref srErrUpdate) == -1)
                         return iRetValue;
             try
             {
@@ -751,7 +751,7 @@ namespace Masters
                 return iRetValue;
             //For logo
             if (!(txtLogo.Text.Trim() == string.Empty))
-                if (ImageToBinary(ref base64, ref base64String, ref sErr) == -1)
+                if (ImageToBinary(ref base64, ref base64String, ref srErrIns) == -1)
                     return iRetValue;
             try
             {
@@ -868,6 +868,9 @@ namespace Masters
                 }
                 // This exposes the saved code to the caller after the dialog closes.
                 keyFieldValue = txtCode.Text;
+                // The id of the saved origin comes back in the reply, so the new row can be cached below.
+                if (ApiResponse.ObjectInfo != null && ApiResponse.ObjectInfo.Count > 0)
+                    iNewVendorId = ApiResponse.ObjectInfo[0].ObjectId;
             }
             catch (Exception exc)
             {
