@@ -539,7 +539,7 @@ namespace Masters
                 if (oNewSecurity == null) oNewSecurity = new WSecurity.CSecurity(ref oTools);
                 bRight = false;
 
-                bRight = oNewSecurity.SM_CheckSecurity((Shared.NucleusEnumerators.Nucleus_Objects)7, 22, oTools.LoginName, WSecurity.CSecurity.SecurityAccess.New, 
+                bRight = oNewSecurity.SM_CheckSecurity(Shared.NucleusEnumerators.Nucleus_Objects.Masters, 22, oTools.LoginName, WSecurity.CSecurity.SecurityAccess.New, 
                                                     ref sErr);
                 if (!bRight)
                 {
@@ -585,7 +585,7 @@ namespace Masters
             WSecurity.Tools oWSTools = new WSecurity.Tools(ref oTools);
             if (oNewSecurity == null) oNewSecurity = new WSecurity.CSecurity(ref oTools);
             bRight = false;
-            bRight = oNewSecurity.SM_CheckSecurity((Shared.NucleusEnumerators.Nucleus_Objects)7, 22, oTools.LoginName, 
+            bRight = oNewSecurity.SM_CheckSecurity(Shared.NucleusEnumerators.Nucleus_Objects.Masters, 22, oTools.LoginName, 
                                                     WSecurity.CSecurity.SecurityAccess.Modify, ref sErr);
             if (!bRight)
             {
@@ -615,7 +615,7 @@ namespace Masters
             WSecurity.Tools oWSTools = new WSecurity.Tools(ref oTools);
             if (oNewSecurity == null) oNewSecurity = new WSecurity.CSecurity(ref oTools);
             bRight = false;
-            bRight = oNewSecurity.SM_CheckSecurity((Shared.NucleusEnumerators.Nucleus_Objects)7, 22, oTools.LoginName, 
+            bRight = oNewSecurity.SM_CheckSecurity(Shared.NucleusEnumerators.Nucleus_Objects.Masters, 22, oTools.LoginName, 
                                                     WSecurity.CSecurity.SecurityAccess.Delete, ref sErr);
             if (!bRight)
             {

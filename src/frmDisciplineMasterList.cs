@@ -278,8 +278,8 @@ namespace Masters
                 // Cleared first so that if the check throws, the flag stays false rather than
                 // keeping an earlier result.
                 bRight = false;
-                bRight = oNewSecurity.SM_CheckSecurity((Shared.NucleusEnumerators.Nucleus_Objects)7, 50, oTools.LoginName,
-                    (WSecurity.CSecurity.SecurityAccess)0, ref sMsg);
+                bRight = oNewSecurity.SM_CheckSecurity(Shared.NucleusEnumerators.Nucleus_Objects.Masters, 50, oTools.LoginName,
+                    WSecurity.CSecurity.SecurityAccess.Add, ref sMsg);
                 if (!bRight)
                 {
                     // A denial with an empty message returns without any feedback.
@@ -336,9 +336,9 @@ namespace Masters
                 string sMsg = string.Empty;
                 if (oNewSecurity == null) oNewSecurity = new WSecurity.CSecurity(ref oTools);
                 bRight = false;
-                bRight = oNewSecurity.SM_CheckSecurity((Shared.NucleusEnumerators.Nucleus_Objects)7,
+                bRight = oNewSecurity.SM_CheckSecurity(Shared.NucleusEnumerators.Nucleus_Objects.Masters,
                     50, oTools.LoginName,
-                    (WSecurity.CSecurity.SecurityAccess)1, ref sMsg);
+                    WSecurity.CSecurity.SecurityAccess.Modify, ref sMsg);
                 if (!bRight)
                 {
                     if (sMsg.Length > 0) MessageBox.Show(sMsg, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -406,9 +406,9 @@ namespace Masters
                 string sMsg = string.Empty;
                 if (oNewSecurity == null) oNewSecurity = new WSecurity.CSecurity(ref oTools);
                 bRight = false;
-                bRight = oNewSecurity.SM_CheckSecurity((Shared.NucleusEnumerators.Nucleus_Objects)7,
+                bRight = oNewSecurity.SM_CheckSecurity(Shared.NucleusEnumerators.Nucleus_Objects.Masters,
                     50, oTools.LoginName,
-                    (WSecurity.CSecurity.SecurityAccess)7, ref sMsg);
+                    WSecurity.CSecurity.SecurityAccess.Delete, ref sMsg);
                 // Each button passes its own access value. An exception from the check is shown
                 // and logged by the catch below.
                 if (!bRight)

@@ -47,7 +47,7 @@ namespace Masters
                 // delete.
                 if (oCSecurity == null) oCSecurity = new WSecurity.CSecurity(ref oTools);
                 bSecurity = false;
-                bSecurity = oCSecurity.SM_CheckSecurity((Shared.NucleusEnumerators.Nucleus_Objects)7, (int)RefObjectType.ePrintPurpose, oTools.LoginName,
+                bSecurity = oCSecurity.SM_CheckSecurity(Shared.NucleusEnumerators.Nucleus_Objects.Masters, (int)RefObjectType.ePrintPurpose, oTools.LoginName,
                     WSecurity.CSecurity.SecurityAccess.eAdd, ref sErrorMsg);
 
                 // A denial shows a message only when the check returned error text; otherwise the
@@ -102,7 +102,7 @@ namespace Masters
                 string sErrorMsg = string.Empty;
                 if (oCSecurity == null) oCSecurity = new WSecurity.CSecurity(ref oTools);
                 bSecurity = false;
-                bSecurity = oCSecurity.SM_CheckSecurity((Shared.NucleusEnumerators.Nucleus_Objects)7,(int)RefObjectType.ePrintPurpose , oTools.LoginName,
+                bSecurity = oCSecurity.SM_CheckSecurity(Shared.NucleusEnumerators.Nucleus_Objects.Masters,(int)RefObjectType.ePrintPurpose , oTools.LoginName,
                     WSecurity.CSecurity.SecurityAccess.eModify, ref sErrorMsg);
 
                 if (!bSecurity)
@@ -141,7 +141,7 @@ namespace Masters
             // This check runs outside any try, so its exceptions go to the caller.
             if (oCSecurity == null) oCSecurity = new WSecurity.CSecurity(ref oTools);
             bSecurity = false;
-            bSecurity = oCSecurity.SM_CheckSecurity((Shared.NucleusEnumerators.Nucleus_Objects)7,(int)RefObjectType.ePrintPurpose , oTools.LoginName,
+            bSecurity = oCSecurity.SM_CheckSecurity(Shared.NucleusEnumerators.Nucleus_Objects.Masters,(int)RefObjectType.ePrintPurpose , oTools.LoginName,
                 WSecurity.CSecurity.SecurityAccess.eDelete, ref sErrorMsg);
 
             if (!bSecurity)

@@ -52,7 +52,7 @@ namespace Masters
         private bool Allowed(WSecurity.CSecurity.SecurityAccess eAccess)
         {
             string sErr = "";
-            if (new WSecurity.CSecurity(ref oTools).SM_CheckSecurity((NucleusEnumerators.Nucleus_Objects)7, 24, oTools.LoginName, eAccess, ref sErr))
+            if (new WSecurity.CSecurity(ref oTools).SM_CheckSecurity(NucleusEnumerators.Nucleus_Objects.Masters, 24, oTools.LoginName, eAccess, ref sErr))
                 return true;
             if (sErr.Length > 0)
                 MessageBox.Show(sErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
