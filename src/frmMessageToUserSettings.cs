@@ -58,12 +58,12 @@ namespace Masters
 
         private void frmMessageToUserSettings_Load(object sender, System.EventArgs e)
         {
-            WSecurity.Tools xoWApx = new WSecurity.Tools(ref oTools);
+            WSecurity.Tools oWSTools = new WSecurity.Tools(ref oTools);
 
             try
             {
                 string sXml = string.Empty;
-                int iReturn = xoWApx.GetAdminAccess(oTools.LoginName, ref sXml);
+                int iReturn = oWSTools.GetAdminAccess(oTools.LoginName, ref sXml);
 
                 // A zero result disables sending and returns before localisation and UI
                 // initialisation run, so the form keeps its designer text.
@@ -103,7 +103,7 @@ namespace Masters
             }
             finally
             {
-                xoWApx = null;
+                oWSTools = null;
             }
         }
 
