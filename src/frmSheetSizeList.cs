@@ -383,14 +383,14 @@ namespace Masters
 		private void Localise()
 		{
 			//WS Localisation (GUIApi)
-			CGuiApi WSnil = new CGuiApi();
+			CGuiApi oGuiApi = new CGuiApi();
 			System.Windows.Forms.Form F = null;
 			string sErrDesc = string.Empty;
 
 			try
 			{
 				F = this;
-				if (WSnil.CustomiseUI(Assembly.GetExecutingAssembly().GetName().Name, ref F, ref sErrDesc) != 1) return;
+				if (oGuiApi.CustomiseUI(Assembly.GetExecutingAssembly().GetName().Name, ref F, ref sErrDesc) != 1) return;
 			}
 			catch { }
 		}
