@@ -333,9 +333,9 @@ Exit_Function:
                 // shows the change without a reload.
                 oDsBoardMasterCopy = oDsBoardMaster.Copy();
 			
-				frmBoardMasterEntry fcceobm=new frmBoardMasterEntry(ref oTools,sBoardCode,ref oDsBoardMasterCopy,NumberGenerator.NumberGen.DBOperation.Add); 
-				fcceobm.StartPosition = FormStartPosition.CenterScreen;
-				fcceobm.ShowDialog();
+				frmBoardMasterEntry ofrmBoardMasterEntry=new frmBoardMasterEntry(ref oTools,sBoardCode,ref oDsBoardMasterCopy,NumberGenerator.NumberGen.DBOperation.Add); 
+				ofrmBoardMasterEntry.StartPosition = FormStartPosition.CenterScreen;
+				ofrmBoardMasterEntry.ShowDialog();
 
                 oDsBoardMaster.Merge(oDsBoardMasterCopy);
                 oDsBoardMaster.AcceptChanges();
@@ -393,10 +393,10 @@ Exit_Function:
 				oDsBoardMasterCopy = null ;
 				oDsBoardMasterCopy = oDsBoardMaster.Copy();
 
-				frmBoardMasterEntry fcceobm=new frmBoardMasterEntry(ref oTools,sBoardCode,ref oDsBoardMasterCopy,NumberGenerator.NumberGen.DBOperation.Modify); 
+				frmBoardMasterEntry ofrmBoardMasterEntry=new frmBoardMasterEntry(ref oTools,sBoardCode,ref oDsBoardMasterCopy,NumberGenerator.NumberGen.DBOperation.Modify); 
 				
-				fcceobm.StartPosition = FormStartPosition.CenterScreen;
-				fcceobm.ShowDialog() ;
+				ofrmBoardMasterEntry.StartPosition = FormStartPosition.CenterScreen;
+				ofrmBoardMasterEntry.ShowDialog() ;
 
 				oDsBoardMaster.Merge(oDsBoardMasterCopy);
 				oDsBoardMaster.AcceptChanges();
