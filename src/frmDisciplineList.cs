@@ -99,16 +99,16 @@ namespace Masters{
 				}
 				Localise();
 				{
-					Shared.CWEIManager ocww = null;
+					Shared.CWEIManager oCWEIManager = null;
 					//CWEIManager dll object
 					object frm = null;
 
 					//will hold form object
-					ocww = new Shared.CWEIManager(ref oTools);
+					oCWEIManager = new Shared.CWEIManager(ref oTools);
 					frm = this; // passing the Form instance
-					string quickhelp1 = string.Empty;
+					string sWEIErr = string.Empty;
 					//call the interface method
-					if (ocww.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref frm, ref quickhelp1) == 1) {
+					if (oCWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref frm, ref sWEIErr) == 1) {
 					}
 				}
 			}
