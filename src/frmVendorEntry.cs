@@ -197,12 +197,12 @@ namespace Masters
                 }
                 Localise();
                 CWEIManager oCwei = null;
-                object oWorkBrother = null;
+                object oParentObject = null;
                 oCwei = new CWEIManager(ref oTools);
-                oWorkBrother = this;
+                oParentObject = this;
                 string ErrorOnCustomisation = string.Empty;
                 // The result of Initialise is not acted on.
-                if (!(oCwei.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oWorkBrother, ref ErrorOnCustomisation) == 1))
+                if (!(oCwei.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oParentObject, ref ErrorOnCustomisation) == 1))
                 {
                 }
             }
