@@ -101,12 +101,12 @@ namespace Masters
                 Localise();
 
                 Shared.CWEIManager oWEI = null;
-                object sCustomForm = null;
+                object oCustomForm = null;
                 oWEI = new Shared.CWEIManager(ref oTools);
-                sCustomForm = this;
+                oCustomForm = this;
                 string sErrMsg = string.Empty;
                 int iResponse = -1;
-                iResponse = oWEI.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref sCustomForm, ref sErrMsg);
+                iResponse = oWEI.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oCustomForm, ref sErrMsg);
             }
             catch (Exception ex)
             {
@@ -729,7 +729,7 @@ namespace Masters
         /// </summary>
         private void Localise()
         {
-            Shared.CGuiApi oNuGet = new Shared.CGuiApi();
+            Shared.CGuiApi oGuiApi = new Shared.CGuiApi();
 
             System.Windows.Forms.Form oLocForm = null;
 
@@ -740,7 +740,7 @@ namespace Masters
                     oLocForm = this;
 
                     // Any result other than 1 leaves the designer texts in place.
-                    if (oNuGet.CustomiseUI(System.Reflection.Assembly.GetExecutingAssembly().GetName().Name, ref oLocForm, ref sErr) != 1)
+                    if (oGuiApi.CustomiseUI(System.Reflection.Assembly.GetExecutingAssembly().GetName().Name, ref oLocForm, ref sErr) != 1)
                     {
                         return;
                     }
