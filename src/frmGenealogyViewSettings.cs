@@ -554,13 +554,13 @@ namespace Masters
         {
             CGuiApi oGuiApi = new CGuiApi();
             Form poForm = null;
-            string sLearnersImage = string.Empty;
+            string sErr = string.Empty;
 
             try
             {
                 poForm = this;
                 // UI customisation failures are ignored, so the dialog still opens.
-                if (oGuiApi.CustomiseUI(System.Reflection.Assembly.GetExecutingAssembly().GetName().Name, ref poForm, ref sLearnersImage) != 1)
+                if (oGuiApi.CustomiseUI(System.Reflection.Assembly.GetExecutingAssembly().GetName().Name, ref poForm, ref sErr) != 1)
                     return;
             }
             catch { }
