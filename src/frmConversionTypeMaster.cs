@@ -168,16 +168,16 @@ namespace Masters
 				Localise();
 
 				{
-					Shared.CWEIManager oKBIMgr=null;
+					Shared.CWEIManager oCWEIManager=null;
 
 					object oApp=null;
-					string sUrl = string.Empty;
+					string sWEIErr = string.Empty;
 
-					oKBIMgr=new Shared.CWEIManager(ref oTools);
+					oCWEIManager=new Shared.CWEIManager(ref oTools);
 
 					oApp=this;
 
-					if(oKBIMgr.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oApp,ref sUrl) == 1)
+					if(oCWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oApp,ref sWEIErr) == 1)
 					{
 						//Do Nothing
 					};
