@@ -405,8 +405,8 @@ namespace Masters
 				oCWEIManager = new CWEIManager(ref oTools);
 				oForm = (object)this;
 
-				string sTableName = string.Empty;
-				if (oCWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oForm, ref sTableName) == 1)
+				string sWEIErr = string.Empty;
+				if (oCWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oForm, ref sWEIErr) == 1)
 				{
 				}
 			}
