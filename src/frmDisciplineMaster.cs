@@ -243,8 +243,8 @@ namespace Masters
 		private void frmDrawingSizeMaster_Load(object sender, System.EventArgs e)
 		{
             CWEIManager oCWEIManager=null;
-            Object oCustomVariables = null;
-            String sCode = String.Empty;
+            Object oParentObject = null;
+            String sWEIErr = String.Empty;
 			int iRet = -1;
             
             WidowsXP.XPVisualize(this);
@@ -293,8 +293,8 @@ namespace Masters
                 }
                 Localise();
                 oCWEIManager = new CWEIManager(ref oTools );
-                oCustomVariables = (Object)this;
-                if (oCWEIManager.Initialise("Masters.dll", "frmDisciplineMaster", ref oCustomVariables, ref sCode) != 1)
+                oParentObject = (Object)this;
+                if (oCWEIManager.Initialise("Masters.dll", "frmDisciplineMaster", ref oParentObject, ref sWEIErr) != 1)
                 {
                     return;
                 }
@@ -934,12 +934,12 @@ namespace Masters
         private void Localise()
         {
             CGuiApi oGuiApi = new CGuiApi();
-            System.Windows.Forms.Form sForm = null;
+            System.Windows.Forms.Form oForm = null;
             String sErr = String.Empty;
             try
             {
-                sForm = (System.Windows.Forms.Form)this;
-                if (oGuiApi.CustomiseUI((System.Reflection.Assembly.GetExecutingAssembly().GetName().Name), ref sForm, ref sErr) == 1)
+                oForm = (System.Windows.Forms.Form)this;
+                if (oGuiApi.CustomiseUI((System.Reflection.Assembly.GetExecutingAssembly().GetName().Name), ref oForm, ref sErr) == 1)
                 {
                 }
             }
