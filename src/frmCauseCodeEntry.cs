@@ -79,13 +79,13 @@ namespace Masters
                 }
                 Localise();
 
-                CWEIManager w_Iapp1 = null;
-                object Iapp1 = null;
+                CWEIManager oCWEIManager = null;
+                object oParentObject = null;
 
-                w_Iapp1 = new CWEIManager(ref oTools);
-                Iapp1 = this;
-                string ManualPath = string.Empty;
-                int w_Result = w_Iapp1.Initialise(Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref Iapp1, ref ManualPath);
+                oCWEIManager = new CWEIManager(ref oTools);
+                oParentObject = this;
+                string sWEIErr = string.Empty;
+                int w_Result = oCWEIManager.Initialise(Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oParentObject, ref sWEIErr);
             }
             catch
             {
@@ -339,11 +339,11 @@ namespace Masters
         {
             Shared.CGuiApi oGuiApi = new Shared.CGuiApi();
             Form oForm = null;
-            string sLogfile = string.Empty;
+            string sGuiErr = string.Empty;
             try
             {
                 oForm = this;
-                if (oGuiApi.CustomiseUI(Assembly.GetExecutingAssembly().GetName().Name, ref oForm, ref sLogfile) != 1)
+                if (oGuiApi.CustomiseUI(Assembly.GetExecutingAssembly().GetName().Name, ref oForm, ref sGuiErr) != 1)
                     return;
             }
             catch
