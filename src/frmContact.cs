@@ -583,8 +583,8 @@ namespace Masters
                 object objForm = null;
                 oCWEIManager = new CWEIManager(ref oTools);
                 objForm = this;
-                string sAsmName = string.Empty;
-                if (oCWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref objForm, ref sAsmName) != (int)NucleusEnumerators.UR.Success)
+                string sWEIErr = string.Empty;
+                if (oCWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref objForm, ref sWEIErr) != (int)NucleusEnumerators.UR.Success)
                 { }
 			}
 			catch (Exception exc)
