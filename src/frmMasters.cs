@@ -218,11 +218,11 @@ namespace Masters
 				oWEIManager = new Shared.CWEIManager(ref oTools);
 
 				oMasters = this ;
-				string sNucItemId = string.Empty;
+				string sWEIErr = string.Empty;
 				// A ref argument needs a variable of type object, which is why the form is passed
 				// through oMasters rather than as this. The result is ignored, and the outer catch
 				// reports and logs any exception, so the form loads whether or not workflow starts.
-				if(oWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oMasters, ref sNucItemId) != 1)
+				if(oWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oMasters, ref sWEIErr) != 1)
 				{}
 
 			}
