@@ -113,8 +113,8 @@ namespace Masters
 
                 CWEIManager oCom = new CWEIManager(ref oTools);
                 object oRef = this;
-                string sStrStore = string.Empty;
-                int iRet = oCom.Initialise(Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oRef, ref sStrStore);
+                string sWEIErr = string.Empty;
+                int iRet = oCom.Initialise(Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oRef, ref sWEIErr);
             }
             catch
             {
