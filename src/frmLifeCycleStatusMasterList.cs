@@ -206,11 +206,11 @@ namespace Masters
         xtlLifeCycleList.FocusedNode = xtlLifeCycleList.Nodes.FirstNode;
         Localise();
         CWEIManager cWEIManager = null;
-        object oHelpModule = null;
+        object oParentObject = null;
         cWEIManager = new CWEIManager(ref oTools);
-        oHelpModule = this;
-        string strModuleName = string.Empty;
-        if (cWEIManager.Initialise(Assembly.GetExecutingAssembly().ManifestModule.Name, Name, ref oHelpModule, ref strModuleName) == 1)
+        oParentObject = this;
+        string sWEIErr = string.Empty;
+        if (cWEIManager.Initialise(Assembly.GetExecutingAssembly().ManifestModule.Name, Name, ref oParentObject, ref sWEIErr) == 1)
         {
         }    
  
