@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Masters.Tests
 {
-    /// <summary>Issue 7: cause codes, change-request narrations, CP categories and reasons for change.</summary>
+    /// <summary>Cause codes, change-request narrations, CP categories and reasons for change.</summary>
     public class ChangeManagementTests
     {
         static void Focus(TreeList tree, int i)

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Masters.Tests
 {
-    /// <summary>Issue 8: the older discipline forms (DISCIPLINE_MSTR by SQL), each started on its own.</summary>
+    /// <summary>The older discipline forms (DISCIPLINE_MSTR by SQL), each started on its own.</summary>
     public class OlderDisciplineTests
     {
         static long Count(string sql) => Convert.ToInt64(Ui.Query(sql).Rows[0][0]);

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Masters.Tests
 {
-    /// <summary>Part and BOM masters (issue 17): part types, shapes, sources, plants, plant attributes, BOM groups and usages, conversion types, sub-item series.</summary>
+    /// <summary>Part and BOM masters: part types, shapes, sources, plants, plant attributes, BOM groups and usages, conversion types, sub-item series.</summary>
     public class PartBomTests
     {
         static string Scalar(string sSql)

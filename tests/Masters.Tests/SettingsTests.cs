@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Masters.Tests
 {
-    /// <summary>General settings, default views, messages to users, common mail account (issue 20).</summary>
+    /// <summary>General settings, default views, messages to users, common mail account.</summary>
     public class SettingsTests
     {
         static string Scalar(string sSql)

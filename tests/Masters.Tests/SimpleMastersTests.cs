@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Masters.Tests
 {
-    /// <summary>Issue 8: the simple masters, each added (after an empty-field warning), edited, searched for and removed through its list.</summary>
+    /// <summary>The simple masters, each added (after an empty-field warning), edited, searched for and removed through its list.</summary>
     public class SimpleMastersTests
     {
         static long Count(string sql) => Convert.ToInt64(Ui.Query(sql).Rows[0][0]);

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Masters.Tests
 {
-    /// <summary>Issue 8: units of measure, saved through the web API (Master/ManageMaster).</summary>
+    /// <summary>Units of measure, saved through the web API (Master/ManageMaster).</summary>
     public class UnitOfMeasureTests
     {
         [Fact]
