@@ -5,8 +5,8 @@ using Xunit;
 
 namespace Masters.Tests
 {
-    /// <summary>Document masters (2): life-cycle statuses, revision series, document templates, link file types.</summary>
-    public class DocumentMaster2Tests
+    /// <summary>Document masters: life-cycle statuses, revision series, document templates, link file types.</summary>
+    public class DocumentRevisionAndTemplateTests
     {
         static int Count(string sSql) => System.Convert.ToInt32(Ui.Query(sSql).Rows[0][0]);
 
