@@ -1517,7 +1517,7 @@ CREATE TABLE ACTIVITY_LOG (
 
 -- Procedures and functions the code calls by name.
 
--- dbo.fnGetuserID(login): the USER_ID of a login (frmUsersList.4.cs).
+-- dbo.fnGetuserID(login): the USER_ID of a login (frmUsersList.SearchAndDeletion.cs).
 CREATE FUNCTION fnGetuserID(p_login_name citext) RETURNS integer LANGUAGE sql STABLE
     AS 'SELECT USER_ID FROM USER_MSTR WHERE LOGIN_NAME = p_login_name';
 
