@@ -134,9 +134,9 @@ namespace Masters
                 object formInstance = null;
                 objWEIManager = new Shared.CWEIManager(ref this.oTools);
                 formInstance = this;
-                string rsTag = string.Empty;
+                string sWEIErr = string.Empty;
                 // The result of Initialise is not checked, and any error during load is swallowed.
-                if (objWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref formInstance, ref rsTag) != 1)
+                if (objWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref formInstance, ref sWEIErr) != 1)
                 {
                 }
             }
@@ -283,12 +283,12 @@ namespace Masters
         private void Localise()
         {
             Shared.CGuiApi oCGuiApi = new Shared.CGuiApi();
-            Form frmName = null;
+            Form oForm = null;
             string rsErr = string.Empty;
             try
             {
-                frmName = this;
-                if (oCGuiApi.CustomiseUI(System.Reflection.Assembly.GetExecutingAssembly().GetName().Name, ref frmName, ref rsErr) != 1) return;
+                oForm = this;
+                if (oCGuiApi.CustomiseUI(System.Reflection.Assembly.GetExecutingAssembly().GetName().Name, ref oForm, ref rsErr) != 1) return;
             }
 
             catch
