@@ -645,11 +645,11 @@ namespace Masters
 		{
 			Shared.CGuiApi cGuiApiObj = new Shared.CGuiApi();
 			System.Windows.Forms.Form pForm = null;
-			string pcUiName=String.Empty;
+			string sGuiErr=String.Empty;
 			try
 			{
 				pForm = this;
-				if(cGuiApiObj.CustomiseUI(System.Reflection.Assembly.GetExecutingAssembly().GetName().Name,ref pForm, ref pcUiName)!=1) return;
+				if(cGuiApiObj.CustomiseUI(System.Reflection.Assembly.GetExecutingAssembly().GetName().Name,ref pForm, ref sGuiErr)!=1) return;
 			}
 			catch
 			{}
