@@ -75,13 +75,13 @@ namespace Masters
         {
             Shared.CGuiApi oCGuiApi = new Shared.CGuiApi();
             Form oform = null;
-            string strFormName = string.Empty;
+            string sGuiErr = string.Empty;
 
             try
             {
                 oform = this;
                 //localise the page through the object
-                if (!(oCGuiApi.CustomiseUI(System.Reflection.Assembly.GetExecutingAssembly().GetName().Name, ref oform, ref strFormName) == 1))
+                if (!(oCGuiApi.CustomiseUI(System.Reflection.Assembly.GetExecutingAssembly().GetName().Name, ref oform, ref sGuiErr) == 1))
                 {
                     return;
                 }
