@@ -1150,11 +1150,11 @@ namespace Masters
         {
             CGuiApi oGuiApi = new CGuiApi();
             Form oForm = null;
-            string sCustomCaption = string.Empty;
+            string sGuiErr = string.Empty;
             try
             {
                 oForm = this;
-                if(!(oGuiApi.CustomiseUI(System.Reflection.Assembly.GetExecutingAssembly().GetName().Name, ref oForm, ref sCustomCaption) == 1)) return;
+                if(!(oGuiApi.CustomiseUI(System.Reflection.Assembly.GetExecutingAssembly().GetName().Name, ref oForm, ref sGuiErr) == 1)) return;
             }
             catch
             {
