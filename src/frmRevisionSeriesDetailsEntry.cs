@@ -56,11 +56,11 @@ namespace Masters
             try
             {
                 CWEIManager oWEImanager=null;
-				object o=null;
+				object oParentObject=null;
 				oWEImanager=new CWEIManager(ref oTools);
-				o=(object)this;
-				string sWEIGuid=string.Empty;
-				if(oWEImanager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name,this.Name,ref o,ref sWEIGuid)==1)
+				oParentObject=(object)this;
+				string sWEIErr=string.Empty;
+				if(oWEImanager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name,this.Name,ref oParentObject,ref sWEIErr)==1)
 				{}
 			
                 oTools.Msg("Initilising...");
@@ -298,12 +298,12 @@ namespace Masters
         private void Localise()
         {
             CGuiApi localizeAPI = new CGuiApi();
-            System.Windows.Forms.Form zParentForm = null;
+            System.Windows.Forms.Form oForm = null;
             string sErr = string.Empty;
             try
             {
-                zParentForm = this;
-                if (localizeAPI.CustomiseUI(System.Reflection.Assembly.GetExecutingAssembly().GetName().Name, ref zParentForm, ref sErr) != 1)
+                oForm = this;
+                if (localizeAPI.CustomiseUI(System.Reflection.Assembly.GetExecutingAssembly().GetName().Name, ref oForm, ref sErr) != 1)
                 {
                     return;
                 }
