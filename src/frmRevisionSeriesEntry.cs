@@ -625,9 +625,9 @@ namespace Masters
 
 				oCWEM = new CWEIManager(ref oTools);
 				oParent = this;
-				string sModuleName = string.Empty;
+				string sWEIErr = string.Empty;
 				// The result is ignored, so the form opens even when this setup fails.
-				if (oCWEM.Initialise(Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oParent, ref sModuleName) != 1)
+				if (oCWEM.Initialise(Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oParent, ref sWEIErr) != 1)
                 {
                     //Don't do anything here
                 }
