@@ -101,9 +101,9 @@ namespace Masters
             {
                 Shared.CWEIManager oCWEIManager = new Shared.CWEIManager(ref oTools);
                 object oForm = this;
-                string sAttributeString = string.Empty;
+                string sWEIErr = string.Empty;
 
-                if ((oCWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name,  this.Name, ref oForm, ref sAttributeString)) != 1)
+                if ((oCWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name,  this.Name, ref oForm, ref sWEIErr)) != 1)
                 {
                 }
 
@@ -589,14 +589,14 @@ namespace Masters
             {
                 Shared.CGuiApi oLocale = new Shared.CGuiApi();
                 Form oForm = null;
-                string srErrNo = string.Empty;
-                string sModuleName = Assembly.GetExecutingAssembly().GetName().Name;
+                string sGuiErr = string.Empty;
+                string sAssemblyName = Assembly.GetExecutingAssembly().GetName().Name;
 
                 try
                 {
 
                     oForm = this;
-                    if ((oLocale.CustomiseUI(sModuleName, ref oForm, ref srErrNo) != 1))
+                    if ((oLocale.CustomiseUI(sAssemblyName, ref oForm, ref sGuiErr) != 1))
                         return;
                 }
 
