@@ -486,10 +486,10 @@ namespace Masters
                 Object oParentForm = null;
                 oWEIMngr = new CWEIManager(ref oTools);
                 oParentForm = this;
-                string sTitle = string.Empty;
+                string sWEIErr = string.Empty;
                 // The result of Initialise has no effect. Any exception it throws falls into the
                 // same handler as the load errors.
-                if (oWEIMngr.Initialise(Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oParentForm, ref sTitle) == 1)
+                if (oWEIMngr.Initialise(Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oParentForm, ref sWEIErr) == 1)
                 {
                 }
             }
@@ -615,13 +615,13 @@ namespace Masters
         {
             CGuiApi oGUIApi = new CGuiApi();
             Form oForm = null;
-            String sLocaliseId = String.Empty;
+            String sGuiErr = String.Empty;
 
             try
             {
                 oForm = this;
                 // A non-1 result or an exception leaves the form with its designer texts.
-                if (!(oGUIApi.CustomiseUI(System.Reflection.Assembly.GetExecutingAssembly().GetName().Name, ref oForm, ref sLocaliseId) == 1))
+                if (!(oGUIApi.CustomiseUI(System.Reflection.Assembly.GetExecutingAssembly().GetName().Name, ref oForm, ref sGuiErr) == 1))
                 {
                     return;
                 }
