@@ -428,12 +428,12 @@ namespace Masters
         {
             CGuiApi loGuiApi = new CGuiApi();
             System.Windows.Forms.Form loAppForm = null;
-            string lsAppName = string.Empty;
+            string lsGuiErr = string.Empty;
 
             try
             {
                 loAppForm = this;
-                if (loGuiApi.CustomiseUI(System.Reflection.Assembly.GetExecutingAssembly().GetName().Name, ref loAppForm, ref lsAppName) != 1)
+                if (loGuiApi.CustomiseUI(System.Reflection.Assembly.GetExecutingAssembly().GetName().Name, ref loAppForm, ref lsGuiErr) != 1)
                     return;
             }
             catch (Exception)
