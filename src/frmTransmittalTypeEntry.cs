@@ -453,17 +453,17 @@ namespace Masters
                 // ******* CWEI CUSTOMISATION LOGIC *******
                 CWEIManager m_oCWEIManager;
                 object m_oFormObject;
-                string m_sOffset;
+                string sWEIErr;
 
                 m_oCWEIManager = null;
                 m_oFormObject = null;
                 m_oCWEIManager = new CWEIManager(ref oTools);
                 m_oFormObject = this;
-                m_sOffset = string.Empty;
+                sWEIErr = string.Empty;
 
                 // ManifestModule.Name is the module file name including its extension, while
                 // Localise uses the assembly's simple name. Each call gets the form it expects.
-                if (m_oCWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref m_oFormObject, ref m_sOffset) == -1)
+                if (m_oCWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref m_oFormObject, ref sWEIErr) == -1)
                 {
                     return;
                 }
@@ -1326,18 +1326,18 @@ namespace Masters
             CGuiApi m_oGuiApi;
             // CustomiseUI receives the form by reference.
             Form oForm;
-            string sSession;
+            string sGuiErr;
 
             m_oGuiApi = new CGuiApi();
             oForm = null;
-            sSession = string.Empty;
+            sGuiErr = string.Empty;
 
             try
             {
 
                 oForm = this;
                 // GetName().Name is the assembly name without an extension.
-                if (m_oGuiApi.CustomiseUI(System.Reflection.Assembly.GetExecutingAssembly().GetName().Name, ref oForm, ref sSession) == -1)
+                if (m_oGuiApi.CustomiseUI(System.Reflection.Assembly.GetExecutingAssembly().GetName().Name, ref oForm, ref sGuiErr) == -1)
                 {
                     return;
                 }
