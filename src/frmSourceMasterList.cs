@@ -181,12 +181,12 @@ namespace Masters
                     tsbtnAddVendors.Enabled = true;
                 Localise();
                 Shared.CWEIManager oWEIManager = null;
-                object args = null;
+                object oParentObject = null;
                 oWEIManager = new Shared.CWEIManager(ref oTools);
-                args = this;
+                oParentObject = this;
                 string Message = string.Empty;
                 // The result is not acted on; the form opens even if this initialisation fails.
-                if ((oWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref args, ref Message) != (int)Shared.CWEIManager.ReturnCodes.er_Success))
+                if ((oWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oParentObject, ref Message) != (int)Shared.CWEIManager.ReturnCodes.er_Success))
                 {
                 }
             }
@@ -602,12 +602,12 @@ namespace Masters
         {
             Shared.CGuiApi oGUI = new Shared.CGuiApi();
             Form current = null;
-            string ssg = string.Empty;
+            string sGuiErr = string.Empty;
             try
             {
                 current = this;
                 // A failure or exception here is ignored so the form still loads.
-                if (oGUI.CustomiseUI(System.Reflection.Assembly.GetExecutingAssembly().GetName().Name, ref current, ref ssg) != 1)
+                if (oGUI.CustomiseUI(System.Reflection.Assembly.GetExecutingAssembly().GetName().Name, ref current, ref sGuiErr) != 1)
                 {
                 }
             }
