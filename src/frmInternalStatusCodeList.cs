@@ -320,16 +320,16 @@ namespace Masters
                 Localise();
                 // Customization for the User Interface.
                 Shared.CWEIManager oWEIMgr = null;
-                object loFormName = null;
+                object oParentObject = null;
 
 				oWEIMgr = new Shared.CWEIManager(ref oTools);
 
                 // Cast the Form to a variant.
-				loFormName = this;
+				oParentObject = this;
 
-                string sWEIFiles = string.Empty;
+                string sWEIErr = string.Empty;
                 // Set Customization for the UI - For Windows and Web.
-                if (oWEIMgr.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref loFormName, ref sWEIFiles) != (int)en_Status.Successful)
+                if (oWEIMgr.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oParentObject, ref sWEIErr) != (int)en_Status.Successful)
                 {
                 }
             }
