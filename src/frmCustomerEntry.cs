@@ -425,15 +425,15 @@ namespace Masters
 
         private void Localise()
         {
-            AV.CGuiApi otest = new AV.CGuiApi();
-            System.Windows.Forms.Form foTest = null;
+            AV.CGuiApi oGuiApi = new AV.CGuiApi();
+            System.Windows.Forms.Form oForm = null;
             string sErr = string.Empty;
             try
             {
-                foTest = this;
+                oForm = this;
                 // The result is not acted on, and any failure is swallowed so the form still
                 // opens.
-                if (otest.CustomiseUI(System.Reflection.Assembly.GetExecutingAssembly().GetName().Name, ref foTest, ref sErr) == 1)
+                if (oGuiApi.CustomiseUI(System.Reflection.Assembly.GetExecutingAssembly().GetName().Name, ref oForm, ref sErr) == 1)
                 {
 
  }
