@@ -434,13 +434,13 @@ namespace Masters
 		
 				this.Localise();	
 				Shared.CWEIManager oCWEIManager = null;
-				object objFormHWND = null;
+				object oParentObject = null;
 				
 				oCWEIManager = new Shared.CWEIManager(ref this.oTools);
 
-				objFormHWND = this;
+				oParentObject = this;
 				string sInitErr = string.Empty;
-				if (oCWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref objFormHWND, ref sInitErr)!=1)
+				if (oCWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oParentObject, ref sInitErr)!=1)
 				{
 				}
 			}
