@@ -95,12 +95,12 @@ namespace Masters
 
                     Localise();
                     Shared.CWEIManager oCWEIMgr = null;
-                    object oCSNMgr = null;
+                    object oParentObject = null;
 
                     oCWEIMgr = new Shared.CWEIManager(ref oTools);
-                    oCSNMgr = this;
+                    oParentObject = this;
                     string sCWErr = string.Empty;
-                    if (oCWEIMgr.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oCSNMgr, ref sCWErr) != 1)
+                    if (oCWEIMgr.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oParentObject, ref sCWErr) != 1)
                     {
                     }
                 }
