@@ -289,7 +289,7 @@ namespace Masters
             //Gets the localized Text
             oTools.Localize(this, Shared.Enumerators.FormID.UserMaster);
             int iReturn = -1;
-            string sMessCode = "";
+            string sErrMsg = "";
             string[] sViewFileNames = new string[4];
             int iDataStatus = -1;
             string[] SViewFileID = new string[1];
@@ -313,11 +313,11 @@ namespace Masters
                 rpiDate1.DisplayFormat.FormatString = oTools.sLocalDateFormat;
                 oCWEI = new CWEIManager(ref oTools);
                 obj = (Form)this;
-                if (oCWEI.Initialise("Masters.dll", "frmUsersList", ref obj, ref sMessCode) == 1)	// process only if initialised else forget CWEI
+                if (oCWEI.Initialise("Masters.dll", "frmUsersList", ref obj, ref sErrMsg) == 1)	// process only if initialised else forget CWEI
                 {
 
                 }
-                iReturn = ReadCustumChar(ref sMessCode);
+                iReturn = ReadCustumChar(ref sErrMsg);
                 oBullet = this.tsmNormalView.Image;		//To Store the Radio Bullet
                 //Search Fields
                 AddSearchFields();
@@ -332,15 +332,15 @@ namespace Masters
 
                 WSecurity.CSecurity oAccess = new WSecurity.CSecurity(ref oTools);
                 // A false result from the check, including one caused by a lookup failure reported
-                // through sMessCode, is treated as no right.
-                if (oAccess.SM_CheckSecurity(Shared.NucleusEnumerators.Nucleus_Objects.RevisionManagement, 88, oTools.LoginName, WSecurity.CSecurity.SecurityAccess.Modify, ref sMessCode) == false)
+                // through sErrMsg, is treated as no right.
+                if (oAccess.SM_CheckSecurity(Shared.NucleusEnumerators.Nucleus_Objects.RevisionManagement, 88, oTools.LoginName, WSecurity.CSecurity.SecurityAccess.Modify, ref sErrMsg) == false)
                 {
                     iEditRight = 0;
                 }
                 else
                     iEditRight = 1;
 
-                if (oAccess.SM_CheckSecurity(Shared.NucleusEnumerators.Nucleus_Objects.RevisionManagement, 88, oTools.LoginName, WSecurity.CSecurity.SecurityAccess.Add, ref sMessCode) == false)
+                if (oAccess.SM_CheckSecurity(Shared.NucleusEnumerators.Nucleus_Objects.RevisionManagement, 88, oTools.LoginName, WSecurity.CSecurity.SecurityAccess.Add, ref sErrMsg) == false)
                 {
                     iAddRight = 0;
                 }
@@ -447,7 +447,7 @@ namespace Masters
                 // literal. The N prefix keeps non-ASCII login names intact. A null login name is
                 // sent as an empty string.
                 SViewFileID[0] = "*, SELECT USER_SEARCH_VIEW_FILE_ID FROM USER_MSTR WHERE LOGIN_NAME = N'" + (oTools.LoginName ?? string.Empty).Replace("'", "''") + "' ";
-                iDataStatus = oTools.GetData(oTools.Native, SViewFileID, ref oDsViewFileID, ref sMessCode);
+                iDataStatus = oTools.GetData(oTools.Native, SViewFileID, ref oDsViewFileID, ref sErrMsg);
                 if (iDataStatus == 1)
                 {
                     if (oDsViewFileID != null && oDsViewFileID.Tables.Count > 0 && oDsViewFileID.Tables[0].Rows.Count > 0)
@@ -488,7 +488,7 @@ namespace Masters
                     {
                         // A failed lookup is only logged, not shown. Loading continues with
                         // Select_Custom_Views.
-                        oTools.ErrorLog(sMessCode, sMessCode, " ", this.Name, "Masters");
+                        oTools.ErrorLog(sErrMsg, sErrMsg, " ", this.Name, "Masters");
                     }
                     catch { }
                 }
@@ -553,18 +553,18 @@ namespace Masters
         private void GetUserOriginDetails()
         {
             int iReturns = -1;
-            string sMessCode = "";
+            string sErrMsg = "";
             try
             {
                 string[] sSQL = new string[1];
                 DataSet oDs = new DataSet();
                 sSQL[0] = "*, SELECT UM.ORIGIN_ID,O.ORIGIN_CODE FROM USER_MSTR UM INNER JOIN ORIGIN O ON UM.ORIGIN_ID=UM.ORIGIN_ID WHERE LOGIN_NAME = '" + (oTools.LoginName ?? string.Empty).Replace("'", "''") + "'";
-                iReturns = oTools.GetData(oTools.Native, sSQL, ref oDs, ref sMessCode);
+                iReturns = oTools.GetData(oTools.Native, sSQL, ref oDs, ref sErrMsg);
                 // The error is shown, but the method carries on. With no rows, iOriginId keeps its
                 // prior value.
                 if (iReturns != 1)
                 {
-                    System.Windows.Forms.MessageBox.Show(sMessCode, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    System.Windows.Forms.MessageBox.Show(sErrMsg, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
                 if (oDs != null && oDs.Tables.Count > 0 && oDs.Tables[0].Rows.Count > 0)
                 {
@@ -582,16 +582,16 @@ namespace Masters
         private void GetEnableOriginWiseAdministrationDetails()
         {
             int iReturns = -1;
-            string sMessCode = "";
+            string sErrMsg = "";
             try
             {
                 string[] sSQL = new string[1];
                 DataSet oDs = new DataSet();
                 sSQL[0] = "*, SELECT ENABLE_ORIGIN_WISE_USER_ACCOUNT FROM SYS_CONFIG";
-                iReturns = oTools.GetData(oTools.Native, sSQL, ref oDs, ref sMessCode);
+                iReturns = oTools.GetData(oTools.Native, sSQL, ref oDs, ref sErrMsg);
                 if (iReturns != 1)
                 {
-                    System.Windows.Forms.MessageBox.Show(sMessCode, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    System.Windows.Forms.MessageBox.Show(sErrMsg, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
                 if (oDs != null && oDs.Tables.Count > 0 && oDs.Tables[0].Rows.Count > 0)
                 {
@@ -609,7 +609,7 @@ namespace Masters
         private void FillServerList()
         {
             int iReturn = -1;
-            string sMessCode = "";
+            string sErrMsg = "";
             string[] sSQL = new string[1];
             DataSet DsUserRights = new DataSet();
             // The server list is cleared first, so repeated calls do not duplicate entries.
@@ -617,10 +617,10 @@ namespace Masters
             try
             {
                 sSQL[0] = "*, SELECT SERVER_ID , SERVER_DESC FROM SERVER_MST";
-                iReturn = oTools.GetData(oTools.Native, sSQL, ref DsUserRights, ref sMessCode);
+                iReturn = oTools.GetData(oTools.Native, sSQL, ref DsUserRights, ref sErrMsg);
                 if (iReturn != 1)
                 {
-                    System.Windows.Forms.MessageBox.Show(sMessCode, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    System.Windows.Forms.MessageBox.Show(sErrMsg, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
                 // If the query failed, Tables may be empty, and indexing Tables[0] throws into the
                 // catch below. The message for the failure has already been shown above, so the
