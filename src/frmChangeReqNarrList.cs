@@ -136,11 +136,11 @@ namespace Masters
 
                 #region HipTip code
                 Shared.CWEIManager ulWEIManager = null;
-                object ulSource = null;
-                string sUserMsg5 = string.Empty;
+                object ulParentObject = null;
+                string sWEIErr = string.Empty;
                 ulWEIManager = new Shared.CWEIManager(ref oTools);
-                ulSource = (System.Windows.Forms.Form)this;
-                if (ulWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref ulSource, ref sUserMsg5) == 1)
+                ulParentObject = (System.Windows.Forms.Form)this;
+                if (ulWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref ulParentObject, ref sWEIErr) == 1)
                 {
                 }
                 #endregion HipTip code
