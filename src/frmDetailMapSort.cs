@@ -77,9 +77,9 @@ namespace Masters
 
             object o = this;
 
-            string _sPath = string.Empty;
+            string sWEIErr = string.Empty;
 
-            oEI.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref o, ref _sPath);
+            oEI.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref o, ref sWEIErr);
         }
 
         /// <summary>
