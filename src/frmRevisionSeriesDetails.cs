@@ -675,12 +675,12 @@ namespace Masters
         {
             CGuiApi oCGuiApi = new CGuiApi();
             Form frm = null;
-            string sCaption = string.Empty;
+            string sGuiErr = string.Empty;
             try
             {
                 frm = this;
 
-                int id = oCGuiApi.CustomiseUI(Assembly.GetExecutingAssembly().GetName().Name, ref frm, ref sCaption);
+                int id = oCGuiApi.CustomiseUI(Assembly.GetExecutingAssembly().GetName().Name, ref frm, ref sGuiErr);
                 if (id != 1) return;
             }
             catch { }
