@@ -121,9 +121,9 @@ namespace Masters
                 object Me;
                 cweim = new CWEIManager(ref oTools);
                 Me = this;
-                string s = string.Empty;
+                string sWEIErr = string.Empty;
 
-                if (cweim.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref Me, ref s) != 1)
+                if (cweim.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref Me, ref sWEIErr) != 1)
                 {
                 }
             }
