@@ -46,12 +46,12 @@ namespace Masters
 
                 Localise();
                 Shared.CWEIManager oWEIManager = null;
-                object oTag = null;
+                object oParentObject = null;
 
                 oWEIManager = new Shared.CWEIManager(ref oTools);
-                oTag = this;
+                oParentObject = this;
                 string sError = string.Empty ;
-                if (oWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oTag, ref sError) == (Int32)WBizLogics.CEnum.ReturnCodes.SUCCESS) { } 
+                if (oWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oParentObject, ref sError) == (Int32)WBizLogics.CEnum.ReturnCodes.SUCCESS) { } 
             } catch (Exception ex) {
                 MessageBox.Show(ex.Message, oTools.ApplicationName , MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 try {
