@@ -125,14 +125,14 @@ namespace Masters
                 FillProjects();
                 Localise();
 
-                Shared.CWEIManager oWEIManager1 = default(Shared.CWEIManager);
-                object oForm1 = null;
+                Shared.CWEIManager oWEIManager = default(Shared.CWEIManager);
+                object oForm = null;
 
-                oWEIManager1 = new Shared.CWEIManager(ref oTools);
-                oForm1 = this;
+                oWEIManager = new Shared.CWEIManager(ref oTools);
+                oForm = this;
 
-                string sErrorMessage1 = string.Empty;
-                if (oWEIManager1.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oForm1, ref sErrorMessage1) == 1)
+                string sErrorMessage = string.Empty;
+                if (oWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref oForm, ref sErrorMessage) == 1)
                 {
                 }
             }
