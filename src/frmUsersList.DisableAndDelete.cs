@@ -355,17 +355,8 @@ namespace Masters
                         this.iSField = 0;
                         fRemoveUser(sLoginName);
                     }
+                    // fRemoveUser removes each user's signature file with the user.
                     this.iSField = 0;
-                    Utilities.DocumentTools oDocumentTools = new Utilities.DocumentTools(ref oTools);
-                    if (iSField != 0)
-                    {
-                        iRetVal = oDocumentTools.Remove_File(this.iSField,ref sMessage);
-                        if (iRetVal ==  - 1)
-                        {
-                            System.Windows.Forms.MessageBox.Show(sMessage, oTools.ApplicationName, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
-                            return;
-                        }
-                    }
 
                     if (xtlUsers.Selection.Count > 0)
                     {
