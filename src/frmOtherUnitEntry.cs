@@ -339,15 +339,15 @@ namespace Masters
                         // This upserts the link for the unit's code. If no link exists, one is
                         // inserted; otherwise the existing link is pointed at the new LOGO_ID. The
                         // earlier image row is left in LOGO_IMAGE_MSTR.
-                        sQuery[2] = "IF NOT EXISTS (SELECT 1 FROM LOGO_OBJECT_LINK WHERE LOGO_LINK_TYPE='C'  AND LOGO_OBJECT_CODE =  N'" + oTools.CompileSQL(sOtherUnit_Code.Trim())
+                        sQuery[2] = "IF NOT EXISTS (SELECT 1 FROM LOGO_OBJECT_LINK WHERE LOGO_LINK_TYPE='OU'  AND LOGO_OBJECT_CODE =  N'" + oTools.CompileSQL(sOtherUnit_Code.Trim())
                            + @"')
-                               BEGIN INSERT INTO LOGO_OBJECT_LINK (LOGO_LINK_ID,LOGO_LINK_TYPE,LOGO_OBJECT_CODE,LOGO_ID) VALUES (" + iLogoLinkId + @",'C', N'" + oTools.CompileSQL(sOtherUnit_Code.Trim()) + "'," + iLogoId + ") \r\n" +
-                               @"                               END ELSE BEGIN UPDATE LOGO_OBJECT_LINK SET LOGO_ID=" + iLogoId + @" WHERE LOGO_LINK_TYPE='C'  AND LOGO_OBJECT_CODE =  N'" + oTools.CompileSQL(sOtherUnit_Code.ToString()) + "' END";
+                               BEGIN INSERT INTO LOGO_OBJECT_LINK (LOGO_LINK_ID,LOGO_LINK_TYPE,LOGO_OBJECT_CODE,LOGO_ID) VALUES (" + iLogoLinkId + @",'OU', N'" + oTools.CompileSQL(sOtherUnit_Code.Trim()) + "'," + iLogoId + ") \r\n" +
+                               @"                               END ELSE BEGIN UPDATE LOGO_OBJECT_LINK SET LOGO_ID=" + iLogoId + @" WHERE LOGO_LINK_TYPE='OU'  AND LOGO_OBJECT_CODE =  N'" + oTools.CompileSQL(sOtherUnit_Code.ToString()) + "' END";
                     }
                     else
                         if (pbLogo1.Tag != null && pbLogo1.Tag.ToString() == "" && txtLogo.Text.ToString().Trim() == "")
                     {
-                        sQuery[1] = "DELETE FROM LOGO_OBJECT_LINK WHERE LOGO_LINK_TYPE = 'C' AND LOGO_OBJECT_CODE =  N'" + oTools.CompileSQL(sOtherUnit_Code).Trim() + "'";
+                        sQuery[1] = "DELETE FROM LOGO_OBJECT_LINK WHERE LOGO_LINK_TYPE = 'OU' AND LOGO_OBJECT_CODE =  N'" + oTools.CompileSQL(sOtherUnit_Code).Trim() + "'";
                     }
 
                     if (sMailSettingQuery.Length > 0)

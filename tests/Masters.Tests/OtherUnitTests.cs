@@ -9,7 +9,7 @@ namespace Masters.Tests
     {
         static void Clean()
         {
-            Ui.Exec("DELETE FROM USER_MSTR WHERE ORIGIN_CODE = 'O' OR LOGIN_NAME = 'ou.int'; DELETE FROM MAIL_CONFIG_DTLS; DELETE FROM OTHUNIT_HDR_MSTR; DELETE FROM ORIGIN WHERE ORIGIN = 2");
+            Ui.Exec("DELETE FROM USER_MSTR WHERE ORIGIN_CODE = 'O' OR LOGIN_NAME = 'ou.int'; DELETE FROM MAIL_CONFIG_DTLS; DELETE FROM OTHUNIT_HDR_MSTR; DELETE FROM ORIGIN WHERE ORIGIN = 2; DELETE FROM LOGO_OBJECT_LINK WHERE LOGO_OBJECT_CODE = 'OU1'");
         }
 
         static void Fill(frmOtherUnitEntry e, string sCode, string sName)
@@ -33,12 +33,14 @@ namespace Masters.Tests
                 Ui.When<frmOtherUnitEntry>(e => { Fill(e, "", "Site office"); e.Close(); });
                 Ui.Click(f, "btnAdd");
                 Assert.Contains("Please enter the other unit code.", Ui.Messages);
-                Ui.When<frmOtherUnitEntry>(e => Fill(e, "OU1", "Site office"));
+                string sLogo = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ou1-logo.png");
+                new System.Drawing.Bitmap(2, 2).Save(sLogo, System.Drawing.Imaging.ImageFormat.Png);
+                Ui.When<frmOtherUnitEntry>(e => { Ui.WhenFileDialog(sLogo); Ui.Click(e, "btnBrowse"); Fill(e, "OU1", "Site office"); });
                 Ui.Click(f, "btnAdd");
                 Assert.Equal("Site office", Ui.Query("SELECT OTHER_UNIT_NAME FROM OTHUNIT_HDR_MSTR WHERE OTHER_UNIT_CODE = 'OU1'").Rows[0][0]);
 
-                // Edit: the name, and the origin's mail server settings through the entry form's link; the
-                // settings are saved with the other unit.
+                // Edit: the name, the logo removed, and the origin's mail server settings through the entry
+                // form's link; the settings are saved with the other unit.
                 tree.FocusedNode = tree.Nodes[0];
                 string sMax = null;
                 Ui.When<frmOtherUnitEntry>(e =>
@@ -70,6 +72,7 @@ namespace Masters.Tests
                     var lnk = Ui.Field<LinkLabel>(e, "lnkMailServerDtls");
                     typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                         .Invoke(lnk, new object[] { new LinkLabelLinkClickedEventArgs(lnk.Links[0]) });
+                    Ui.Click(e, "btnRemove");
                     Fill(e, null, "Site office 2");
                 });
                 Ui.Click(f, "btnProperties");
@@ -77,6 +80,7 @@ namespace Masters.Tests
                 Assert.Equal("smtp.example.org", row[0]);
                 Assert.NotEqual("secret", row[1]);
                 Assert.Equal("Site office 2", Ui.Query("SELECT OTHER_UNIT_NAME FROM OTHUNIT_HDR_MSTR WHERE OTHER_UNIT_CODE = 'OU1'").Rows[0][0]);
+                Assert.Equal(0, Ui.Query("SELECT * FROM LOGO_OBJECT_LINK WHERE LOGO_OBJECT_CODE = 'OU1'").Rows.Count);
                 // The size left empty was stored as 48: the entry showed it.
                 Assert.Equal("48", sMax);
 
