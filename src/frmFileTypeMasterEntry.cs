@@ -213,7 +213,7 @@ namespace Masters
             }
             catch (Exception ex)
             {
-                rsMsg = ex.Message;
+                rsErr = ex.Message;
                 try { this.oTools.ErrorLog(ex.ToString(), ex.Message, "CreateFileType", this.Name, "Masters"); } catch { }
                 return -1;
             }
@@ -261,7 +261,7 @@ namespace Masters
             }
             catch (Exception ex)
             {
-                rsMsg = ex.Message;
+                rsErr = ex.Message;
                 try { this.oTools.ErrorLog(ex.ToString(), ex.Message, "UpdateFileType", this.Name, "Masters"); } catch { }
                 return -1;
             }

@@ -298,6 +298,14 @@ namespace Masters.Tests
                 tree.Nodes[0]["IS_WIN_SETTING"] = 1;
                 Base<ToolStripButton>(f, "btnSave").PerformClick();
                 Assert.Equal(1, Count("SELECT IS_WIN_SETTING FROM FILE_TYPE_MASTER WHERE FILE_TYPE = 'dwg'"));
+
+                // A failed id generation is shown, not swallowed.
+                int iNext = Count("SELECT NEXT_FILE_TYPE_ID FROM SYS_COUNTERS");
+                Ui.Exec("UPDATE SYS_COUNTERS SET NEXT_FILE_TYPE_ID = 2147483647");
+                Ui.When<frmFileTypeMasterEntry>(e => { AddType(e, "pdf", false); e.Close(); });
+                Base<ToolStripButton>(f, "btnAdd").PerformClick();
+                Ui.Exec("UPDATE SYS_COUNTERS SET NEXT_FILE_TYPE_ID = " + iNext);
+                Assert.Contains(Ui.Messages, s => s.Contains("out of range"));
                 f.Close();
             });
         }
