@@ -738,8 +738,8 @@ namespace Masters
                         COST_INTERNAL = Convert.ToDecimal(sCostHr),
                         WITH_EEFECT_FROM = DateTime.Now
                     });
-                    // oUser is never cleared, so each post also carries every user added before
-                    // it. The third post, for example, holds three users.
+                    // The request holds only the current user, so each post sends just that one.
+                    oUserReq.oUser.Clear();
                     oUserReq.oUser.Add(new User { PROCESS_ID = iProcessID, userInfo = new UserInfo { USER_ID = iUserID }, userCostDetails = oCostDetails });
                     oUserReq.Token = oTools.sToken;
 
