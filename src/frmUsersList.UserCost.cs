@@ -46,12 +46,12 @@ namespace Masters
 
                     string sCostPHR = oDsPerfect.Tables[0].Rows[iCounter]["COST_PER_HR"].ToString();
                     int iLoginId = Convert.ToInt32(oDsPerfect.Tables[0].Rows[iCounter]["LOGIN_ID"].ToString());
-                    bool bIscorrect = false;
+                    bool bIscorrect = true;
 
                     string[] _with4 = new string[1];
                     string sErrorMesg = string.Empty;
                     DataSet dsUserdetails = new DataSet();
-                    _with4[0] = string.Format("*,SELECT COST_PER_HR FROM USER_MSTR WHERE USER_ID={0}", iLoginId);
+                    _with4[0] = string.Format("*,SELECT COST_PER_HR FROM USER_MSTR WHERE LOGIN_ID={0}", iLoginId);
                     int iRet = oTools.GetData(oTools.Native, _with4, ref dsUserdetails, ref sErrorMesg);
 
 
@@ -63,17 +63,16 @@ namespace Masters
                             // decimal to decimal; with 250 stored and "250.00" entered, nothing is
                             // sent.
                             decimal dOldCost = Convert.ToDecimal(dsUserdetails.Tables[0].Rows[0]["COST_PER_HR"].ToString());
-                            if (Convert.ToDecimal(sCostPHR) != dOldCost)
+                            if (Convert.ToDecimal(sCostPHR) == dOldCost)
                             {
-                                bIscorrect = true;
+                                bIscorrect = false;
                             }
                         }
 
                     }
 
-                    // Only rows whose stored cost exists and differs from the new value are sent;
-                    // a user with no row in USER_MSTR or a null stored cost is skipped too, not
-                    // treated as a change.
+                    // Only a row whose stored cost equals the new value is skipped; a user with no
+                    // row in USER_MSTR or a null stored cost is sent as a change.
                     if (!bIscorrect)
                     {
                         continue;
