@@ -616,6 +616,7 @@ namespace Masters
             // gcEmailId
             // 
             resources.ApplyResources(this.gcEmailId, "gcEmailId");
+            this.gcEmailId.FieldName = "EXT_MAIL_ID";
             this.gcEmailId.Name = "gcEmailId";
             this.gcEmailId.OptionsColumn.AllowEdit = false;
             // 
