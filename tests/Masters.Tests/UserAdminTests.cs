@@ -413,5 +413,68 @@ namespace Masters.Tests
                     "DELETE FROM CUSTOM_CLASS_CHAR_MSTR WHERE CHAR_ID = 901; DELETE FROM CUSTOM_CHAR_MSTR WHERE CHAR_ID = 901; DELETE FROM CUSTOM_CLASS_MSTR WHERE CLASS_ID = 901");
             }
         }
+
+        /// <summary>
+        /// The import's cost posts send each user once, a user whose stored cost is null gets the new cost, and the
+        /// list of refused users shows the refused e-mail address.
+        /// </summary>
+        [Fact]
+        public void CostsPostedOnceAndRefusedMailShown()
+        {
+            Clean();
+            // jroe (LOGIN_ID 901) has no cost; kroe's USER_ID is 901 and its cost 30. Each update of a user is logged.
+            Ui.Exec("UPDATE USER_MSTR SET LOGIN_ID = 901, COST_PER_HR = NULL WHERE LOGIN_NAME = 'jroe'; " +
+                "INSERT INTO USER_MSTR (USER_ID, LOGIN_ID, LOGIN_NAME, USER_NAME, COST_PER_HR) VALUES (901, 902, 'kroe', 'Kim Roe', 30)");
+            Pg("DROP TABLE IF EXISTS J_COST_POSTS CASCADE; CREATE TABLE J_COST_POSTS (LOGIN_ID integer); " +
+                "CREATE RULE J_COST_POSTS AS ON UPDATE TO USER_MSTR DO ALSO INSERT INTO J_COST_POSTS VALUES (NEW.LOGIN_ID)");
+            try
+            {
+                var oDs = new System.Data.DataSet();
+                var t = oDs.Tables.Add();
+                t.Columns.Add("LOGIN_ID");
+                t.Columns.Add("COST_PER_HR");
+                t.Rows.Add("901", "30");
+                var oErrors = new System.Data.DataSet();
+                var e = oErrors.Tables.Add();
+                foreach (string c in new[] { "LOGIN_NAME", "EXT_MAIL_ID", "CALENDAR_ID", "ERROR" })
+                    e.Columns.Add(c);
+                e.Rows.Add("bad.mail", "bad@", "", WMsg.MsgManager.GetMessage("M_1845"));
+                Ui.Run(() =>
+                {
+                    var f = Ui.Open<frmUsersList>();
+                    Assert.Equal(1, f.UpdateUserCost(oDs));
+                    Assert.Equal(30m, System.Convert.ToDecimal(Ui.Query("SELECT COST_PER_HR FROM USER_MSTR WHERE LOGIN_NAME = 'jroe'").Rows[0][0]));
+                    t.Rows.Add("902", "40");
+                    Assert.Equal(1, f.AddUserCost(oDs));
+                    f.Close();
+                    var oTools = Ui.Tools;
+                    var fErrors = new frmErrorsBulkAddUsers(ref oTools, oErrors, new System.Data.DataTable());
+                    fErrors.Show();
+                    Application.DoEvents();
+                    var gcEmailId = Ui.Field<DevExpress.XtraGrid.Columns.GridColumn>(fErrors, "gcEmailId");
+                    Assert.True(gcEmailId.Visible);
+                    Assert.Equal("bad@", Ui.Field<GridView>(fErrors, "gVUsers").GetRowCellDisplayText(0, gcEmailId));
+                    fErrors.Close();
+                });
+                // jroe's cost went once by the update and once by the import, kroe's once.
+                Assert.Equal(new[] { 901, 901, 902 }, Ui.Query("SELECT LOGIN_ID FROM J_COST_POSTS WHERE LOGIN_ID IN (901, 902) ORDER BY LOGIN_ID")
+                    .Rows.Cast<System.Data.DataRow>().Select(r => System.Convert.ToInt32(r[0])));
+            }
+            finally
+            {
+                Pg("DROP TABLE J_COST_POSTS CASCADE");
+            }
+        }
+
+        /// <summary>Runs PostgreSQL SQL as it stands, not through the program's T-SQL translation.</summary>
+        static void Pg(string sSql)
+        {
+            using (var c = new Npgsql.NpgsqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["Masters"].ConnectionString))
+            {
+                c.Open();
+                using (var cmd = new Npgsql.NpgsqlCommand(sSql, c))
+                    cmd.ExecuteNonQuery();
+            }
+        }
     }
 }
