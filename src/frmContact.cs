@@ -753,7 +753,10 @@ namespace Masters
                         }
                     }
 
-                    fUserDetailsUpdation();
+                    if (fUserDetailsUpdation() != 1)
+                    {
+                        return;
+                    }
                     oCacheManager = new CacheManager(ref oTools);
                     iRet = oCacheManager.UpdateCacheVersion("USER_MASTER", ref sMessage);
                     if (iRet == -1)
@@ -854,7 +857,10 @@ namespace Masters
                         }
                     }
 
-                    fUserDetailsInsertion();
+                    if (fUserDetailsInsertion() != 1)
+                    {
+                        return;
+                    }
                     oCacheManager = new CacheManager(ref oTools);
                     iRet = oCacheManager.UpdateCacheVersion("USER_MASTER", ref sMessage);
                     if (iRet == -1)
@@ -923,7 +929,7 @@ namespace Masters
 
 
                         //Check whether document is already uploaded in the workleaf
-                        if (Convert.ToInt32(txtSP.Tag.ToString()) != 0)
+                        if (txtSP.Tag.ToString() != "" && Convert.ToInt32(txtSP.Tag.ToString()) != 0)
                         {
                             iSPDocumentID = Convert.ToInt32(txtSP.Tag.ToString());
                             iRet = odoctool.Remove_File(iSPDocumentID, ref sMessage);
@@ -956,7 +962,10 @@ namespace Masters
                         }
                     }
                 }
-                fUserUpdation();
+                if (fUserUpdation() != 1)
+                {
+                    return;
+                }
                 Close();
             }
             catch (Exception exc)
@@ -1114,7 +1123,7 @@ namespace Masters
 				
 				if (sDt != "")
 				{
-					sFields[0] = "UPDATE USER_MSTR SET PASSWORD = N'" + oTools.CompileSQL(txtpwd.Text.ToString()).Trim() + "',EXT_MAIL_ID = N'" + oTools.CompileSQL(txtEmailId.Text.ToString()).Trim() + "',SIGN_FILE_ID =" + oTools.CompileSQL(txtSP.Tag.ToString()).Trim() + "" +",VALID_FROM =" + sDOJ + ",VALID_TO =" + sDOB + ",USERDISABLED =" + iuserdisable.ToString() + ",DENY_EXT_MAIL =" + idenyExtMail.ToString() + ",POP_MSG =" + iPOPMess.ToString() + ",MESSAGE_TO_POP = N'" + oTools.CompileSQL(txtMessagetoPopup.Text.ToString()).Trim() + "',SRV_ID =" + oTools.ServerID.ToString() + ",COST_PER_HR =" + oTools.CompileSQL(nudCost.Value.ToString()).Trim() + ",STAFF_CODE = N'" + oTools.CompileSQL(txtStaffCode.Text.ToString()).Trim() + "',ADD1 = N'" + oTools.CompileSQL(txtAdd1.Text.ToString()).Trim() + "',ADD2 = N'" + oTools.CompileSQL(txtAdd2.Text.ToString()).Trim() + "',ADD3 = N'" + oTools.CompileSQL(txtAdd3.Text.ToString()).Trim() + "',ADD4 = N'" + oTools.CompileSQL(txtAdd4.Text.ToString()).Trim() + "',CITY = N'" + oTools.CompileSQL(txtcity.Text.ToString()).Trim() + "',PIN = N'" + oTools.CompileSQL(txtpin.Text.ToString()).Trim() + "',PHONE = N'" + oTools.CompileSQL(txtphone.Text.ToString()).Trim() + "',MOBILE = N'" + oTools.CompileSQL(txtmobile.Text.ToString()).Trim() + "',FAX = N'" + oTools.CompileSQL(txtfax.Text.ToString()).Trim() + "',DEFAULT_CHECK_OUT_PATH = N'" + oTools.CompileSQL(txtCheckoutpath.Text.ToString()).Trim() + "',LAST_EDITED_BY = N'" + oTools.LoginName + "',LAST_EDITED_ON = N'" + sDate + "',IS_VIP_USER = " + ivipUser.ToString() + "WHERE LOGIN_NAME = N'" + oTools.CompileSQL(sDt.ToString()).Trim() + "'";
+					sFields[0] = "UPDATE USER_MSTR SET PASSWORD = N'" + oTools.CompileSQL(txtpwd.Text.ToString()).Trim() + "',EXT_MAIL_ID = N'" + oTools.CompileSQL(txtEmailId.Text.ToString()).Trim() + "',SIGN_FILE_ID =" + (txtSP.Tag.ToString().Trim() == "" ? "NULL" : oTools.CompileSQL(txtSP.Tag.ToString()).Trim()) +",VALID_FROM =" + sDOJ + ",VALID_TO =" + sDOB + ",USERDISABLED =" + iuserdisable.ToString() + ",DENY_EXT_MAIL =" + idenyExtMail.ToString() + ",POP_MSG =" + iPOPMess.ToString() + ",MESSAGE_TO_POP = N'" + oTools.CompileSQL(txtMessagetoPopup.Text.ToString()).Trim() + "',SRV_ID =" + oTools.ServerID.ToString() + ",COST_PER_HR =" + oTools.CompileSQL(nudCost.Value.ToString()).Trim() + ",STAFF_CODE = N'" + oTools.CompileSQL(txtStaffCode.Text.ToString()).Trim() + "',ADD1 = N'" + oTools.CompileSQL(txtAdd1.Text.ToString()).Trim() + "',ADD2 = N'" + oTools.CompileSQL(txtAdd2.Text.ToString()).Trim() + "',ADD3 = N'" + oTools.CompileSQL(txtAdd3.Text.ToString()).Trim() + "',ADD4 = N'" + oTools.CompileSQL(txtAdd4.Text.ToString()).Trim() + "',CITY = N'" + oTools.CompileSQL(txtcity.Text.ToString()).Trim() + "',PIN = N'" + oTools.CompileSQL(txtpin.Text.ToString()).Trim() + "',PHONE = N'" + oTools.CompileSQL(txtphone.Text.ToString()).Trim() + "',MOBILE = N'" + oTools.CompileSQL(txtmobile.Text.ToString()).Trim() + "',FAX = N'" + oTools.CompileSQL(txtfax.Text.ToString()).Trim() + "',DEFAULT_CHECK_OUT_PATH = N'" + oTools.CompileSQL(txtCheckoutpath.Text.ToString()).Trim() + "',LAST_EDITED_BY = N'" + oTools.LoginName + "',LAST_EDITED_ON = N'" + sDate + "',IS_VIP_USER = " + ivipUser.ToString() + "WHERE LOGIN_NAME = N'" + oTools.CompileSQL(sDt.ToString()).Trim() + "'";
 
 					iRet = oTools.ExecuteSQL(oTools.Native, sFields, ref natFields, ref sError);
 				}

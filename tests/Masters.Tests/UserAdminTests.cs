@@ -102,19 +102,42 @@ namespace Masters.Tests
                 Ui.Click(f, "btnEdit");
                 Assert.Equal("Lead Engineer", Ui.Query("SELECT DESIGNATION FROM USER_MSTR WHERE LOGIN_NAME = 'jdoe'").Rows[0][0]);
 
-                // The settings tab of a user added here (no cost, no signature yet) loads and saves.
+                // The settings tab of a user added here (no cost, no signature file id) loads and saves; a valid-to
+                // date before the valid-from date is refused and the form stays open with the edits.
+                Ui.Exec("UPDATE USER_MSTR SET SIGN_FILE_ID = NULL WHERE LOGIN_NAME = 'jdoe'");
                 Select(gv, "jdoe");
                 Ui.When<Utilities.frmBasicDetails>(e =>
                 {
                     e.tcUserdetails.SelectedIndex = 1;
                     Application.DoEvents();
+                    F<TextBox>(e, "txtEmailId").Text = "jdoe@example.com";
+                    F<DateTimePicker>(e, "dtpValidFrom").Checked = true;
+                    F<DateTimePicker>(e, "dtpvalidTo").Checked = true;
+                    F<DateTimePicker>(e, "dtpvalidTo").Value = F<DateTimePicker>(e, "dtpValidFrom").Value.AddDays(-1);
+                    Press(e, "button5");
+                    Assert.Contains(Ui.Messages, m => m.Contains(WMsg.MsgManager.GetMessage("M_4422")));
                     F<DateTimePicker>(e, "dtpValidFrom").Checked = false;
                     F<DateTimePicker>(e, "dtpvalidTo").Checked = false;
-                    F<TextBox>(e, "txtEmailId").Text = "jdoe@example.com";
                     Press(e, "button5");
+                    e.Close();
                 });
                 Ui.Click(f, "btnEdit");
                 Assert.Equal("jdoe@example.com", Ui.Query("SELECT EXT_MAIL_ID FROM USER_MSTR WHERE LOGIN_NAME = 'jdoe'").Rows[0][0]);
+
+                // A signature file attached for that user is stored.
+                string sSign = System.IO.Path.GetTempFileName();
+                Select(gv, "jdoe");
+                Ui.When<Utilities.frmBasicDetails>(e =>
+                {
+                    e.tcUserdetails.SelectedIndex = 1;
+                    Application.DoEvents();
+                    F<TextBox>(e, "txtSP").Text = sSign;
+                    Press(e, "button5");
+                    e.Close();
+                });
+                Ui.Click(f, "btnEdit");
+                Assert.True(System.Convert.ToInt32(Ui.Query("SELECT COALESCE(SIGN_FILE_ID, 0) FROM USER_MSTR WHERE LOGIN_NAME = 'jdoe'").Rows[0][0]) > 0, string.Join(" | ", Ui.Messages));
+                System.IO.File.Delete(sSign);
 
                 Select(gv, "jdoe");
                 Ui.Click(f, "btnDisableUser");
@@ -157,6 +180,7 @@ namespace Masters.Tests
                     Ui.Messages.Clear();
                     FillNew(e, "admin", "Designers");
                     Assert.Contains(Ui.Messages, m => m.Contains(WMsg.MsgManager.GetMessage("M_7876").Trim()));
+                    Assert.True(e.Visible);
                     e.Close();
                 });
                 Ui.Click(f, "btnNew");
