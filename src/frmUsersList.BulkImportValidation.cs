@@ -26,9 +26,8 @@ namespace Masters
         /// row's errors, joined by commas, into its ERROR column. It also fills the lookup columns
         /// LOGIN_ID, ORIGIN_ID, GROUP_ID, SERVER_ID, CALENDAR_ID and ORIGIN_ID_INT for use by the
         /// later save. The table must already have an ERROR column, since each failing row writes
-        /// to it. If a step throws, the exception is logged and the rest of the rows are left
-        /// unchecked, so a partly validated table can come back without any error flag. sError is
-        /// never written here.
+        /// to it. If a step throws, the exception is logged and thrown on to the caller, so a
+        /// partly validated table is not imported. sError is never written here.
         /// </summary>
         private void ValidateDataForBulkImportUsers(int iLicenseType, ref DataSet oDsCommon, ref string sError)
         {
@@ -435,9 +434,7 @@ namespace Masters
                                             }
                                             rows = null;
                                             // This check is against other rows in the same sheet.
-                                            // It reads the EMAIL_ID column, while the matching
-                                            // check for new users reads EXT_MAIL_ID.
-                                            rows = oDsCommon.Tables[0].Select("EMAIL_ID = '" + oTools.CompileSQL(col10.Trim()) + "' AND LOGIN_NAME <> '" + oTools.CompileSQL(Col7.ToString()) + "'");
+                                            rows = oDsCommon.Tables[0].Select((oDsCommon.Tables[0].Columns.Contains("EMAIL_ID") ? "EMAIL_ID" : "EXT_MAIL_ID") + " = '" + oTools.CompileSQL(col10.Trim()) + "' AND LOGIN_NAME <> '" + oTools.CompileSQL(Col7.ToString()) + "'");
                                             if (rows != null && rows.Length != 0)
                                             {
                                                 if (tMessage == string.Empty || tMessage.Length == 0)
@@ -1621,7 +1618,7 @@ namespace Masters
             catch (Exception ex)
             {
                 // The logging is wrapped in its own try so that a failure while logging cannot
-                // escape the catch.
+                // take the place of the exception, which the caller reports.
                 try
                 {
                     oTools.ErrorLog(ex.Message.ToString(), "", "ValidateDataForBulkImportUsers", this.Name, "Masters");
@@ -1629,6 +1626,7 @@ namespace Masters
                 catch
                 {
                 }
+                throw;
             }
         }
     }

@@ -476,5 +476,26 @@ namespace Masters.Tests
                     cmd.ExecuteNonQuery();
             }
         }
+
+        /// <summary>With login by e-mail on, the rows after one that updates a user with an e-mail are still checked.</summary>
+        [Fact]
+        public void ImportUpdatingAUserWithEmailChecksEveryRow()
+        {
+            Clean();
+            Ui.Exec("UPDATE SYS_CONFIG SET ALLOW_LOGIN_WITH_EMAIL = 1");
+            try
+            {
+                var oHeaders = TemplateImported(false, out var oErrors, new[] { "jroe", "Jane Roe", "Engineer", "Internal", "DSN", "Designers", "jroe@example.com" },
+                    new[] { "bad@login", "Bad Row", "Engineer", "Internal", "DSN", "Designers" });
+                Assert.Equal("Email Id:", oHeaders[6]);
+                Assert.True(oErrors != null, string.Join(" | ", Ui.Messages));
+                Assert.Contains(oErrors.Rows.Cast<System.Data.DataRow>(), r => r.ItemArray.Contains("bad@login"));
+                Assert.Equal(0, Ui.Query("SELECT * FROM USER_MSTR WHERE LOGIN_NAME = 'bad@login'").Rows.Count);
+            }
+            finally
+            {
+                Ui.Exec("UPDATE SYS_CONFIG SET ALLOW_LOGIN_WITH_EMAIL = 0");
+            }
+        }
     }
 }
