@@ -400,6 +400,9 @@ namespace Masters
                 + oTools.CompileSQL(sLName).Trim() + "'";
                 sStr[Index++] = " DELETE FROM USER_GROUP_ACCESS  WHERE LOGIN_NAME = N'"
                   + oTools.CompileSQL(sLName).Trim() + "'";
+                // This table is keyed by a user id, not the login name, so the id is resolved
+                // through dbo.fnGetuserID from the user's row, which is deleted next.
+                sStr[Index++] = "DELETE FROM  PERSONAL_FOLDER_PUBLISHED_USER where user_id=dbo.fnGetuserID(N'" + oTools.CompileSQL(sLName).Trim() + "')";
                 // This entry carries two statements separated by a semicolon. It removes the
                 // master row and the authentication details in one array slot.
                 sStr[Index++] = "DELETE FROM USER_MSTR WHERE LOGIN_NAME = N'"
@@ -425,11 +428,6 @@ namespace Masters
 
                 //Delete from distribution list
                 sStr[Index++] = "DELETE FROM DISTRIBUTION_LIST_USERS WHERE LOGIN_NAME = N'" + oTools.CompileSQL(sLName).Trim() + "'";
-
-                // This table is keyed by a user id, not the login name, so the id is resolved
-                // through dbo.fnGetuserID. The lookup must run while the user's row still allows
-                // that function to resolve the id.
-                sStr[Index++] = "DELETE FROM  PERSONAL_FOLDER_PUBLISHED_USER where user_id=dbo.fnGetuserID(N'" + oTools.CompileSQL(sLName).Trim() + "')";
             }
             catch
             {

@@ -106,9 +106,13 @@ namespace Masters.Tests
                     Ui.Click(c, "btnAdd");
                     Assert.Equal(1, t.Nodes.Count);
                     Assert.Equal(1, Ui.Query("SELECT * FROM USER_MSTR WHERE DISPLN_CODE = 'V001' AND ORIGIN_CODE = 'V'").Rows.Count);
+                    // The contact's published personal folder entries go with the user.
+                    var oUserId = Ui.Query("SELECT USER_ID FROM USER_MSTR WHERE LOGIN_NAME = 'pw.raj'").Rows[0][0];
+                    Ui.Exec("INSERT INTO PERSONAL_FOLDER_PUBLISHED_USER (USER_ID) VALUES (" + oUserId + ")");
                     t.FocusedNode = t.Nodes[0];
                     Ui.Click(c, "btnDelete");
                     Assert.Equal(0, t.Nodes.Count);
+                    Assert.Equal(0, Ui.Query("SELECT * FROM PERSONAL_FOLDER_PUBLISHED_USER WHERE USER_ID = " + oUserId).Rows.Count);
                     c.Close();
                 });
                 Ui.Click(f, "btnContacts");
