@@ -667,7 +667,7 @@ namespace Masters
                         Utilities.DocumentTools odocumentTool = new Utilities.DocumentTools(ref oTools);
                         odocumentTool.AddUsers(oDs, string.Empty, ref sMsg);
                         //call Web API
-                        if (string.IsNullOrWhiteSpace(sMsg)) AddUserCost(oDs);
+                        if (string.IsNullOrWhiteSpace(sMsg)) AddUserCost(oDs); else throw new ApplicationException(sMsg);
                     }
 
                     iRetVal = FillGridUsers(gvUserMaster);
