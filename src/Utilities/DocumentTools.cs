@@ -245,7 +245,10 @@ namespace Utilities
         /// USER_MSTR fields, as mapped by the import) becomes a USER_MSTR row with a new LOGIN_ID
         /// (SYS_COUNTERS.NEXT_LOGIN_ID), its USER_ID from the table's identity as the entry form's
         /// users get theirs, and a primary-group row in USERS_IN_GROUP (GROUP_ID).
-        /// Rows without a password get sDefaultPassword. All rows are saved in one call; on
+        /// Rows without a password get sDefaultPassword. A row whose login already exists updates
+        /// that user instead: its LOGIN_ID, USER_ID and CREATED_* stay, and so does each value the
+        /// row leaves blank (the password too); GROUP_ID becomes its primary group.
+        /// Each row's LOGIN_ID is set to its user's. All rows are saved in one call; on
         /// failure sMessage holds the reason (it stays empty on success).
         /// </summary>
         public void AddUsers(DataSet oDsUsers, string sDefaultPassword, ref string sMessage)
@@ -266,7 +269,13 @@ namespace Utilities
                     if (sLogin.Length == 0)
                         continue;
                     int iLoginID = -1;
-                    if (oTools.GetNextID("NEXT_LOGIN_ID", "SYS_COUNTERS", ref iLoginID, ref sMessage) != 1 || iLoginID < 1)
+                    DataSet oDsOld = null;
+                    if (CAccessGateway.Query(oTools, ref oDsOld, ref sMessage, "SELECT LOGIN_ID FROM USER_MSTR WHERE LOGIN_NAME = $1::citext", sLogin) != 1)
+                        return;
+                    bool bOld = oDsOld.Tables[0].Rows.Count > 0;
+                    if (bOld)
+                        iLoginID = oTools.ConvertToInt(oDsOld.Tables[0].Rows[0][0].ToString());
+                    else if (oTools.GetNextID("NEXT_LOGIN_ID", "SYS_COUNTERS", ref iLoginID, ref sMessage) != 1 || iLoginID < 1)
                         return;
                     string sPassword = Value(oRow, "PASSWORD");
                     if (sPassword.Length == 0)
@@ -308,12 +317,26 @@ namespace Utilities
                     oCols["CREATED_ON"] = sDate;
                     oCols["PWD_LAST_EDITED_ON"] = sDate;
 
-                    // The server date comes as text; the two date columns take it through a cast.
-                    oSql.Add(CAccessGateway.Sql("INSERT INTO USER_MSTR(" + string.Join(",", oCols.Keys) + ") VALUES ("
-                        + string.Join(",", oCols.Keys.Select((k, i) => "$" + (i + 1) + (k == "CREATED_ON" || k == "PWD_LAST_EDITED_ON" ? "::timestamp" : ""))) + ")",
-                        oCols.Values.ToArray()));
+                    // The server date comes as text; the date columns take it through a cast.
+                    if (bOld)
+                    {
+                        bool bPassword = Value(oRow, "PASSWORD").Length > 0;
+                        List<string> oSet = oCols.Keys.Where(k => k != "LOGIN_ID" && k != "LOGIN_NAME" && k != "CREATED_BY" && k != "CREATED_ON"
+                            && (k == "PASSWORD" || k == "PWD_LAST_EDITED_ON" ? bPassword : !oTable.Columns.Contains(k) || Value(oRow, k).Length > 0)).ToList();
+                        oSql.Add(CAccessGateway.Sql("UPDATE USER_MSTR SET " + string.Join(",", oSet.Select((k, i) => k + " = $" + (i + 4) + (k == "PWD_LAST_EDITED_ON" ? "::timestamp" : "")))
+                            + ", LAST_EDITED_BY = $2, LAST_EDITED_ON = $3::timestamp WHERE LOGIN_NAME = $1::citext",
+                            new object[] { sLogin, oTools.LoginName, sDate }.Concat(oSet.Select(k => oCols[k])).ToArray()));
+                    }
+                    else
+                        oSql.Add(CAccessGateway.Sql("INSERT INTO USER_MSTR(" + string.Join(",", oCols.Keys) + ") VALUES ("
+                            + string.Join(",", oCols.Keys.Select((k, i) => "$" + (i + 1) + (k == "CREATED_ON" || k == "PWD_LAST_EDITED_ON" ? "::timestamp" : ""))) + ")",
+                            oCols.Values.ToArray()));
+                    if (bOld && Value(oRow, "GROUP_ID").Length > 0)
+                        oSql.Add(CAccessGateway.Sql("UPDATE USERS_IN_GROUP SET IS_PRIMARY = CASE WHEN GROUP_CODE = $1 THEN 1 ELSE 0 END WHERE LOGIN_NAME = $2::citext",
+                            oTools.ConvertToInt(Value(oRow, "GROUP_ID")), sLogin));
                     if (Value(oRow, "GROUP_ID").Length > 0)
-                        oSql.Add(CAccessGateway.Sql("INSERT INTO USERS_IN_GROUP(GROUP_CODE,LOGIN_NAME,IS_PRIMARY,USER_ID) SELECT $1, $2, 1, USER_ID FROM USER_MSTR WHERE LOGIN_NAME = $2",
+                        oSql.Add(CAccessGateway.Sql("INSERT INTO USERS_IN_GROUP(GROUP_CODE,LOGIN_NAME,IS_PRIMARY,USER_ID) SELECT $1, LOGIN_NAME, 1, USER_ID FROM USER_MSTR WHERE LOGIN_NAME = $2::citext"
+                            + " AND NOT EXISTS (SELECT 1 FROM USERS_IN_GROUP WHERE GROUP_CODE = $1 AND LOGIN_NAME = $2::citext)",
                             oTools.ConvertToInt(Value(oRow, "GROUP_ID")), sLogin));
                 }
                 if (oSql.Count > 0 && CAccessGateway.Execute(oTools, ref sMessage, oSql.ToArray()) != 1 && sMessage.Length == 0)

@@ -501,7 +501,7 @@ namespace Masters.Tests
             }
         }
 
-        /// <summary>With login by e-mail on, the rows after one that updates a user with an e-mail are still checked.</summary>
+        /// <summary>With login by e-mail on, the rows after one that updates a user with an e-mail are still checked, and the update and the new user are saved.</summary>
         [Fact]
         public void ImportUpdatingAUserWithEmailChecksEveryRow()
         {
@@ -510,11 +510,14 @@ namespace Masters.Tests
             try
             {
                 var oHeaders = TemplateImported(false, out var oErrors, new[] { "jroe", "Jane Roe", "Engineer", "Internal", "DSN", "Designers", "jroe@example.com" },
-                    new[] { "bad@login", "Bad Row", "Engineer", "Internal", "DSN", "Designers" });
+                    new[] { "bad@login", "Bad Row", "Engineer", "Internal", "DSN", "Designers" }, aGoodRow);
                 Assert.Equal("Email Id:", oHeaders[6]);
                 Assert.True(oErrors != null, string.Join(" | ", Ui.Messages));
                 Assert.Contains(oErrors.Rows.Cast<System.Data.DataRow>(), r => r.ItemArray.Contains("bad@login"));
                 Assert.Equal(0, Ui.Query("SELECT * FROM USER_MSTR WHERE LOGIN_NAME = 'bad@login'").Rows.Count);
+                // The existing user is updated (the import's question answered Yes) and the new user beside it is added.
+                Assert.True("jroe@example.com" == Ui.Query("SELECT EXT_MAIL_ID FROM USER_MSTR WHERE LOGIN_NAME = 'jroe'").Rows[0][0].ToString(), string.Join(" | ", Ui.Messages));
+                Assert.Equal(1, Ui.Query("SELECT * FROM USER_MSTR WHERE LOGIN_NAME = 'imp.good'").Rows.Count);
             }
             finally
             {
